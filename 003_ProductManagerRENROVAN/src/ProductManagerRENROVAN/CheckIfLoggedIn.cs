@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Media;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using System.Security.Cryptography;
+
+namespace ProductManagerRENROVAN
+{
+    /// <summary>
+    /// Decides sign-in state from the account page fetched with the saved session cookies; a page
+    /// without the signed-in body marker, or a failed fetch, yields false.
+    /// </summary>
+    class CheckIfLoggedIn
+    {
+        public static bool IsLoggedIn(bool playSound)
+        {
+            bool niceOne = false;
+
+            LoadPage("https://www.renrovan3d.com/customer/account/login");
+
+            StringReader reader = new StringReader(d.PageContent);
+            string str;
+            while ((str = reader.ReadLine()) != null)
+            {
+                // The match is per line, so the body tag with this exact class attribute must sit
+                // on one line of the page.
+                if (Regex.Match(str, "<body class=\" customer-account-index\">", RegexOptions.IgnoreCase).Success)
+                {
+                    niceOne = true;
+
+                    reader.Close();
+                    reader.Dispose();
+
+                    // The chime plays only when asked for and the Windows chimes file exists under
+                    // SystemRoot.
+                    if (playSound && File.Exists(Environment.GetEnvironmentVariable("SystemRoot") + "\\media\\chimes.wav"))
+                    {
+                        SoundPlayer simpleSound = new SoundPlayer(Environment.GetEnvironmentVariable("SystemRoot") + "\\media\\chimes.wav");
+                        simpleSound.Play();
+                    }
+
+                    return niceOne;
+                }
+            }
+
+            reader.Close();
+
+            return niceOne;
+        }
+
+        public static void LoadPage(string pageUrl)
+        {
+            try
+            {
+                // Any request or read failure is swallowed, leaving d.PageContent unchanged from
+                // before.
+                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(pageUrl);
+                webRequest.CookieContainer = Login.Cookies;
+
+                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+
+                if (webRequest.HaveResponse == true)
+                {
+                    using (Stream stream = webResponse.GetResponseStream())
+                    {
+                        using (StreamReader reader = new StreamReader(stream, System.Text.Encoding.UTF8))
+                        {
+                            d.PageContent = reader.ReadToEnd();
+                        }
+                    }
+                }
+            }
+
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+
+namespace ProductManagerRENROVAN
+{
+    class History
+    {
+        public static void OpenHistory(string historyFile)
+        {
+
+        }
+        /// <summary>
+        /// Returns a status string rather than throwing; any exception is returned as its text, so
+        /// callers must compare against the two status values.
+        /// </summary>
+        public static string CreateHistorySnapshot(string destFolder,int totalItems)
+        {
+            try
+            {
+                string historyFilePath="";
+                // The search includes subfolders, while the scan below only looks at the top
+                // folder.
+                string[] filesInDir = Directory.GetFiles(destFolder, "*.his", SearchOption.AllDirectories);
+                if (filesInDir.Length>1)
+                {
+                    string[][] str = new string[filesInDir.Length][];
+                    for (int i = 0; i < filesInDir.Length; i++)
+                    {
+                        str[i] = new string[2];
+                        var fullFilePath = Path.GetFullPath(filesInDir[i]);
+                        var onlyfileName = Path.GetFileNameWithoutExtension(fullFilePath);
+                        str[i][0] = fullFilePath;
+                        str[i][1] = onlyfileName;
+                    }
+                    // File names are timestamps, so ordinal text order is chronological; after
+                    // sorting, the last entry is the newest snapshot.
+                    Array.Sort(str, (x, y) => x[1].CompareTo(y[1]));
+                    // Every snapshot but the newest is retired to .old, so at most one .his file
+                    // stays current.
+                    for (int j = 0; j < str.Length - 1; j++)
+                    {
+                        File.Move(str[j][0], str[j][0].Replace(".his", ".old"));
+                    }
+                    historyFilePath = str[str.Length - 1][0];
+                }
+                if (filesInDir.Length==1)
+                {
+                    historyFilePath = filesInDir[0];
+                }
+
+                if (filesInDir.Length > 0)
+                {
+                    var EncryptedHisfileContent = File.ReadAllText(historyFilePath);
+                    var hisfileName = Path.GetFileName(historyFilePath);
+                    // The salt is rebuilt from the first 14 characters of the file name, the
+                    // yyyyMMddHHmmss stamp used when the file was written; renaming a snapshot to
+                    // a different stamp makes it undecryptable, and a name shorter than 14
+                    // characters throws.
+                    var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+                    var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+
+                    var sw1 = new StringWriter();
+                    sw1.WriteLine("TotalItems=" + totalItems.ToString());
+                    sw1.WriteLine("NumberOfFields=" + EncryptDecryptGlobalKeys.NumberOfKeys.ToString());
+                    // Each row is ten quoted fields joined by "," and must match the layout
+                    // ReadHistoryItems splits on; totalItems must not exceed the rows in pvArray.
+                    for (int i = 0; i < totalItems; i++)
+                    {
+                        sw1.WriteLine("\"" + EncryptDecryptGlobalKeys.pvArray[i][0] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][1] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][2] + "\",\"" +
+                            EncryptDecryptGlobalKeys.pvArray[i][3] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][4] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][5] + "\",\"" +
+                            EncryptDecryptGlobalKeys.pvArray[i][6] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][7] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][8] + "\",\"" +
+                            EncryptDecryptGlobalKeys.pvArray[i][9] + "\"");
+                    }
+                    // Both texts are built the same way, so equal encodings mean the item list has
+                    // not changed since the newest snapshot and no file is written.
+                    var hashNewItems = EncodeDecode.FastToBase64String(sw1.ToString());
+                    var hashFileRead = EncodeDecode.FastToBase64String(cleartextHisFileContent);
+                    if (hashNewItems == hashFileRead)
+                    {
+                        return "identical_history_file_exists";
+                    }
+
+                }
+                
+                string imageVer = "",hisFile="";
+                var fileEntries = Directory.GetFiles(destFolder);
+                // When several files match, the last one listed wins.
+                foreach (string fileName in fileEntries)
+                {
+                    if (fileName.EndsWith(".his"))
+                        hisFile = fileName;
+                    if (fileName.EndsWith(".prv"))
+                        imageVer = fileName;
+                }
+                // Two snapshots in the same second get the same name and the later write
+                // overwrites the earlier.
+                string sDateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+
+                var stringLen1 = EncryptDecryptGlobalKeys.SaltPrefix + sDateTime + EncryptDecryptGlobalKeys.SaltSuffix;
+
+                StringWriter sw = new StringWriter();
+                sw.WriteLine("TotalItems=" + totalItems.ToString());
+                sw.WriteLine("NumberOfFields=" + EncryptDecryptGlobalKeys.NumberOfKeys.ToString());
+                for (int i = 0; i < totalItems; i++)
+                {
+                    sw.WriteLine("\"" + EncryptDecryptGlobalKeys.pvArray[i][0] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][1] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][2] + "\",\"" +
+                        EncryptDecryptGlobalKeys.pvArray[i][3] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][4] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][5] + "\",\"" +
+                        EncryptDecryptGlobalKeys.pvArray[i][6] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][7] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][8] + "\",\"" +
+                        EncryptDecryptGlobalKeys.pvArray[i][9] + "\"");
+                }
+                if (!Directory.Exists(destFolder))
+                {
+                    Directory.CreateDirectory(destFolder);
+                }
+                File.WriteAllText(@destFolder + "\\" + sDateTime + ".his", EncryptAesString.Encrypt(sw.ToString(), EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen1));
+                // Only once the new snapshot exists is the prior .his demoted to .prv and the
+                // prior .prv to .old, keeping one current and one previous version.
+                if (File.Exists(@destFolder + "\\" + sDateTime + ".his")&& File.Exists(hisFile))
+                {
+                    if (File.Exists(hisFile))
+                    {
+                        File.Move(hisFile, hisFile.Replace(".his", ".prv"));
+                    }
+                    if (File.Exists(imageVer))
+                    {
+                        File.Move(imageVer, imageVer.Replace(".prv", ".old"));
+                    }
+                }
+                return "history_snapshot_created";
+            }
+            catch (Exception ex)
+            {
+                return ex.ToString();
+            }
+
+
+        }
+        /// <summary>
+        /// Returns one row per item with NumberOfFields slots; a row with more fields than that
+        /// throws, fewer leaves trailing slots null.
+        /// </summary>
+        public static string[][] ReadHistoryItems(string historyFile)
+        {
+            int x, y;
+            string linevar = "";
+            var EncryptedHisfileContent = File.ReadAllText(historyFile);
+            var hisfileName = Path.GetFileName(historyFile);
+            var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+            var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+
+            StringReader sr1 = new StringReader(cleartextHisFileContent);
+            linevar = sr1.ReadLine();
+            // Skips the 11 characters of "TotalItems=" to read the row count.
+            x = Convert.ToInt32(linevar.Substring(11, linevar.Length - 11));
+            linevar = sr1.ReadLine();
+            // Skips the 15 characters of "NumberOfFields=" to read the field count.
+            y = Convert.ToInt32(linevar.Substring(15, linevar.Length - 15));
+            string[][] outputArray = new string[x][];
+            for (int i = 0; i < x; i++)
+            {
+                int index = 0;
+                linevar = sr1.ReadLine();
+                // Drops the leading and trailing quote so splitting on "," yields bare field
+                // values; a value containing that sequence splits into extra fields.
+                linevar = linevar.Substring(1, linevar.Length - 2);
+                string[] strArray = linevar.Split(new string[] { "\",\""}, StringSplitOptions.None);
+                outputArray[i] = new string[y];
+                foreach(string str in strArray)
+                {
+                    outputArray[i][index] = str;
+                    index++;
+                }
+            }
+            sr1.Close();
+            return outputArray;
+        }
+        /// <summary>
+        /// Returns the decrypted text unparsed, including the two header lines.
+        /// </summary>
+        public static string ReadHistoryText(string historyFile)
+        {
+            var EncryptedHisfileContent = File.ReadAllText(historyFile);
+            var hisfileName = Path.GetFileName(historyFile);
+            var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+            var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+            return cleartextHisFileContent;
+        }
+    }
+}

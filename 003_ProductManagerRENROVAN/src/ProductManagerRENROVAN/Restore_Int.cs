@@ -1,0 +1,546 @@
+using AngleSharp;
+using AngleSharp.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
+using Newtonsoft.Json;
+using ProductManagerRENROVAN;
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace ProductManagerRENROVAN
+{
+    class RestoreDataFromSavedLibraryPages
+    {
+        public static string RestoreLibraryPageData(string sku)
+        {
+            Globals.fSku = sku.Trim();
+            Globals.fTitle = ""; 
+            Globals.fPurchasedDate = " - n/a -";
+            Globals.fOrderId = " - n/a -";
+            Globals.fDIMexists = "no";
+            Globals.fSoftwareFound = "";
+           
+            Globals.fIsBundle = "no";
+
+            bool vTitleFound;
+            bool vItIsABundle;
+            bool vbflg;
+
+            string wf;
+
+            vTitleFound = false;
+            vItIsABundle = false;
+            vbflg = false;
+
+            // Pads the numeric SKU to six digits, for example "1234" becomes "001234", so it
+            // matches the folder naming; a non-numeric SKU throws here.
+            Globals.fSku = string.Format("{0:000000}", Convert.ToInt32(sku));
+
+            // The SKU appears twice, once as the product folder and once as the prefix of its data
+            // subfolder.
+            wf = Globals.sDirHome + "\\" + Globals.fSku + "\\" + Globals.fSku + Globals.sDirData;
+
+            string div_h2 = "";
+
+            if (Directory.Exists(wf))
+            {
+                if (Globals.bEncryptedLibraryData)
+                {
+                    if (!File.Exists(wf + "\\" + "ld.onc"))
+                    {
+                        return "could not find file 'ld.onc'";
+                    }
+
+                    string weq = File.ReadAllText(wf + "\\" + "ld.onc");
+                    // The decryption key is the padded SKU joined to the content key, so each
+                    // product's file only decrypts under its own SKU.
+                    string ky = Globals.fSku + Globals.sCtrlKeyContent;
+
+                    div_h2 = EncryptAesString.DecryptString(weq, Globals.sCtrlSaltContent, ky);
+                }
+                else if (!Globals.bEncryptedLibraryData)
+                {
+                    if (!File.Exists(wf + "\\" + "ld.ori"))
+                    {
+                        return "could not find file 'ld.ori'";
+                    }
+                    div_h2 = File.ReadAllText(wf + "\\" + "ld.ori");
+                }
+            }
+            else
+            {
+                return "no library data folder";
+            }
+
+            // An empty result covers both an empty file and a decryption that returned nothing.
+            if (div_h2 == "")
+            {
+                return "could not get library page source";
+            }
+
+            // Drops the first 7 and last 2 characters of the stored page text, which assumes a
+            // fixed wrapper around the markup; input shorter than 9 characters throws here.
+            div_h2 = div_h2.Substring(7, div_h2.Length - 9);
+
+            string aString = "";
+            string jetorg;
+            string odpt;
+
+            // Undoes JSON-style escaping so the text reads as real HTML lines: escaped line breaks
+            // become real ones, tabs are dropped, and the encoded angle brackets, ampersand and
+            // apostrophe are restored.
+            jetorg = div_h2.Replace(@"\r", "\r").Replace(@"\n", "\n").Replace(@"\t", "").Replace(@"\/", "/").Replace("\\\"", "\"").Replace(@"\u003c", "<").Replace(@"\u003e", ">").Replace(@"\u0026", "&").Replace(@"\u2019", "'");
+
+            odpt = "";
+            // A first full pass only finds the bundle marker, because the second pass picks its
+            // accordion branch from vItIsABundle and needs the answer before it reaches the
+            // accordion.
+            using (StringReader reader = new StringReader(jetorg))
+            {
+                while (reader.Peek() >= 0)
+                {
+                    odpt = reader.ReadLine();
+                    odpt = odpt.Trim();
+
+                    if (odpt.Contains("This product is a bundle"))
+                    {
+                        vItIsABundle = true;
+                        Globals.fIsBundle = "yes";
+                    }
+                }
+                reader.Close();
+            }
+
+            string odcb;
+            string odcc;
+            bool forname;
+
+            odcb = "";
+            using (StringReader reader = new StringReader(jetorg))
+            {
+                odpt = "";
+                forname = false;
+
+                while (reader.Peek() >= 0)
+                {
+                    odpt = reader.ReadLine();
+                    odpt = odpt.Trim();
+
+                    // Only the first bold h2 line is taken as the title, with every tag stripped
+                    // out.
+                    if (vTitleFound == false && odpt.StartsWith("<h2 class=\"bold\">"))
+                    {
+                        Globals.fTitle = Regex.Replace(odpt, "<(.|\\n)*?>", string.Empty);
+                        vTitleFound = true;
+                    }
+
+                    // Matches either a five-part hyphenated order id or a plain number, each
+                    // ending in a slash.
+                    Match ww4 = Regex.Match(odpt, @"order_id/([\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+/|[\d]+/)", RegexOptions.IgnoreCase);
+
+                    if (ww4.Success)
+                    {
+                        // Cuts the "order_id/" prefix (9 characters) and the trailing slash.
+                        Globals.fOrderId = ww4.ToString().Substring(9, ww4.ToString().Length - 10);
+
+                        // Short order ids are treated as numbers and padded to nine digits, for
+                        // example "12345" becomes "000012345"; hyphenated ids are at least 9
+                        // characters and stay as they are.
+                        if (Globals.fOrderId.Length < 9)
+                        {
+                            Globals.fOrderId = string.Format("{0:000000000}", Convert.ToInt32(Globals.fOrderId));
+                        }
+
+                        // The purchase date is only looked for on the same line as the order id.
+                        Match mw4 = Regex.Match(odpt, @"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase);
+
+                        if (mw4.Success)
+                        {
+                            Globals.fPurchasedDate = mw4.ToString();
+                            // Reformats with the current culture's date parsing, for example
+                            // "3-7-2020 2:05:09 PM" can become "2020-03-07  14:05:09"; the two
+                            // spaces are part of the format.
+                            Globals.fPurchasedDate = Convert.ToDateTime(Globals.fPurchasedDate).ToString("yyyy-MM-dd  HH:mm:ss");
+                        }
+                    }
+
+                    // Licence types are read only at the first line containing "License"; after
+                    // each hit the next line is consumed, so the checks run as a chain over
+                    // consecutive lines in the fixed order interactive, 3D printing, standard,
+                    // editorial.
+                    if (vbflg == false && odpt.Contains("License"))
+                    {
+                        if (odpt.ToLower().Contains("interactive"))
+                        {
+                            Globals.fSoftwareFound += "IA ";
+                            // ReadLine returns null at the end of the text, and the following
+                            // ToLower would then throw.
+                            odpt = reader.ReadLine();
+                        }
+                        if (odpt.ToLower().Contains("3dprinting"))
+                        {
+                            Globals.fSoftwareFound += "3D ";
+                            odpt = reader.ReadLine();
+                        }
+                        if (odpt.ToLower().Contains("standard"))
+                        {
+                            Globals.fSoftwareFound += "ST ";
+                            odpt = reader.ReadLine();
+                        }
+                        if (odpt.ToLower().Contains("editorial"))
+                        {
+                            Globals.fSoftwareFound += "ED ";
+                            odpt = reader.ReadLine();
+                        }
+
+                        // Trims the trailing space left by the last tag, for example "IA ST "
+                        // becomes "IA ST".
+                        Globals.fSoftwareFound = Globals.fSoftwareFound.Trim();
+                        vbflg = true;
+                    }
+
+                    ////Don't have <span class="bold">Renrovan</span>Central?
+                    if (odpt.StartsWith("<h4>Don't have <span class=\"bold\">Renrovan</span>Central"))
+                    {
+                        reader.ReadLine();
+                        reader.ReadLine();
+                        reader.ReadLine();
+                        odpt = reader.ReadLine();
+                    }
+                    else
+                    {
+                        // For a single product, the accordion is copied up to the next "<hr>":
+                        // only the description and the included-items blocks, each prefixed with a
+                        // heading.
+                        if (vItIsABundle == false)
+                        {
+                            if (odpt == @"<div class=""accordian"">")
+                            {
+                                while ((reader.Peek() >= 0) && (odpt != "<hr>"))
+                                {
+                                    odpt = reader.ReadLine();
+                                    odpt = odpt.Trim();
+
+                                    if (odpt == @"<div class=""short-desc"">")
+                                    {
+                                        odcb = odcb + odpt + "\r\n";
+                                        odcb = odcb + @"<br><p><b>DESCRIPTION</b></p>";
+
+                                        // Each block is copied line by line up to and including
+                                        // the first "</div>", so a nested div ends the block
+                                        // early.
+                                        do
+                                        {
+                                            odpt = reader.ReadLine();
+                                            odpt = odpt.Trim();
+                                            odcb = odcb + odpt + "\r\n";
+                                        }
+                                        while ((reader.Peek() >= 0) && (odpt != "</div>"));
+                                    }
+
+                                    if (odpt.StartsWith(@"<div class=""data data_for_whats_included"""))
+                                    {
+                                        odcb = odcb + @"<div class=""data data_for_whats_included"">" + "\r\n";
+
+                                        odcb = odcb + @"<br><p><b>WHAT'S INCLUDED</b></p>";
+                                        do
+                                        {
+                                            odpt = reader.ReadLine();
+                                            odpt = odpt.Trim();
+                                            odcb = odcb + odpt + "\r\n";
+
+                                        }
+                                        while ((reader.Peek() >= 0) && (odpt != "</div>"));
+                                    }
+                                }
+
+                                forname = true;
+                                odcb = odcb + "<br><br>" + "\r\n";
+                            }
+                        }
+                        else
+                        {
+                            // For a bundle, the accordion is read to the end of the text, and info
+                            // boxes are also copied up to their clear div.
+                            if (odpt == @"<div class=""accordian"">")
+                            {
+                                while (reader.Peek() >= 0)
+                                {
+                                    odpt = reader.ReadLine();
+                                    odpt = odpt.Trim();
+
+                                    if (odpt == @"<div class=""short-desc"">")
+                                    {
+                                        odcb = odcb + odpt + "\r\n";
+                                        odcb = odcb + @"<br><p><b>DESCRIPTION</b></p>";
+
+                                        do
+                                        {
+                                            odpt = reader.ReadLine();
+                                            odpt = odpt.Trim();
+                                            odcb = odcb + odpt + "\r\n";
+                                        }
+                                        while ((reader.Peek() >= 0) && (odpt != "</div>"));
+                                    }
+                                    
+                                    if (odpt.StartsWith(@"<div class=""data data_for_whats_included"""))
+                                    {
+                                        odcb = odcb + @"<div class=""data data_for_whats_included"">" + "\r\n";
+
+                                        odcb = odcb + @"<br><p><b>WHAT'S INCLUDED</b></p>";
+
+                                        do
+                                        {
+                                            odpt = reader.ReadLine();
+                                            odpt = odpt.Trim();
+                                            odcb = odcb + odpt + "\r\n";
+                                        }
+                                        while ((reader.Peek() >= 0) && (odpt != "</div>"));
+                                    }
+
+                                    if (odpt == @"<div class=""info-box"">")
+                                    {
+                                        odcb = odcb + "<br>" + "\r\n";
+
+                                        while ((reader.Peek() >= 0) && (odpt != @"<div class=""clear""></div>"))
+                                        {
+                                            odpt = reader.ReadLine();
+                                            odpt = odpt.Trim();
+                                            odcb = odcb + odpt + "\r\n";
+                                        }
+                                    }
+                                }
+
+                                forname = true;
+                            }
+                        }
+
+                        // Any line that reaches this point and mentions the install manager marks
+                        // installer support.
+                        if (odpt.ToLower().Contains("renrovan install manager") || odpt.ToLower().Contains("install manager ready"))
+                        {
+                            Globals.fDIMexists = "yes";
+                        }
+
+                        // Every line that reaches this point is appended, including the last line
+                        // read inside a block, so the closing "</div>" appears twice.
+                        odcb = odcb + odpt + "\r\n";
+                    }
+                }
+            }
+
+            // The raw overview is stored before links are made absolute and dates are reformatted.
+            Globals.fOverviewScrape = odcb;
+
+            // Root-relative links are turned into absolute store links so the overview works
+            // outside the site.
+            odcb = odcb.Replace("href=\"/", "href=\"https://www.renrovan3d.com/");
+
+            Regex regex2 = new Regex(@"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            // Every date-time in the overview is replaced with the one purchase date, or with " -
+            // n/a -" when none was found.
+            odcb = regex2.Replace(odcb, Globals.fPurchasedDate);
+            // Only a head and the closing tags are added; the parser supplies the missing head
+            // close and body open before pretty-printing.
+            odcb = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n" + "<title></title>" + "\r\n" + "<meta http-equiv=" + '"' + "content-type" + '"' + " content=" + '"' + "text/html; charset=utf-8" + '"' + ">\r\n" + 
+                odcb + "\r\n</body>\r\n</html>";
+            var htmlParser1 = new HtmlParser();
+
+            IHtmlDocument hdoc3 = htmlParser1.ParseDocument(odcb);
+
+            using (StringWriter sw = new StringWriter())
+            {
+                hdoc3.ToHtml(sw, new PrettyMarkupFormatter());
+                odcb = sw.ToString();
+            }
+
+            Regex rx5 = new Regex(@"(\<script(.+?)\</script\>)|(\<style(.+?)\</style\>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+            Statusbar.StatusbarClear();
+
+            return "OK";
+        }
+
+        /// <summary>
+        /// Every failure, including HTTP errors and a missing response, comes back as the text
+        /// "GetPageError" instead of an exception.
+        /// </summary>
+        private static string GetPageSource(string pageUrl)
+        {
+            try
+            {
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(pageUrl);
+                httpWebRequest.CookieContainer = Globals.cookieJarCW;
+
+                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+
+                if (httpWebRequest.HaveResponse)
+                {
+                    using (Stream responseStream = httpWebResponse.GetResponseStream())
+                    {
+                        using (StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8))
+                        {
+                            return streamReader.ReadToEnd();
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return "GetPageError";
+        }
+
+        /// <summary>
+        /// Returns "ok" on success, the HTTP status name on a protocol error, and also "ok" for any
+        /// other web failure; other exception types are not caught.
+        /// </summary>
+        private static string DownloadSingleFileThumb(string fileUrl, string savePath, string itemName)
+        {
+            string result = "ok";
+            try
+            {
+                // Open the conneciton to the specified URL.
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(fileUrl);
+                httpWebRequest.CookieContainer = Globals.cookieJarCW;
+                httpWebRequest.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; Trident/7.0; rv:11.0) like Gecko";
+                httpWebRequest.KeepAlive = true;
+
+                HttpWebResponse httpWebResponse = null;
+
+
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+
+                var headers = httpWebResponse.Headers;
+                var fileSize = httpWebResponse.ContentLength;
+
+                // OpenWrite does not truncate, so an existing longer file keeps its old trailing
+                // bytes.
+                using (Stream outputStream = File.OpenWrite(savePath))
+                {
+                    using (Stream inputStream = httpWebResponse.GetResponseStream())
+                    {
+                        int bytesSize;
+                        var buffer = new byte[8192];
+
+                        while ((bytesSize = inputStream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            outputStream.Write(buffer, 0, bytesSize);
+                        }
+
+                        inputStream.Close();
+                        outputStream.Close();
+                    }
+                }
+
+                httpWebResponse.Close();
+            }
+            catch (WebException e)
+            {
+                if (e.Status == WebExceptionStatus.ProtocolError)
+                {
+                    var response = (HttpWebResponse)e.Response;
+                    var statusCode = response.StatusCode;
+                    var description = response.StatusDescription;
+
+                    result = statusCode.ToString();
+                }
+            }
+            return result;
+        }
+
+
+    }
+
+    class RestoreDatabase
+    {
+        /// <summary>
+        /// Loads the first .his file in the history folder as backup data; which file comes first
+        /// depends on the order the file system returns.
+        /// </summary>
+        public static string RestoreDatabaseDatasFromBup()
+        {
+            try
+            {
+                var filePaths1 = Directory.GetFiles(Globals.sDirAppData + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+
+                if (filePaths1.Length == 0)
+                {
+                    return "noHistoryFile";
+                }
+
+                Globals.gBackupName = History.GetDatabaseData(filePaths1[0]);
+
+                Statusbar.StatusbarBackupDataLoaded();
+
+                int iv = 0;
+
+                iv = Globals.gBackupName.Length;
+
+                // Copies row references into a new outer array, so both globals share the same row
+                // arrays.
+                Globals.gBackupData = new string[iv][];
+
+                for (int r = 0; r < iv; r++)
+                {
+                    Globals.gBackupData[r] = Globals.gBackupName[r];
+                }
+
+                Statusbar.StatusbarBackupDataStructured();
+            }
+            catch (Exception pe)
+            {
+                return pe.ToString();
+            }
+         
+            return "OK";
+        }
+        /// <summary>
+        /// Uses the same first .his file as the backup restore, but fills the product history table
+        /// instead.
+        /// </summary>
+        public static string RestoreDatabaseDatasFromProdhis()
+        {
+            try
+            {
+                var filePaths1 = Directory.GetFiles(Globals.sDirAppData + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+
+                if (filePaths1.Length == 0)
+                {
+                    return "noHistoryFile";
+                }
+
+                Globals.gBackupName = History.GetDatabaseData(filePaths1[0]);
+
+                Statusbar.StatusbarHistoryDataLoaded();
+
+                int iv = 0;
+
+                iv = Globals.gBackupName.Length;
+
+                Globals.gProdhisData = new string[iv][];
+
+                for (int r = 0; r < iv; r++)
+                {
+                    Globals.gProdhisData[r] = Globals.gBackupName[r];
+                }
+
+                Statusbar.StatusbarHistoryDataStructured();
+                Statusbar.StatusbarRestoreDone();
+            }
+            catch (Exception pe)
+            {
+                // Any failure, including a missing history folder, is returned as text along with
+                // the full exception details.
+                return "Restore failed!\r\n\r\n" + pe.ToString();
+            }
+
+            return "OK";
+        }
+    }
+}

@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.IO;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Ch = ProductManagerRENROVAN.Class_Helper;
+using Psc = ProductManagerRENROVAN.Class_processing_support_cache;
+using static System.Text.Encoding;
+using static System.Text.RegularExpressions.Regex;
+
+namespace ProductManagerRENROVAN
+{
+    public partial class d : Form
+    {
+        #region Search
+        /// <summary>
+        /// Filters the full current view into a new result set that replaces the previous one.
+        /// Exactly one search mode is applied per row, chosen by whichever radio button is checked.
+        /// </summary>
+        private void Search(string keyWordForSearch, List<string> selectedField)
+        {
+            countListFields = 0;
+            tempArray = null;
+            // Sized to every row in the view so it can hold the worst case. countListFields is
+            // both the number of hits so far and the next free slot.
+            tempArray = new string[Psc.CurrentShowDataCount][];
+            for (var i = 0; i < Psc.CurrentShowDataCount; i++)
+            {
+                if (radioButtonSearchProductName.Checked)
+                {
+                    var wordFound = false;
+                    if (radioButtonSearchAnd.Checked)
+                    {
+                        // In AND mode, wordFound becomes true once any selected word appears as a
+                        // whole space-separated token of the name. Such a row then skips the regex
+                        // test below and is not added.
+                        for (var k = 0; k < selectedField.Count && !wordFound; k++)
+                        {
+                            // The substring check is a cheap pre-filter, so the name is split only
+                            // when the word could be present.
+                            if (Psc.CurrentShowData[i][1].ToLower().Contains(selectedField[k].ToLower()))
+                            {
+                                foreach (var s in Psc.CurrentShowData[i][1].ToLower().Split(" ".ToCharArray()))
+                                {
+                                    if (s.ToLower().Trim() == selectedField[k].ToLower().Trim())
+                                    {
+                                        wordFound = true;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // keyWordForSearch is used here as the caller passed it, without escaping, so
+                    // any regex syntax in it is interpreted as a pattern.
+                    if (!wordFound && Regex.Match(Psc.CurrentShowData[i][1].ToLower(), keyWordForSearch, RegexOptions.IgnoreCase)
+                            .Success)
+                    {
+                        // Only columns 0 to 6 are copied, so Psc.ColumnsCount must be at least 7,
+                        // or these assignments go out of range.
+                        tempArray[countListFields] = new string[Psc.ColumnsCount];
+                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
+                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
+                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
+                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
+                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
+                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
+                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        countListFields += 1;
+                    }
+                }
+
+                if (radioButtonSearchOrderDate.Checked)
+                {
+                    // Escaping makes the typed text match literally, so characters like '.' or '/'
+                    // in a date do not act as regex syntax.
+                    keyWordForSearch = Escape(textBoxSearch.Text).Trim();
+
+                    if (Regex.Match(Psc.CurrentShowData[i][2], keyWordForSearch, RegexOptions.IgnoreCase).Success)
+                    {
+                        tempArray[countListFields] = new string[Psc.ColumnsCount];
+                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
+                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
+                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
+                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
+                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
+                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
+                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        countListFields += 1;
+                    }
+                }
+
+                if (radioButtonSearchSku.Checked)
+                {
+                    keyWordForSearch = textBoxSearch.Text.Trim();
+                    if (Psc.CurrentShowData[i][0] != Ch.ExcludedSku &&
+                        Psc.CurrentShowData[i][4] != Ch.ExcludedStatus)
+                    {
+                        // The length guard keeps Substring from being called on codes of two
+                        // characters or fewer.
+                        if (Psc.CurrentShowData[i][0].Length <= 2 ||
+                            Psc.CurrentShowData[i][0].Substring(Psc.CurrentShowData[i][0].Length - 2, 2) !=
+                            Ch.ExcludedSkuSuffix)
+                        {
+                            // Several codes can be entered separated by commas. Items are not
+                            // trimmed, so "12, 34" only looks for " 34" with a leading space as
+                            // the second code.
+                            var arraySku = keyWordForSearch.Split(',');
+                            if (arraySku.Length != 0)
+                            {
+                                for (var n = 0; n < arraySku.Length; n++)
+                                {
+                                    // Leading zeros are ignored on the stored code. For example,
+                                    // stored "00123" matches the input "123" or "00123".
+                                    if (Psc.CurrentShowData[i][0].TrimStart('0') == arraySku[n] ||
+                                        Psc.CurrentShowData[i][0] == arraySku[n])
+                                    {
+                                        tempArray[countListFields] = new string[Psc.ColumnsCount];
+                                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
+                                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
+                                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
+                                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
+                                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
+                                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
+                                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                                        countListFields += 1;
+                                        // Stops after the first matching code so a row is never
+                                        // added twice.
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                if (radioButtonSearchOrderNumber.Checked)
+                {
+                    keyWordForSearch = Escape(textBoxSearch.Text).Trim();
+
+                    if (Regex.Match(Psc.CurrentShowData[i][3], keyWordForSearch, RegexOptions.IgnoreCase).Success)
+                    {
+                        tempArray[countListFields] = new string[Psc.ColumnsCount];
+                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
+                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
+                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
+                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
+                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
+                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
+                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        countListFields += 1;
+                    }
+                }
+            }
+
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = null;
+            // Copies into an array sized exactly to the hit count. With no hits it becomes an
+            // empty array rather than null.
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = new string[countListFields][];
+            for (var i = 0; i < countListFields; i++)
+            {
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i] = new string[Psc.ColumnsCount];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0] = tempArray[i][0];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1] = tempArray[i][1];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2] = tempArray[i][2];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3] = tempArray[i][3];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4] = tempArray[i][4];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5] = tempArray[i][5];
+                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6] = tempArray[i][6];
+            }
+
+            if (countListFields > 0)
+            {
+                // Changes the culture of the calling thread for everything that runs afterwards,
+                // not only for this sort.
+                Thread.CurrentThread.CurrentCulture = Psc.SortCulture;
+                Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, delegate(string[] x, string[] y)
+
+                {
+                    double val1;
+                    double val2;
+                    // Codes that both parse as numbers are ordered numerically, so "9" sorts
+                    // before "10". If either code is not numeric, the comparison falls back to a
+                    // culture-sensitive string compare.
+                    if (Double.TryParse(x[0], out val1) && Double.TryParse(y[0], out val2))
+                    {
+                        return val1.CompareTo(val2);
+                    }
+
+                    return x[0].CompareTo(y[0]);
+                });
+            }
+
+            WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = Ch.SearchResultCaption;
+            groupBoxSearch.Enabled = true;
+        }
+
+        #endregion
+
+
+        #region Web-browser interactive
+
+
+        private void GetPage(string pageUrl)
+        {
+            try
+            {
+                var objrequest = (HttpWebRequest)WebRequest.Create(pageUrl);
+                // The shared cookie container sends stored session cookies and keeps any cookies
+                // the server sets.
+                objrequest.CookieContainer = Psc.Cookies;
+                // GetResponse throws on error status codes. The catch then shows the exception,
+                // and _libraryJsonData keeps its previous content.
+                var objeResponse = (HttpWebResponse)objrequest.GetResponse();
+                if (objrequest.HaveResponse)
+                {
+                    var sr = new StreamReader(objeResponse.GetResponseStream(), UTF8);
+                    _libraryJsonData = sr.ReadToEnd();
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+        }
+
+
+        /// <summary>
+        /// Returns true only if some line of the last fetched page, after trimming, equals
+        /// checkOnhead exactly.
+        /// </summary>
+        private bool CheckIfCorrectPage(string checkOnhead)
+        {
+            var readAllLines = new StringReader(_libraryJsonData);
+            while (readAllLines.Peek() >= 0)
+            {
+                if (readAllLines.ReadLine().Trim() == checkOnhead)
+                {
+                    readAllLines.Close();
+                    return true;
+                }
+            }
+
+            readAllLines.Close();
+            return false;
+        }
+
+
+        private void FormMain_KeyDown(object senderq, KeyEventArgs e)
+        {
+            // Ctrl+F12 toggles whether the hidden menu item is visible.
+            if (e.KeyCode == Keys.F12 && e.Control)
+            {
+                if (!hiddenToolStripMenuItem.Visible)
+                {
+                    hiddenToolStripMenuItem.Visible = true;
+                }
+                else
+                {
+                    hiddenToolStripMenuItem.Visible = false;
+                }
+            }
+        }
+
+        private void webBrowserMain_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // A plain Left arrow only flips the pane flag and moves focus to the product list.
+            if (!e.Control)
+            {
+                if (e.KeyCode == Keys.Left)
+                {
+                    _productPageDataSelected = !_productPageDataSelected;
+                    listViewProducts.Select();
+                    return;
+                }
+            }
+
+            // Selecting the list and then the browser re-focuses the browser, so it keeps
+            // receiving the key presses that follow.
+            listViewProducts.Select();
+            webBrowserMain.Select();
+            if (e.KeyCode == Keys.Left)
+            {
+                // Ctrl+Left switches to offline mode before it switches panes.
+                if (!checkBoxOffLineMode.Checked)
+                {
+                    checkBoxOffLineMode.Checked = true;
+                }
+
+                // _productPageDataSelected records which pane is showing, so that each Ctrl+Left
+                // alternates between images and product page info.
+                if (_productPageDataSelected)
+                {
+                    radioButtonShowImages.Checked = true;
+                    radioButtonShowImages_Click(null, null);
+                    _productPageDataSelected = false;
+                    listViewProducts.Select();
+                    webBrowserMain.Select();
+                    return;
+                }
+
+                radioButtonShowProductPageInfo.Checked = true;
+                radioButtonShowProductPageInfo_Click(null, null);
+                _productPageDataSelected = true;
+                listViewProducts.Select();
+                webBrowserMain.Select();
+            }
+        }
+
+
+        #endregion
+    }
+}

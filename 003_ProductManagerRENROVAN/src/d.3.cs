@@ -1,0 +1,309 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PhotoSauce.MagicScaler;
+using ProductManagerRENROVAN;
+
+
+public partial class d : Form
+{
+	/// <summary>
+	/// Ctrl+Enter opens a promo picture, Ctrl+Left moves focus to the browser, plain Left toggles
+	/// the offline view, and any other key refreshes the view for the selected product.
+	/// </summary>
+	private void listViewProducts_KeyUp(object sender, KeyEventArgs e)
+	{
+		// Every key release resets this field to "normal"; SelectProduct sets it to the on-top
+		// mode instead.
+		WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = "normal";
+		if (e.Control &&
+		    e.KeyCode == Keys.Return)
+		{
+			if (listViewProducts.SelectedItems.Count == 0)
+			{
+				return;
+			}
+
+			// The second column's text is the product's folder name under LibraryDataPath.
+			var value = listViewProducts.SelectedItems[0].SubItems[1].Text;
+			// Search order is picture number first, then extension: renrovan-01.jpg, .jpeg, .png, then
+			// renrovan-02, then renrovan-03. The first file found is shown; if none exists, nothing opens.
+			if (File.Exists(Utilities.LibraryDataPath + "\\" + value + "\\" +
+			                Utilities.PromoImagesFolder + "\\renrovan-01.jpg"))
+			{
+				var formPictureViewer = new FormPictureViewer(Utilities.LibraryDataPath + "\\" +
+				                                              value + "\\" +
+				                                              Utilities.PromoImagesFolder +
+				                                              "\\renrovan-01.jpg");
+				formPictureViewer.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-01.jpeg"))
+			{
+				var formPictureViewer2 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-01.jpeg");
+				formPictureViewer2.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-01.png"))
+			{
+				var formPictureViewer3 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-01.png");
+				formPictureViewer3.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-02.jpg"))
+			{
+				var formPictureViewer4 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-02.jpg");
+				formPictureViewer4.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-02.jpeg"))
+			{
+				var formPictureViewer5 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-02.jpeg");
+				formPictureViewer5.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-02.png"))
+			{
+				var formPictureViewer6 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-02.png");
+				formPictureViewer6.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-03.jpg"))
+			{
+				var formPictureViewer7 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-03.jpg");
+				formPictureViewer7.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-03.jpeg"))
+			{
+				var formPictureViewer8 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-03.jpeg");
+				formPictureViewer8.ShowDialog();
+			}
+			else if (File.Exists(
+				Utilities.LibraryDataPath + "\\" + value + "\\" +
+				Utilities.PromoImagesFolder + "\\renrovan-03.png"))
+			{
+				var formPictureViewer9 = new FormPictureViewer(Utilities
+					                                               .LibraryDataPath +
+				                                               "\\" + value + "\\" +
+				                                               Utilities
+					                                               .PromoImagesFolder +
+				                                               "\\renrovan-03.png");
+				formPictureViewer9.ShowDialog();
+			}
+
+			// ShowDialog is modal, so this runs after the viewer closes and gives focus back to
+			// the list so later keys reach this handler.
+			listViewProducts.Select();
+			return;
+		}
+
+		// This must stay ahead of the plain Left check, which ignores Control and would otherwise
+		// catch Ctrl+Left too.
+		if (e.Control &&
+		    e.KeyCode == Keys.Left)
+		{
+			webBrowserMain.Select();
+			return;
+		}
+
+		if (e.KeyCode == Keys.Left)
+		{
+			// The toggle below switches between stored views, so offline mode is switched on
+			// first.
+			if (!checkBoxOffLineMode.Checked)
+			{
+				checkBoxOffLineMode.Checked = true;
+				listViewProducts.Select();
+			}
+
+			// Each Left press flips between two views: images shown means the next press shows the
+			// product page, and the other way round.
+			if (_productPageDataSelected)
+			{
+				radioButtonShowImages.Checked = true;
+				// Setting Checked does not raise Click, so the handler is called directly to
+				// redraw the view.
+				radioButtonShowImages_Click(null, null);
+				_productPageDataSelected = false;
+			}
+			else
+			{
+				radioButtonShowProductPageInfo.Checked = true;
+				radioButtonShowProductPageInfo_Click(null, null);
+				_productPageDataSelected = true;
+			}
+
+			return;
+		}
+
+		try
+		{
+			if (listViewProducts.SelectedIndices.Count > 0)
+			{
+				var num = listViewProducts.SelectedIndices[0];
+				// The row index in this array is taken to match the list index, and column 0 of
+				// the row is the product id.
+				var text = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[num][0];
+				ReadMePdfButtonStrikeOut(text);
+				// Each checked radio button triggers its own OffLineMode call with the matching
+				// view name.
+				if (checkBoxOffLineMode.Checked)
+				{
+					if (radioButtonShowProductPageInfo.Checked)
+					{
+						OffLineMode(text, "productPage");
+					}
+
+					if (radioButtonShowLibraryPageInfo.Checked)
+					{
+						OffLineMode(text, "libraryPage");
+					}
+
+					if (radioButtonShowImages.Checked)
+					{
+						OffLineMode(text, "promoPictures");
+					}
+				}
+				else
+				{
+					webBrowserMain.Navigate("https://www.renrovan3d.com/catalog/product/view/id/" + text);
+				}
+			}
+		}
+		catch (Exception ex)
+		{
+			// Any failure is shown as the full exception text, and the handler returns normally.
+			MessageBox.Show(ex.ToString());
+		}
+	}
+
+	/// <summary>
+	/// Brings the form forward in offline mode and selects and scrolls to the product with the
+	/// given id.
+	/// </summary>
+	public void SelectProduct(string id,
+		string viewMode)
+	{
+		try
+		{
+			checkBoxOffLineMode.Checked = true;
+			if (WindowState == FormWindowState.Minimized || WindowState == FormWindowState.Maximized)
+			{
+				WindowState = FormWindowState.Normal;
+			}
+
+			// A checked library page button takes precedence over the requested viewMode.
+			if (radioButtonShowLibraryPageInfo.Checked)
+			{
+				viewMode = AppStrings.LibraryPageViewMode;
+			}
+			else if (viewMode == AppStrings.ImagesViewMode)
+			{
+				radioButtonShowImages.Checked = true;
+				radioButtonShowImages_Click(null, null);
+			}
+			else if (viewMode == AppStrings.ProductPageViewMode)
+			{
+				radioButtonShowProductPageInfo.Checked = true;
+				radioButtonShowProductPageInfo_Click(null, null);
+			}
+
+			// Linear search for the array row whose column 0 equals id; num ends as that row's
+			// index.
+			var num = 0;
+			var array = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA;
+			foreach (var array2 in array)
+			{
+				if (array2[0] == id)
+				{
+					break;
+				}
+
+				num++;
+			}
+
+			if (listViewProducts.Items.Count == 0)
+			{
+				return;
+			}
+
+			// The view is drawn only when the list already had a selection.
+			if (listViewProducts.SelectedIndices.Count > 0)
+			{
+				if (checkBoxOffLineMode.Checked)
+				{
+					OffLineMode(id, viewMode);
+				}
+				else
+				{
+					webBrowserMain.Navigate(AppStrings.ProductUrlPrefix + id);
+				}
+			}
+
+			// Clearing first leaves exactly one selected item; setting TopItem scrolls it to the
+			// top of the list.
+			listViewProducts.SelectedItems.Clear();
+			listViewProducts.Items[num].Selected = true;
+			listViewProducts.TopItem = listViewProducts.Items[num];
+			WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = AppStrings.OnTopWindowMode;
+			// Switching TopMost on and then off raises the window above others without leaving it
+			// pinned on top.
+			TopMost = true;
+			TopMost = false;
+			FormBrowseProductThumbnails.Selected = true;
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(ex.ToString());
+		}
+	}
+
+	private void listView1_ItemSelectionChanged(object sender,
+		ListViewItemSelectionChangedEventArgs e)
+	{
+	}
+}

@@ -1,0 +1,410 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Timers;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using System.Web;
+
+
+using ProductManagerRENROVAN.Properties;
+using System.Text.RegularExpressions;
+using ProductManagerRENROVAN;
+
+
+public partial class d : System.Windows.Forms.Form
+{
+    private void DisplayDataInBrowser(string StrHtml)
+    {
+        offlinePicturesDone = false;
+
+        // The no-data sentinel is swapped for the user-facing message before display.
+        if (StrHtml == ProductManagerRENROVAN.Settings.noInternetDataMsg)
+        {
+            StrHtml = ProductManagerRENROVAN.Settings.noInternetMsg;
+        }
+        // Adds closing tags after the content, so callers pass HTML without its own ending.
+        webBrowserMain.DocumentText = StrHtml + "<br><br></body></html>";
+
+        // offlinePicturesDone is reset first so the picture pass starts fresh for this document.
+        AddFileIdPictures();
+    }
+
+
+    private void numericUpDownImageSize_ValueChanged(object sender, EventArgs e )
+    {
+        if ( checkBoxOffLineMode.Checked && checkBoxImageResize.Checked )
+        {
+            if( listViewProducts.SelectedIndices.Count > 0)
+            {
+                int selectInd = listViewProducts.SelectedIndices[0];
+                string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+                if( checkBoxOffLineMode.Checked && radioButtonShowImages.Checked )
+                {
+                    OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
+                    return;
+                }
+            }
+        }
+    }
+
+    private void checkBoxImageResize_CheckedChanged(object sender, EventArgs e)
+    {
+        if ( checkBoxOffLineMode.Checked && listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            if( radioButtonShowImages.Checked )
+            {
+                OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
+                return;
+            }
+        }
+    }
+
+    private string GetOfflineDataGroup()
+    {
+        // needed to display different html files in preview tab
+        string group = "", innerGroup;
+
+        // One radio button in the group is expected to be checked; if none is, FirstOrDefault
+        // returns null and .Name throws.
+        innerGroup = groupBoxOfflineMode.Controls.OfType< RadioButton >().FirstOrDefault( n => n.Checked ).Name;
+
+        if( innerGroup == ProductManagerRENROVAN.Settings.innerGroupImages)
+        {
+            group = ProductManagerRENROVAN.Settings.imagesOfflineMode;
+        }
+        else if (innerGroup == ProductManagerRENROVAN.Settings.innerGroupProductInfo)
+        {
+            group = ProductManagerRENROVAN.Settings.offLineMode;
+        }
+        else if (innerGroup == ProductManagerRENROVAN.Settings.innerGroupLibraryInfo)
+        {
+            group = "libraryPage";
+        }
+
+        // Returns an empty string when the checked button matches none of the known names.
+        return group;
+    }
+
+    private void checkBoxOffLineMode_CheckedChanged(object sender, EventArgs e)
+    {
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            if (checkBoxOffLineMode.Checked)
+            {
+                OffLineMode(fid, GetOfflineDataGroup());
+                // The browser context menu is turned off offline and turned back on when leaving
+                // offline mode.
+                contextMenuStripWebBrowserMain.Enabled = false;
+            }
+            else
+            {
+                if (radioButtonShowProductPageInfo.Checked || radioButtonShowImages.Checked )
+                {
+                    // Leading zeros are dropped here for the store URL, while the library URL
+                    // below uses the id unchanged.
+                    string eeee = System.Convert.ToInt32(fid).ToString();
+                    webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + eeee);
+                }
+                else if (radioButtonShowLibraryPageInfo.Checked)
+                {
+                    webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.LibUrl + fid);
+                }
+                contextMenuStripWebBrowserMain.Enabled = true;
+            }
+        }
+        webBrowserMain.Select();
+    }
+
+    private void radioButtonShowImages_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void radioButtonShowProductPageInfo_Click(object sender, EventArgs e)
+    {
+        // In unregistered mode the radio buttons do nothing, not even refocusing the list.
+        if( WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode )
+        {
+            return;
+        }
+
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+
+            if (checkBoxOffLineMode.Checked)
+            {
+                // Offline, the product-info button shows the same images page as the images
+                // button.
+                OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
+            }
+        }
+        listViewProducts.Select();
+    }
+    
+    private void radioButtonShowImages_Click(object sender, EventArgs e)
+    {
+        if (WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode)
+        {
+            return;
+        }
+
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+
+            if (checkBoxOffLineMode.Checked)
+            {
+                // pictures html file
+                OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
+            }
+            else
+            {
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + fid);
+            }
+        }
+        listViewProducts.Select();
+    }
+    
+    private void radioButtonShowLibraryPageInfo_Click(object sender, EventArgs e)
+    {
+        if (WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode)
+        {
+            return;
+        }
+
+
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+
+            if (checkBoxOffLineMode.Checked)
+            {
+                OffLineMode(fid, ProductManagerRENROVAN.Settings.libraryPage);
+            }
+            else
+            {
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.LibUrl + fid);
+            }
+        }
+        listViewProducts.Select();
+    }
+    
+    private void radioButtonShowLibraryPageInfo_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+    
+    private void buttonBrowserViewDocsPage_Click(object sender, EventArgs e)
+    {
+        // Same ordering as for the order page: the offline checkbox handler runs first, then the
+        // docs page navigation overrides its output.
+        checkBoxOffLineMode.Checked = true;
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            // Round-tripping through Int32 drops leading zeros, e.g. "000123" becomes "123"; a
+            // non-numeric id throws FormatException.
+            fid = System.Convert.ToInt32(fid).ToString();
+            webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DocsUrl + fid + ProductManagerRENROVAN.Settings.UpdateIndexPageName);
+            return;
+        }
+        MessageBox.Show( "Library item not selected!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+    }
+
+    private void buttonBrowserViewOrderPage_Click(object sender, EventArgs e)
+    {
+        // Set before navigating so that DocumentCompleted runs the login check on the order page.
+        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = true;
+        // Setting this raises checkBoxOffLineMode_CheckedChanged before the navigation below
+        // replaces whatever that handler displayed.
+        checkBoxOffLineMode.Checked = true;
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int selectInd = listViewProducts.SelectedIndices[0];
+            string productName = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][3];
+            lv = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            
+            // Takes the first run of 4 to 9 digits from the product name, e.g. "Item 00012345
+            // Pack" gives "00012345", which becomes "12345" after the leading zeros are trimmed.
+            Match m = Regex.Match(productName, @"((\d){4,9})", RegexOptions.None );
+            if( m.Success )
+            {
+                // Without a leading zero, productName keeps its full text instead of only the
+                // matched digits, and the URL is built from that full text.
+                if( m.ToString().StartsWith("0"))
+                {
+                    productName = m.ToString().TrimStart( '0');
+                }
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DownloadUrl + productName );
+                return;
+            }
+            MessageBox.Show( "Could not convert productName to digits!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A );
+
+            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+
+            return;
+
+        }
+        MessageBox.Show( "Library item not selected!", ProductManagerRENROVAN.Settings.messageBoxTitle);
+        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+    }
+
+    private void LogIn2()
+    {
+        frmLogin2 f2 = new frmLogin2();
+        f2.ShowDialog();
+        this.Refresh();
+
+        // Checked before LogonAccepted, so the no-internet case shows its message whether or not
+        // the logon was accepted.
+        if (u2SOnbISlHlYEu2SOnbISlHlYFIXPlJNxeZsoBAMrcR8brfDTPUAMrcR8brfDTPA)
+        {
+            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+            this.webBrowserMain.DocumentText = ProductManagerRENROVAN.Settings.noInternetMsg;
+            return;
+        }
+
+        if (!f2.LogonAccepted)
+        {
+            MessageBox.Show("Logon cancelled.",  ProductManagerRENROVAN.Settings.logonTitle);
+            return;
+        }
+
+    }
+
+    /// <summary>
+    /// Runs again for each frame and redirect; only the final top-level completion (ReadyState
+    /// Complete) goes on to the login check below.
+    /// </summary>
+    private void webBrowserMain_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+    {
+        if (webBrowserMain.ReadyState != WebBrowserReadyState.Complete)
+        {
+            return;
+        }
+
+        textBoxUrl.Text = webBrowserMain.Document.Url.ToString();
+
+        // When this flag is false the page has already been handled, so loading is stopped and no
+        // login is tried again. It is set by the order-page button and cleared after the fields
+        // are filled, after a login is detected, or when the order page cannot be opened.
+        if (!hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA)
+        {
+            webBrowserMain.Stop();
+            return;
+        }
+
+        rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
+        if (!rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA)
+        {
+            // The login dialog is shown only when either stored credential is empty; otherwise the
+            // saved values are filled in directly.
+            if( OAyQNrgXr4tXITK0VDTpYTH2oETK0VDTpYTH2oAhopDwFGL5GlTAc7BuQT4LWSOA == "" || Fjf1h21XJwzKHFjf1h21XJwzKEtCqNaUmKXXZyApXVTj3bKu5fGApXVTj3bKu5fA == "")
+            {
+                LogIn2();
+            }
+            fillFormFields();
+            clickLoginButton();
+        }
+        else  
+        {
+            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+        }
+        
+        webBrowserMain.Stop();
+    }
+
+    private void clickLoginButton()
+    {
+        HtmlElement button = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.btnLoginName);
+        if (button == null)
+        {
+            return;
+        }
+        
+        // Click the button.
+        button.InvokeMember(ProductManagerRENROVAN.Settings.clickStr);
+    }
+
+    private void fillFormFields()
+    {
+        HtmlElement textBoxMail = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtEmailName);
+        if (textBoxMail == null)
+        {
+            return;
+        }
+        textBoxMail.InnerText = OAyQNrgXr4tXITK0VDTpYTH2oETK0VDTpYTH2oAhopDwFGL5GlTAc7BuQT4LWSOA;
+
+        HtmlElement txtPassword = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtPasswordName);
+        if (txtPassword == null)
+        {
+            return;
+        }
+        txtPassword.InnerText = Fjf1h21XJwzKHFjf1h21XJwzKEtCqNaUmKXXZyApXVTj3bKu5fGApXVTj3bKu5fA;
+
+        // The flag is cleared only once both fields were found and filled. If either element is
+        // missing, the flag stays set and the next completed page tries again.
+        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+    }
+
+    private void frmMain_ResizeEnd(object sender, EventArgs e)
+    {
+    }
+
+    private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        SaveSizeAndPosition();
+
+        // Logout happens only in auto login mode and only while the page shows a logged-in
+        // session.
+        if (ProductManagerRENROVAN.Settings.UpdateLogInType == ProductManagerRENROVAN.Settings.AutoMode)
+        {
+            rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
+            if (rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA)
+            {
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.LogOutUrl);
+                MessageBox.Show(@"You have been logged out!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                // The pause gives the logout navigation time to go out before the form and its
+                // browser are disposed.
+                System.Threading.Thread.Sleep(1000);
+            }
+        }
+
+        ProductManagerRENROVAN.Logs.AddToLogFileOnly( "Program ended .....");
+
+    }
+
+    private void SaveSizeAndPosition()
+    {
+        // Maximized or minimized bounds are not saved, so the file keeps the last normal size and
+        // position.
+        if (WindowState == FormWindowState.Maximized || WindowState == FormWindowState.Minimized)
+        {
+            return;
+        }
+        int lx = Location.X;
+        int ty = Location.Y;
+        int w = Size.Width;
+        int h = Size.Height;
+
+        // Overwrites the file each time with four prefixed lines: X, Y, width, height.
+        using (StreamWriter sw = new StreamWriter(Application.StartupPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
+        {
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartLxy + lx.ToString());
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartTxy + ty.ToString());
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartWidth + w.ToString());
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartHeight + h.ToString());
+        }
+    }
+}

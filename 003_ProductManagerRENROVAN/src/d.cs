@@ -1,0 +1,176 @@
+using ProductManagerRENROVAN;
+using ProductManagerRENROVAN.Definitions;
+using ProductManagerRENROVAN.FormBrowseProduct;
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+partial class d
+{
+    private void SortAllItems()
+    {
+        fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = null;
+
+        fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = new string[countListFields][];
+        // The array is sized by countListFields but filled up to MyCache.ActiveItemsCount, so the
+        // two counts must agree or rows are left null or the index runs past the end.
+        for (int i = 0; i < MyCache.ActiveItemsCount; i++)
+        {
+            // Each row holds seven fields in a fixed order: 0 sku, 1 product name, 2 order date, 3
+            // order number, 4 creator, 5 product folder, 6 sale date. The column click mapping and
+            // UpdateListView both depend on this order.
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i] = new string[MyCache.FieldsCount];
+
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.Sku];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.ProductName];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.OrderDate];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.OrderNumber];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.Creator];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.ProductFolder];
+            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.SaleDate];
+        }
+
+        Thread.CurrentThread.CurrentCulture = MyCache.CultureInfoInvariant;
+        // Invariant culture is set on the thread first so String.Compare orders product names the
+        // same on every machine. The initial order is by product name, field 1.
+        Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, (x, y) => String.Compare(x[1], y[1]));
+    }
+
+    private void listViewProducts_ColumnClick(object sender, ColumnClickEventArgs e)
+    {
+        // Nothing has been loaded yet, so there is nothing to sort.
+        if (fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA == null || fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA.Length < 1)
+        {
+            return;
+        }
+
+        listViewProducts.Items.Clear();
+        listViewProducts.Refresh();
+
+        Thread.CurrentThread.CurrentCulture = MyCache.CultureInfoInvariant;
+
+        // columns by clicking column header 0 != 1 -> 1 != 0 (sku, product name)
+        int c = e.Column;
+        // The list view shows name, sku, order date, order number, sale date, creator, folder,
+        // which differs from the row layout, so the clicked header is mapped to the row field. For
+        // example header 4 (sale date) maps to field 6 and header 5 (creator) maps to field 4.
+        // Unknown headers fall back to the name.
+        if (c == 0)
+        {
+            c = 1;
+        }
+        else if (c == 1)
+        {
+            c = 0;
+        }
+        else if (c == 4)
+        {
+            c = 6;
+        }
+        else if (c == 5)
+        {
+            c = 4;
+        }
+        else if (c == 6)
+        {
+            c = 5;
+        }
+        else if (c != 2 && c != 3)
+        {
+            c = 1;
+        }
+
+        // Null fields in a row would throw here, because CompareTo is called on x[c] directly.
+        Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, (x, y) => x[c].CompareTo(y[c]));
+        UpdateListView();
+    }
+
+    private void UpdateListView()
+    {
+        // Rebuilding from the cached rows shows offline pages, so offline mode is switched on.
+        checkBoxOffLineMode.Checked = true;
+
+        listViewProducts.Items.Clear();
+        listViewProducts.CheckBoxes = true; // listView on FormBrowseProducts
+
+        listViewProducts.BeginUpdate();
+        for (int i = 0; i < fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA.Length; i++)
+        {
+            try
+            {
+                // The first column shows field 1, the product name, and the sub items follow the
+                // header order, not the row order.
+                ListViewItem lvi = listViewProducts.Items.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4]);
+                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5]);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(I18N.strings.ErrorAddingRecord + ex);
+            }
+        }
+        WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = I18N.strings.LoadPage;
+
+        listViewProducts.EndUpdate();
+
+        // Selecting the first row drives the preview below. With an empty list the browser shows a
+        // not found message instead.
+        if (listViewProducts.Items.Count > 0)
+        {
+            // make sure a row is selected after updating list
+            listViewProducts.Items[0].Selected = true;
+            listViewProducts.Select();
+        }
+        else
+        {
+            webBrowserMain.DocumentText = I18N.strings.NoItemsFound;
+        }
+
+        if (listViewProducts.SelectedIndices.Count > 0)
+        {
+            int i = listViewProducts.SelectedIndices[0];
+
+            // Field 0 is the sku, even though the variable calls it a product name; it is what the
+            // offline page lookup and the strike out check receive.
+            string productName = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0];
+            ReadMePdfButtonStrikeOut(productName);
+
+            string productNumber = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3];
+            OrderPageButtonStrikeOut(productNumber);
+
+
+            if (radioButtonShowProductPageInfo.Checked)
+            {
+                OffLineMode(productName, ResourceFileNames.ProductInfo);
+            }
+            else if (radioButtonShowImages.Checked)
+            {
+                OffLineMode(productName, ResourceFileNames.MainImage);
+            }
+            else if (radioButtonShowLibraryPageInfo.Checked)
+            {
+                OffLineMode(productName, ResourceFileNames.LibraryPage);
+            }
+        }
+
+        // An open thumbnails form is refreshed so its images follow the new list order.
+        foreach (Form f in Application.OpenForms) {
+            if (f.Name == Name_form_browse_product_thumbnails)
+            {
+                FormBrowseProductThumbnails.UpdateImages();
+            }
+        }
+
+        tabControl1.SelectedIndex = 0;
+        CheckForMissingDataFields.CheckForMissingData();
+        toolStripStatusLabelActiveItems.Text = I18N.strings.ActiveFilters + MyCache.ActiveItemsCount.ToString();
+        toolStripStatusLabelProductsHidden.Text = I18N.strings.HiddenProducts + MyCache.HiddenProductsCount.ToString();
+        toolStripStatusLabelProductsListed.Text = I18N.strings.ProductsListed + countListFields.ToString();
+        toolStripStatusLabelProductsIncompleteData.Text = I18N.strings.TotalOfProductsWithIncompleteData + MyCache.ProductsWithIncompleteData.ToString();
+        statusStripMain.Refresh();
+    }
+}
