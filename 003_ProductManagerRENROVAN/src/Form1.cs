@@ -4,7 +4,6 @@ using AngleSharp.Html;
 using AngleSharp.Html.Dom;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
-using PhotoSauce.MagicScaler;
 using ProductManagerRENROVAN;
 using System;
 using System.Collections.Generic;
@@ -12,9 +11,11 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using static GlobalVariables;
+using static ProductManagerRENROVAN.GlobalVariables;
 
-public partial class Form1 : Form
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
     private void manageHiddenProductsToolStripMenuItem_Click(object sender, EventArgs e)
     {

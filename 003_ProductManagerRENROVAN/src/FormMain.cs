@@ -6,7 +6,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ProductManagerRENROVAN;
 
-public partial class FormMain : System.Windows.Forms.Form
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
     #region variables
     /// <summary>

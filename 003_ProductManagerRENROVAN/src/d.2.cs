@@ -4,13 +4,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ProductManagerRENROVAN;
-using ProductManagerRENROVAN.Definitions;
-using ProductManagerRENROVAN.Ddata.FormMainDataBase;
-using ProductManagerRENROVAN.UpdateFormBrowseProduct;
-using ProductManagerRENROVAN.Definitions.Web;
-using ProductManagerRENROVAN.FormBrowseProduct;
 
-partial class d
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
     // enter key will invoke search
     private void textBox_Search_KeyDown(object sender, KeyEventArgs e)

@@ -2,11 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using PhotoSauce.MagicScaler;
 using ProductManagerRENROVAN;
 
 
-public partial class d : Form
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
 	/// <summary>
 	/// Ctrl+Enter opens a promo picture, Ctrl+Left moves focus to the browser, plain Left toggles

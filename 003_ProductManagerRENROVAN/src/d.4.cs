@@ -15,7 +15,9 @@ using System.Text.RegularExpressions;
 using ProductManagerRENROVAN;
 
 
-public partial class d : System.Windows.Forms.Form
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
     private void DisplayDataInBrowser(string StrHtml)
     {

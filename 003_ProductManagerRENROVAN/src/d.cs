@@ -1,11 +1,11 @@
 using ProductManagerRENROVAN;
-using ProductManagerRENROVAN.Definitions;
-using ProductManagerRENROVAN.FormBrowseProduct;
 using System;
 using System.Threading;
 using System.Windows.Forms;
 
-partial class d
+namespace ProductManagerRENROVAN;
+
+public partial class FormMain : Form
 {
     private void SortAllItems()
     {

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class Form1 : Form
+    public partial class FormMain : Form
     {
         private void CheckProductDataFolderStatus()
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Lanvodex;
 using System.IO;
 using System.ComponentModel;
 using System.Threading;
@@ -16,7 +15,7 @@ namespace ProductManagerRENROVAN
 {
     public class FormBrowseProductThumbnails : Form
     {
-        d parent;
+        FormMain parent;
         static string canvas;
         int numberOfProducts = 0;
         bool stop = false;
@@ -26,7 +25,7 @@ namespace ProductManagerRENROVAN
         string showWhat = "productPage";
         string selectedProduct = "";
 
-        public FormBrowseProductThumbnails(d form)
+        public FormBrowseProductThumbnails(FormMain form)
         {
             parent = form;
             InitializeComponent();

@@ -8,7 +8,6 @@ using AngleSharp.Html.Parser;
 using AngleSharp.Dom;
 using Microsoft.Data.Sqlite;
 using System.Security.Cryptography;
-using PhotoSauce.MagicScaler;
 using System.Net.NetworkInformation;
 using Microsoft.VisualBasic;
 

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class MainForm : Form
+    public partial class FormMain : Form
     {
         #region // Manage Product Data Menu Items
 

@@ -2,23 +2,14 @@ using System.Windows.Forms;
 using System.IO;
 using System;
 using Microsoft.Data.Sqlite;
-using PhotoSauce.MagicScaler;
 using AngleSharp;
 using AngleSharp.Html.Parser;
 using static ProductManagerRENROVAN.Properties.Settings;
-using static ProductManagerRENROVAN.Functions.Helpers;
-using static ProductManagerRENROVAN.Functions.ScrapingTools;
 using AngleSharp.Common;
-using static ProductManagerRENROVAN.AddProduct;
-using static ProductManagerRENROVAN.SettingsWindow;
 using System.Data.Common;
-using static ProductManagerRENROVAN.AddAuthorPublisherGenre;
-using static ProductManagerRENROVAN.Functions.Digest;
 using ProductManagerRENROVAN.Properties;
-using static ProductManagerRENROVAN.mdAddProduct;
 using Microsoft.VisualBasic.FileIO;
 using System.Drawing.Imaging;
-using static ProductManagerRENROVAN.Functions.URLs;
 
 namespace ProductManagerRENROVAN {
 	class UpdateProductData {

@@ -12,7 +12,7 @@ using static System.Text.RegularExpressions.Regex;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class d : Form
+    public partial class FormMain : Form
     {
         #region Search
         /// <summary>

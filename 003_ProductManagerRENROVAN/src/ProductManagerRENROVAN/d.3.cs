@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class d : Form
+    public partial class FormMain : Form
     {
         private void clearUrlListToolStripMenuItem_Click(object sender, EventArgs e)
         {

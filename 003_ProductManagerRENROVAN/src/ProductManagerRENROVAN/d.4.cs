@@ -6,7 +6,6 @@ using System.Web;
 using System.Windows.Forms;
 using AngleSharp;
 using Newtonsoft.Json.Linq;
-using PhotoSauce.MagicScaler;
 using ProductManagerRENROVAN;
 using System;
 using System.Data;
@@ -14,7 +13,7 @@ using Microsoft.Data.Sqlite;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class d : Form
+    public partial class FormMain : Form
     {
         /// <summary>
         /// Opens the locate form, or re-targets it if it is already open. The first branch runs

@@ -1,8 +1,5 @@
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
-using PhotoSauce.MagicScaler;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,7 +11,7 @@ using System.Windows.Forms;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class d : Form
+    public partial class FormMain : Form
     {
         private void manageProductDataToolStripMenuItem_Click(object sender, EventArgs e)
         {

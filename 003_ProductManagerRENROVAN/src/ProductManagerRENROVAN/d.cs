@@ -8,7 +8,7 @@ using System.Web;
 
 namespace ProductManagerRENROVAN
 {
-    public partial class d : Form
+    public partial class FormMain : Form
     {
         private string GetAnyMissingProductData()
         {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 namespace ProductManagerRENROVAN {
-    public partial class d {
+    public partial class FormMain : Form {
         /// <summary>
         /// Shows offline info for one SKU, trying in order: the front-page image list, a cached
         /// page (library or product, encrypted or plain), and last an HTML page built from the

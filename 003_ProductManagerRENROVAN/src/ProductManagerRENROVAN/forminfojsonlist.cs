@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 namespace ProductManagerRENROVAN
 {
 	// Format information on the products in the local library.
-	public partial class FormInfoJsonList : Form
+	public partial class FormMain : Form
 	{
 		// Get the product data from the library.
 		private bool GetHistoryData()
