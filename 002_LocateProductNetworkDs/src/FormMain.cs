@@ -124,9 +124,9 @@ namespace LocateProductNetworkDs
         private void ButtonActivateStop_Click(object sender, EventArgs e)
         {
             // Delete the existing file from a previous run.
-            if (File.Exists(Path.Combine(_fileToRun)))
+            if (File.Exists(Path.Combine(Application.StartupPath, _fileToRun)))
             {
-                File.Delete(Path.Combine(_fileToRun));
+                File.Delete(Path.Combine(Application.StartupPath, _fileToRun));
                 // Blocks the UI thread for one second; timer ticks and clicks wait until it
                 // returns.
                 Thread.Sleep(1000);
