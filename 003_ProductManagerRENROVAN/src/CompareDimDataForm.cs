@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ProductManagerRENROVAN;
 
 /// <summary>
 /// Form that loads the three install manager CSV exports, lists them, and lists purchase history
@@ -75,7 +76,7 @@ public class CompareDimDataForm : Form
         if (_csvData != null)
         {
             // Answering No keeps the current data, so the read below is skipped.
-            if (MessageBox.Show("Reload DIM File Data?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show("Reload DIM File Data?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // Erase any results there could be in results tab
                 if (listViewDimData.Items.Count > 0)
@@ -90,7 +91,7 @@ public class CompareDimDataForm : Form
         // Read DIM Data
         if (_csvData == null && ReadDimCsv() == "ok")
         {
-            MessageBox.Show("DIM File Data Loaded!", MainForm.ApplicationTitle);
+            MessageBox.Show("DIM File Data Loaded!", FormMain.ApplicationTitle);
         }
 
         // List Results
@@ -323,7 +324,7 @@ public class CompareDimDataForm : Form
 
         // string.CompareTo compares using the current culture, so this sets the sort order; the
         // change stays on the UI thread.
-        Thread.CurrentThread.CurrentCulture = AppSettings.Culture;
+        Thread.CurrentThread.CurrentCulture = AppSettings.EnUsCultureInfo;
         var comparerProduct = e.Column;
 
         // The clicked column index is used as the field index; 1 is the fallback for any index
@@ -396,7 +397,7 @@ public class CompareDimDataForm : Form
         listViewProductsNotInDim.Items.Clear();
         listViewProductsNotInDim.Refresh();
 
-        Thread.CurrentThread.CurrentCulture = AppSettings.Culture;
+        Thread.CurrentThread.CurrentCulture = AppSettings.EnUsCultureInfo;
         var comparerProduct = e.Column;
 
         comparer = 1;
@@ -424,7 +425,7 @@ public class CompareDimDataForm : Form
 
        if (_csvData == null)
         {
-            MessageBox.Show("Please 'Load DIM File Data' first...", MainForm.ApplicationTitle);
+            MessageBox.Show("Please 'Load DIM File Data' first...", FormMain.ApplicationTitle);
             return;
         }
 
@@ -434,7 +435,9 @@ public class CompareDimDataForm : Form
         tabControlManageFileData.Refresh();
 
         // Get product versions
-        string[] aFiles = Directory.GetFiles(AppSettings.PathHistory);
+        string[] aFiles = Directory.GetFiles(AppSettings.ApplicationPath + "\\his");
+        // Sorted by name (yyyyMMddHHmmss), so the last one is the newest.
+        Array.Sort(aFiles, StringComparer.Ordinal);
         // Each .his file replaces _historyData, so only the last one read is compared.
         foreach (var file in aFiles)
         {
@@ -442,7 +445,7 @@ public class CompareDimDataForm : Form
             {
 
                 string s = file;
-                _historyData = ProductManagerRENROVAN.History.Read_DAZSI_File_his(s);
+                _historyData = ProductManagerRENROVAN.History.ReadHistoryItems(s);
 
             }
         }
@@ -523,7 +526,7 @@ public class CompareDimDataForm : Form
     {
         if (listViewProductsNotInDim.CheckedItems.Count <= 0)
         {
-            MessageBox.Show("No products checked!", MainForm.ApplicationTitle);
+            MessageBox.Show("No products checked!", FormMain.ApplicationTitle);
             return;
         }
 

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using ProductManagerRENROVAN;
 
 /// <summary>
 /// This dialog downloads product data on a BackgroundWorker. All UI updates from the worker go
@@ -66,7 +67,7 @@ public class DownloadProductDataForm : Form
         toolTip1.AutoPopDelay = 20000;
         numericUpDownPromoPictureLimit.Enabled = false;
         // This is reassigned on every load of the dialog.
-        AppSettings.ProductsToUpdate = AppSettings.ProductsWithIncompleteData;
+        AppSettings.ProductsToUpdate = Legacy.ProductsWithIncompleteData;
     }
 
     private void buttonStartDownload_Click(object sender, EventArgs e)
@@ -74,27 +75,27 @@ public class DownloadProductDataForm : Form
         //Make sure something is selected
         if (!checkBoxGetProductPages.Checked && !checkBoxGetLibraryPages.Checked && !checkBoxGetReadMePdf.Checked)
         {
-            MessageBox.Show("You must select product pages, library pages, or ReadMe PDFs to download!", MainForm.ApplicationTitle);
+            MessageBox.Show("You must select product pages, library pages, or ReadMe PDFs to download!", FormMain.ApplicationTitle);
             return;
         }
         if (radioButtonDownloadList.Checked)
         {
-            if (AppSettings.updatedProductDatasku == null)
+            if (UpdateProductData.strArrayListProductsToDownload == null)
             {
-                MessageBox.Show("There is not a list of productnames or skus selected!", MainForm.ApplicationTitle);
+                MessageBox.Show("There is not a list of productnames or skus selected!", FormMain.ApplicationTitle);
                 return;
             }
             else
             {
-                int theCount = AppSettings.updatedProductDatasku.Count;
+                int theCount = UpdateProductData.strArrayListProductsToDownload.Count;
                 if (theCount > 0)
                 {
                     AppSettings.string2DimArray = new string[theCount][];
                     for (int i = 0; i < theCount; i++)
                     {
-                        // Each entry must have the form sku::::name. Without the separator, index
-                        // 1 throws. Text after a second "::::" is dropped.
-                        string[] strName = AppSettings.updatedProductDatasku[i].Split(new string[] { "::::" }, StringSplitOptions.None);
+                        // Each entry has the form sku§|§name, as the main window's download list
+                        // handlers add them. Text after a second "§|§" is dropped.
+                        string[] strName = UpdateProductData.strArrayListProductsToDownload[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
                         AppSettings.string2DimArray[i] = new string[2];
                         AppSettings.string2DimArray[i][0] = strName[0];
                         AppSettings.string2DimArray[i][1] = strName[1];
@@ -102,28 +103,21 @@ public class DownloadProductDataForm : Form
                 }
                 else
                 {
-                    MessageBox.Show("There is not a list of productnames or skus selected!", MainForm.ApplicationTitle);
+                    MessageBox.Show("There is not a list of productnames or skus selected!", FormMain.ApplicationTitle);
                     return;
                 }
             }
         }
-        this.buttonStartDownload.Enabled = false;
-        cancelGetOfflineData = false;
-        groupBoxProductDataToDownload.Enabled = false;
-        groupBoxProductDataPages.Enabled = false;
-        groupBoxLibraryDataPages.Enabled = false;
-        groupBoxReadMePdf.Enabled = false;
-
         //If test, get the product page from the test file
         if (checkBoxLoadProductPageFromFile.Checked)
         {
-            if (!File.Exists(AppSettings.AppDataPath + HelpLinks.ProductPageLoadTestFile))
+            if (!File.Exists(AppSettings.ApplicationPath + HelpLinks.ProductPageLoadTestFile))
             {
-                MessageBox.Show("Product page load test file not found!", MainForm.ApplicationTitle);
+                MessageBox.Show("Product page load test file not found!", FormMain.ApplicationTitle);
                 return;
             }
 
-            _productPageSource = File.ReadAllText(AppSettings.AppDataPath + HelpLinks.ProductPageLoadTestFile);
+            _productPageSource = File.ReadAllText(AppSettings.ApplicationPath + HelpLinks.ProductPageLoadTestFile);
             StringReader strReader = new StringReader(_productPageSource);
             while (strReader.Peek() >= 0)
             {
@@ -154,6 +148,13 @@ public class DownloadProductDataForm : Form
             }
         }
 
+        this.buttonStartDownload.Enabled = false;
+        cancelGetOfflineData = false;
+        groupBoxProductDataToDownload.Enabled = false;
+        groupBoxProductDataPages.Enabled = false;
+        groupBoxLibraryDataPages.Enabled = false;
+        groupBoxReadMePdf.Enabled = false;
+
         //Set up textbox
         WriteTextbox("", HelpLinks.strProductDataDownloadResults, "", "", "");
 
@@ -172,12 +173,12 @@ public class DownloadProductDataForm : Form
     }
 
     /// <summary>
-    /// This restores the option groups only. buttonStartDownload is re-enabled only through
-    /// WriteTextbox in "cancel" mode.
+    /// This restores the option groups and the start button, after a finished or cancelled run.
     /// </summary>
     private void backgroundWorkerGetProductData_RunWorkerCompleted(object sender,
         RunWorkerCompletedEventArgs e)
     {
+        buttonStartDownload.Enabled = true;
         groupBoxProductDataToDownload.Enabled = true;
         groupBoxProductDataPages.Enabled = true;
         groupBoxLibraryDataPages.Enabled = true;
@@ -186,7 +187,9 @@ public class DownloadProductDataForm : Form
 
     private void buttonCancelGetOfflineDataData_Click(object sender, EventArgs e)
     {
-        // This only sets CancellationPending. DoWork notices it after the current product.
+        // DoWork notices CancellationPending after the current product and reports the cancel
+        // through cancelGetOfflineData.
+        cancelGetOfflineData = true;
         backgroundWorkerGetProductData.CancelAsync();
     }
 
@@ -312,15 +315,15 @@ public class DownloadProductDataForm : Form
                 // the end of the loop for this item.
                 continue;
             }
-            string strProductSaveFolder = AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder;
-            string strLibraryPageFile = AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strLibraryFolder + AppSettings.ProductLibraryPageName;
-            string strReadMePdfFile = AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strReadMeFolder + AppSettings.ReadMePdfFolder;
+            string strProductSaveFolder = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder;
+            string strLibraryPageFile = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strLibraryFolder + AppSettings.ProductLibraryPageName;
+            string strReadMePdfFile = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strReadMeFolder + AppSettings.ReadMePdfFolder;
 
             //3-- Get Library Page Data
             if (checkBoxGetLibraryPages.Checked && !checkBoxLoadProductPageFromFile.Checked && !File.Exists(strLibraryPageFile + HelpLinks.strLibraryPageFile) && !File.Exists(strLibraryPageFile + HelpLinks.strLibraryPageNoBlankFile))
             {
-                this.Invoke(d, new object[] { HelpLinks.strAppend, "Getting Library Page for: ", thisSku, thisProductName, null });
-                string strCurrLib = ProductManagerRENROVAN.GetRenrovanLibraryPageData.GetLibraryPageData(thisSku, HelpLinks.strPartialProductNameSearch);
+                this.Invoke(d, new object[] { HelpLinks.strNewline, "Getting Library Page for: ", thisSku, thisProductName, null });
+                string strCurrLib = ProductManagerRENROVAN.GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData(thisSku, HelpLinks.strPartialProductNameSearch);
                 // The "0" placeholders make WriteTextbox take its non-empty branch, so only the
                 // status is appended to the line already started.
                 this.Invoke(d, new object[] { HelpLinks.strAppend, "", "0", "0", strCurrLib });
@@ -333,7 +336,7 @@ public class DownloadProductDataForm : Form
                 // while rescan is unchecked.
                 if (!File.Exists(strProductSaveFolder + HelpLinks.strNoBlankFile) || checkBoxRescanMissingProductPages.Checked) //We'll recreate it if it says its blank.
                 {
-                    this.Invoke(d, new object[] { HelpLinks.strAppend, HelpLinks.strGettingProductPageFor, thisSku, thisProductName, null });
+                    this.Invoke(d, new object[] { HelpLinks.strNewline, HelpLinks.strGettingProductPageFor, thisSku, thisProductName, null });
 
                     // Returns strProductPageDownloaded, strProductPageWasBlank,
                     // strTooManyRequests, "pageNotFound" or "Error". It also sets
@@ -399,14 +402,14 @@ public class DownloadProductDataForm : Form
             {
                 if (!File.Exists(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile) || checkBoxRescanMissingReadmePdfs.Checked)
                 {
-                    this.Invoke(d, new object[] { HelpLinks.strAppend, "Downloading ReadMe PDF for:              ", thisSku, thisProductName, null });
+                    this.Invoke(d, new object[] { HelpLinks.strNewline, "Downloading ReadMe PDF for:              ", thisSku, thisProductName, null });
 
-                    string strPDFReadMeResults = ProductManagerRENROVAN.GetRenrovanReadMePage.GetProductPageContent(thisSku, "");
+                    string strPDFReadMeResults = ProductManagerRENROVAN.GetRenrovanReadMePage.GetRenrovanReadMePage_GetPdf(thisSku, "");
                     if (strPDFReadMeResults == HelpLinks.strReadMeEmpty)
                     {
                         strPDFReadMeResults = HelpLinks.strReadMeNotAvailable;
                     }
-                    string readMeResult = HelpLinks.strReadMeResult;
+                    string readMeResult = strPDFReadMeResults;
                     if (checkBoxRescanMissingReadmePdfs.Checked)
                     {
                         this.Invoke(d, new object[] { HelpLinks.strAppend, HelpLinks.strNewReadMeDownloaded, thisSku, thisProductName, strPDFReadMeResults });
@@ -494,7 +497,7 @@ public class DownloadProductDataForm : Form
     {
         // The file is opened and closed on each call, so each line is on disk before the next
         // product starts.
-        StreamWriter writeFile = File.AppendText(AppSettings.DataItemsRootPath + "\\ProductDataGathering.txt");
+        StreamWriter writeFile = File.AppendText(AppSettings.ProductDataFolder + "\\ProductDataGathering.txt");
         writeFile.WriteLine(strWhatToWrite);
         writeFile.Close();
     }
@@ -502,7 +505,7 @@ public class DownloadProductDataForm : Form
     //This function is used to write the error log
     private void WriteErrorLog(string strWhatToWrite)
     {
-        StreamWriter writeFile = File.AppendText(AppSettings.DataItemsRootPath + HelpLinks.strErrorLogFile);
+        StreamWriter writeFile = File.AppendText(AppSettings.ProductDataFolder + HelpLinks.strErrorLogFile);
         writeFile.WriteLine(strWhatToWrite);
         writeFile.Close();
     }
@@ -517,7 +520,7 @@ public class DownloadProductDataForm : Form
             HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(webPage);
             // The shared age gate cookies must be attached before GetResponse, or the request is
             // sent without them.
-            myReq.CookieContainer = AppSettings.ageGateCookies;      //Add age gate cookies
+            myReq.CookieContainer = Legacy.SessionCookieContainer;      //Add age gate cookies
             //Execute query and store response in a variable
             var response = (HttpWebResponse)myReq.GetResponse();
             if (myReq.HaveResponse == true)
@@ -712,7 +715,7 @@ public class DownloadProductDataForm : Form
                         }
                         else
                         {
-                            match = Regex.Match(productPageLine, @"(?<=\<img\b="")(.*)(?=\b"")", RegexOptions.IgnoreCase);
+                            match = Regex.Match(productPageLine, @"\<img\b[^>]*?=""[^""]*""", RegexOptions.IgnoreCase);
                         }
                         //See if the promo image section has ended
                         if (productPageLine.Length >= 33 && productPageLine.Substring(0, 33) == HelpLinks.strPromoImageSectionEnd)
@@ -729,7 +732,7 @@ public class DownloadProductDataForm : Form
                             string filename = Path.GetFileName(strMatch);
                             string thisExtension = Path.GetExtension(strMatch);
                             bool IgnoreDownload = false;
-                            HttpWebRequest Rq = (HttpWebRequest)WebRequest.Create(strMatch);
+                            HttpWebRequest Rq = (HttpWebRequest)WebRequest.Create(AppSettings.AtBaseAddress(strMatch));
                             Rq.KeepAlive = true;
                             HttpWebResponse Rs = null;
                             try
@@ -762,7 +765,7 @@ public class DownloadProductDataForm : Form
                                         //Copy the restricted promo placeholder
                                         if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + HelpLinks.strForbiddenImageFile))
                                         {
-                                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + HelpLinks.strForbiddenImageFile, AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder + HelpLinks.strForbiddenFileName + strForbiddenIndex + HelpLinks.strForbiddenExtension);
+                                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + HelpLinks.strForbiddenImageFile, AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder + HelpLinks.strForbiddenFileName + strForbiddenIndex + HelpLinks.strForbiddenExtension);
                                         }
                                     }
                                     // Any protocol error skips the image. Only the forbidden
@@ -789,7 +792,7 @@ public class DownloadProductDataForm : Form
                                 string newFilename = HelpLinks.strPromoFileName + strForbiddenIndexNoCount + thisExtension;
                                 //Save file in productData folder
                                 string strPromoFile = strProductSaveFolder + HelpLinks.strPromoFileSeparator + newFilename;
-                                using (Stream file = File.OpenWrite(strPromoFile))
+                                using (Stream file = File.Create(strPromoFile))
                                 {
                                     using (Stream responseStream = Rs.GetResponseStream())
                                     {
@@ -807,13 +810,13 @@ public class DownloadProductDataForm : Form
                                 // The thumbnail is built only for the first numbered image. The
                                 // thumbnail call is part of the condition, so the temp copy below
                                 // runs only when its result starts with strThumbnailCreated.
-                                if (strForbiddenIndexNoCount == HelpLinks.strFirstImageIndex && System.IO.File.Exists(strPromoFile) && ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(strPromoFile, AppSettings.DataItemsRootPath + HelpLinks.strThumbnailFolderPrefix + thisSku + HelpLinks.strPromoThumbnailFile).StartsWith(HelpLinks.strThumbnailCreated))
+                                if (strForbiddenIndexNoCount == HelpLinks.strFirstImageIndex && System.IO.File.Exists(strPromoFile) && ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(strPromoFile, AppSettings.ProductDataFolder + HelpLinks.strThumbnailFolderPrefix + thisSku + HelpLinks.strPromoThumbnailFile).StartsWith(HelpLinks.strThumbnailCreated))
                                 {
                                     //Copy the temporary promo image to the save folder
                                     try
                                     {
-                                        System.IO.File.Copy(AppSettings.AppDataPath + HelpLinks.strTempPromoFile, strProductSaveFolder + HelpLinks.strTempPromoCopyName + strForbiddenIndexNoCount + thisExtension, true);
-                                        ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(AppSettings.AppDataPath + HelpLinks.strTempPromoFile, AppSettings.DataItemsRootPath + "\\" + thisSku + HelpLinks.strTempPromoThumbnailFile);
+                                        System.IO.File.Copy(AppSettings.ApplicationPath + HelpLinks.strTempPromoFile, strProductSaveFolder + HelpLinks.strTempPromoCopyName + strForbiddenIndexNoCount + thisExtension, true);
+                                        ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(AppSettings.ApplicationPath + HelpLinks.strTempPromoFile, AppSettings.ProductDataFolder + "\\" + thisSku + HelpLinks.strTempPromoThumbnailFile);
                                     }
                                     catch (System.Exception)
                                     {
@@ -1361,15 +1364,15 @@ public class DownloadProductDataForm : Form
                     xmlString = sw.ToString();
                 }
 
-                if (AppSettings.EncryptProductData)
+                if (ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryption)
                 {
                     // The IV is the SKU with its leading zeros, after the XML cleanup, followed by
-                    // PdmIV, so decryption must build it from the same SKU text. Encrypted mode
-                    // also saves the raw page source; plain mode saves only the XML.
-                    string strIV = thisSku + AppSettings.PdmIV;
-                    string strEncryptedPage = ProductManagerRENROVAN.EncryptAesString.EncryptStringAes(_productPageSource, AppSettings.PdmKey, strIV);
+                    // the SKU suffix, so decryption must build it from the same SKU text. Encrypted
+                    // mode also saves the raw page source; plain mode saves only the XML.
+                    string strIV = thisSku + ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                    string strEncryptedPage = CleanHistoryFiles.EncryptAesString.AesEncryptString(_productPageSource, ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryptionUserVariableInput, strIV);
                     File.WriteAllText(strProductSaveFolder + HelpLinks.ProductDataGatheringFile, strEncryptedPage);
-                    string strEncryptedXml = ProductManagerRENROVAN.EncryptAesString.EncryptStringAes(xmlString, AppSettings.PdmKey, strIV);
+                    string strEncryptedXml = CleanHistoryFiles.EncryptAesString.AesEncryptString(xmlString, ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryptionUserVariableInput, strIV);
                     File.WriteAllText(strProductSaveFolder + HelpLinks.ProductDataXmlFileName, strEncryptedXml);
                 }
                 else
@@ -1389,11 +1392,11 @@ public class DownloadProductDataForm : Form
         catch (Exception ex)
         {
             //Remove the partially written product folder
-            if (Directory.Exists(AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strFailedDownloadFolder))
+            if (Directory.Exists(AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strFailedDownloadFolder))
             {
                 // The failed-download folder for this SKU is removed before the error is logged
                 // with a timestamp and the full exception.
-                DeleteDirectory(AppSettings.DataItemsRootPath + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strFailedDownloadFolder);
+                DeleteDirectory(AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strFailedDownloadFolder);
             }
             WriteErrorLog(DateTime.Now.ToString(HelpLinks.strLogDateFormat) + HelpLinks.strErrorGettingOfflineData + thisSku + " - " + thisProductName + "\r\n" + ex.ToString() + "\r\n");
             return "Error";
@@ -1445,28 +1448,28 @@ public class DownloadProductDataForm : Form
         // Closing is refused while the worker runs, because it still calls Invoke on this form.
         if (backgroundWorkerGetProductData.IsBusy)
         {
-            MessageBox.Show(HelpLinks.strDownloadStillRunning, MainForm.ApplicationTitle);
+            MessageBox.Show(HelpLinks.strDownloadStillRunning, FormMain.ApplicationTitle);
             e.Cancel = true;
             return;
         }
-        if (AppSettings.updatedProductDatasku != null && AppSettings.updatedProductDatasku.Count > 0 && MessageBox.Show(HelpLinks.strClearProductListQuestion, MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+        if (UpdateProductData.strArrayListProductsToDownload != null && UpdateProductData.strArrayListProductsToDownload.Count > 0 && MessageBox.Show(HelpLinks.strClearProductListQuestion, FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
-            AppSettings.updatedProductDatasku = null;
+            UpdateProductData.strArrayListProductsToDownload = null;
         }
     }
 
     private void buttonDeleteProductDataFolder_Click(object sender, EventArgs e)
     {
-        if (Directory.Exists(AppSettings.DataItemsRootPath))
+        if (Directory.Exists(AppSettings.ProductDataFolder))
         {
             try
             {
                 // This deletes the whole data root recursively, then recreates it empty so later
                 // path building still works.
-                Directory.Delete(AppSettings.DataItemsRootPath, true);
-                if (!Directory.Exists(AppSettings.DataItemsRootPath))
+                Directory.Delete(AppSettings.ProductDataFolder, true);
+                if (!Directory.Exists(AppSettings.ProductDataFolder))
                 {
-                    Directory.CreateDirectory(AppSettings.DataItemsRootPath);
+                    Directory.CreateDirectory(AppSettings.ProductDataFolder);
                 }
             }
             catch (IOException ex)
@@ -1865,7 +1868,7 @@ public class DownloadProductDataForm : Form
         // checkBoxGetReadMePdf
         // 
         this.checkBoxGetReadMePdf.AutoSize = true;
-        this.checkBoxGetReadMePdf.Enabled = false;
+        this.checkBoxGetReadMePdf.Enabled = true;
         this.checkBoxGetReadMePdf.Location = new System.Drawing.Point(10, 21);
         this.checkBoxGetReadMePdf.Name = "checkBoxGetReadMePdf";
         this.checkBoxGetReadMePdf.Size = new System.Drawing.Size(67, 17);
@@ -1888,7 +1891,7 @@ public class DownloadProductDataForm : Form
         // checkBoxRescanMissingReadmePdfs
         // 
         this.checkBoxRescanMissingReadmePdfs.AutoSize = true;
-        this.checkBoxRescanMissingReadmePdfs.Enabled = false;
+        this.checkBoxRescanMissingReadmePdfs.Enabled = true;
         this.checkBoxRescanMissingReadmePdfs.Location = new System.Drawing.Point(10, 44);
         this.checkBoxRescanMissingReadmePdfs.Name = "checkBoxRescanMissingReadmePdfs";
         this.checkBoxRescanMissingReadmePdfs.Size = new System.Drawing.Size(130, 17);

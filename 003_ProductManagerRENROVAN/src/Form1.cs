@@ -36,19 +36,19 @@ public partial class FormMain : Form
 
         // Snapshots are taken only when every product has its required data fields; otherwise the
         // user may list the affected products, and no snapshot is made in that run.
-        if (CheckForMissingDataFields.CheckForMissingProductDataFields() == true)
+        if (CheckForMissingDataFields.HasMissingData() == true)
         {
             if (MessageBox.Show("Some Products are missing Required Data Fields. These will have to be corrected individually. " +
                                 "Would you like to list these Products and the data field types that are missing?",
                                 ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                FormListProductDataFields formListProductDataFields = new FormListProductDataFields(FormListProductDataFields.ListDataFieldsFilterTypes.MissingDataFields);
+                FormListProductDataFields formListProductDataFields = new FormListProductDataFields("MissingDataFields");
                 _ = formListProductDataFields.ShowDialog();
                 // The list form sets this static flag when the user chose a product to edit, and
                 // the metadata download then continues in snapshot mode.
-                if (FormListProductDataFields.OpenEditMetaDataFormForSelectedProduct)
+                if (FormListProductDataFields.downloadOk)
                 {
-                    DownloadProductData(InitialDownloadDataMode.CreateHistorySnapshot);
+                    DownloadProductData("CreateHistorySnapshot");
                 }
 
                 return;
@@ -59,7 +59,7 @@ public partial class FormMain : Form
             string rv = CreateHistorySnapshot();
             // Without a backup folder, a matching snapshot is still reported as created; with one,
             // the same result is reported as not created. Any other result shows no message.
-            if (DataFileBackupPath == "")
+            if (DataFileBackupPath == "Not Set")
             {
                 if (rv == HistoryDataFileMessages.SnapshotEquals)
                 {
@@ -99,7 +99,7 @@ public partial class FormMain : Form
 
     private string CreateHistorySnapshot()
     {
-        string rv = History.CreateHistorySnapshot(HistoryFolderPath, ProductDataFileNamePathPart);
+        string rv = History.CreateHistorySnapshot(HistoryFolderPath, Legacy.ProductTable.Length);
         // A returned message starting with "Error" stops the run before the backup folder is
         // touched; callers then receive the plain string "Error".
         if (rv.StartsWith("Error"))
@@ -108,23 +108,23 @@ public partial class FormMain : Form
             return "Error";
         }
 
-        if (DataFileBackupPath != "")
+        if (DataFileBackupPath != "Not Set")
         {
-            // The second snapshot's result replaces the first one, so the caller's messages
-            // reflect the backup folder's outcome, not the history folder's.
-            rv = History.CreateHistorySnapshot(DataFileBackupPath, ProductDataFileNamePathPart);
-            if (rv.StartsWith("Error"))
-            {
-                _ = MessageBox.Show("Error creating the Data File backup snapshot.\r\n\r\n" + rv, ApplicationTitle);
-                return "Error";
-            }
-
-            // This check comes after a snapshot has already been attempted in the same folder; a
-            // missing folder returns an empty string, which matches none of the caller's messages.
+            // The folder is checked before the backup snapshot is made in it; a missing folder
+            // returns an empty string, which matches none of the caller's messages.
             if (!Directory.Exists(DataFileBackupPath))
             {
                 _ = MessageBox.Show("The Data File backup folder cannot be located:\r\n\r\n" + DataFileBackupPath, ApplicationTitle);
                 return "";
+            }
+
+            // The second snapshot's result replaces the first one, so the caller's messages
+            // reflect the backup folder's outcome, not the history folder's.
+            rv = History.CreateHistorySnapshot(DataFileBackupPath, Legacy.ProductTable.Length);
+            if (rv.StartsWith("Error"))
+            {
+                _ = MessageBox.Show("Error creating the Data File backup snapshot.\r\n\r\n" + rv, ApplicationTitle);
+                return "Error";
             }
 
             if (File.Exists(ProductDataFileNamePathFull))
@@ -134,7 +134,7 @@ public partial class FormMain : Form
                 try
                 {
                     DateTime dataFileWriteTime = File.GetLastWriteTime(ProductDataFileNamePathFull);
-                    string dataFileHash = EncodeDecode.GetFileHash(ProductDataFileNamePathFull);
+                    string dataFileHash = CleanHistoryFiles.EncodeDecode.CalculateMD5OfFile(ProductDataFileNamePathFull);
                     // Every file under the backup folder, including subfolders, is hashed, so the
                     // cost of this step grows with everything stored there.
                     string[] backupFiles = Directory.GetFiles(DataFileBackupPath, "*.*", SearchOption.AllDirectories);
@@ -145,7 +145,7 @@ public partial class FormMain : Form
                         // A backup counts as existing only when both the write time and the
                         // content hash match, so a file with equal content but a different
                         // timestamp still triggers a new copy.
-                        string backupFileHash = EncodeDecode.GetFileHash(backupFile);
+                        string backupFileHash = CleanHistoryFiles.EncodeDecode.CalculateMD5OfFile(backupFile);
                         if (dataFileWriteTime == backupFileWriteTime && dataFileHash == backupFileHash)
                         {
                             backupFound = true;
@@ -236,12 +236,12 @@ public partial class FormMain : Form
 
     private void button7_Click(object sender, EventArgs e)
     {
-        WebScraping.DownloadPage("https://store.example/", "page.html");
+        WebScraping.DownloadPage(AppSettings.StoreBaseUrl + "/", "page.html");
     }
 
     private void button8_Click(object sender, EventArgs e)
     {
-        MessageBox.Show(WebScraping.GetPageContent("https://store.example/"));
+        MessageBox.Show(WebScraping.GetPageContent(AppSettings.StoreBaseUrl + "/"));
     }
 
     private void buttonSearchTags_Click(object sender, EventArgs e)

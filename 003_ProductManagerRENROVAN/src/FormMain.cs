@@ -25,6 +25,19 @@ public partial class FormMain : Form
     /// </summary>
     private IntPtr handle;
     public static string FormText;
+    /// <summary>
+    /// The program's title: message-box caption and start of the window title (FormText).
+    /// </summary>
+    public static string ApplicationTitle = "Product Manager for RENROVAN3D";
+    /// <summary>
+    /// Version in the window title; UpdatesForm compares its number (after the "v") with the
+    /// version in the update server's updates.html.
+    /// </summary>
+    public static string ApplicationVersion = "v100";
+    /// <summary>
+    /// Suffix of a registered window title (empty: a release, not a beta).
+    /// </summary>
+    public static string Beta = "";
     public static bool ListLoaded;
     public static bool SearchActive;
     public static string SelectedSku;
@@ -254,7 +267,7 @@ public partial class FormMain : Form
         InitializeComponent();
         // The saved window bounds are used only when the ini file exists. GetSizeAndPosition must
         // then return at least four values, in the order x, y, width, height.
-        if (File.Exists(Data.SettingsFolder + "\\fmp.ini"))
+        if (File.Exists(AppSettings.ApplicationPath + "\\settings\\fmp.ini"))
         {
             int[] sizeAndPosition = GetSizeAndPosition();
             Location = new System.Drawing.Point(sizeAndPosition[0], sizeAndPosition[1]);
@@ -291,18 +304,18 @@ public partial class FormMain : Form
             Environment.Exit(0);
         }
         // Settings have to be loaded before the folders are initialized and before any label or
-        // radio button reads a path or the default data source from Data.
-        Data.LoadSettings();
-        Data.InitializeFolders();
-        labelPathManifestFilesFolder.Text = Data.PathManifestFilesFolder;
-        labelBackupFolder.Text = Data.BackupFolder;
+        // radio button reads a path or the default data source from AppSettings.
+        AppSettings.LoadSettings();
+        AppSettings.InitializeFolders();
+        labelPathManifestFilesFolder.Text = AppSettings.ManifestFilesFolder;
+        labelBackupFolder.Text = AppSettings.PathBackupFolder;
         // Any other value of DefaultDataSource leaves both data source buttons as the designer set
         // them.
-        if (Data.DefaultDataSource == "ManifestFilesFolder")
+        if (AppSettings.DataSourceType == "ManifestFilesFolder")
         {
             radioButtonDataSourceManifestFiles.Checked = true;
         }
-        else if (Data.DefaultDataSource == "ImportedFiles")
+        else if (AppSettings.DataSourceType == "ImportedFiles")
         {
             radioButtonDataSourceDatabase.Checked = true;
         }
@@ -314,33 +327,33 @@ public partial class FormMain : Form
         // Creates the offset file with its default before it is read, so the block below always
         // finds a file on a first run. Only the existence of the file is checked, not its
         // contents.
-        if (!File.Exists(Data.ProgramFolder + "\\settings\\jtro.ini"))
+        if (!File.Exists(AppSettings.ApplicationPath + "\\settings\\jtro.ini"))
         {
-            File.WriteAllText(Data.ProgramFolder + "\\settings\\jtro.ini", "JsonTotalRecordsOffset=0");
+            File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\jtro.ini", "JsonTotalRecordsOffset=0");
         }
         // Always true after the block above unless the write failed. The value is copied into both
         // the shared data and the numeric control so that they start out equal.
-        if (File.Exists(Data.ProgramFolder + "\\settings\\jtro.ini"))
+        if (File.Exists(AppSettings.ApplicationPath + "\\settings\\jtro.ini"))
         {
-            string recordsOffset = File.ReadAllText(Data.ProgramFolder + "\\settings\\jtro.ini");
+            string recordsOffset = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\jtro.ini");
             // Drops the fixed 23-character prefix of the line written above and parses the rest,
             // so "JsonTotalRecordsOffset=0" yields 0. Extra text after the number, such as a
             // trailing newline, a space or a second line, makes Convert.ToDecimal throw during
             // load. A file shorter than 23 characters makes Substring throw.
-            Data.JsonTotalRecordsOffset = Convert.ToDecimal(recordsOffset.Substring(23, recordsOffset.Length - 23));
+            AppSettings.JsonTotalRecordsOffset = Convert.ToDecimal(recordsOffset.Substring(23, recordsOffset.Length - 23));
             // NumericUpDown.Value throws if the parsed offset lies outside the control's Minimum
             // and Maximum, so any value stored in the file has to fit that range.
-            numericUpDownJsonTotalRecordsOffset.Value = Data.JsonTotalRecordsOffset;
+            numericUpDownJsonTotalRecordsOffset.Value = AppSettings.JsonTotalRecordsOffset;
         }
         // A first run writes default settings (false) so that the LoadSettings call below always
         // has a file to read.
-        if (!File.Exists(Data.ProgramFolder + "\\settings\\pdu.ini"))
+        if (!File.Exists(AppSettings.ApplicationPath + "\\settings\\pdu.ini"))
         {
-            ProductManagerRENROVAN.UpdateProductData.SaveSettings(false);
+            ProductManagerRENROVAN.UpdateProductData.WriteUpdateProductData_ini(false);
         }
-        ProductManagerRENROVAN.UpdateProductData.LoadSettings();
+        ProductManagerRENROVAN.UpdateProductData.ReadUpdateProductData_ini();
         // Throws if the template file is missing, which aborts the rest of the load handler.
-        Data.HtmlTemplate = File.ReadAllText(Data.HtmlTemplateFile);
+        AppSettings.HtmlTemplate = File.ReadAllText(AppSettings.HtmlTemplateFile);
 
         // The form always starts in offline mode and with video blocking on, whatever was chosen
         // in the last session. These lines may raise the controls' CheckedChanged handlers during
@@ -354,14 +367,14 @@ public partial class FormMain : Form
         checkBoxBlockVideos.Checked = true;
         // Convert.ToBoolean accepts only "True" or "False" in any letter case here. A null value
         // gives false, and any other text throws.
-        checkBoxCheckForUpdatesOnProgramStart.Checked = Convert.ToBoolean(Data.CheckForUpdatesOnProgramStart);
+        checkBoxCheckForUpdatesOnProgramStart.Checked = Convert.ToBoolean(AppSettings.CheckForUpdatesOnProgramStart);
         // The presence of this file switches the form to network mode. Only the first line is used
         // as the library file path, and an empty file throws IndexOutOfRange.
-        if (File.Exists(Data.ProgramFolder + "\\Settings\\locate product remote.ini"))
+        if (File.Exists(AppSettings.ApplicationPath + "\\Settings\\locate product remote.ini"))
         {
-            Data.NetworkLibraryFile = File.ReadAllLines(Data.ProgramFolder + "\\Settings\\locate product remote.ini")[0];
+            AppSettings.NetworkLibraryFile = File.ReadAllLines(AppSettings.ApplicationPath + "\\Settings\\locate product remote.ini")[0];
             labelNetworkMode.Visible = true;
-            labelNetworkFile.Text = "Network File: " + Data.NetworkLibraryFile;
+            labelNetworkFile.Text = "Network File: " + AppSettings.NetworkLibraryFile;
         }
         else
         {
@@ -379,7 +392,7 @@ public partial class FormMain : Form
         {
             // The "auto" argument tells the check that it was started at program start rather than
             // by the user.
-            UpdateChecker.CheckForUpdates("auto");
+            UpdatesForm.CheckForUpdates("auto");
         }
         CheckProductDataFolderStatus();
         // Puts the cursor in the search box, so typing can begin right away.

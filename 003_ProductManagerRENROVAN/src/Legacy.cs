@@ -5,8 +5,9 @@ using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using ProductManagerRENROVAN;
 
-public static class Legacy
+public static partial class Legacy
 {
     public static string CurrentStatus;
     public static bool IsRunning;

@@ -1,4 +1,5 @@
 using System;
+using ProductManagerRENROVAN;
 
 internal class LicenseChecker
 {
@@ -9,14 +10,14 @@ internal class LicenseChecker
             String[] payLoad;
 
             //check for bypass file and paste into main form if exist
-            if (System.IO.File.Exists(CurrentUser.AppPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq") == true)
+            if (System.IO.File.Exists(AppSettings.ApplicationPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq") == true)
             {
                 if (System.IO.File.ReadAllLines(System.Windows.Forms.Application.StartupPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq")[0] == "BYPASS_KEY_PLACEHOLDER")
                 {
                     RegistrationStatus = "yes";
-                    CurrentUser.UserName = "";
-                    CurrentUser.UserEmail = "";
-                    MainForm.FormText = MainForm.AppTitle + "  -  " + MainForm.AppVersion + "  -  Registered";
+                    Legacy.UserName = "";
+                    Legacy.UserEmail = "";
+                    FormMain.FormText = FormMain.ApplicationTitle + "  -  " + FormMain.ApplicationVersion + "  -  Registered";
                 }
 
             }
@@ -28,24 +29,24 @@ internal class LicenseChecker
                     if (payLoad[2] == "PM-RENROVAN-1")
                     {
                         RegistrationStatus = "yes";
-                        CurrentUser.UserName = payLoad[0];
-                        CurrentUser.UserEmail = payLoad[1];
-                        MainForm.FormText = MainForm.AppTitle + "  -  " + MainForm.AppVersion + MainForm.Beta;
+                        Legacy.UserName = payLoad[0];
+                        Legacy.UserEmail = payLoad[1];
+                        FormMain.FormText = FormMain.ApplicationTitle + "  -  " + FormMain.ApplicationVersion + FormMain.Beta;
                     }
                     else
                     {
                         RegistrationStatus = "no";
-                        CurrentUser.UserName = "Unregistered";
-                        CurrentUser.UserEmail = "";
-                        MainForm.FormText = MainForm.AppTitle + "  -  " + MainForm.AppVersion + "  -  Demo Mode (250 Product Limit)";
+                        Legacy.UserName = "Unregistered";
+                        Legacy.UserEmail = "";
+                        FormMain.FormText = FormMain.ApplicationTitle + "  -  " + FormMain.ApplicationVersion + "  -  Demo Mode (250 Product Limit)";
                     }
                 } 
                 else
                 {
                     RegistrationStatus = "no";
-                    CurrentUser.UserName = "Unregistered";
-                    CurrentUser.UserEmail = "";
-                    MainForm.FormText = MainForm.AppTitle + "  -  " + MainForm.AppVersion + "  -  Demo Mode (250 Product Limit)";
+                    Legacy.UserName = "Unregistered";
+                    Legacy.UserEmail = "";
+                    FormMain.FormText = FormMain.ApplicationTitle + "  -  " + FormMain.ApplicationVersion + "  -  Demo Mode (250 Product Limit)";
                 }
             }
 

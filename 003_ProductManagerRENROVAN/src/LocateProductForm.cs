@@ -16,6 +16,8 @@ public partial class LocateProductForm : Form {
     #region Member Variables
 
     public static bool CloseLocateProductForm = false;
+    // The open form, or null; the main window applies a new product selection to it.
+    public static LocateProductForm OpenInstance;
     public const int ShowWindowMaximized = 3;
 
     List<string> _finalData, _combineManifestFileData;
@@ -62,12 +64,13 @@ public partial class LocateProductForm : Form {
     #region Form Handlers
 
     private void FormLocateProductInDs_Load(object sender, EventArgs e) {
-        if (!string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed)) {
+        if (!string.IsNullOrEmpty(AppSettings.NetworkLibraryFile)) {
             this.buttonDsToFront.Visible = false;
             this.checkBoxRENROVANStudioLegacy.Visible = false;
         }
 
         CloseLocateProductForm = false;
+        OpenInstance = this;
 
         // Populate Current Group list from saved file
         if (File.Exists(AppSettings.ApplicationPath + @"\data\current group.txt")) {
@@ -87,7 +90,7 @@ public partial class LocateProductForm : Form {
 
         // Checking Imported Files unchecks the ManifestFiles button and fires its handler. That
         // loads paths once before the load at the end of this method loads them again.
-        if (AppSettings.DataSourceType == "ManifestFiles") {
+        if (AppSettings.DataSourceType == "ManifestFilesFolder") {
             this.radioButtonDataSourceManifestFiles.Checked = true;
         }
         else if (AppSettings.DataSourceType == "ImportedFiles") {
@@ -117,6 +120,22 @@ public partial class LocateProductForm : Form {
     }
 
     public void ApplyProductSelection(string sku, string productName, string select) {
+        _sku = sku;
+        _productName = productName;
+        _select = select;
+
+        if (AppSettings.CurrentGroupProducts != null && AppSettings.CurrentGroupProducts.Count > 0) {
+            UpdateListViewProductGroupsProduct();
+        }
+
+        LoadProductPaths(_sku);
+    }
+
+    protected override void OnFormClosed(FormClosedEventArgs e) {
+        if (OpenInstance == this) {
+            OpenInstance = null;
+        }
+        base.OnFormClosed(e);
     }
 
     public void LoadProductPaths(string sku) {
@@ -156,7 +175,7 @@ public partial class LocateProductForm : Form {
 
         if (this.radioButtonDataSourceManifestFiles.Checked) {
             if (AppSettings.ManifestFilesFolder == "Not Set") {
-                MessageBox.Show("You need to set the DIM ManifestFiles Folder path (Settings Tab > Default Data Source) before using this feature...", MainForm.ApplicationTitle);
+                MessageBox.Show("You need to set the DIM ManifestFiles Folder path (Settings Tab > Default Data Source) before using this feature...", FormMain.ApplicationTitle);
 
                 // Checking this button unchecks the ManifestFiles one, whose CheckedChanged
                 // handler reloads the paths from imported files before this return.
@@ -165,7 +184,7 @@ public partial class LocateProductForm : Form {
             }
 
             if (!Directory.Exists(AppSettings.ManifestFilesFolder)) {
-                MessageBox.Show("The DIM ManifestFiles Folder\r\n\r\n" + AppSettings.ManifestFilesFolder + "\r\n\r\nis inaccessible!  Please select a valid folder (Settings > Misc)...", MainForm.ApplicationTitle);
+                MessageBox.Show("The DIM ManifestFiles Folder\r\n\r\n" + AppSettings.ManifestFilesFolder + "\r\n\r\nis inaccessible!  Please select a valid folder (Settings > Misc)...", FormMain.ApplicationTitle);
 
                 this.radioButtonDataSourceDatabase.Checked = true;
                 return;
@@ -470,13 +489,13 @@ public partial class LocateProductForm : Form {
             return;
         }
 
-        if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed)) {
+        if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile)) {
             File.WriteAllText(Application.StartupPath + @"\bin\ds.dsa", contents);
         }
         else {
             // With a chosen RENROVAN Studio folder the script is written there as "locate product.dsa",
             // and rundsa is not started.
-            File.WriteAllText(Path.Combine(AppSettings.RENROVANStudioExeToBeUsed, "locate product.dsa"), contents);
+            File.WriteAllText(Path.Combine(AppSettings.NetworkLibraryFile, "locate product.dsa"), contents);
             return;
         }
 
@@ -499,11 +518,11 @@ public partial class LocateProductForm : Form {
             return;
         }
 
-        if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed)) {
+        if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile)) {
             File.WriteAllText(Application.StartupPath + @"\bin\ps.dsa", contents);
         }
         else {
-            File.WriteAllText(Path.Combine(AppSettings.RENROVANStudioExeToBeUsed, "locate product.dsa"), contents);
+            File.WriteAllText(Path.Combine(AppSettings.NetworkLibraryFile, "locate product.dsa"), contents);
             return;
         }
 
@@ -528,12 +547,12 @@ public partial class LocateProductForm : Form {
     private void TryDsExeFromContextMenu(object sender, EventArgs e) {
         if (this.listViewListPaths.SelectedItems.Count > 0) {
             
-            if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
+            if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
                 if (!checkBoxRENROVANStudioLegacy.Checked) {
                     // A Yes answer only sets the flag, and the script is still written and run
                     // below. The flag suppresses this prompt on later calls and makes the next
                     // MouseUp on the path list return without acting.
-                    DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                     if (dialogResult == DialogResult.Yes)
                         _renrovanStudioStarted = true;
@@ -550,9 +569,9 @@ public partial class LocateProductForm : Form {
     private void TryPsExeFromContextMenu(object sender, EventArgs e) {
         if (this.listViewListPaths.SelectedItems.Count > 0) {
             
-            if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
+            if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
                 if (!checkBoxRENROVANStudioLegacy.Checked) {
-                    DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                     if (dialogResult == DialogResult.Yes)
                         _renrovanStudioStarted = true;
@@ -572,10 +591,10 @@ public partial class LocateProductForm : Form {
 
     private void CheckBoxStayOnTop_CheckedChanged(object sender, EventArgs e) {
         if (this.checkBoxStayOnTop.Checked) {
-            this.TopMost = false;
+            this.TopMost = true;
         }
         else {
-            this.TopMost = true;
+            this.TopMost = false;
         }
     }
 
@@ -624,9 +643,9 @@ public partial class LocateProductForm : Form {
 
         if (e.Button == MouseButtons.Left) {
             if (type == this._typeRenrovan) {
-                if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
+                if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
                     if (!checkBoxRENROVANStudioLegacy.Checked) {
-                        DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         if (dialogResult == DialogResult.Yes)
                             _renrovanStudioStarted = true;
@@ -638,9 +657,9 @@ public partial class LocateProductForm : Form {
             }
 
             if (type == this._typePoser) {
-                if (string.IsNullOrEmpty(AppSettings.RENROVANStudioExeToBeUsed) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
+                if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile) && !CheckIfProgramIsRunning("RENROVANStudio") && _renrovanStudioStarted == false) {
                     if (!checkBoxRENROVANStudioLegacy.Checked) {
-                        DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         if (dialogResult == DialogResult.Yes)
                             _renrovanStudioStarted = true;
@@ -658,7 +677,7 @@ public partial class LocateProductForm : Form {
 
         // Toggling TopMost raises the form above other windows without leaving it always on top.
         this.TopMost = true;
-        this.TopMost = false;
+        this.TopMost = this.checkBoxStayOnTop.Checked;
         return;
     }
 
@@ -981,7 +1000,7 @@ public partial class LocateProductForm : Form {
         Process[] p = Process.GetProcessesByName("RenrovanStudio");
 
         if (p.Length == 0) {
-            DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", MainForm.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dialogResult = MessageBox.Show("RENROVAN Studio is not running, do you want to start it?", FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dialogResult == DialogResult.Yes)
                 _renrovanStudioStarted = true;
             else
@@ -991,7 +1010,7 @@ public partial class LocateProductForm : Form {
                 Process.Start(@"C:\Program Files\RENROVAN 3D\RENROVANStudio4\RENROVANStudio.exe");
             }
             catch (Exception error) {
-                MessageBox.Show(error.Message, MainForm.ApplicationTitle);
+                MessageBox.Show(error.Message, FormMain.ApplicationTitle);
             }
         }
         else {

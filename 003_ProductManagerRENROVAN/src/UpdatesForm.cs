@@ -45,20 +45,22 @@ public class UpdatesForm : Form
     public static void CheckForUpdates(
         string select)
     {
+        updateServer1 = AppSettings.AtBaseAddress(updateServer1);
+        updateServer2 = AppSettings.AtBaseAddress(updateServer2);
         ActiveUpdateServer = updateServer1;
         if (!CheckIfUrlIsAccessible.IsReachableUri(updateServer1))
         {
             if (!CheckIfUrlIsAccessible.IsReachableUri(updateServer2))
             {
                 MessageBox.Show("Could not access Update Server...",
-                    MainForm.ApplicationTitle);
+                    FormMain.ApplicationTitle);
                 return;
             }
 
             ActiveUpdateServer = updateServer2;
         }
 
-        string strVersion = MainForm.ApplicationVersion;
+        string strVersion = FormMain.ApplicationVersion;
 
         if (ModifierKeys == Keys.Shift)
         {
@@ -107,7 +109,7 @@ public class UpdatesForm : Form
             if (fi.Length == 0)
             {
                 MessageBox.Show("Error: Update Check failed.\r\n\r\nPlease report this issue if it continues.",
-                    MainForm.ApplicationTitle);
+                    FormMain.ApplicationTitle);
                 return;
             }
 
@@ -140,7 +142,7 @@ public class UpdatesForm : Form
                     if (select == "manual")
                     {
                         MessageBox.Show("You're using the latest version...",
-                            MainForm.ApplicationTitle);
+                            FormMain.ApplicationTitle);
                     }
                 }
             }
@@ -150,7 +152,7 @@ public class UpdatesForm : Form
         else
         {
             MessageBox.Show("Update Info File missing...",
-                MainForm.ApplicationTitle);
+                FormMain.ApplicationTitle);
         }
     }
 
@@ -161,7 +163,7 @@ public class UpdatesForm : Form
         {
             MessageBox.Show(
                 "There was a problem downloading the file, please restart program and try again.\r\n\r\nIf problems continues, please contact support.\r\n\r\nClick OK to close program.",
-                MainForm.ApplicationTitle);
+                FormMain.ApplicationTitle);
             Environment.Exit(0);
         }
 
@@ -186,13 +188,13 @@ public class UpdatesForm : Form
             {
                 MessageBox.Show(
                     "File successfully downloaded to current program folder.\r\n\r\nClick OK to close program and open program folder.",
-                    MainForm.ApplicationTitle);
+                    FormMain.ApplicationTitle);
             }
             else
             {
                 MessageBox.Show(
                     "Error - file appears to be corrupted - please try again.\r\n\r\nIf the problem continues, please contact support...",
-                    MainForm.ApplicationTitle);
+                    FormMain.ApplicationTitle);
                 return;
             }
 
@@ -206,7 +208,7 @@ public class UpdatesForm : Form
         {
             MessageBox.Show(
                 "There was a problem downloading the file, please restart program and try again.\r\n\r\nIf problems continues, please contact support.\r\n\r\nClick OK to close program.",
-                MainForm.ApplicationTitle);
+                FormMain.ApplicationTitle);
         }
 
         Environment.Exit(0);
@@ -219,7 +221,7 @@ public class UpdatesForm : Form
         {
             MessageBox.Show(
                 "There was a problem downloading the file, please restart program and try again.\r\n\r\nIf problems continues, please contact support.\r\n\r\nClick OK to close program.",
-                MainForm.ApplicationTitle);
+                FormMain.ApplicationTitle);
             Environment.Exit(0);
         }
 
@@ -248,14 +250,14 @@ public class UpdatesForm : Form
             {
                 MessageBox.Show(
                     "Error: file appears to be corrupted - please try again.\r\n\r\nIf the problem continues, please contact support...",
-                    MainForm.ApplicationTitle);
+                    FormMain.ApplicationTitle);
             }
         }
         else
         {
             MessageBox.Show(
                 "There was a problem downloading the file, please restart program and try again.\r\n\r\nIf problems continues, please contact support.\r\n\r\nClick OK to close program.",
-                MainForm.ApplicationTitle);
+                FormMain.ApplicationTitle);
         }
 
         Environment.Exit(0);

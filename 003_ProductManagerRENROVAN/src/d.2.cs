@@ -41,7 +41,7 @@ public partial class FormMain : Form
         // if searching for sku number/code, return if regex fails in
         if (radioButtonSearchSku.Checked && !Regex.IsMatch(textBoxSearch.Text.Trim(), Core.RENROVANRegex.MatchOnlyChars, RegexOptions.IgnoreCase))
         {
-            MessageBox.Show(I18N.strings.Error08, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+            MessageBox.Show(I18N.strings.Error08, ApplicationTitle);
             return;
         }
 
@@ -54,12 +54,12 @@ public partial class FormMain : Form
             // before the pattern check.
             if (month.Length < 4 || month.Length > 10)
             {
-                MessageBox.Show(I18N.strings.DateFormatExpected, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(I18N.strings.DateFormatExpected, ApplicationTitle);
                 return;
             }
             if (!Regex.Match(month, Core.RENROVANRegex.MatchOnlyDateWeek, RegexOptions.None).Success)
             {
-                MessageBox.Show(I18N.strings.DateFormatYYYYMMDD, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(I18N.strings.DateFormatYYYYMMDD, ApplicationTitle);
                 return;
             }
         }
@@ -92,12 +92,12 @@ public partial class FormMain : Form
         {
             // Order date and order number searches need complete product data. When the check is
             // enabled, the search stops and the typed terms are put back.
-            if (GetAnyMissingProductData())
+            if (GetAnyMissingProductData() == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA)
             {
                 if (checkBoxEnableProductDataCheck.Checked)
                 {
                     listViewProducts.Items.Clear();
-                    MessageBox.Show(I18N.strings.MsgProductDataNotComplete, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(I18N.strings.MsgProductDataNotComplete, ApplicationTitle);
 
                     // retain original search terms so as not to confuse user
                     textBoxSearch.Clear();
@@ -117,7 +117,8 @@ public partial class FormMain : Form
         {
             // Product data searches run through their own path and return before the keyword
             // pattern is built or the list is refreshed here.
-            SearchProductData.Search(str.Trim());
+            SearchProductData.searchKeyWork(str.Trim());
+            groupBoxSearch.Enabled = true;
             return;
         }
         else
@@ -202,12 +203,12 @@ public partial class FormMain : Form
                         keyWords[i] = " " + keyWords[i];
                     }
                     // Regex metacharacters are escaped by hand and each word is closed with ")".
-                    // Joining on ") (" then produces one space separated pattern, for example "a
+                    // Each unescaped ")" between words then becomes one space, for example "a
                     // b" becomes " a b" once the trailing ")" is removed.
                     final += @"" + keyWords[i].Replace("(", @"\(").Replace(")", @"\)").Replace("*", @"\*").Replace(".", @"\.").Replace("+", @"\+").Replace("^", @"\^").Replace("[", @"\[").Replace("]", @"\]").Replace("|", @"\|").Replace(I18N.strings.RegexSpecialChar, I18N.strings.RegexSpecialCharEscaped).Replace("$", @"\$").Replace("{", @"\{").Replace("}", @"\}") + ")";
                 }
 
-                final = final.Replace(") (", "");
+                final = Regex.Replace(final, @" ?(?<!\\)\)(?!$) ?", " ");
                 final = Regex.Replace(final, @"\)$", "");
             }
 

@@ -17,7 +17,7 @@ public partial class FormMain : Form
 	{
 		// Every key release resets this field to "normal"; SelectProduct sets it to the on-top
 		// mode instead.
-		WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = "normal";
+		RecentStoreUsed = "normal";
 		if (e.Control &&
 		    e.KeyCode == Keys.Return)
 		{
@@ -188,7 +188,7 @@ public partial class FormMain : Form
 				var num = listViewProducts.SelectedIndices[0];
 				// The row index in this array is taken to match the list index, and column 0 of
 				// the row is the product id.
-				var text = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[num][0];
+				var text = ProductList[num][0];
 				ReadMePdfButtonStrikeOut(text);
 				// Each checked radio button triggers its own OffLineMode call with the matching
 				// view name.
@@ -211,7 +211,7 @@ public partial class FormMain : Form
 				}
 				else
 				{
-					webBrowserMain.Navigate("https://www.renrovan3d.com/catalog/product/view/id/" + text);
+					webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + text);
 				}
 			}
 		}
@@ -256,7 +256,7 @@ public partial class FormMain : Form
 			// Linear search for the array row whose column 0 equals id; num ends as that row's
 			// index.
 			var num = 0;
-			var array = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA;
+			var array = ProductList;
 			foreach (var array2 in array)
 			{
 				if (array2[0] == id)
@@ -290,7 +290,7 @@ public partial class FormMain : Form
 			listViewProducts.SelectedItems.Clear();
 			listViewProducts.Items[num].Selected = true;
 			listViewProducts.TopItem = listViewProducts.Items[num];
-			WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = AppStrings.OnTopWindowMode;
+			RecentStoreUsed = AppStrings.OnTopWindowMode;
 			// Switching TopMost on and then off raises the window above others without leaving it
 			// pinned on top.
 			TopMost = true;
@@ -306,5 +306,37 @@ public partial class FormMain : Form
 	private void listView1_ItemSelectionChanged(object sender,
 		ListViewItemSelectionChangedEventArgs e)
 	{
+	}
+
+	// The view a thumbnail click shows first: "productData" or "promoPictures"; set by
+	// FormBrowseProductThumbnails.
+	public static string RecentClicked;
+	// Set by the order-page button so that the next DocumentCompleted fills in the store login (d.4.cs).
+	private bool hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA;
+
+	/// <summary>
+	/// Copies the store page address of the selected product to the clipboard.
+	/// </summary>
+	private void copyProductURLToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		if (listViewProducts.SelectedIndices.Count == 0)
+		{
+			return;
+		}
+		var id = Convert.ToInt32(ProductList[listViewProducts.SelectedIndices[0]][0]).ToString();
+		Clipboard.SetDataObject(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + id, true, 5, 100);
+	}
+
+	/// <summary>
+	/// Opens the URL list (filled by "add checked products to URL list") in FormProductUrlManager.
+	/// </summary>
+	private void uRLListManagerToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		if (Legacy.ProductUrlList == null || Legacy.ProductUrlList.Count == 0)
+		{
+			MessageBox.Show("The URL list is empty.", ApplicationTitle);
+			return;
+		}
+		new FormProductUrlManager(true).ShowDialog();
 	}
 }

@@ -43,7 +43,7 @@ public partial class FormMain : Form
             if( listViewProducts.SelectedIndices.Count > 0)
             {
                 int selectInd = listViewProducts.SelectedIndices[0];
-                string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+                string fid = ProductList[selectInd][0];
                 if( checkBoxOffLineMode.Checked && radioButtonShowImages.Checked )
                 {
                     OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
@@ -58,7 +58,7 @@ public partial class FormMain : Form
         if ( checkBoxOffLineMode.Checked && listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
             if( radioButtonShowImages.Checked )
             {
                 OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
@@ -98,7 +98,7 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
             if (checkBoxOffLineMode.Checked)
             {
                 OffLineMode(fid, GetOfflineDataGroup());
@@ -132,7 +132,7 @@ public partial class FormMain : Form
     private void radioButtonShowProductPageInfo_Click(object sender, EventArgs e)
     {
         // In unregistered mode the radio buttons do nothing, not even refocusing the list.
-        if( WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode )
+        if( RecentStoreUsed == ProductManagerRENROVAN.Settings.UnregisteredMode )
         {
             return;
         }
@@ -140,13 +140,13 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
 
             if (checkBoxOffLineMode.Checked)
             {
-                // Offline, the product-info button shows the same images page as the images
-                // button.
-                OffLineMode(fid, ProductManagerRENROVAN.Settings.imagesOfflineMode);
+                // Offline, the product-info button shows the page built from the saved product
+                // page data.
+                OffLineMode(fid, ProductManagerRENROVAN.Settings.offLineMode);
             }
         }
         listViewProducts.Select();
@@ -154,7 +154,7 @@ public partial class FormMain : Form
     
     private void radioButtonShowImages_Click(object sender, EventArgs e)
     {
-        if (WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode)
+        if (RecentStoreUsed == ProductManagerRENROVAN.Settings.UnregisteredMode)
         {
             return;
         }
@@ -162,7 +162,7 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
 
             if (checkBoxOffLineMode.Checked)
             {
@@ -179,7 +179,7 @@ public partial class FormMain : Form
     
     private void radioButtonShowLibraryPageInfo_Click(object sender, EventArgs e)
     {
-        if (WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA == ProductManagerRENROVAN.Settings.UnregisteredMode)
+        if (RecentStoreUsed == ProductManagerRENROVAN.Settings.UnregisteredMode)
         {
             return;
         }
@@ -188,7 +188,7 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
 
             if (checkBoxOffLineMode.Checked)
             {
@@ -214,14 +214,14 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string fid = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string fid = ProductList[selectInd][0];
             // Round-tripping through Int32 drops leading zeros, e.g. "000123" becomes "123"; a
             // non-numeric id throws FormatException.
             fid = System.Convert.ToInt32(fid).ToString();
             webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DocsUrl + fid + ProductManagerRENROVAN.Settings.UpdateIndexPageName);
             return;
         }
-        MessageBox.Show( "Library item not selected!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+        MessageBox.Show( "Library item not selected!", ApplicationTitle);
     }
 
     private void buttonBrowserViewOrderPage_Click(object sender, EventArgs e)
@@ -234,50 +234,46 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string productName = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][3];
-            lv = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[selectInd][0];
+            string productName = ProductList[selectInd][3];
+            lv = ProductList[selectInd][0];
             
             // Takes the first run of 4 to 9 digits from the product name, e.g. "Item 00012345
             // Pack" gives "00012345", which becomes "12345" after the leading zeros are trimmed.
             Match m = Regex.Match(productName, @"((\d){4,9})", RegexOptions.None );
             if( m.Success )
             {
-                // Without a leading zero, productName keeps its full text instead of only the
-                // matched digits, and the URL is built from that full text.
-                if( m.ToString().StartsWith("0"))
-                {
-                    productName = m.ToString().TrimStart( '0');
-                }
+                // The URL is built from the matched digits only, with leading zeros trimmed.
+                productName = m.ToString().TrimStart( '0');
                 webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DownloadUrl + productName );
                 return;
             }
-            MessageBox.Show( "Could not convert productName to digits!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A );
+            MessageBox.Show( "Could not convert productName to digits!", ApplicationTitle );
 
             hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
 
             return;
 
         }
-        MessageBox.Show( "Library item not selected!", ProductManagerRENROVAN.Settings.messageBoxTitle);
+        MessageBox.Show( "Library item not selected!", ApplicationTitle);
         hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
     }
 
     private void LogIn2()
     {
-        frmLogin2 f2 = new frmLogin2();
+        LoginForm f2 = new LoginForm();
         f2.ShowDialog();
         this.Refresh();
 
         // Checked before LogonAccepted, so the no-internet case shows its message whether or not
         // the logon was accepted.
-        if (u2SOnbISlHlYEu2SOnbISlHlYFIXPlJNxeZsoBAMrcR8brfDTPUAMrcR8brfDTPA)
+        if (cancelLogin)
         {
             hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
             this.webBrowserMain.DocumentText = ProductManagerRENROVAN.Settings.noInternetMsg;
             return;
         }
 
-        if (!f2.LogonAccepted)
+        if (!f2.LoginOkay)
         {
             MessageBox.Show("Logon cancelled.",  ProductManagerRENROVAN.Settings.logonTitle);
             return;
@@ -307,12 +303,12 @@ public partial class FormMain : Form
             return;
         }
 
-        rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
-        if (!rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA)
+        Legacy.IsLoggedIn = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
+        if (!Legacy.IsLoggedIn)
         {
             // The login dialog is shown only when either stored credential is empty; otherwise the
             // saved values are filled in directly.
-            if( OAyQNrgXr4tXITK0VDTpYTH2oETK0VDTpYTH2oAhopDwFGL5GlTAc7BuQT4LWSOA == "" || Fjf1h21XJwzKHFjf1h21XJwzKEtCqNaUmKXXZyApXVTj3bKu5fGApXVTj3bKu5fA == "")
+            if( userName == "" || password == "")
             {
                 LogIn2();
             }
@@ -346,14 +342,14 @@ public partial class FormMain : Form
         {
             return;
         }
-        textBoxMail.InnerText = OAyQNrgXr4tXITK0VDTpYTH2oETK0VDTpYTH2oAhopDwFGL5GlTAc7BuQT4LWSOA;
+        textBoxMail.InnerText = userName;
 
         HtmlElement txtPassword = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtPasswordName);
         if (txtPassword == null)
         {
             return;
         }
-        txtPassword.InnerText = Fjf1h21XJwzKHFjf1h21XJwzKEtCqNaUmKXXZyApXVTj3bKu5fGApXVTj3bKu5fA;
+        txtPassword.InnerText = password;
 
         // The flag is cleared only once both fields were found and filled. If either element is
         // missing, the flag stays set and the next completed page tries again.
@@ -370,20 +366,20 @@ public partial class FormMain : Form
 
         // Logout happens only in auto login mode and only while the page shows a logged-in
         // session.
-        if (ProductManagerRENROVAN.Settings.UpdateLogInType == ProductManagerRENROVAN.Settings.AutoMode)
+        if (Legacy.LogOutBrowserOnExit == ProductManagerRENROVAN.Settings.AutoMode)
         {
-            rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
-            if (rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA)
+            Legacy.IsLoggedIn = ProductManagerRENROVAN.NaviState.IsLoggedIn(webBrowserMain.Document);
+            if (Legacy.IsLoggedIn)
             {
                 webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.LogOutUrl);
-                MessageBox.Show(@"You have been logged out!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(@"You have been logged out!", ApplicationTitle);
                 // The pause gives the logout navigation time to go out before the form and its
                 // browser are disposed.
                 System.Threading.Thread.Sleep(1000);
             }
         }
 
-        ProductManagerRENROVAN.Logs.AddToLogFileOnly( "Program ended .....");
+        ProductManagerRENROVAN.Logs.Write( "Program ended .....");
 
     }
 

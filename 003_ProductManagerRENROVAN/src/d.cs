@@ -1,5 +1,6 @@
 using ProductManagerRENROVAN;
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -7,39 +8,44 @@ namespace ProductManagerRENROVAN;
 
 public partial class FormMain : Form
 {
+    // Mode of the list view: "normal", "listAll" (FormBrowseProductThumbnails) or the unregistered mode (d.4.cs); set when the list is rebuilt or searched.
+    public static string RecentStoreUsed;
+    // Name of FormBrowseProductThumbnails, found among the open forms by UpdateListView.
+    private const string Name_form_browse_product_thumbnails = "FormShowFirstPromoAll";
+
     private void SortAllItems()
     {
-        fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = null;
+        ProductList = null;
 
-        fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = new string[countListFields][];
-        // The array is sized by countListFields but filled up to MyCache.ActiveItemsCount, so the
+        ProductList = new string[countListFields][];
+        // The array is sized by countListFields but filled up to Legacy.ProductTable.Length, so the
         // two counts must agree or rows are left null or the index runs past the end.
-        for (int i = 0; i < MyCache.ActiveItemsCount; i++)
+        for (int i = 0; i < Legacy.ProductTable.Length; i++)
         {
             // Each row holds seven fields in a fixed order: 0 sku, 1 product name, 2 order date, 3
             // order number, 4 creator, 5 product folder, 6 sale date. The column click mapping and
             // UpdateListView both depend on this order.
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i] = new string[MyCache.FieldsCount];
+            ProductList[i] = new string[Configuration.ColumnCount];
 
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.Sku];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.ProductName];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.OrderDate];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.OrderNumber];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.Creator];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.ProductFolder];
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6] = MyCache.lines[i][(int)Ddata.ProductData.DataColumns.SaleDate];
+            ProductList[i][0] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.Sku];
+            ProductList[i][1] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.ProductName];
+            ProductList[i][2] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.OrderDate];
+            ProductList[i][3] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.OrderNumber];
+            ProductList[i][4] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.Creator];
+            ProductList[i][5] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.ProductFolder];
+            ProductList[i][6] = Legacy.ProductTable[i][(int)Ddata.ProductData.DataColumns.SaleDate];
         }
 
-        Thread.CurrentThread.CurrentCulture = MyCache.CultureInfoInvariant;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         // Invariant culture is set on the thread first so String.Compare orders product names the
         // same on every machine. The initial order is by product name, field 1.
-        Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, (x, y) => String.Compare(x[1], y[1]));
+        Array.Sort(ProductList, (x, y) => String.Compare(x[1], y[1]));
     }
 
     private void listViewProducts_ColumnClick(object sender, ColumnClickEventArgs e)
     {
         // Nothing has been loaded yet, so there is nothing to sort.
-        if (fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA == null || fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA.Length < 1)
+        if (ProductList == null || ProductList.Length < 1)
         {
             return;
         }
@@ -47,7 +53,7 @@ public partial class FormMain : Form
         listViewProducts.Items.Clear();
         listViewProducts.Refresh();
 
-        Thread.CurrentThread.CurrentCulture = MyCache.CultureInfoInvariant;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
         // columns by clicking column header 0 != 1 -> 1 != 0 (sku, product name)
         int c = e.Column;
@@ -81,7 +87,7 @@ public partial class FormMain : Form
         }
 
         // Null fields in a row would throw here, because CompareTo is called on x[c] directly.
-        Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, (x, y) => x[c].CompareTo(y[c]));
+        Array.Sort(ProductList, (x, y) => x[c].CompareTo(y[c]));
         UpdateListView();
     }
 
@@ -94,26 +100,26 @@ public partial class FormMain : Form
         listViewProducts.CheckBoxes = true; // listView on FormBrowseProducts
 
         listViewProducts.BeginUpdate();
-        for (int i = 0; i < fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA.Length; i++)
+        for (int i = 0; i < ProductList.Length; i++)
         {
             try
             {
                 // The first column shows field 1, the product name, and the sub items follow the
                 // header order, not the row order.
-                ListViewItem lvi = listViewProducts.Items.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4]);
-                lvi.SubItems.Add(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5]);
+                ListViewItem lvi = listViewProducts.Items.Add(ProductList[i][1]);
+                lvi.SubItems.Add(ProductList[i][0]);
+                lvi.SubItems.Add(ProductList[i][2]);
+                lvi.SubItems.Add(ProductList[i][3]);
+                lvi.SubItems.Add(ProductList[i][6]);
+                lvi.SubItems.Add(ProductList[i][4]);
+                lvi.SubItems.Add(ProductList[i][5]);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(I18N.strings.ErrorAddingRecord + ex);
             }
         }
-        WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = I18N.strings.LoadPage;
+        RecentStoreUsed = I18N.strings.LoadPage;
 
         listViewProducts.EndUpdate();
 
@@ -136,10 +142,10 @@ public partial class FormMain : Form
 
             // Field 0 is the sku, even though the variable calls it a product name; it is what the
             // offline page lookup and the strike out check receive.
-            string productName = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0];
+            string productName = ProductList[i][0];
             ReadMePdfButtonStrikeOut(productName);
 
-            string productNumber = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3];
+            string productNumber = ProductList[i][3];
             OrderPageButtonStrikeOut(productNumber);
 
 
@@ -166,11 +172,12 @@ public partial class FormMain : Form
         }
 
         tabControl1.SelectedIndex = 0;
-        CheckForMissingDataFields.CheckForMissingData();
-        toolStripStatusLabelActiveItems.Text = I18N.strings.ActiveFilters + MyCache.ActiveItemsCount.ToString();
-        toolStripStatusLabelProductsHidden.Text = I18N.strings.HiddenProducts + MyCache.HiddenProductsCount.ToString();
+        CheckForMissingDataFields.HasMissingData();
+        toolStripStatusLabelProductsTotal.Text = I18N.strings.ProductsTotal + Configuration.ProductCountTotal.ToString();
+        toolStripStatusLabelActiveItems.Text = I18N.strings.ActiveFilters + Legacy.ProductTable.Length.ToString();
+        toolStripStatusLabelProductsHidden.Text = I18N.strings.HiddenProducts + Configuration.HiddenProductCount.ToString();
         toolStripStatusLabelProductsListed.Text = I18N.strings.ProductsListed + countListFields.ToString();
-        toolStripStatusLabelProductsIncompleteData.Text = I18N.strings.TotalOfProductsWithIncompleteData + MyCache.ProductsWithIncompleteData.ToString();
+        toolStripStatusLabelProductsIncompleteData.Text = I18N.strings.TotalOfProductsWithIncompleteData + Legacy.ProductsWithIncompleteData.ToString();
         statusStripMain.Refresh();
     }
 }

@@ -7,27 +7,27 @@ namespace ProductManagerRENROVAN
         public static bool HasMissingData()
         {
             // A fresh list on every call, so entries from an earlier check never linger.
-            Info.IncompleteProducts = new List<string>();
-            for (int i = 0; i < Info.Products.Length; i++)
+            Globals.productsWithSomeData = new List<string>();
+            for (int i = 0; i < Legacy.ProductTable.Length; i++)
             {
                 // Only columns 2 to 6 count as required; 0 and 1 are copied into the entry but
                 // never checked.
-                if (Info.Products[i][2] == "" ||
-                    Info.Products[i][3] == "" ||
-                    Info.Products[i][4] == "" ||
-                    Info.Products[i][5] == "" ||
-                    Info.Products[i][6] == "")
+                if (Legacy.ProductTable[i][2] == "" ||
+                    Legacy.ProductTable[i][3] == "" ||
+                    Legacy.ProductTable[i][4] == "" ||
+                    Legacy.ProductTable[i][5] == "" ||
+                    Legacy.ProductTable[i][6] == "")
                 {
                     // Each entry is seven fields wrapped in double quotes and joined by commas;
                     // quotes inside a value are not escaped.
-                    Info.IncompleteProducts.Add("\"" +
-                        Info.Products[i][0] + "\",\"" +
-                        Info.Products[i][1] + "\",\"" +
-                        Info.Products[i][2] + "\",\"" +
-                        Info.Products[i][3] + "\",\"" +
-                        Info.Products[i][4] + "\",\"" +
-                        Info.Products[i][5] + "\",\"" +
-                        Info.Products[i][6] + "\""
+                    Globals.productsWithSomeData.Add("\"" +
+                        Legacy.ProductTable[i][0] + "\",\"" +
+                        Legacy.ProductTable[i][1] + "\",\"" +
+                        Legacy.ProductTable[i][2] + "\",\"" +
+                        Legacy.ProductTable[i][3] + "\",\"" +
+                        Legacy.ProductTable[i][4] + "\",\"" +
+                        Legacy.ProductTable[i][5] + "\",\"" +
+                        Legacy.ProductTable[i][6] + "\""
                     );
                 }
 
@@ -35,12 +35,12 @@ namespace ProductManagerRENROVAN
             }
 
             // Both branches store the same count, so zero is recorded when nothing is missing.
-            if (Info.IncompleteProducts.Count > 0)
+            if (Globals.productsWithSomeData.Count > 0)
             {
-                Info.ProductsWithIncompleteData = Info.IncompleteProducts.Count;
+                Legacy.ProductsWithIncompleteData = Globals.productsWithSomeData.Count;
                 return true;
             }
-            Info.ProductsWithIncompleteData = Info.IncompleteProducts.Count;
+            Legacy.ProductsWithIncompleteData = Globals.productsWithSomeData.Count;
             return false;
         }
     }

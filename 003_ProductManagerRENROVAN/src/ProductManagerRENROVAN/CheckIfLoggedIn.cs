@@ -19,9 +19,9 @@ namespace ProductManagerRENROVAN
         {
             bool niceOne = false;
 
-            LoadPage("https://www.renrovan3d.com/customer/account/login");
+            LoadPage(AppSettings.StoreBaseUrl + "/customer/account/login");
 
-            StringReader reader = new StringReader(d.PageContent);
+            StringReader reader = new StringReader(FormMain.responseData);
             string str;
             while ((str = reader.ReadLine()) != null)
             {
@@ -55,10 +55,10 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                // Any request or read failure is swallowed, leaving d.PageContent unchanged from
+                // Any request or read failure is swallowed, leaving FormMain.responseData unchanged from
                 // before.
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(pageUrl);
-                webRequest.CookieContainer = Login.Cookies;
+                webRequest.CookieContainer = Legacy.SessionCookieContainer;
 
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
 
@@ -68,7 +68,7 @@ namespace ProductManagerRENROVAN
                     {
                         using (StreamReader reader = new StreamReader(stream, System.Text.Encoding.UTF8))
                         {
-                            d.PageContent = reader.ReadToEnd();
+                            FormMain.responseData = reader.ReadToEnd();
                         }
                     }
                 }

@@ -13,25 +13,25 @@ namespace ProductManagerRENROVAN
         {
             // The literal "Data folder not set!" doubles as the unset marker and the text shown to
             // the user, so any change to it must be made in every comparison.
-            if (AppSettings.productDataFolder == "Data folder not set!")
+            if (AppSettings.ProductDataFolder == "Data folder not set!")
             {
-                MessageBox.Show(AppSettings.productDataFolder, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(AppSettings.ProductDataFolder, ApplicationTitle);
                 SetProductDataFolder();
 
                 // If the dialog was cancelled the marker is still in place; stopping here skips
                 // the existence check below, which would otherwise report the marker text as a
                 // missing path.
-                if (AppSettings.productDataFolder == "Data folder not set!")
+                if (AppSettings.ProductDataFolder == "Data folder not set!")
                 {
                     return;
                 }
 
-                toolStripStatusLabelProductDataFolder.Text = AppSettings.productDataFolder;
+                toolStripStatusLabelProductDataFolder.Text = AppSettings.ProductDataFolder;
             }
 
-            if (!Directory.Exists(AppSettings.productDataFolder))
+            if (!Directory.Exists(AppSettings.ProductDataFolder))
             {
-                if (MessageBox.Show(AppSettings.productDataFolder + " does not exist! Press OK to set the Product Data folder or Cancel to skip this step.", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) == DialogResult.OK)
+                if (MessageBox.Show(AppSettings.ProductDataFolder + " does not exist! Press OK to set the Product Data folder or Cancel to skip this step.", ApplicationTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) == DialogResult.OK)
                 {
                     // After this prompt the new path is not checked again here, so callers that
                     // need the folder must test Directory.Exists themselves, as
@@ -44,18 +44,18 @@ namespace ProductManagerRENROVAN
                 }
             }
 
-            labelProductDataFolder.Text = AppSettings.productDataFolder;
+            labelProductDataFolder.Text = AppSettings.ProductDataFolder;
 
-            toolStripStatusLabelProductDataFolder.Text = "Product Data Folder: " + AppSettings.productDataFolder;
+            toolStripStatusLabelProductDataFolder.Text = "Product Data Folder: " + AppSettings.ProductDataFolder;
         }
 
         private void SetProductDataFolder()
         {
             if (folderBrowserDialogProductDataFolder.ShowDialog() == DialogResult.OK)
             {
-                AppSettings.productDataFolder = folderBrowserDialogProductDataFolder.SelectedPath;
+                AppSettings.ProductDataFolder = folderBrowserDialogProductDataFolder.SelectedPath;
 
-                AppSettings.SaveSetting("productDataFolder", AppSettings.productDataFolder);
+                AppSettings.setSetting("productDataFolder", AppSettings.ProductDataFolder);
 
                 //Try to create a file to make sure folder exists when sending to application
                 try
@@ -63,10 +63,10 @@ namespace ProductManagerRENROVAN
                     // Creating and then appending to a file proves the chosen path exists and is
                     // writable now, rather than later when the folder is handed to the download
                     // step.
-                    using (var fs = File.Create(AppSettings.productDataFolder + "\\DELETE_ME.txt"))
+                    using (var fs = File.Create(AppSettings.ProductDataFolder + "\\DELETE_ME.txt"))
                     {
                     }
-                    File.AppendAllText(AppSettings.productDataFolder + "\\DELETE_ME.txt", "1");
+                    File.AppendAllText(AppSettings.ProductDataFolder + "\\DELETE_ME.txt", "1");
                 }
                 catch (Exception Ex)
                 {
@@ -75,7 +75,7 @@ namespace ProductManagerRENROVAN
                     // the raw message.
                     if (Ex.Message.StartsWith("Could not find a part of the path"))
                     {
-                        MessageBox.Show("Please click on folder after creating it to make sure the name changes from \"New Folder\" to the name you typed, before clicking OK.", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                        MessageBox.Show("Please click on folder after creating it to make sure the name changes from \"New Folder\" to the name you typed, before clicking OK.", ApplicationTitle);
                         // Returning here leaves the new path already stored and saved above, while
                         // the labels and the incomplete-product count are not refreshed.
                         return;
@@ -88,22 +88,22 @@ namespace ProductManagerRENROVAN
             }
             else
             {
-                MessageBox.Show("Product Data Folder was not set!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
-                labelProductDataFolder.Text = AppSettings.productDataFolder;
+                MessageBox.Show("Product Data Folder was not set!", ApplicationTitle);
+                labelProductDataFolder.Text = AppSettings.ProductDataFolder;
                 return;
             }
 
-            labelProductDataFolder.Text = AppSettings.productDataFolder;
-            toolStripStatusLabelProductDataFolder.Text = AppSettings.productDataFolder;
+            labelProductDataFolder.Text = AppSettings.ProductDataFolder;
+            toolStripStatusLabelProductDataFolder.Text = AppSettings.ProductDataFolder;
 
             CheckForMissingDataFieldsCount(); // Update count of incomplete products
         }
 
         private void buttonGetHistoryData_Click(object sender, EventArgs e)
         {
-            if (ProductManagerRENROVAN.CheckInternetConnection.CheckForInternetConnection() == false)
+            if (CheckIfUrlIsAccessible.IsReachableUri(AppSettings.StoreBaseUrl) == false)
             {
-                MessageBox.Show(Program.NoInternetMessage, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(Program.NoInternetMessage, ApplicationTitle);
                 return;
             }
 
@@ -115,7 +115,7 @@ namespace ProductManagerRENROVAN
 
             // This flag is read right after LogIn and a true value ends the fetch before any
             // history is requested.
-            if (u2SOnbISlHlYEu2SOnbISlHlYFIXPlJNxeZsoBAMrcR8brfDTPUAMrcR8brfDTPA == true)
+            if (cancelLogin == true)
             {
                 return;
             }
@@ -131,13 +131,13 @@ namespace ProductManagerRENROVAN
             // history just fetched, not leftovers from an earlier run.
             UpdateProductData.ResetListOfProductsWithMissingData(true); // Make sure ListOfProductsWithMissingData is empty
 
-            if (GetAnyMissingProductData() == true)
+            if (GetAnyMissingProductData() == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA)
             {
                 LoadSavedHistory("Updated");
 
                 if (checkBoxEnableProductDataCheck.Checked == true)
                 {
-                    MessageBox.Show(AppSettings.ProductsWithIncompleteData.ToString() + " products missing metadata", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(Legacy.ProductsWithIncompleteData.ToString() + " products missing metadata", ApplicationTitle);
                     return;
                 }
             }
@@ -156,6 +156,8 @@ namespace ProductManagerRENROVAN
                 AppSettings.PruneHistoryLogOnNextLoad = true;
             }
 
+            LoadHistorySnapshotIfNoneLoaded();
+
             if (checkBoxEnableProductDataCheck.Checked == true)
             {
                 // The placeholder is drawn before the metadata search so the user sees activity
@@ -169,13 +171,13 @@ namespace ProductManagerRENROVAN
                 listViewProducts.EndUpdate();
             }
 
-            if (GetAnyMissingProductData() == true)
+            if (GetAnyMissingProductData() == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA)
             {
                 LoadSavedHistory("Saved");
 
                 if (checkBoxEnableProductDataCheck.Checked == true)
                 {
-                    MessageBox.Show(AppSettings.ProductsWithIncompleteData.ToString() + " products missing metadata", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(Legacy.ProductsWithIncompleteData.ToString() + " products missing metadata", ApplicationTitle);
                     return;
                 }
             }
@@ -189,6 +191,8 @@ namespace ProductManagerRENROVAN
         {
             textBoxSearch.Clear(); // fixes: search does not clear after resetting the list
 
+            LoadHistorySnapshotIfNoneLoaded();
+
             if (checkBoxEnableProductDataCheck.Checked == true)
             {
                 listViewProducts.BeginUpdate();
@@ -200,24 +204,19 @@ namespace ProductManagerRENROVAN
                 listViewProducts.EndUpdate();
             }
 
-            if (GetAnyMissingProductData() == true)
+            if (GetAnyMissingProductData() == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA)
             {
                 LoadSavedHistory("searchCleared");
 
                 if (checkBoxEnableProductDataCheck.Checked == true)
                 {
-                    MessageBox.Show(AppSettings.ProductsWithIncompleteData.ToString() + " products missing metadata", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(Legacy.ProductsWithIncompleteData.ToString() + " products missing metadata", ApplicationTitle);
                 }
             }
             else
             {
                 LoadSavedHistory("searchCleared"); // this is needed when nodata is found, otherwise items won't be unchecked if no metatata was found in current knowledge.
             }
-
-            // Runs even after either branch above has already called
-            // LoadSavedHistory("searchCleared"), so the list is cleared and rebuilt a second time
-            // on every click.
-            LoadSavedHistory("searchCleared");
         }
 
         private void downloadProductDataToolStripMenuItem_Click(object sender, EventArgs e)
@@ -229,13 +228,13 @@ namespace ProductManagerRENROVAN
             {
                 UpdateProductData.ResetListOfProductsWithMissingData(false); // Make sure ListOfProductsWithMissingData is empty
 
-                if (CheckForMissingDataFields.GetAnyMissingProductData() == true)
+                if (CheckForMissingDataFields.HasMissingData() == true)
                 {
                     LoadSavedHistory("Saved");
 
                     if (checkBoxEnableProductDataCheck.Checked == true)
                     {
-                        MessageBox.Show(AppSettings.ProductsWithIncompleteData.ToString() + " products missing metadata", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                        MessageBox.Show(Legacy.ProductsWithIncompleteData.ToString() + " products missing metadata", ApplicationTitle);
                         return;
                     }
                 }
@@ -250,18 +249,18 @@ namespace ProductManagerRENROVAN
                 // instead of being reset.
                 UpdateProductData.CopyProductsByAssetTypeToListOfProductsWithMissingData();
 
-                if (CheckForMissingDataFields.GetAnyMissingProductData() == true && checkBoxEnableProductDataCheck.Checked == true)
+                if (CheckForMissingDataFields.HasMissingData() == true && checkBoxEnableProductDataCheck.Checked == true)
                 {
-                    MessageBox.Show(AppSettings.ProductsWithIncompleteData.ToString() + " products missing metadata", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(Legacy.ProductsWithIncompleteData.ToString() + " products missing metadata", ApplicationTitle);
                 }
             }
         }
 
         private void DownloadProductData(string DownloadMethod)
         {
-            if (ProductManagerRENROVAN.CheckInternetConnection.CheckForInternetConnection() == false)
+            if (CheckIfUrlIsAccessible.IsReachableUri(AppSettings.StoreBaseUrl) == false)
             {
-                MessageBox.Show(Program.NoInternetMessage, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(Program.NoInternetMessage, ApplicationTitle);
                 return;
             }
 
@@ -273,7 +272,7 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            if (u2SOnbISlHlYEu2SOnbISlHlYFIXPlJNxeZsoBAMrcR8brfDTPUAMrcR8brfDTPA == true)
+            if (cancelLogin == true)
             {
                 return;
             }
@@ -282,13 +281,13 @@ namespace ProductManagerRENROVAN
             // below.
             CheckProductDataFolderStatus();
 
-            if (Directory.Exists(AppSettings.productDataFolder) == false)
+            if (Directory.Exists(AppSettings.ProductDataFolder) == false)
             {
-                MessageBox.Show("Product data folder does not exist:\n" + AppSettings.productDataFolder, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show("Product data folder does not exist:\n" + AppSettings.ProductDataFolder, ApplicationTitle);
                 return;
             }
 
-            frmDownloadProductData DownloadProductData = new frmDownloadProductData();
+            DownloadProductDataForm DownloadProductData = new DownloadProductDataForm();
 
             DownloadProductData.ShowDialog(this);
         }
@@ -328,13 +327,13 @@ namespace ProductManagerRENROVAN
 
             listViewProducts.Refresh();
 
-            // HistoryListCSV is a string here, so Length counts characters, not records; zero
-            // means the saved history is empty and the empty text is shown.
-            AppSettings.HistoryListCount = AppSettings.HistoryListCSV.Length;
+            // The loaded history rows are counted; zero means the saved history is empty and the
+            // empty-history text is shown.
+            AppSettings.HistoryListCount = Legacy.ProductTable.Length;
 
             if (AppSettings.HistoryListCount == 0)
             {
-                MessageBox.Show(AppSettings.HistoryListCSV, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(AppSettings.HistoryListCSV, ApplicationTitle);
             }
 
             countListFields = AppSettings.HistoryListCount;
@@ -346,11 +345,39 @@ namespace ProductManagerRENROVAN
             // A snapshot is taken only when the incomplete count has just dropped to zero from a
             // positive value, for example from 3 to 0; resetting the previous value keeps it from
             // repeating on the next load.
-            if (AppSettings.ProductsWithIncompleteData == 0 && AppSettings.ProductsWithIncompleteDataPreviousValue > 0)
+            if (Legacy.ProductsWithIncompleteData == 0 && AppSettings.ProductsToUpdate > 0)
             {
                 CreateHistorySnapshot();
 
-                AppSettings.ProductsWithIncompleteDataPreviousValue = 0;
+                AppSettings.ProductsToUpdate = 0;
+            }
+        }
+
+        /// <summary>
+        /// After a start no history rows are loaded yet: the saved history is then the newest
+        /// snapshot in the history folder (its name is a time stamp); without one the list is empty.
+        /// </summary>
+        private void LoadHistorySnapshotIfNoneLoaded()
+        {
+            if (Legacy.ProductTable != null)
+            {
+                return;
+            }
+
+            string[] historyFiles = Directory.GetFiles(GlobalVariables.HistoryFolderPath, "*.his");
+            Array.Sort(historyFiles);
+            Legacy.ProductTable = historyFiles.Length > 0 ? History.ReadHistoryItems(historyFiles[historyFiles.Length - 1]) : new string[0][];
+        }
+
+        /// <summary>
+        /// Counts the loaded products with incomplete data again (Legacy.ProductsWithIncompleteData);
+        /// before a history is loaded there is nothing to count.
+        /// </summary>
+        private void CheckForMissingDataFieldsCount()
+        {
+            if (Legacy.ProductTable != null)
+            {
+                CheckForMissingDataFields.HasMissingData();
             }
         }
 

@@ -161,7 +161,7 @@ namespace ProductManagerRENROVAN
                 // scratch.
                 canvas = "";
                 numberOfProducts = 0;
-                for (int i = 0; i < d.productData.Length; i++)
+                for (int i = 0; i < FormMain.ProductList.Length; i++)
                 {
                     if (worker.CancellationPending == true)
                     {
@@ -172,9 +172,9 @@ namespace ProductManagerRENROVAN
                     {
                         // Column 0 is the SKU, used as the folder name and as the img id. Column 1
                         // is used as the tooltip.
-                        string sku1 = d.productData[i][0];
-                        string published = d.productData[i][1];
-                        string path1 = Globals.Server + @"\" + sku1;
+                        string sku1 = FormMain.ProductList[i][0];
+                        string published = FormMain.ProductList[i][1];
+                        string path1 = AppSettings.ProductDataFolder + @"\" + sku1;
                         sku = sku1;
                         // Get image data
                         string thumbnail = "";
@@ -186,13 +186,13 @@ namespace ProductManagerRENROVAN
                                 thumbnail = path1 + @"\thumb.jpg";
                                 Globals.ThumbsToShow.Add(sku1);
                             }
-                            else if (Globals.canUseThumbs == true)
+                            else if (Properties.Settings.Default.dbUseEncryption == true)
                             {
                                 // A product counts as having no data when its progName folder is
                                 // absent or holds "np", and the library data file is absent too.
                                 if (((File.Exists(path1 + @"\" + Globals.progName + @"\np") == true) ||
                                     (!Directory.Exists(path1 + @"\" + Globals.progName) == true)) &&
-                                    (!File.Exists(path1 + @"\" + Globals.libraryDataFolder + @"\ld.hnc") == true))
+                                    (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true))
                                 {
                                     // With Show Missing unchecked, such products are skipped
                                     // entirely and left out of numberOfProducts.
@@ -203,7 +203,7 @@ namespace ProductManagerRENROVAN
                                 }
                                 else if (
                                     (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xnc") == true) ||
-                                    (File.Exists(path1 + @"\" + Globals.libraryDataFolder + @"\ld.hnc") == true)
+                                    (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true)
                                    )
                                 {
                                     // When no rule matches, thumbnail stays "" and an img with an
@@ -211,11 +211,11 @@ namespace ProductManagerRENROVAN
                                     thumbnail = Application.StartupPath + @"\img\thumbnail_missing.jpg";
                                 }
                             }
-                            else if (Globals.canUseThumbs == false)
+                            else if (Properties.Settings.Default.dbUseEncryption == false)
                             {
                                 if (((File.Exists(path1 + @"\" + Globals.progName + @"\np") == true) ||
                                     (!Directory.Exists(path1 + @"\" + Globals.progName) == true)) &&
-                                    (!File.Exists(path1 + @"\" + Globals.libraryDataFolder + @"\ld.htm") == true))
+                                    (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true))
                                 {
                                     if (checkBoxShowMissing.Checked == false)
                                         continue;
@@ -224,7 +224,7 @@ namespace ProductManagerRENROVAN
                                 }
                                 else if (
                                     (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xml") == true) ||
-                                    (File.Exists(path1 + @"\" + Globals.libraryDataFolder + @"\ld.htm") == true)
+                                    (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true)
                                    )
                                 {
                                     thumbnail = Application.StartupPath + @"\img\thumbnail_missing.jpg";
@@ -233,7 +233,7 @@ namespace ProductManagerRENROVAN
                         }
                         else
                         {
-                            // A SKU without a folder on Globals.Server is treated like one with no
+                            // A SKU without a folder on AppSettings.ProductDataFolder is treated like one with no
                             // product data.
                             if (checkBoxShowMissing.Checked == false)
                                 continue;
@@ -306,7 +306,7 @@ namespace ProductManagerRENROVAN
             string prod = e.GetAttribute("id");
             // A second click on the same product toggles between its page and its promo pictures.
             // A click on a different product starts from the radio-button preference in
-            // d.RecentClicked.
+            // FormMain.RecentClicked.
             if (selectedProduct == prod)
             {
                 switch (showWhat)
@@ -324,7 +324,7 @@ namespace ProductManagerRENROVAN
             }
             else
             {
-                if (d.RecentClicked == "productData")
+                if (FormMain.RecentClicked == "productData")
                     showWhat = "productPage";
                 else
                     showWhat = "promoPictures";
@@ -334,19 +334,19 @@ namespace ProductManagerRENROVAN
 
             // RecentStoreUsed marks the main window's view as coming from this grid. Closing the
             // window sets it back to "normal".
-            d.RecentStoreUsed = "listAll";
+            FormMain.RecentStoreUsed = "listAll";
             if (parent != null)
-                parent.PromoPagesFromPoser(prod, showWhat);
+                parent.SelectProduct(prod, showWhat);
         }
 
-        public static void xxx()
+        public static void UpdateImages()
         {
             updateAfterSync = true;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // updateAfterSync is static and set by xxx, so any code can ask an open window to
+            // updateAfterSync is static and set by UpdateImages, so any code can ask an open window to
             // rebuild. The flag is cleared only when sync is not disabled, so the request stays
             // pending until it is.
             if (updateAfterSync == true)
@@ -391,18 +391,18 @@ namespace ProductManagerRENROVAN
         {
             if (radioButtonShowProductDataFirst.Checked == true)
             {
-                d.RecentClicked = "productData";
+                FormMain.RecentClicked = "productData";
             }
             else
             {
-                d.RecentClicked = "promoPictures";
+                FormMain.RecentClicked = "promoPictures";
 
             }
         }
 
         private void FormShowFirstPromoAll_FormClosing(object sender, FormClosingEventArgs e)
         {
-            d.RecentStoreUsed = "normal";
+            FormMain.RecentStoreUsed = "normal";
             if (backgroundWorker1.IsBusy)
             {
                 backgroundWorker1.CancelAsync();

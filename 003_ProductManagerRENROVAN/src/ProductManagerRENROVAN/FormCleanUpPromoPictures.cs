@@ -34,10 +34,10 @@ namespace ProductManagerRENROVAN
 		//
 		private void formCleanUpPromoPictures_Load(object sender, EventArgs e)
 		{
-			if (!File.Exists(Program.dataDirectory + "\\settings\\ptdf.ini"))
-				File.WriteAllText(Program.dataDirectory + "\\settings\\ptdf.ini", "PathToDeletedFiles=Not Set");
+			if (!File.Exists(AppSettings.ApplicationPath + "\\settings\\ptdf.ini"))
+				File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\ptdf.ini", "PathToDeletedFiles=Not Set");
 
-			pathToDeletedFiles = File.ReadAllText(Program.dataDirectory + "\\settings\\ptdf.ini");
+			pathToDeletedFiles = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\ptdf.ini");
 			// The settings file holds "PathToDeletedFiles=" followed by the path; that key is 19
 			// characters, so the substring from index 19 is the path alone, or "Not Set" when no
 			// folder was chosen.
@@ -45,8 +45,8 @@ namespace ProductManagerRENROVAN
 			labelPathToDeletedFiles.Text = pathToDeletedFiles;
 			labelStatus.Text = "Please wait...";
 			labelStatus.Refresh();
-			if (Program.selectedProducts != null && Program.selectedProducts.Count > 0)
-				selectedProducts = Program.selectedProducts.Distinct().ToList();
+			if (UpdateProductData.arrayListSkuForManageProductDataList != null && UpdateProductData.arrayListSkuForManageProductDataList.Count > 0)
+				selectedProducts = UpdateProductData.arrayListSkuForManageProductDataList.Distinct().ToList();
 			labelStatus.Text = "Ready...";
 			labelStatus.Refresh();
 		}
@@ -73,7 +73,7 @@ namespace ProductManagerRENROVAN
 					// handler reports "Finished!" unless Cancel was pressed.
 					if (pathToDeletedFiles == "Not Set")
 					{
-						MessageBox.Show("Please enter path to copy deleted files too...", Resources.ApplicationTitle);
+						MessageBox.Show("Please enter path to copy deleted files too...", FormMain.ApplicationTitle);
 						return;
 					}
 
@@ -86,7 +86,7 @@ namespace ProductManagerRENROVAN
 					}
 					catch (Exception ex)
 					{
-						MessageBox.Show(ex.Message, Resources.ApplicationTitle);
+						MessageBox.Show(ex.Message, FormMain.ApplicationTitle);
 						e.Cancel = true;
 						return;
 					}
@@ -97,7 +97,7 @@ namespace ProductManagerRENROVAN
 				int processedFilesCounter = 0;
 				// Product folders are listed once per run; each selected product is then matched
 				// against this list by its ID.
-				string[] productFolders = Directory.GetDirectories(Program.productsPath, "*", SearchOption.TopDirectoryOnly);
+				string[] productFolders = Directory.GetDirectories(AppSettings.ProductDataFolder, "*", SearchOption.TopDirectoryOnly);
 				int totalProducts = selectedProducts.Count;
 
 				progressBarCountProductFolders.Invoke((MethodInvoker)delegate
@@ -153,21 +153,21 @@ namespace ProductManagerRENROVAN
 					{
 						// After a match, currentProductContentFolderPath holds the product ID,
 						// which names both the source folder and the backup subfolder.
-						string curProdPath = Program.productsPath + "\\" + currentProductContentFolderPath;
+						string curProdPath = AppSettings.ProductDataFolder + "\\" + currentProductContentFolderPath;
 
 						// Execute only if the promo pictures folder exists for this product
-						if (Directory.Exists(curProdPath + "\\" + Program.promoPicturesFolder))
+						if (Directory.Exists(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 						{
 
 							if (checkBoxDeleteDuplicatePictures.Checked)
 							{
-								RemoveDuplicatePictures(curProdPath + "\\" + Program.promoPicturesFolder, currentProductContentFolderPath);
+								RemoveDuplicatePictures(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder, currentProductContentFolderPath);
 							}
 
 
 							if (checkBoxDeleteSmallerPicturesPxWidth.Checked)
 							{
-								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + Program.promoPicturesFolder))
+								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
 									string extension = Path.GetExtension(imagePath);
 
@@ -205,7 +205,7 @@ namespace ProductManagerRENROVAN
 
 							if (checkBoxDeleteSmallerPicturesKbytes.Checked)
 							{
-								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + Program.promoPicturesFolder))
+								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
 									string extension = Path.GetExtension(imagePath);
 
@@ -243,7 +243,7 @@ namespace ProductManagerRENROVAN
 
 							if (checkBoxCorrectWrongFileExtension.Checked)
 							{
-								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + Program.promoPicturesFolder))
+								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
 									string fileExtension = Path.GetExtension(imagePath);
 
@@ -265,7 +265,7 @@ namespace ProductManagerRENROVAN
 													// File.Copy here does not overwrite; if a file with
 													// the target name already exists it throws and the
 													// run stops.
-													File.Copy(imagePath, curProdPath + "\\" + Program.promoPicturesFolder + "\\" + fileNameWithoutExtension + ".jpg");
+													File.Copy(imagePath, curProdPath + "\\" + AppSettings.ProductDataDownloadFolder + "\\" + fileNameWithoutExtension + ".jpg");
 													image.Dispose();
 
 													// Make a copy to the deleted files folder if set
@@ -285,7 +285,7 @@ namespace ProductManagerRENROVAN
 												if (fileExtension != ".png")
 												{
 													string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(imagePath);
-													File.Copy(imagePath, curProdPath + "\\" + Program.promoPicturesFolder + "\\" + fileNameWithoutExtension + ".png");
+													File.Copy(imagePath, curProdPath + "\\" + AppSettings.ProductDataDownloadFolder + "\\" + fileNameWithoutExtension + ".png");
 													image.Dispose();
 
 													// Make a copy to the deleted files folder if set
@@ -306,7 +306,7 @@ namespace ProductManagerRENROVAN
 												if (fileExtension != ".gif")
 												{
 													string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(imagePath);
-													File.Copy(imagePath, curProdPath + "\\" + Program.promoPicturesFolder + "\\" + fileNameWithoutExtension + ".gif");
+													File.Copy(imagePath, curProdPath + "\\" + AppSettings.ProductDataDownloadFolder + "\\" + fileNameWithoutExtension + ".gif");
 													image.Dispose();
 
 													// Make a copy to the deleted files folder if set
@@ -452,7 +452,7 @@ namespace ProductManagerRENROVAN
 			// Return with error message when nothing is selected for process
 			if (selectedProducts == null || selectedProducts.Count <= 0)
 			{
-				MessageBox.Show("No products are selected for processing...", Resources.ApplicationTitle);
+				MessageBox.Show("No products are selected for processing...", FormMain.ApplicationTitle);
 				return;
 			}
 
@@ -478,12 +478,12 @@ namespace ProductManagerRENROVAN
 			var folderBrowserDialog = new FolderBrowserDialog();
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
-				File.WriteAllText(Program.dataDirectory + "\\settings\\ptdf.ini", "PathToDeletedFiles=" + folderBrowserDialog.SelectedPath);
+				File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\ptdf.ini", "PathToDeletedFiles=" + folderBrowserDialog.SelectedPath);
 			}
 
 			// The path is re-read even when the dialog is cancelled, so the label always shows
 			// what the settings file holds.
-			pathToDeletedFiles = File.ReadAllText(Program.dataDirectory + "\\settings\\ptdf.ini");
+			pathToDeletedFiles = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\ptdf.ini");
 			pathToDeletedFiles = pathToDeletedFiles.Substring(19, pathToDeletedFiles.Length - 19);
 			labelPathToDeletedFiles.Text = pathToDeletedFiles;
 		}
@@ -503,13 +503,13 @@ namespace ProductManagerRENROVAN
 		{
 			if (pathToDeletedFiles == "Not Set")
 			{
-				MessageBox.Show("Please set folder for deleted files...", Resources.ApplicationTitle);
+				MessageBox.Show("Please set folder for deleted files...", FormMain.ApplicationTitle);
 				return;
 			}
 
 			if (!Directory.Exists(pathToDeletedFiles))
 			{
-				MessageBox.Show("Could not access folder for deleted files: \r\n\r\n" + pathToDeletedFiles, Resources.ApplicationTitle);
+				MessageBox.Show("Could not access folder for deleted files: \r\n\r\n" + pathToDeletedFiles, FormMain.ApplicationTitle);
 				return;
 			}
 
@@ -517,7 +517,7 @@ namespace ProductManagerRENROVAN
 			// nothing to inspect.
 			if (Directory.GetDirectories(pathToDeletedFiles).Length == 0)
 			{
-				MessageBox.Show("No deleted files present...", Resources.ApplicationTitle);
+				MessageBox.Show("No deleted files present...", FormMain.ApplicationTitle);
 				return;
 			}
 

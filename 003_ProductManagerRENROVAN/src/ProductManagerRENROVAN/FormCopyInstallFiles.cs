@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using d = ProductManagerRENROVAN.Dictionary;
 using System.IO;
 using System.Threading;
 
@@ -52,7 +51,7 @@ namespace ProductManagerRENROVAN
         private void FormCopyInstallFiles_Shown(object sender, EventArgs e)
         {
             //Get Distribution info
-            int rowCount = ProductManager.distributions.Count;
+            int rowCount = UpdateProductData.strArrayListProductsToDownload.Count;
 
             if (rowCount > 0)
             {
@@ -63,7 +62,7 @@ namespace ProductManagerRENROVAN
                     // Each entry must hold the "§|§" separator: the part before it is the Product
                     // ID and the part after it the name; an entry without it makes splitArr[1]
                     // throw.
-                    var splitArr = ProductManager.distributions[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
+                    var splitArr = UpdateProductData.strArrayListProductsToDownload[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
                     ProductManager.distributionInfo[i] = new string[2];
                     ProductManager.distributionInfo[i][0] = splitArr[0]; // ProductId
                     ProductManager.distributionInfo[i][1] = splitArr[1]; // ProductName
@@ -73,7 +72,7 @@ namespace ProductManagerRENROVAN
             {
                 // With an empty download list the form stays open with an empty list, and
                 // distributionInfo keeps whatever it held before.
-                MessageBox.Show("Download List is Empty! Download canceled...", d.Lbl00001);
+                MessageBox.Show("Download List is Empty! Download canceled...", FormMain.ApplicationTitle);
                 return;
             }
 
@@ -108,19 +107,19 @@ namespace ProductManagerRENROVAN
 
             if (string.IsNullOrEmpty(sourceFolder) || string.IsNullOrEmpty(destinationFolder))
             {
-                MessageBox.Show("Please select Source- and Destination folders", d.Lbl00001);
+                MessageBox.Show("Please select Source- and Destination folders", FormMain.ApplicationTitle);
                 return;
             }
 
             if (!Directory.Exists(sourceFolder))
             {
-                MessageBox.Show("Could not access Source Folder", d.Lbl00001);
+                MessageBox.Show("Could not access Source Folder", FormMain.ApplicationTitle);
                 return;
             }
 
             if (!Directory.Exists(destinationFolder))
             {
-                MessageBox.Show("Could not access Destination Folder", d.Lbl00001);
+                MessageBox.Show("Could not access Destination Folder", FormMain.ApplicationTitle);
                 return;
             }
 
@@ -260,7 +259,7 @@ namespace ProductManagerRENROVAN
                         {
                             // Copy errors are shown per file from the worker thread and the loop
                             // goes on with the next file, so one failure does not stop the run.
-                            MessageBox.Show(currentFile + "\r\n\r\n" + ex.Message, d.Lbl00001);
+                            MessageBox.Show(currentFile + "\r\n\r\n" + ex.Message, FormMain.ApplicationTitle);
                         }
                     }
                 }
@@ -314,7 +313,7 @@ namespace ProductManagerRENROVAN
         {
             if (backgroundWorkerCopyFiles.IsBusy)
             {
-                MessageBox.Show("Please wait until copy has finished before closing this window...", d.Lbl00001);
+                MessageBox.Show("Please wait until copy has finished before closing this window...", FormMain.ApplicationTitle);
                 // Closing is refused while the worker runs, because its handlers still touch this
                 // form's controls.
                 e.Cancel = true;

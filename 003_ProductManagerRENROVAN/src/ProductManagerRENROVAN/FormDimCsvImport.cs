@@ -7,7 +7,7 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormDimCsvImport : Form
     {
-        public static string CSVResult = null;
+        public static string strProductIdListCommaSeparated = null;
         public FormDimCsvImport()
         {
             InitializeComponent();
@@ -46,7 +46,7 @@ namespace ProductManagerRENROVAN
                 if (resultCsvPart.Length > 0)
                     resultCsvPart = resultCsvPart.Substring(0, resultCsvPart.Length - 1);
 
-                FormDimCsvImport.CSVResult = resultCsvPart;
+                FormDimCsvImport.strProductIdListCommaSeparated = resultCsvPart;
 
                 this.textBoxCsvOutput.Text = resultCsvPart;
             }

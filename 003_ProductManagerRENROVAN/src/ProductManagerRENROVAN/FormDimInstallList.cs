@@ -14,10 +14,10 @@ namespace ProductManagerRENROVAN
 
         private void FormDimInstallList_Load(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(FormMain.RenrovanProductInstallListDIM.DimExecutablePath))
+            if (string.IsNullOrEmpty(AppSettings.DimExecutablePath))
                 buttonCopyAndStartDim.Visible = false;
             // A null list leaves the view empty instead of failing in PopulateList.
-            if (FormMain.RenrovanProductInstallListDIM.ProductList == null)
+            if (AppSettings.DIMInstallList == null)
                 return;
             PopulateList();
         }
@@ -32,17 +32,17 @@ namespace ProductManagerRENROVAN
         {
             // This assigns a fresh empty list rather than leaving null, so later checks see Count
             // 0.
-            FormMain.RenrovanProductInstallListDIM.ProductList = new List<string>();
+            AppSettings.DIMInstallList = new List<string>();
             Close();
         }
 
         // Copy all list items to the clipboard
         private void buttonCopyDimExpressionString_Click(object sender, EventArgs e)
         {
-            if (FormMain.RenrovanProductInstallListDIM.ProductList == null || FormMain.RenrovanProductInstallListDIM.ProductList.Count <= 0)
+            if (AppSettings.DIMInstallList == null || AppSettings.DIMInstallList.Count <= 0)
                 return;
             string str = "sku::";
-            foreach (string productstring in FormMain.RenrovanProductInstallListDIM.ProductList)
+            foreach (string productstring in AppSettings.DIMInstallList)
             {
                 // product id string without leading zeros
                 string strProdId = productstring.Split(new string[1] { "§|§" }, StringSplitOptions.None)[0].TrimStart('0');
@@ -61,18 +61,18 @@ namespace ProductManagerRENROVAN
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ProductName);
+                MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ApplicationTitle);
             }
         }
 
         // copy all list items to the clipboard and run DIM
         private void buttonCopyAndStartDim_Click(object sender, EventArgs e)
         {
-            if (FormMain.RenrovanProductInstallListDIM.ProductList != null &&
-                FormMain.RenrovanProductInstallListDIM.ProductList.Count > 0)
+            if (AppSettings.DIMInstallList != null &&
+                AppSettings.DIMInstallList.Count > 0)
             {
                 string str = "sku::";
-                foreach (string productString in FormMain.RenrovanProductInstallListDIM.ProductList)
+                foreach (string productString in AppSettings.DIMInstallList)
                 {
                     // product id string without leading zeros
                     string strProdId = productString.Split(new string[1] { "§|§" }, StringSplitOptions.None)[0].TrimStart('0');
@@ -87,7 +87,7 @@ namespace ProductManagerRENROVAN
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ProductName);
+                        MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ApplicationTitle);
                         // Returning here means DIM is not started unless the search expression
                         // actually reached the clipboard.
                         return;
@@ -95,7 +95,7 @@ namespace ProductManagerRENROVAN
                 }
                 try
                 {
-                    Process.Start(FormMain.RenrovanProductInstallListDIM.DimExecutablePath);
+                    Process.Start(AppSettings.DimExecutablePath);
                 }
                 catch (Exception ex)
                 {
@@ -113,7 +113,7 @@ namespace ProductManagerRENROVAN
             // that PopulateList splits. Remove deletes only the first equal entry, so only one of
             // any duplicates goes.
             string str = listViewDimInstallList.SelectedItems[0].SubItems[0].Text + "§|§" + listViewDimInstallList.SelectedItems[0].SubItems[1].Text;
-            FormMain.RenrovanProductInstallListDIM.ProductList.Remove(str);
+            AppSettings.DIMInstallList.Remove(str);
             PopulateList();
         }
 
@@ -121,7 +121,7 @@ namespace ProductManagerRENROVAN
         private void PopulateList()
         {
             listViewDimInstallList.Items.Clear();
-            foreach (string str in FormMain.RenrovanProductInstallListDIM.ProductList)
+            foreach (string str in AppSettings.DIMInstallList)
             {
                 string[] strArray = str.Split(new string[1] { "§|§" }, StringSplitOptions.None);
                 // Each entry must contain the separator, or strArray[1] throws. The first part

@@ -38,7 +38,7 @@ namespace ProductManagerRENROVAN
         private void buttonReadCurrent_Click(object sender, EventArgs e)
         {
             string strSKU = textBoxProductId.Text.Trim();
-            string strLine = MainForm.clsProductLibrary.ReadSingleProdLib(strSKU, -1);
+            string strLine = prodLib.ReadSingleProdLib(strSKU, -1);
             // The boxes are cleared before the not-found check, so a failed lookup never leaves
             // values from an earlier SKU on screen.
             textBoxProductName.Clear();
@@ -51,7 +51,7 @@ namespace ProductManagerRENROVAN
             // An empty string from ReadSingleProdLib means no entry matched the SKU.
             if (strLine == "")
             {
-                MessageBox.Show("SKU '" + strSKU + "' not found...", Constant.strProductLibraryTitle);
+                MessageBox.Show("SKU '" + strSKU + "' not found...", FormMain.ApplicationTitle);
                 return;
             }
 
@@ -72,7 +72,7 @@ namespace ProductManagerRENROVAN
             }
             catch(Exception error)
             {
-                MessageBox.Show(error.Message, Constant.strProductLibraryTitle);
+                MessageBox.Show(error.Message, FormMain.ApplicationTitle);
                 return;
             }
         }
@@ -81,27 +81,27 @@ namespace ProductManagerRENROVAN
         {
             // The SKU must still exist before writing, so a renamed or mistyped SKU cannot create
             // a new entry.
-            string strLine = MainForm.clsProductLibrary.ReadSingleProdLib(textBoxProductId.Text, -1);
+            string strLine = prodLib.ReadSingleProdLib(textBoxProductId.Text, -1);
             if (strLine == "")
             {
-                MessageBox.Show("SKU '" + textBoxProductId.Text + "' not found...", Constant.strProductLibraryTitle);
+                MessageBox.Show("SKU '" + textBoxProductId.Text + "' not found...", FormMain.ApplicationTitle);
                 return;
             }
 
-            // OverwriteProdLibInfo takes its input from these MainForm statics, so each must be
-            // set before the call. The slot each box goes to must match what OverwriteProdLibInfo
+            // replaceProductInLib takes its input from these fileElement buffers, so each must be
+            // set before the call. The slot each box goes to must match what replaceProductInLib
             // reads, whatever the slot names say.
-            MainForm.strCallingPath = textBoxProductId.Text;
-            MainForm.strCallingTitle = textBoxProductName.Text;
-            MainForm.strCallingNumber = textBoxOrderDate.Text;
-            MainForm.strCallingDate = textBoxOrderNumber.Text;
-            MainForm.strCallingPrice = textBoxDimReady.Text;
-            MainForm.strCallingDiscountPrice = textBoxLicense.Text;
-            MainForm.strCallingAddress = textBoxBundle.Text;
-            MainForm.clsProductLibrary.OverwriteProdLibInfo();
+            fileElement.editId = textBoxProductId.Text;
+            fileElement.editName = textBoxProductName.Text;
+            fileElement.editField2 = textBoxOrderDate.Text;
+            fileElement.editField3 = textBoxOrderNumber.Text;
+            fileElement.editField4 = textBoxDimReady.Text;
+            fileElement.editField5 = textBoxLicense.Text;
+            fileElement.editField6 = textBoxBundle.Text;
+            prodLib.replaceProductInLib();
 
             // Set only after the overwrite call has returned.
-            MainForm.blnEditLibraryData = true;
+            FormMain.ProductDataChanged = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -37,14 +37,14 @@ namespace ProductManagerRENROVAN
                 result = Tagging.ReadTags();
                 if (result != "OK")
                 {
-                    MessageBox.Show(result, AppInfo.AppName);
+                    MessageBox.Show(result, FormMain.ApplicationTitle);
                     Close();
                     return;
                 }
             }
 
             // An empty or null result means the product has no tags, so nothing gets ticked.
-            result = Database.GetProductTags(_productId);
+            result = prodLib.tagsToEdit(_productId);
 
             if (!string.IsNullOrEmpty(result))
             {
@@ -85,7 +85,7 @@ namespace ProductManagerRENROVAN
             // There is nothing to save if no tags were loaded.
             if (listViewTags.Items.Count <= 0)
             {
-                MessageBox.Show("error: tag count = 0", AppInfo.AppName);
+                MessageBox.Show("error: tag count = 0", FormMain.ApplicationTitle);
                 return;
             }
 
@@ -100,13 +100,13 @@ namespace ProductManagerRENROVAN
 
             for (int i = 0; i < checkedItems.Count; i++) // Get all the columns in checked items
             {
-                // Ticked tags are joined with spaces. "Hair" and "Boots" become "Hair Boots " and
-                // the trim then removes the end space.
-                tags = tags + listViewTags.Items[checkedItems[i].Index].SubItems[0].Text + " ";
+                // Ticked tags are joined with commas, the separator the Shown handler splits on.
+                // "Hair" and "Boots" become "Hair,Boots," and the trim then removes the end comma.
+                tags = tags + listViewTags.Items[checkedItems[i].Index].SubItems[0].Text + ",";
             }
-            tags = tags.Trim();
+            tags = tags.TrimEnd(',');
 
-            Database.ReplaceProductTags(_productId, tags);
+            prodLib.writeTags(_productId, tags);
         }
 
         protected override void Dispose(bool disposing)

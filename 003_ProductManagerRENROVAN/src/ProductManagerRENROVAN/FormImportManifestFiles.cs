@@ -24,9 +24,9 @@ namespace ProductManagerRENROVAN
 
         private void ButtonImportManifestFiles_Click(object sender, EventArgs e)
         {
-            if (Directory.Exists(Db.ImportDir))
+            if (Directory.Exists(AppSettings.ManifestFilesFolder))
             {
-                this.DsxFiles = Directory.GetFiles(Db.ImportDir, "*.dsx", SearchOption.TopDirectoryOnly);
+                this.DsxFiles = Directory.GetFiles(AppSettings.ManifestFilesFolder, "*.dsx", SearchOption.TopDirectoryOnly);
             }
 
             // DsxFiles stays from an earlier click if the import folder has since disappeared, so
@@ -75,7 +75,7 @@ namespace ProductManagerRENROVAN
                 // files sharing those six characters land in the same folder.
                 string id = articleId.Substring(2, 6);
 
-                string newParentDir = Db.ManifestFilesDir + @"\" + id;
+                string newParentDir = AppSettings.ProductDataFolder + @"\" + id;
                 string manifestDir = newParentDir + @"\mf";
                 string newFile = manifestDir + @"\" + ext;
 
@@ -123,6 +123,12 @@ namespace ProductManagerRENROVAN
             if (this.Cancelled == true)
             {
                 this.labelStatus.Text = "Import canceled...";
+                this.labelStatus.Refresh();
+            }
+            else if (e.Error != null)
+            {
+                // An exception in the worker ends the run; it is shown instead of "Import finished!".
+                this.labelStatus.Text = "Import failed: " + e.Error.Message;
                 this.labelStatus.Refresh();
             }
             else

@@ -82,14 +82,14 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProductDataFields.CheckedItems.Count <= 0)
             {
-                MessageBox.Show("No products are checked!", Constants.MessageBoxCaption);
+                MessageBox.Show("No products are checked!", FormMain.ApplicationTitle);
                 return;
             }
 
             // If 'lastProductsAddedToList' is null, create it
-            if (Globals.lastProductsAddedToList == null)
+            if (UpdateProductData.strArrayListProductsToDownload == null)
             {
-                Globals.lastProductsAddedToList = new List<string>();
+                UpdateProductData.strArrayListProductsToDownload = new List<string>();
             }
 
             foreach (ListViewItem itemChecked in listViewProductDataFields.CheckedItems)
@@ -98,9 +98,9 @@ namespace ProductManagerRENROVAN
                 string name = itemChecked.SubItems[0].Text;
                 // Entries are keyed as SKU + "§|§" + name, e.g. "12345§|§Some Hair". The Contains
                 // check stops a product being queued twice across repeated clicks.
-                if (!Globals.lastProductsAddedToList.Contains(sku + "§|§" + name))
+                if (!UpdateProductData.strArrayListProductsToDownload.Contains(sku + "§|§" + name))
                 {
-                    Globals.lastProductsAddedToList.Add(sku + "§|§" + name);
+                    UpdateProductData.strArrayListProductsToDownload.Add(sku + "§|§" + name);
                 }
             }
         }
@@ -112,23 +112,23 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProductDataFields.CheckedItems.Count <= 0)
             {
-                MessageBox.Show("No products are checked!", Constants.MessageBoxCaption);
+                MessageBox.Show("No products are checked!", FormMain.ApplicationTitle);
                 return;
             }
 
             // If 'lastProductsAddedToList' is null, create it
-            if (Globals.lastProductsAddedToList == null)
+            if (UpdateProductData.strArrayListProductsToDownload == null)
             {
-                Globals.lastProductsAddedToList = new List<string>();
+                UpdateProductData.strArrayListProductsToDownload = new List<string>();
             }
 
             foreach (ListViewItem itemChecked in listViewProductDataFields.CheckedItems)
             {
                 string sku = itemChecked.SubItems[1].Text;
                 string name = itemChecked.SubItems[0].Text;
-                if (!Globals.lastProductsAddedToList.Contains(sku + "§|§" + name))
+                if (!UpdateProductData.strArrayListProductsToDownload.Contains(sku + "§|§" + name))
                 {
-                    Globals.lastProductsAddedToList.Add(sku + "§|§" + name);
+                    UpdateProductData.strArrayListProductsToDownload.Add(sku + "§|§" + name);
                 }
             }
 
@@ -174,14 +174,14 @@ namespace ProductManagerRENROVAN
         private void contextMenuItemKeepCheckedProducts_Click(object sender, EventArgs e)
         {
             // If 'productCheckedList' is null, create it
-            if (Globals.productCheckedList == null)
+            if (UpdateProductData.arrayListSkuForManageProductDataList == null)
             {
-                Globals.productCheckedList = new List<string>();
+                UpdateProductData.arrayListSkuForManageProductDataList = new List<string>();
             }
 
             foreach (ListViewItem itemChecked in listViewProductDataFields.CheckedItems)
             {
-                Globals.productCheckedList.Add("\"" + itemChecked.SubItems[1].Text + "\",\"" + itemChecked.SubItems[0].Text + "\"");
+                UpdateProductData.arrayListSkuForManageProductDataList.Add("\"" + itemChecked.SubItems[1].Text + "\",\"" + itemChecked.SubItems[0].Text + "\"");
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MainWindow = ProductManagerRENROVAN.FormMain;
 
 namespace ProductManagerRENROVAN
 {
@@ -38,9 +39,9 @@ namespace ProductManagerRENROVAN
         private void CreateHiddenItemsList()
         {
             uSaved = false;
-            if (File.Exists(MainWindow.scriptPath + "\\settings\\hidden.txt"))
+            if (File.Exists(AppSettings.ApplicationPath + "\\settings\\hidden.txt"))
             {
-                string[] lines = File.ReadAllLines(MainWindow.scriptPath + "\\settings\\hidden.txt");
+                string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\hidden.txt");
                 if (lines.Length != 0)
                 {
                     if (MainWindow.hiddenAssetsList == null)
@@ -103,7 +104,7 @@ namespace ProductManagerRENROVAN
             }
             // An empty string is written when nothing is ticked, which leaves an empty file. The
             // readers treat an empty file as an empty list.
-            File.WriteAllText(MainWindow.scriptPath + "\\settings\\hidden.txt", writeHiddenItems);
+            File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\hidden.txt", writeHiddenItems);
             // The in-memory list was cleared above, so this reload takes its rows only from the
             // file just written.
             CreateHiddenItemsList();
@@ -182,23 +183,23 @@ namespace ProductManagerRENROVAN
             if (_unsavedChanges)
             {
                 if (MessageBox.Show("You have unsaved changes, do you want to close anyway?",
-                    Globals.AppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+                    FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) != DialogResult.Yes) { e.Cancel = true; }
             }
             if (uSaved)
             {
-                MessageBox.Show("Changes to the Hidden Items List will first take effect after a History Download...", Globals.AppTitle);
+                MessageBox.Show("Changes to the Hidden Items List will first take effect after a History Download...", FormMain.ApplicationTitle);
             }
         }
         /// <summary>
         /// Builds a map of ID to name from the settings file for use outside this dialog. When the
         /// file is missing or empty, the count is set to 0. For an empty file the map is left null.
         /// </summary>
-        public static void CreateHiddenItemsMappingList()
+        public static void LoadHiddenProducts()
         {
-            if (File.Exists(MainWindow.scriptPath + "\\settings\\hidden.txt"))
+            if (File.Exists(AppSettings.ApplicationPath + "\\settings\\hidden.txt"))
             {
-                string[] lines = File.ReadAllLines(MainWindow.scriptPath + "\\settings\\hidden.txt");
+                string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\hidden.txt");
                 MainWindow.hiddenAssetsListMap = null;
                 if (lines.Length != 0)
                 {

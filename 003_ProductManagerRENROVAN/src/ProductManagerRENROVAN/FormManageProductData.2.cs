@@ -13,14 +13,15 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormManageProductData : Form
     {
-        private void btn_importData_Click(object sender, EventArgs e)
+        private void buttonImportProductPageData_Click(object sender, EventArgs e)
         {
             // A second import cannot start while any worker run is active; the click is ignored.
-            if (!backgroundWorker1.IsBusy)
+            if (!backgroundWorker.IsBusy)
             {
-                if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+                string txt_importRootPath;
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txt_importRootPath = folderBrowserDialog1.SelectedPath;
+                    txt_importRootPath = folderBrowserDialog.SelectedPath;
                 }
                 else
                 {
@@ -31,106 +32,106 @@ namespace ProductManagerRENROVAN
                 // unreachable since it was chosen.
                 if (!Directory.Exists(txt_importRootPath))
                 {
-                    MessageBox.Show("Could not access folder: " + txt_importRootPath, App.messageBoxHeader);
+                    MessageBox.Show("Could not access folder: " + txt_importRootPath, FormMain.ApplicationTitle);
                     return;
                 }
 
-                progressBar1.Value = 0;
-                progressBar1.Refresh();
+                progressBarProgress.Value = 0;
+                progressBarProgress.Refresh();
 
-                lbl_progressStatus.Text = "Please wait...";
-                lbl_progressStatus.Refresh();
+                labelProgress.Text = "Please wait...";
+                labelProgress.Refresh();
 
                 // Get an array of subfolders in import folder
-                subFolders = Directory.GetDirectories(txt_importRootPath, "*", SearchOption.TopDirectoryOnly);
+                importFolderPaths = Directory.GetDirectories(txt_importRootPath, "*", SearchOption.TopDirectoryOnly);
 
                 // Get a list of selected products
-                selectedProductList = new List<string>();
+                selectedProductIds = new List<string>();
                 // SubItems[1] holds the product name that identifies each checked row; an empty
                 // selection gives an empty list.
-                foreach (ListViewItem listView in dataListView.CheckedItems)
+                foreach (ListViewItem listView in listViewManageProductData.CheckedItems)
                 {
-                    selectedProductList.Add(listView.SubItems[1].Text);
+                    selectedProductIds.Add(listView.SubItems[1].Text);
                 }
 
-                resetImportProductProcessing();
+                currentAction = "importProductData";
+                ResetListViewStatus();
 
                 // During an import, column 2 is reused for the import folder status and columns 3
                 // to 8 are hidden by zero width.
-                dataListView.Columns[2].Text = "Import Folder Status";
-                dataListView.Columns[2].Width = 480;
-                dataListView.Columns[3].Text = "";
-                dataListView.Columns[3].Width = 0;
-                dataListView.Columns[4].Text = "";
-                dataListView.Columns[4].Width = 0;
-                dataListView.Columns[5].Text = "";
-                dataListView.Columns[5].Width = 0;
-                dataListView.Columns[6].Text = "";
-                dataListView.Columns[6].Width = 0;
-                dataListView.Columns[7].Text = "";
-                dataListView.Columns[7].Width = 0;
-                dataListView.Columns[8].Text = "";
-                dataListView.Columns[8].Width = 0;
+                listViewManageProductData.Columns[2].Text = "Import Folder Status";
+                listViewManageProductData.Columns[2].Width = 480;
+                listViewManageProductData.Columns[3].Text = "";
+                listViewManageProductData.Columns[3].Width = 0;
+                listViewManageProductData.Columns[4].Text = "";
+                listViewManageProductData.Columns[4].Width = 0;
+                listViewManageProductData.Columns[5].Text = "";
+                listViewManageProductData.Columns[5].Width = 0;
+                listViewManageProductData.Columns[6].Text = "";
+                listViewManageProductData.Columns[6].Width = 0;
+                listViewManageProductData.Columns[7].Text = "";
+                listViewManageProductData.Columns[7].Width = 0;
+                listViewManageProductData.Columns[8].Text = "";
+                listViewManageProductData.Columns[8].Width = 0;
 
-                // RunWorkerCompleted reads runProcess to decide which buttons to re-enable, so it
-                // must be set before the worker starts.
-                runProcess = "importProductData";
-                btn_pause.Enabled = true;
-                backgroundWorker1.RunWorkerAsync();
+                // RunWorkerCompleted reads currentAction to decide which buttons to re-enable, so it
+                // must be set before the worker starts; ResetListViewStatus above reads it too.
+                buttonPause.Enabled = true;
+                backgroundWorker.RunWorkerAsync();
             }
         }
 
-        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Negative ProgressPercentage values are signals rather than progress: -2 switches the
             // bar back to block style and -3 resets the bar and status text. Other negative values
             // are ignored.
             if (e.ProgressPercentage >= 0)
             {
-                progressBar1.Value = e.ProgressPercentage + 1;
-                progressBar1.Refresh();
+                progressBarProgress.Value = e.ProgressPercentage + 1;
+                progressBarProgress.Refresh();
 
-                lbl_progressStatus.Text = "Processing " + (e.ProgressPercentage + 1) + " of " + Convert.ToInt32(e.UserState) + " products";
-                lbl_progressStatus.Refresh();
+                labelProgress.Text = "Processing " + (e.ProgressPercentage + 1) + " of " + Convert.ToInt32(e.UserState) + " products";
+                labelProgress.Refresh();
             }
             else if (e.ProgressPercentage == -2)
             {
-                progressBar1.Style = ProgressBarStyle.Blocks;
+                progressBarProgress.Style = ProgressBarStyle.Blocks;
             }
             else if (e.ProgressPercentage == -3)
             {
-                progressBar1.Value = 0;
-                lbl_progressStatus.Text = "";
+                progressBarProgress.Value = 0;
+                labelProgress.Text = "";
             }
         }
 
-        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // This flag is set by the cancel button, not by the worker, so the status text keeps
             // the last progress line and gets the cancel note appended.
             if (backgroundWorkerCancelled)
             {
-                lbl_progressStatus.Text = lbl_progressStatus.Text + "  (Canceled...)";
-                lbl_progressStatus.Refresh();
+                labelProgress.Text = labelProgress.Text + "  (Canceled...)";
+                labelProgress.Refresh();
                 // Cleared here so a later run does not show the cancel note again.
                 backgroundWorkerCancelled = false;
             }
 
-            // Only the "checkStatus" run re-enables these buttons; after an import they stay as
-            // they were.
-            if (runProcess == "checkStatus")
+            // Only the "checkStatus" run re-enables these check boxes, which Check Status disabled;
+            // after an import they stay as they were.
+            if (currentAction == "checkStatus")
             {
-                btn_refreshList.Enabled = true;
-                chk_clearWeightedTags.Enabled = true;
-                chk_clearThumbs.Enabled = true;
-                btn_importData.Enabled = true;
-                btn_exportData.Enabled = true;
-                btn_clearTable.Enabled = true;
-                btn_restore.Enabled = true;
+                checkBoxSelectLibraryPages.Enabled = true;
+                checkBoxSelectProductPageData.Enabled = true;
+                checkBoxSelectProductPagePictures.Enabled = true;
+                checkBoxSelectNoProductPageFile.Enabled = true;
+                checkBoxSelectReadMePdf.Enabled = true;
+                checkBoxSelectNoReadMePdfFile.Enabled = true;
+                checkBoxSelectManifestFileCopies.Enabled = true;
             }
 
-            btn_pause.Text = "Pause";
-            btn_pause.Enabled = false;
+            buttonPause.Text = "Pause";
+            buttonPause.Enabled = false;
         }
 
         public static void DeleteDirectory(string target_dir)
@@ -162,20 +163,20 @@ namespace ProductManagerRENROVAN
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.ToString(), App.messageBoxHeader);
+                MessageBox.Show(ex.ToString(), FormMain.ApplicationTitle);
             }
         }
 
-        private void btn_cancel_Click(object Sender, EventArgs EventArguments)
+        private void buttonCancel_Click(object Sender, EventArgs EventArguments)
         {
             // Pause is cleared first so that a paused worker can run on and notice the cancel
             // request.
-            pauseImport = false;
+            isPaused = false;
 
-            this.btn_pause.Text = "Pause";
-            this.btn_pause.Enabled = false;
+            this.buttonPause.Text = "Pause";
+            this.buttonPause.Enabled = false;
 
-            backgroundWorker1.CancelAsync();
+            backgroundWorker.CancelAsync();
             // This is the flag RunWorkerCompleted checks to add the cancel note, since the
             // completed args are not checked.
             backgroundWorkerCancelled = true;
@@ -184,23 +185,23 @@ namespace ProductManagerRENROVAN
         private void FormManageProductData_FormClosing(object Sender, FormClosingEventArgs EventArguments)
         {
             // Closing is blocked while the worker runs, so the form cannot go away under it.
-            if (backgroundWorker1.IsBusy)
+            if (backgroundWorker.IsBusy)
             {
-                MessageBox.Show("Please cancel the current operation before closing this window...", App.messageBoxHeader);
+                MessageBox.Show("Please cancel the current operation before closing this window...", FormMain.ApplicationTitle);
                 EventArguments.Cancel = true;
                 return;
             }
 
-            if (FormMain.dataManageListBackup != null && FormMain.dataManageListBackup.Count > 0)
+            if (UpdateProductData.arrayListSkuForManageProductDataList != null && UpdateProductData.arrayListSkuForManageProductDataList.Count > 0)
             {
-                DialogResult result = MessageBox.Show("Do you want to clear 'Manage Product Data' list?", App.messageBoxHeader,
+                DialogResult result = MessageBox.Show("Do you want to clear 'Manage Product Data' list?", FormMain.ApplicationTitle,
                                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                 if (result == DialogResult.Yes)
                 {
                     // Setting the backup to null is how the list is cleared; choosing No keeps it
                     // for the next time the window opens.
-                    FormMain.dataManageListBackup = null;
+                    UpdateProductData.arrayListSkuForManageProductDataList = null;
                 }
             }
         }
@@ -209,18 +210,18 @@ namespace ProductManagerRENROVAN
         {
         }
 
-        private void chk_clearWeightedTags_CheckedChanged(object Sender, EventArgs EventArguments)
+        private void checkBoxSelectLibraryPages_CheckedChanged(object Sender, EventArgs EventArguments)
         {
-            // Clearing thumbnails is only offered together with clearing weighted tags; unticking
-            // tags also unticks thumbs.
-            if (this.chk_clearWeightedTags.Checked)
+            // Clearing the SQL data is only offered together with deleting library page data;
+            // unticking library pages also unticks the SQL option.
+            if (this.checkBoxSelectLibraryPages.Checked)
             {
-                this.chk_clearThumbs.Enabled = true;
+                this.checkBoxClearLibraryDataSQL.Enabled = true;
             }
             else
             {
-                this.chk_clearThumbs.Checked = false;
-                this.chk_clearThumbs.Enabled = false;
+                this.checkBoxClearLibraryDataSQL.Checked = false;
+                this.checkBoxClearLibraryDataSQL.Enabled = false;
             }
         }
 
@@ -228,93 +229,94 @@ namespace ProductManagerRENROVAN
         {
         }
 
-        private void btn_close_Click(object Sender, EventArgs e)
+        private void buttonClose_Click(object Sender, EventArgs e)
         {
             this.Close();
         }
 
-        private void btn_pause_Click(object Sender, EventArgs EventArguments)
+        private void buttonPause_Click(object Sender, EventArgs EventArguments)
         {
-            // The button toggles pauseImport, which the import run reads, and its label shows the
+            // The button toggles isPaused, which the import run reads, and its label shows the
             // action the next click will take.
-            if (!pauseImport)
+            if (!isPaused)
             {
-                pauseImport = true;
-                this.btn_pause.Text = "Continue";
+                isPaused = true;
+                this.buttonPause.Text = "Continue";
             }
             else
             {
-                pauseImport = false;
-                this.btn_pause.Text = "Pause";
+                isPaused = false;
+                this.buttonPause.Text = "Pause";
             }
         }
 
-        private void btn_clearTable_Click(object Sender, EventArgs EventArguments)
+        private void buttonClearDatabase_Click(object Sender, EventArgs EventArguments)
         {
             // The checkboxes are checked before asking for confirmation, so the user is not asked
             // to confirm when nothing is ticked.
-            if (!chk_clearProductData.Checked && !chk_clearBlankData.Checked && !chk_clearProductsIgnored.Checked)
+            if (!checkBoxClearSqlMainTable.Checked && !checkBoxClearSqlProdLibTable.Checked && !checkBoxClearSqlProdGrpTable.Checked)
             {
-                MessageBox.Show("No Database Tables are selected, please select the one(s) you want to clear...", App.messageBoxHeader);
+                MessageBox.Show("No Database Tables are selected, please select the one(s) you want to clear...", FormMain.ApplicationTitle);
                 return;
             }
 
             if (MessageBox.Show("This will clear the selected Database Tables!\r\n\r\nAre you sure you want to continue?", 
-                                App.messageBoxHeader, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+                                FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
             {
                 return;
             }
 
-            if (this.chk_clearProductData.Checked)
+            if (this.checkBoxClearSqlMainTable.Checked)
             {
-                AppDatabase.clearProductDataTable();
+                prodLib.emptyTableMain();
             }
 
-            if (this.chk_clearBlankData.Checked)
+            if (this.checkBoxClearSqlProdLibTable.Checked)
             {
-                AppDatabase.clearBlankDataTable();
+                prodLib.emptyTableProdLib();
             }
 
-            if (this.chk_clearProductsIgnored.Checked)
+            if (this.checkBoxClearSqlProdGrpTable.Checked)
             {
-                AppDatabase.clearProductIgnoredTable();
+                prodLib.emptyTableProdGrp();
             }
 
-            MessageBox.Show("Seleted Database Tables cleared successfully!", App.messageBoxHeader);
+            MessageBox.Show("Seleted Database Tables cleared successfully!", FormMain.ApplicationTitle);
         }
 
-        private void btn_restore_Click(object Sender, EventArgs EventArguments)
+        private void buttonRestoreDatabaseFromHistory_Click(object Sender, EventArgs EventArguments)
         {
             if (MessageBox.Show("This will restore/update Product List Data from the latest History File.  Do you want to continue?", 
-                                App.messageBoxHeader, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                                FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
 
-            string result = RestoreDatabase.extractHistoryFile();
+            string result = RestoreDatabase.RestoreDatabaseDatasFromBup();
             // "noHistoryFile" gets its own message; any other non-"OK" result only marks the
             // product list data as missing and shows nothing.
             if (result == "noHistoryFile")
             {
-                MessageBox.Show("Could not access History File.  Database has not been restored.", App.messageBoxHeader);
+                MessageBox.Show("Could not access History File.  Database has not been restored.", FormMain.ApplicationTitle);
                 return;
             }
             else if (result != "OK")
             {
-                FormMain.haveProductListData = false;
+                FormMain.ListLoaded = false;
                 return;
             }
 
-            string restore_result = RestoreDatabase.checkAndRestoreData();
+            string restore_result = RestoreDatabase.RestoreDatabaseDatasFromProdhis();
 
             if (restore_result == "OK")
             {
-                MessageBox.Show("Product List Data Restored! Please close the Product Data Manager window to update the Product List with restored data.", App.messageBoxHeader);
+                MessageBox.Show("Product List Data Restored! Please close the Product Data Manager window to update the Product List with restored data.", FormMain.ApplicationTitle);
 
-                FormMain.productListDataLoaded = true;
+                FormMain.ProductDataChanged = true;
 
                 //Now load data list since we restored!
-                UpdateProductData.loadDataList(true);
+                prodLib.emptyTableMain();
+                prodLib.CreateMainTable();
             }
             else
             {
@@ -324,26 +326,26 @@ namespace ProductManagerRENROVAN
 
         }
 
-        private void btn_selectAll_Click(object Sender, EventArgs EventArguments)
+        private void checkAllToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
-            foreach (ListViewItem listView in this.dataListView.Items)
+            foreach (ListViewItem listView in this.listViewManageProductData.Items)
             {
                 listView.Checked = true;
             }
         }
 
-        private void btn_selectNone_Click(object Sender, EventArgs EventArguments)
+        private void uncheckAllToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
-            foreach (ListViewItem listView in this.dataListView.Items)
+            foreach (ListViewItem listView in this.listViewManageProductData.Items)
             {
                 listView.Checked = false;
             }
         }
 
-        private void btn_viewFolder_Click(object Sender, EventArgs EventArguments)
+        private void locatToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
             // This needs a selected row; with none selected, SelectedItems[0] throws.
-            string viewPath = FormMain.resultsCatalogPath + @"\" + this.dataListView.SelectedItems[0].SubItems[1].Text;
+            string viewPath = AppSettings.ProductDataFolder + @"\" + this.listViewManageProductData.SelectedItems[0].SubItems[1].Text;
 
             string viewFolder = "";
 
@@ -378,7 +380,7 @@ namespace ProductManagerRENROVAN
             }
             else
             {
-                MessageBox.Show("No data folder exists for this product...", App.messageBoxHeader);
+                MessageBox.Show("No data folder exists for this product...", FormMain.ApplicationTitle);
             }
         }
 

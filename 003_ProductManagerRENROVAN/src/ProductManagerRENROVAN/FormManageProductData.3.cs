@@ -247,7 +247,7 @@ namespace ProductManagerRENROVAN {
             this.checkBoxSelectProductPagePictures.TabIndex = 1;
             this.checkBoxSelectProductPagePictures.Text = "Product Page Pictures";
             this.checkBoxSelectProductPagePictures.UseVisualStyleBackColor = true;
-            this.checkBoxSelectProductPagePictures.CheckedChanged += new System.EventHandler(this.checkBoxSelectProductPagePictures_CheckedChanged);
+            this.checkBoxSelectProductPagePictures.CheckedChanged += new System.EventHandler(this.checkBoxSelectProductPageData_CheckedChanged);
             this.checkBoxSelectProductPageData.AutoSize = true;
             this.checkBoxSelectProductPageData.Location = new System.Drawing.Point(10, 43);
             this.checkBoxSelectProductPageData.Name = "checkBoxSelectProductPageData";
@@ -277,6 +277,7 @@ namespace ProductManagerRENROVAN {
             this.listViewManageProductData.Activation = System.Windows.Forms.ItemActivation.OneClick;
             this.listViewManageProductData.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.listViewManageProductData.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.listViewManageProductData.CheckBoxes = true;
             this.listViewManageProductData.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeaderProductName,
             this.columnHeaderSku,

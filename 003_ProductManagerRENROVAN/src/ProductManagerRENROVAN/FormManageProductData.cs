@@ -15,47 +15,81 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormManageProductData : Form
     {
+        private string currentAction = "";
+        private bool isPaused;
+        private bool backgroundWorkerCancelled;
+        private System.Collections.Generic.List<string> selectedProductIds;
+        private string[] importFolderPaths;
+
+        public FormManageProductData()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
-        /// Walks every row of dgvStatus and applies the action named by allStatusActions to each
+        /// One row per entry of the 'Manage Product Data' list ("sku","name"); columns 2 to 8 hold
+        /// the status texts of a run.
+        /// </summary>
+        private void FormManageProductData_Load(object sender, EventArgs e)
+        {
+            Statusbar.StatusLabel = labelProgress;
+            if (UpdateProductData.arrayListSkuForManageProductDataList != null)
+            {
+                foreach (string entry in UpdateProductData.arrayListSkuForManageProductDataList)
+                {
+                    string[] fields = entry.Trim('"').Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                    listViewManageProductData.Items.Add(new ListViewItem(new string[] { fields[1], fields[0], "", "", "", "", "", "", "" }));
+                }
+            }
+        }
+
+        private void FormManageProductData_Shown(object sender, EventArgs e)
+        {
+            // ProgressChanged shows row index + 1, so the bar's range is the number of rows.
+            progressBarProgress.Maximum = listViewManageProductData.Items.Count;
+        }
+
+        /// <summary>
+        /// Walks every row of listViewManageProductData and applies the action named by currentAction to each
         /// selected product. It builds one comma-separated status line per product, logs it and
         /// writes it back to the row. The order of the appended fields must match the status
         /// columns.
         /// </summary>
-        private void bwManageProductData_DoWork(object sender, DoWorkEventArgs e)
+        private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker bw = sender as BackgroundWorker;
 
             string l_Status = "";
 
-            // Only one of these headers is written, because allStatusActions holds a single action
+            // Only one of these headers is written, because currentAction holds a single action
             // for the whole run.
-            if (allStatusActions == "deleteData")
+            if (currentAction == "deleteData")
             {
                 WriteLog(Environment.NewLine + DateTime.Now.ToString("yyyy-MM-dd - HH-mm-ss") + " - Begin Delete Data\r\n-----------------------------", "begin");
             }
 
-            if (allStatusActions == "checkStatus")
+            if (currentAction == "checkStatus")
             {
                 WriteLog(Environment.NewLine + DateTime.Now.ToString("yyyy-MM-dd - HH-mm-ss") + " - Begin Check Status\r\n-----------------------------", "begin");
             }
 
-            if (allStatusActions == "restoreFromLibrary")
+            if (currentAction == "restoreFromLibrary")
             {
                 WriteLog(Environment.NewLine + DateTime.Now.ToString("yyyy-MM-dd - HH-mm-ss") + " - Begin Restore From Library\r\n-----------------------------", "begin");
             }
 
-            if (allStatusActions == "importProductData")
+            if (currentAction == "importProductData")
             {
                 WriteLog(Environment.NewLine + DateTime.Now.ToString("yyyy-MM-dd - HH-mm-ss") + " - Begin Import Product Data\r\n-----------------------------", "begin");
             }
 
             // The row count is read once, so the loop covers the rows that existed when the run
             // started.
-            int rowCount = dgvStatus.Items.Count;
+            int rowCount = listViewManageProductData.Items.Count;
 
-            statusStripMain.Invoke(new MethodInvoker(delegate
+            labelProgress.Invoke(new MethodInvoker(delegate
             {
-                toolStripStatusLabelMain.Text = "Processing Data...";
+                labelProgress.Text = "Processing Data...";
             }));
 
             for (int rowIndex = 0; rowIndex < rowCount; rowIndex++)
@@ -64,11 +98,9 @@ namespace ProductManagerRENROVAN
 
                 // Invoke blocks until the delegate has run on the UI thread, so rowSelected
                 // already holds the value set there when the next line reads it.
-                dgvStatus.Invoke(new MethodInvoker(delegate
+                listViewManageProductData.Invoke(new MethodInvoker(delegate
                 {
-                    txtLastGames.Focus();
-                    dgvStatus.Rows[rowIndex].Cells["dgvStatusTaXBMwtHf11iLdgvStatusTaXBMwtHf11iLC_viMNwdxoZ_gA"].Selected = true;
-                    rowSelected = true;
+                    rowSelected = listViewManageProductData.Items[rowIndex].Checked;
                 }));
 
                 if (rowSelected == false && bw != null)
@@ -108,11 +140,11 @@ namespace ProductManagerRENROVAN
 
                     string contentId = ""; //Value of Content ID
 
-                    dgvStatus.Invoke(new MethodInvoker(delegate
+                    listViewManageProductData.Invoke(new MethodInvoker(delegate
                     {
                         // Cell access must happen on the UI thread, which is why the ID is read
                         // through Invoke.
-                        contentId = dgvStatus[colContentIdIndex, rowIndex].Value.ToString();
+                        contentId = listViewManageProductData.Items[rowIndex].SubItems[1].Text;
                     }));
 
                     l_Status = l_Status + contentId;
@@ -121,14 +153,14 @@ namespace ProductManagerRENROVAN
                     // "123". The padded form is still used for the local folder name.
                     string contentIdNoZeros = contentId.TrimStart(new char[] { '0' }); //Value of Content ID without leading zeros             
 
-                    string productPath = GlobalData.SysDataPath + Path.DirectorySeparatorChar + contentId; //Set path for Content ID
+                    string productPath = AppSettings.ProductDataFolder + Path.DirectorySeparatorChar + contentId; //Set path for Content ID
 
                     bool skipProduct = false;
 
                     // If any file in pd was last written before the fixed cutoff, the whole
                     // product is skipped. The skipped row gets no status, no log line and no
                     // progress report.
-                    if ((chkSkipOldProductPageData.Checked) && (Directory.Exists(productPath + "\\pd")))
+                    if ((checkBoxDeleteOnly2022Data.Checked) && (Directory.Exists(productPath + "\\pd")))
                     {
                         string[] files = Directory.GetFiles(productPath + "\\pd");
                         foreach (string fileName in files)
@@ -152,14 +184,14 @@ namespace ProductManagerRENROVAN
                         continue;
                     }
 
-                    if (allStatusActions == "deleteData" || allStatusActions == "checkStatus")
+                    if (currentAction == "deleteData" || currentAction == "checkStatus")
                     {
                         // This is cleared later only when the online page check does not return
                         // "OK". That keeps the product page pictures whenever the page could not
                         // be confirmed online.
                         bool deletePictures = true;
 
-                        if (chkDeleteLibraryData.Checked)
+                        if (checkBoxSelectLibraryPages.Checked)
                         {
                             if (Directory.Exists(productPath + "\\ld"))
                             {
@@ -232,23 +264,28 @@ namespace ProductManagerRENROVAN
                                 l_Status += ",missing";
                             }
 
-                            if (chkCheckIfProductLibraryIsAvailableDownload.Checked)
+                            if (checkBoxClearLibraryDataSQL.Checked)
                             {
                                 // The globals are filled and the display fields cleared before
-                                // ParseLibraryData runs, so values from the previous product
-                                // cannot carry over into this one.
-                                string jsonLibrary = ProductLibrary.ReadSingleProdLib(contentId, 1);
-                                GlobalData.ContentId = contentId;
-                                GlobalData.JsonLibrary = jsonLibrary;
-                                GlobalData.LibraryTitle = "";
+                                // the library row is rewritten, so the product's SQL library data
+                                // is cleared and values from the previous product cannot carry
+                                // over into this one.
+                                string jsonLibrary = prodLib.ReadSingleProdLib(contentId, 1);
+                                ProductData.ProductItemSku = contentId;
+                                ProductData.ProductItemRenrovanLibraryPageData = jsonLibrary;
+                                ProductData.ProductItemRenrovanProductName = "";
                                 GlobalData.LibraryArtists = "";
                                 GlobalData.LibraryDescription = "";
-                                GlobalData.LibraryReleaseDate = "";
+                                ProductData.ProductItemDateEntitlementExpires = "";
                                 GlobalData.LibraryImageUrl = "";
-                                ProductLibrary.ParseLibraryData();
+                                ProductData.ProductItemVersionNr = "";
+                                ProductData.ProductItemLicenseType = "";
+                                ProductData.ProductItemLicenseTypeHumanReadable = "";
+                                ProductData.ProductItemIsBundleLicense = "";
+                                RemoveExistingProductFromDB2.RemoveExistingProductFromDB2_Run();
                                 // Marks the data as changed so it is saved or reloaded once the
                                 // run ends.
-                                GlobalData.DataChanged = true;
+                                FormMain.ProductDataChanged = true;
                             }
                         }
                         else
@@ -289,7 +326,7 @@ namespace ProductManagerRENROVAN
                         // online check as confirmed.
                         string onlineStatus = "OK";
 
-                        if (chkCheckProductPageStatus.Checked)
+                        if (checkBoxSelectProductPageData.Checked)
                         {
 
                             // A progress value of -2 tells the progress handler to update only the
@@ -301,7 +338,7 @@ namespace ProductManagerRENROVAN
                             {
                                 // The page is queried only when a local pd folder exists. The
                                 // short sleep that follows spaces out requests to the server.
-                                onlineStatus = CheckIfProductPageIsAvailableOnline.GetPageStatus("https://www.renrovan3d.com/catalog/product/view/id/" + contentIdNoZeros);
+                                onlineStatus = CheckIfProductPageIsAvailableOnline.GetPageStatus(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + contentIdNoZeros);
 
                                 System.Threading.Thread.Sleep(100);
 
@@ -309,13 +346,13 @@ namespace ProductManagerRENROVAN
                                 // prompt, but it still falls into the retain branch below.
                                 if (onlineStatus != "OK" && onlineStatus != "no online data")
                                 {
-                                    if (MessageBox.Show("Possible server or connection error!\r\n\r\nClick OK to continue, if you continue getting errors it is recommended to Cancel and try again later.\r\n\r\nIn case of such errors remember to start again with the first product with errors, (it will have an error message appended to the status field in the 'Product Page Data' column.) Or you can check the status in the 'manage_product_data.log' file in the 'logs' folder)", AppInfo.ProgramName, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) != DialogResult.OK)
+                                    if (MessageBox.Show("Possible server or connection error!\r\n\r\nClick OK to continue, if you continue getting errors it is recommended to Cancel and try again later.\r\n\r\nIn case of such errors remember to start again with the first product with errors, (it will have an error message appended to the status field in the 'Product Page Data' column.) Or you can check the status in the 'manage_product_data.log' file in the 'logs' folder)", FormMain.ApplicationTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) != DialogResult.OK)
                                     {
                                         // Choosing Cancel requests cancellation and moves to the
                                         // next iteration, which then returns at the cancellation
                                         // check. The current row is neither logged nor updated.
-                                        bwManageProductData.CancelAsync();
-                                        userCancelled = true;
+                                        backgroundWorker.CancelAsync();
+                                        backgroundWorkerCancelled = true;
                                         continue;
                                     }
                                 }
@@ -458,7 +495,7 @@ namespace ProductManagerRENROVAN
 
                         }
 
-                        if (chkDeleteProductPagePictures.Checked)
+                        if (checkBoxSelectProductPagePictures.Checked)
                         {
                             // deletePictures is false only after an online check that did not
                             // return "OK".
@@ -521,7 +558,7 @@ namespace ProductManagerRENROVAN
                             }
                         }
 
-                        if (chkDeleteNoPageFlag.Checked)
+                        if (checkBoxSelectNoProductPageFile.Checked)
                         {
                             try
                             {
@@ -563,21 +600,19 @@ namespace ProductManagerRENROVAN
 
 
 
-                        if (chkDeleteReadmePdf.Checked)
+                        if (checkBoxSelectReadMePdf.Checked)
                         {
                             try
                             {
                                 // The readme PDF is named after the padded content ID and lives
-                                // under GlobalData.ReadmeFolder.
-                                if (File.Exists(productPath + @"\" + GlobalData.ReadmeFolder + @"\" + contentId + ".pdf"))
+                                // under AppSettings.ReadMePdfFolder.
+                                if (File.Exists(productPath + @"\" + AppSettings.ReadMePdfFolder + @"\" + contentId + ".pdf"))
                                 {
-                                    File.Delete(productPath + @"\" + GlobalData.ReadmeFolder + @"\" + contentId + ".pdf");
+                                    File.Delete(productPath + @"\" + AppSettings.ReadMePdfFolder + @"\" + contentId + ".pdf");
 
-                                    // The emptiness check looks at "rm", while the file path uses
-                                    // GlobalData.ReadmeFolder.
-                                    if (Directory.GetFileSystemEntries(productPath + "\\rm").Length == 0) //if folder is empty
+                                    if (Directory.GetFileSystemEntries(productPath + @"\" + AppSettings.ReadMePdfFolder).Length == 0) //if folder is empty
                                     { //Remove rm folder if it is empty
-                                        Directory.Delete(productPath + "\\rm");
+                                        Directory.Delete(productPath + @"\" + AppSettings.ReadMePdfFolder);
                                     }
 
                                     l_Status += ",deleted OK";
@@ -594,7 +629,7 @@ namespace ProductManagerRENROVAN
                         }
                         else
                         {
-                            if (File.Exists(productPath + @"\" + GlobalData.ReadmeFolder + @"\" + contentId + ".pdf"))
+                            if (File.Exists(productPath + @"\" + AppSettings.ReadMePdfFolder + @"\" + contentId + ".pdf"))
                             {
                                 l_Status += ",exist";
                             }
@@ -604,19 +639,19 @@ namespace ProductManagerRENROVAN
                             }
                         }
 
-                        if (chkDeleteNoReadmeFlag.Checked)
+                        if (checkBoxSelectNoReadMePdfFile.Checked)
                         {
                             try
                             {
                                 // nr is a marker file stored in the readme folder, next to the
                                 // PDF.
-                                if (File.Exists(productPath + @"\" + GlobalData.ReadmeFolder + "\\nr"))
+                                if (File.Exists(productPath + @"\" + AppSettings.ReadMePdfFolder + "\\nr"))
                                 {
-                                    File.Delete(productPath + @"\" + GlobalData.ReadmeFolder + "\\nr");
+                                    File.Delete(productPath + @"\" + AppSettings.ReadMePdfFolder + "\\nr");
 
-                                    if (Directory.GetFileSystemEntries(productPath + @"\" + GlobalData.ReadmeFolder).Length == 0) //if folder is empty
+                                    if (Directory.GetFileSystemEntries(productPath + @"\" + AppSettings.ReadMePdfFolder).Length == 0) //if folder is empty
                                     { //Remove rm folder if it is empty
-                                        Directory.Delete(productPath + @"\" + GlobalData.ReadmeFolder);
+                                        Directory.Delete(productPath + @"\" + AppSettings.ReadMePdfFolder);
                                     }
 
                                     l_Status += ",deleted OK";
@@ -633,7 +668,7 @@ namespace ProductManagerRENROVAN
                         }
                         else
                         {
-                            if (File.Exists(productPath + @"\" + GlobalData.ReadmeFolder + "\\nr"))
+                            if (File.Exists(productPath + @"\" + AppSettings.ReadMePdfFolder + "\\nr"))
                             {
                                 l_Status += ",set";
                             }
@@ -643,7 +678,7 @@ namespace ProductManagerRENROVAN
                             }
                         }
 
-                        if (chkDeleteMfFolder.Checked)
+                        if (checkBoxSelectManifestFileCopies.Checked)
                         {
                             if (Directory.Exists(productPath + "\\mf"))
                             {
@@ -677,12 +712,12 @@ namespace ProductManagerRENROVAN
 
                     }
 
-                    if (allStatusActions == "restoreFromLibrary")
+                    if (currentAction == "restoreFromLibrary")
                     {
                         // Restore reuses the status-bar-only progress signal.
                         bw.ReportProgress(-2, rowCount);
 
-                        var errorMessage = RestoreDataFromSavedLibraryPages.RestoreProduct(contentId);
+                        var errorMessage = RestoreDataFromSavedLibraryPages.RestoreLibraryPageData(contentId);
 
                         System.Threading.Thread.Sleep(100);
 
@@ -695,7 +730,7 @@ namespace ProductManagerRENROVAN
                         else
                         {
                             l_Status += ",OK";
-                            GlobalData.DataChanged = true;
+                            FormMain.ProductDataChanged = true;
                         }
 
                         // Keeps the row selected after a restore, unless the deselect option below
@@ -703,7 +738,7 @@ namespace ProductManagerRENROVAN
                         rowSelected = true;
                     }
 
-                    if (allStatusActions == "importProductData")
+                    if (currentAction == "importProductData")
                     {
                         if (Directory.Exists(productPath + "\\pd"))
                         {
@@ -762,7 +797,7 @@ namespace ProductManagerRENROVAN
                                                         }
                                                         else
                                                         {
-                                                            MessageBox.Show("Source folder does not exist!", AppInfo.ProgramName);
+                                                            MessageBox.Show("Source folder does not exist!", FormMain.ApplicationTitle);
                                                         }
 
                                                     }
@@ -795,7 +830,7 @@ namespace ProductManagerRENROVAN
 
                     // Check Status always keeps the selection, so the same rows can be processed
                     // again.
-                    if (chkDeselectProcessedRows.Checked && allStatusActions != "checkStatus")
+                    if (checkBoxUncheckProductAfterProcessing.Checked && currentAction != "checkStatus")
                     {
                         rowSelected = false;
                     }
@@ -803,7 +838,7 @@ namespace ProductManagerRENROVAN
                     // The log and the grid receive the same status text.
                     WriteLog(l_Status, "");
 
-                    UpdateStatusRow(rowIndex, rowSelected, l_Status);
+                    UpdateProductRow(rowIndex, rowSelected, l_Status);
 
                     if (bw != null)
                     {

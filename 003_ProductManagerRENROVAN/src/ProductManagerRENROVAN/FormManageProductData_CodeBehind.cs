@@ -6,39 +6,39 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormManageProductData : Form
     {
-        private void checkBoxCleanUpPromo_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxSelectProductPageData_CheckedChanged(object sender, EventArgs e)
         {
-            if (lTUMwsVHOIqCLlTUMwsVHOIqCCwJxj3gcUBsiTAxG2OTGSUbTWlAxG2OTGSUbTWB.Checked)
+            if (checkBoxSelectProductPageData.Checked || checkBoxSelectProductPagePictures.Checked)
             {
-                wDqErJYDMfKeEG4MbE6k0aFQHGK0yg3jt0xpKBAK0yg3jt0xpKBAQWXAQWCEoRTA.Enabled = true;
+                checkBoxDeleteOnly2022Data.Enabled = true;
             }
             else
             {
                 // Clear the tick before disabling, so the dependent option can never stay on while
                 // the option it relies on is off.
-                wDqErJYDMfKeEG4MbE6k0aFQHGK0yg3jt0xpKBAK0yg3jt0xpKBAQWXAQWCEoRTA.Checked = false;
-                wDqErJYDMfKeEG4MbE6k0aFQHGK0yg3jt0xpKBAK0yg3jt0xpKBAQWXAQWCEoRTA.Enabled = false;
+                checkBoxDeleteOnly2022Data.Checked = false;
+                checkBoxDeleteOnly2022Data.Enabled = false;
             }
         }
     
-        private void buttonViewLogFile_Click(object sender, EventArgs e)
+        private void buttonOpenLogFile_Click(object sender, EventArgs e)
         {
-            if (File.Exists(App_Globals.Root_Folder + "\\logs\\manage_product_data.log"))
+            if (File.Exists(AppSettings.ApplicationPath + "\\logs\\manage_product_data.log"))
             {
                 try
                 {
                     // Notepad is started with the full path; a failure to start it is shown in a
                     // message box instead of ending the program.
-                    System.Diagnostics.Process.Start("notepad.exe", App_Globals.Root_Folder + "\\logs\\manage_product_data.log");
+                    System.Diagnostics.Process.Start("notepad.exe", AppSettings.ApplicationPath + "\\logs\\manage_product_data.log");
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, App_Info.Product_Name);
+                    MessageBox.Show(ex.Message, FormMain.ApplicationTitle);
                 }
             }
             else
             {
-                MessageBox.Show("No log file data...", App_Info.Product_Name);
+                MessageBox.Show("No log file data...", FormMain.ApplicationTitle);
             }
         }
 
@@ -52,24 +52,24 @@ namespace ProductManagerRENROVAN
         private void buttonClearLogFile_Click(object sender, EventArgs e)
         {
             // With no log file the button does nothing and shows no message, unlike viewing.
-            if (File.Exists(App_Globals.Root_Folder + "\\logs\\manage_product_data.log"))
+            if (File.Exists(AppSettings.ApplicationPath + "\\logs\\manage_product_data.log"))
             {
                 if (MessageBox.Show("This will clear (delete) the 'Manage Product Data' log file, do you want to continue?",
-                    App_Info.Product_Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Checked again after the user answers, since the file may have gone while the
                     // prompt was open; a missing file then does nothing.
-                    if (File.Exists(App_Globals.Root_Folder + "\\logs\\manage_product_data.log"))
+                    if (File.Exists(AppSettings.ApplicationPath + "\\logs\\manage_product_data.log"))
                     {
                         try
                         {
                             // Failures such as a file held open by another program are reported to
                             // the user rather than thrown.
-                            File.Delete(App_Globals.Root_Folder + "\\logs\\manage_product_data.log");
+                            File.Delete(AppSettings.ApplicationPath + "\\logs\\manage_product_data.log");
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(ex.Message, App_Info.Product_Name);
+                            MessageBox.Show(ex.Message, FormMain.ApplicationTitle);
                         }
                     }
                 }
@@ -79,7 +79,7 @@ namespace ProductManagerRENROVAN
         private void buttonEditProductData_Click(object sender, EventArgs e)
         {
             // Only OK opens the editor; Cancel or closing the warning does nothing.
-            if (MessageBox.Show("Warning!  Do not use this unless you know what you are doing!", App_Info.Product_Name,
+            if (MessageBox.Show("Warning!  Do not use this unless you know what you are doing!", FormMain.ApplicationTitle,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
             {
                 FormEditProductData editDataForm = new FormEditProductData();
@@ -91,9 +91,9 @@ namespace ProductManagerRENROVAN
         {
             // The field is disposed only when called from Dispose(), not from the finalizer, and
             // only if it was set.
-            if (disposing && (nSl4cKSCkxsKGqNG9mvHD1Y1dCqNG9mvHD1Y1dAkFcWKjyPE6mHAoBPC9JpPeiNA != null))
+            if (disposing && (components != null))
             {
-                nSl4cKSCkxsKGqNG9mvHD1Y1dCqNG9mvHD1Y1dAkFcWKjyPE6mHAoBPC9JpPeiNA.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

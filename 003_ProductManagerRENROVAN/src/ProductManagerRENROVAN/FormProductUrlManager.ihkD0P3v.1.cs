@@ -39,7 +39,7 @@ namespace ProductManagerRENROVAN
 
 			// The whole list is checked only if the store home page answers; otherwise every row
 			// falls back to SKU-based URLs.
-			internetAccess = CheckIfUrlIsAccessible.IsReachableUri("https://www.renrovan3d.com");
+			internetAccess = CheckIfUrlIsAccessible.IsReachableUri(AppSettings.StoreBaseUrl);
 
 			if (!internetAccess)
 			{
@@ -61,12 +61,12 @@ namespace ProductManagerRENROVAN
 			radioButtonSkuBasedUrl.Checked = true;
 
 			if (checkProductPagesOnStart)
-				MessageBox.Show("Could not access renrovan3d.com, so Product Page status for selected products can not be determined and URLs can only be shown in SKU based format.", variousFunction_constantAndStaticVariable.productManagerName);
+				MessageBox.Show("Could not access renrovan3d.com, so Product Page status for selected products can not be determined and URLs can only be shown in SKU based format.", FormMain.ApplicationTitle);
 			else
-				MessageBox.Show("Offline mode selected - Product Page status for selected products can not be determined so URLs will only be shown in SKU based format.", variousFunction_constantAndStaticVariable.productManagerName);
+				MessageBox.Show("Offline mode selected - Product Page status for selected products can not be determined so URLs will only be shown in SKU based format.", FormMain.ApplicationTitle);
 
 			listViewProductUrls.Items.Clear();
-			foreach (string s in globalVariable.ProductUrlList)
+			foreach (string s in Legacy.ProductUrlList)
 			{
 				string[] col = s.Split(new string[] { "\",\"" }, StringSplitOptions.None);
 				// Each entry is a quoted pair like "Name","123". Splitting on "," between the
@@ -74,7 +74,7 @@ namespace ProductManagerRENROVAN
 				// last, which these Substring calls strip.
 				string product = col[0].Substring(1, col[0].Length - 1); // begins with "\"" so strip first char "\""
 				string sku = col[1].Substring(0, col[1].Length - 1); // ends with "\"" so strip last char "\""
-				string url = "https://www.renrovan3d.com/catalog/product/view/id/" + sku;
+				string url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku;
 				string productPageStatus;
 
 				if (checkProductPagesOnStart)
@@ -105,10 +105,10 @@ namespace ProductManagerRENROVAN
 
 			var GetProductUrlsTask = new List<Task<string>>();
 
-			foreach (string product in globalVariable.ProductUrlList)
+			foreach (string product in Legacy.ProductUrlList)
 			{
-				// One request runs per product, all in parallel. WhenAll faults if any download
-				// throws, for example on an HTTP error, and then no rows are filled.
+				// One request runs per product, all in parallel. A page that cannot be fetched
+				// (for example a missing one) gives an "Inactive" row.
 				GetProductUrlsTask.Add(Task.Run(() => getProductPageStatus(product)));
 			}
 
@@ -128,12 +128,20 @@ namespace ProductManagerRENROVAN
 			string[] col = product.Split(new string[] { "\",\"" }, StringSplitOptions.None);
 			string productName = col[0].Substring(1, col[0].Length - 1);
 			string productSku = col[1].Substring(0, col[1].Length - 1);
-			string url = "https://www.renrovan3d.com/catalog/product/view/id/" + productSku;
+			string url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + productSku;
 
 			WebClient client = new WebClient();
 
 			// dowload html content from url
-			string data = client.DownloadString(url);
+			string data;
+			try
+			{
+				data = client.DownloadString(url);
+			}
+			catch (WebException)
+			{
+				return "\"" + productName + "\",\"" + productSku + "\",\"N/A\",\"Inactive\"";
+			}
 			string canonicalUrl = "";
 			using (StringReader reader = new StringReader(data))
 			{
@@ -188,7 +196,7 @@ namespace ProductManagerRENROVAN
 				if (radioButtonCanonicalUrl.Checked)
 					url = col[2].Substring(0, col[2].Length);
 				else
-					url = "https://www.renrovan3d.com/catalog/product/view/id/" + sku; // url with sku last
+					url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku; // url with sku last
 				string productPageStatus = col[3].Substring(0, col[3].Length - 1); // ends with "\"" so strip last char "\""
 				addToListViewProductUrl(productName, sku, url, productPageStatus);
 			}
@@ -223,7 +231,7 @@ namespace ProductManagerRENROVAN
 
 		private void buttonClearListAndClose_Click(object sender, EventArgs e)
 		{
-			globalVariable.ProductUrlList.Clear();
+			Legacy.ProductUrlList.Clear();
 			Close();
 		}
 
@@ -288,7 +296,7 @@ namespace ProductManagerRENROVAN
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message + "\r\n\r\nPlease try again...", variousFunction_constantAndStaticVariable.productManagerName);
+				MessageBox.Show(ex.Message + "\r\n\r\nPlease try again...", FormMain.ApplicationTitle);
 			}
 		}
 
@@ -314,14 +322,14 @@ namespace ProductManagerRENROVAN
 			// throws, and the caller shows the exception.
 			sku = String.Format("{0:000000}", Convert.ToInt32(sku));
 
-			if (File.Exists(globalVariable.productLibraryPath + "\\" + sku + "\\thumb.jpg"))
+			if (File.Exists(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg"))
 			{
 				// Image.FromFile keeps the file locked while the image is in use.
-				pictureBoxThumbNail.Image = Image.FromFile(globalVariable.productLibraryPath + "\\" + sku + "\\thumb.jpg");
+				pictureBoxThumbNail.Image = Image.FromFile(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg");
 				pictureBoxThumbNail.Refresh();
 			}
 			else
-				pictureBoxThumbNail.Image = Image.FromFile(globalVariable.placeHolderImage);
+				pictureBoxThumbNail.Image = Image.FromFile(Application.StartupPath + @"\img\thumbnail_missing.jpg");
 		}
 
 		private void listViewProductUrls_SelectedIndexChanged(object sender, EventArgs e)
@@ -345,7 +353,7 @@ namespace ProductManagerRENROVAN
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.ToString(), variousFunction_constantAndStaticVariable.productManagerName);
+				MessageBox.Show(ex.ToString(), FormMain.ApplicationTitle);
 			}
 		}
 
@@ -429,7 +437,7 @@ namespace ProductManagerRENROVAN
 					if (sku == colArray[1])
 					{
 						if (radioButtonSkuBasedUrl.Checked)
-							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, "https://www.renrovan3d.com/catalog/product/view/id/" + sku);
+							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku);
 						else
 							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, colArray[2]);
 					}

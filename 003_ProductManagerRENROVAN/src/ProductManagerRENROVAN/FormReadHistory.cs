@@ -22,7 +22,7 @@ namespace ProductManagerRENROVAN
 			// Extension is matched without its dot and lowercased, so "A.HIS" and "a.his" both
 			// list; files with no extension give an empty string and are skipped. Subfolders are
 			// not searched.
-			var files = Directory.EnumerateFiles(Main.BackupPath, "*.*", SearchOption.TopDirectoryOnly)
+			var files = Directory.EnumerateFiles(GlobalVariables.HistoryFolderPath, "*.*", SearchOption.TopDirectoryOnly)
 			  .Where(s => allowed.Contains(Path.GetExtension(s).TrimStart('.').ToLowerInvariant()));
 			listViewHistoryFiles.Items.Clear();
 			foreach (var file in files)
@@ -40,7 +40,7 @@ namespace ProductManagerRENROVAN
 			// not shown meanwhile.
 			textBoxHistoryFileContent.Refresh();
 			textBoxHistoryFileContent.Text =
-			 History.ReadHistoryFile(Main.BackupPath + "\\" +
+			 History.ReadHistoryText(GlobalVariables.HistoryFolderPath + "\\" +
 			  listViewHistoryFiles.SelectedItems[0].Text);
 		}
 

@@ -26,10 +26,10 @@ namespace ProductManagerRENROVAN {
         private void FormSearchTags_Shown(object sender, EventArgs e) {
             // Tags are imported only when none are loaded yet; on any result other than "OK" the
             // error is shown and the form closes before listing.
-            if (DataManager.Tags == null) {
-                string result = Tagging.ImportHtmlRenrovanUblendIdsTags();
+            if (Global.TagList == null) {
+                string result = Tagging.ReadTags();
                 if (result != "OK") {
-                    MessageBox.Show(result, Language.ErrorCaption);
+                    MessageBox.Show(result, FormMain.ApplicationTitle);
                     Close();
                     return;
                 }
@@ -41,7 +41,7 @@ namespace ProductManagerRENROVAN {
         private void showTags() {
             // BeginUpdate/EndUpdate stop the list redrawing once per added tag.
             listViewSearchTags.BeginUpdate();
-            foreach (string l in DataManager.Tags) {
+            foreach (string l in Global.TagList) {
                 listViewSearchTags.Items.Add(l);
             }
             listViewSearchTags.EndUpdate();
@@ -57,17 +57,17 @@ namespace ProductManagerRENROVAN {
             // selection leaves the previous state intact.
             UpdateProductData.ClearDownloadData();
 
-            DataManager.DownloadUblendOriginalstringList = new System.Collections.Generic.List<string>();
-            DataManager.DownloadUblendIdsManualstringList = new System.Collections.Generic.List<string>();
+            FormMain.ProductTagListSelected = new System.Collections.Generic.List<string>();
+            UpdateProductData.strArrayListProductsToDownload = new System.Collections.Generic.List<string>();
 
             for (int i=0;i<coll.Count;i++) {
                 // Checked items are read through their Index into Items, keeping the checked
                 // order.
-                DataManager.DownloadUblendOriginalstringList.Add(listViewSearchTags.Items[coll[i].Index].SubItems[0].Text);
-                MessageBox.Show(DataManager.DownloadUblendOriginalstringList[i]);
+                FormMain.ProductTagListSelected.Add(listViewSearchTags.Items[coll[i].Index].SubItems[0].Text);
+                MessageBox.Show(FormMain.ProductTagListSelected[i]);
             }
             // Settings are saved only after the whole checked list is built.
-            Serialisation.SaveSearchSettings();
+            AppSettings.setSetting("SearchTags", string.Join(",", FormMain.ProductTagListSelected));
 
         } // buttonSearchTags_Click
 

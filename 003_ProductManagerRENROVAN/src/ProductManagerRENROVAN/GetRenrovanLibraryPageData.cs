@@ -38,13 +38,13 @@ namespace ProductManagerRENROVAN
 
             string strProductLicenseExtract = "";  // final extracted license page without header stuff, etc.
 
-            string dirProducts = Properties.Settings.Default.pathProductsDir + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\" + Properties.Settings.Default.productLocalLibraryDir;
+            string dirProducts = AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\" + AppSettings.ProductLibraryPageName;
 
             bool pathExists = System.IO.Directory.Exists(dirProducts);
 
             // The helper returns "GetPageError" on failure, never an empty string, so a failed
             // request is caught by the "[\"OK\"" prefix check below rather than this one.
-            string webgetRenrovanLibraryPageDatajson = GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData_GetPageContent("https://www.renrovan3d.com/downloader/customer/ajaxfiles/prod/" + sku); ;
+            string webgetRenrovanLibraryPageDatajson = GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData_GetPageContent(AppSettings.StoreBaseUrl + "/downloader/customer/ajaxfiles/prod/" + sku); ;
             if (webgetRenrovanLibraryPageDatajson == "")
             {
                 return "ERROR: could not access Library Data (1)...";
@@ -357,7 +357,7 @@ namespace ProductManagerRENROVAN
 
                 // Only a 404 result blocks the main image. Other HTTP errors still set it, and the
                 // File.Exists check later covers those.
-                string downloadResult = DownloadWebFile_Product(m.ToString(), dirProducts + @"\dazl-" + String.Format("{0:00}", mGalleryImagesCntrX) + ext, sku);
+                string downloadResult = DownloadWebFile_Product(AppSettings.AtBaseAddress(m.ToString()), dirProducts + @"\dazl-" + String.Format("{0:00}", mGalleryImagesCntrX) + ext, sku);
                 if (downloadResult != "NotFound")
                 {
                     // Only the first gallery image is used for the thumbnail, so if it fails no
@@ -371,11 +371,11 @@ namespace ProductManagerRENROVAN
             }
 
             // create thumbnail from the main image
-            if (File.Exists(Properties.Settings.Default.pathProductsDir + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg") == false)
+            if (File.Exists(AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg") == false)
             {
                 if (File.Exists(mainImage) == true)
                 {
-                    CreateThumbnailImage.Thumbnail_CreateForDownload(mainImage, Properties.Settings.Default.pathProductsDir + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg");
+                    CreateThumbnailImage.CreateThumbnailImageByFile(mainImage, AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg");
                 }
             }
 
@@ -439,23 +439,23 @@ namespace ProductManagerRENROVAN
 
             if (Properties.Settings.Default.dbUseEncryption == true)
             {
-                // key material for the encryption
-                String encryptionSalt = sku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                // key material for the encryption: the padded SKU of the folder name, as the readers build it
+                String encryptionSalt = String.Format("{0:000000}", Convert.ToInt32(sku)) + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
 
                 // encrypt the original JSON response
-                String pStr_1 = EncryptAesString.EncryptAesString_Encrypt(webgetRenrovanLibraryPageDatajson, Properties.Settings.Default.dbUseEncryptionUserVariableInput, encryptionSalt);
+                String pStr_1 = CleanHistoryFiles.EncryptAesString.AesEncryptString(webgetRenrovanLibraryPageDatajson, Properties.Settings.Default.dbUseEncryptionUserVariableInput, encryptionSalt);
 
                 // The JSON text, with only its outer wrapper removed, is encrypted here, not the
                 // cleaned HTML.
                 File.WriteAllText(dirProducts + @"\ld.onc", pStr_1);
 
                 // encrypt the license content
-                pStr_1 = EncryptAesString.EncryptAesString_Encrypt(SaveRenrovanLibraryPageConvertedHtml.SaveRenrovanLibraryPageConvertedHtml_EncryptLicense(webgetRenrovanLibraryPageDatajson, sku), Properties.Settings.Default.dbUseEncryptionUserVariableInput, encryptionSalt);
+                pStr_1 = CleanHistoryFiles.EncryptAesString.AesEncryptString(SaveRenrovanLibraryPageConvertedHtml.ConvertXMLHttpRequestPageSourceToHTMLPageSource(webgetRenrovanLibraryPageDatajson, sku), Properties.Settings.Default.dbUseEncryptionUserVariableInput, encryptionSalt);
 
                 File.WriteAllText(dirProducts + @"\ld.hnc", pStr_1);
 
                 // Update licenseFiles "is downloaded yes no" state in database
-                UpdateProductData.UpdateCheckForProductFileCheckPage(true);
+                UpdateProductData.WriteUpdateProductData_ini(true);
 
             }
             else if (!Properties.Settings.Default.dbUseEncryption == true)
@@ -465,7 +465,7 @@ namespace ProductManagerRENROVAN
                 File.WriteAllText(dirProducts + @"\ld.htm", strProductLicenseExtract);
 
                 // Update licenseFiles "is downloaded yes no" state in database
-                UpdateProductData.UpdateCheckForProductFileCheckPage(true);
+                UpdateProductData.WriteUpdateProductData_ini(true);
             }
 
             // update current SKU in Database
@@ -492,7 +492,7 @@ namespace ProductManagerRENROVAN
 
                 // Uses the shared logged-in session cookies; without them the library endpoint
                 // cannot return the customer's data.
-                RequestObj.CookieContainer = RenrovanAccessData.RenrovanCookieContainer;
+                RequestObj.CookieContainer = Legacy.SessionCookieContainer;
 
 
                 HttpWebResponse respObj = (HttpWebResponse)RequestObj.GetResponse();
@@ -526,7 +526,7 @@ namespace ProductManagerRENROVAN
             string fullURL = sUrl2;
 
             // use the cookies of the logged in session
-            CookieContainer cookies = (CookieContainer)RenrovanAccessData.RenrovanCookieContainer;
+            CookieContainer cookies = (CookieContainer)Legacy.SessionCookieContainer;
 
             try
             {
@@ -548,7 +548,7 @@ namespace ProductManagerRENROVAN
                 var contentLength = response.ContentLength;
 
                 // File that will be saved
-                using (Stream input = File.OpenWrite(sPath2))
+                using (Stream input = File.Create(sPath2))
                 {
                     using (Stream output = response.GetResponseStream())
                     {

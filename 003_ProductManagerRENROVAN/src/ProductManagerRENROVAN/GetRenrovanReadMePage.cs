@@ -15,7 +15,7 @@ namespace ProductManagerRENROVAN
             // create the folder holding the PDF files
             //
 
-            string path_da_sku_folder = Properties.Settings.Default.pathProductsDir + @"\" + sku + @"\" + Properties.Settings.Default.productLocalPdfDir;
+            string path_da_sku_folder = AppSettings.ProductDataFolder + @"\" + sku + @"\" + AppSettings.ReadMePdfFolder;
 
             if (Directory.Exists(path_da_sku_folder) == false)  // Check if directory exists - No -> create it including subdirectories //  path is Local directory to search
             {
@@ -29,7 +29,7 @@ namespace ProductManagerRENROVAN
 
             try
             {
-                webClient.DownloadFile("http://docs.renrovan3d.com/doku.php/public/read_me/index/" + sSKU2 + "/start?do=export_pdf",
+                webClient.DownloadFile(Settings.DocsUrl + sSKU2 + "/start?do=export_pdf",
 path_da_sku_folder + @"\" + sku + ".pdf");
 
             }

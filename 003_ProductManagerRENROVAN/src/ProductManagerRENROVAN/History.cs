@@ -10,7 +10,7 @@ namespace ProductManagerRENROVAN
 
         }
         /// <summary>
-        /// Returns a status string rather than throwing; any exception is returned as its text, so
+        /// Returns a status string rather than throwing; any exception is returned as "Error: " and its text, so
         /// callers must compare against the two status values.
         /// </summary>
         public static string CreateHistorySnapshot(string destFolder,int totalItems)
@@ -18,6 +18,10 @@ namespace ProductManagerRENROVAN
             try
             {
                 string historyFilePath="";
+                if (!Directory.Exists(destFolder))
+                {
+                    Directory.CreateDirectory(destFolder);
+                }
                 // The search includes subfolders, while the scan below only looks at the top
                 // folder.
                 string[] filesInDir = Directory.GetFiles(destFolder, "*.his", SearchOption.AllDirectories);
@@ -57,7 +61,7 @@ namespace ProductManagerRENROVAN
                     // a different stamp makes it undecryptable, and a name shorter than 14
                     // characters throws.
                     var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-                    var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+                    var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
 
                     var sw1 = new StringWriter();
                     sw1.WriteLine("TotalItems=" + totalItems.ToString());
@@ -73,8 +77,8 @@ namespace ProductManagerRENROVAN
                     }
                     // Both texts are built the same way, so equal encodings mean the item list has
                     // not changed since the newest snapshot and no file is written.
-                    var hashNewItems = EncodeDecode.FastToBase64String(sw1.ToString());
-                    var hashFileRead = EncodeDecode.FastToBase64String(cleartextHisFileContent);
+                    var hashNewItems = CleanHistoryFiles.EncodeDecode.CalculateMD5OfString(sw1.ToString());
+                    var hashFileRead = CleanHistoryFiles.EncodeDecode.CalculateMD5OfString(cleartextHisFileContent);
                     if (hashNewItems == hashFileRead)
                     {
                         return "identical_history_file_exists";
@@ -108,11 +112,7 @@ namespace ProductManagerRENROVAN
                         EncryptDecryptGlobalKeys.pvArray[i][6] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][7] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][8] + "\",\"" +
                         EncryptDecryptGlobalKeys.pvArray[i][9] + "\"");
                 }
-                if (!Directory.Exists(destFolder))
-                {
-                    Directory.CreateDirectory(destFolder);
-                }
-                File.WriteAllText(@destFolder + "\\" + sDateTime + ".his", EncryptAesString.Encrypt(sw.ToString(), EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen1));
+                File.WriteAllText(@destFolder + "\\" + sDateTime + ".his", CleanHistoryFiles.EncryptAesString.AesEncryptString(sw.ToString(), EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen1));
                 // Only once the new snapshot exists is the prior .his demoted to .prv and the
                 // prior .prv to .old, keeping one current and one previous version.
                 if (File.Exists(@destFolder + "\\" + sDateTime + ".his")&& File.Exists(hisFile))
@@ -130,7 +130,7 @@ namespace ProductManagerRENROVAN
             }
             catch (Exception ex)
             {
-                return ex.ToString();
+                return "Error: " + ex.ToString();
             }
 
 
@@ -146,7 +146,7 @@ namespace ProductManagerRENROVAN
             var EncryptedHisfileContent = File.ReadAllText(historyFile);
             var hisfileName = Path.GetFileName(historyFile);
             var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-            var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
 
             StringReader sr1 = new StringReader(cleartextHisFileContent);
             linevar = sr1.ReadLine();
@@ -182,7 +182,7 @@ namespace ProductManagerRENROVAN
             var EncryptedHisfileContent = File.ReadAllText(historyFile);
             var hisfileName = Path.GetFileName(historyFile);
             var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-            var cleartextHisFileContent = EncryptAesString.Decrypt(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
             return cleartextHisFileContent;
         }
     }

@@ -14,14 +14,14 @@ namespace ProductManagerRENROVAN
         {
             // The SKU is parsed as an integer and zero-padded to six digits, so "42" and "000042"
             // map to the same folder "000042"; a non-numeric SKU throws here.
-            string productFolder = ProgramSettings.ProductDataPath + @"\" + string.Format("{0:000000}", Convert.ToInt32(sku));
-            string libraryDataFolder = productFolder + @"\" + ProgramSettings.LibraryDataFolder;
+            string productFolder = AppSettings.ProductDataFolder + @"\" + string.Format("{0:000000}", Convert.ToInt32(sku));
+            string libraryDataFolder = productFolder + @"\" + Globals.PageSubfolder;
             string encryptedFilePath = libraryDataFolder + @"\ld.onc";
             string originalFilePath = libraryDataFolder + @"\ld.ori";
 
             // Only the file matching the current storage mode counts; an unencrypted copy is
             // ignored while encryption is enabled.
-            if (ProgramSettings.UseEncryptedLibraryData)
+            if (Properties.Settings.Default.dbUseEncryption)
             {
                 if (!File.Exists(encryptedFilePath))
                 {
@@ -35,27 +35,27 @@ namespace ProductManagerRENROVAN
 
             // Shared fields are reset before parsing so values from a previously loaded product
             // never survive when this page lacks them.
-            ProgramSettings.CurrentSku = sku.Trim();
-            ProgramSettings.ProductTitle = "";
-            ProgramSettings.PurchaseDate = " - n/a -";
-            ProgramSettings.OrderId = " - n/a -";
-            ProgramSettings.InstallManagerReady = "no";
-            ProgramSettings.ProductNotes = "";
-            ProgramSettings.ProductInstalled = "no";
+            ProductData.ProductItemSku = sku.Trim();
+            ProductData.ProductItemRenrovanProductName = "";
+            ProductData.ProductItemDateEntitlementExpires = " - n/a -";
+            ProductData.ProductItemVersionNr = " - n/a -";
+            ProductData.ProductItemLicenseType = "no";
+            ProductData.ProductItemLicenseTypeHumanReadable = "";
+            ProductData.ProductItemIsBundleLicense = "no";
 
             bool titleFound = false;
             bool isBundle = false;
             string pageContent = "";
 
-            if (ProgramSettings.UseEncryptedLibraryData)
+            if (Properties.Settings.Default.dbUseEncryption)
             {
                 if (File.Exists(encryptedFilePath))
                 {
                     string encryptedString = File.ReadAllText(encryptedFilePath);
                     // The salt is built from the SKU as passed, not the trimmed value, so it must
                     // match how the file was encrypted.
-                    string decryptSalt = sku + ProgramSettings.EncryptSalt;
-                    pageContent = EncryptAesString.DecryptString(encryptedString, ProgramSettings.EncryptKey, decryptSalt);
+                    string decryptSalt = sku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                    pageContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedString, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptSalt);
                 }
             }
             else if (File.Exists(originalFilePath))
@@ -90,7 +90,7 @@ namespace ProductManagerRENROVAN
 
                 if (!titleFound && line.StartsWith("<h2 class=\"bold\">"))
                 {
-                    ProgramSettings.ProductTitle = Regex.Replace(line, "<(.|\\n)*?>", string.Empty);
+                    ProductData.ProductItemRenrovanProductName = Regex.Replace(line, "<(.|\\n)*?>", string.Empty);
                     titleFound = true;
                 }
 
@@ -104,23 +104,23 @@ namespace ProductManagerRENROVAN
                 {
                     // The match begins with "order_id/" (9 characters) and ends with "/", so the
                     // value between them is kept; "order_id/12345/" gives "12345".
-                    ProgramSettings.OrderId = orderMatch.ToString().Substring(9, orderMatch.ToString().Length - 10);
+                    ProductData.ProductItemVersionNr = orderMatch.ToString().Substring(9, orderMatch.ToString().Length - 10);
                     // Numeric ids shorter than nine digits are zero-padded, so "12345" becomes
                     // "000012345"; a dash-separated id of eight characters or fewer would throw
                     // here.
-                    if (ProgramSettings.OrderId.Length < 9)
+                    if (ProductData.ProductItemVersionNr.Length < 9)
                     {
-                        ProgramSettings.OrderId = string.Format("{0:000000000}", Convert.ToInt32(ProgramSettings.OrderId));
+                        ProductData.ProductItemVersionNr = string.Format("{0:000000000}", Convert.ToInt32(ProductData.ProductItemVersionNr));
                     }
                 }
 
                 Match dateMatch = Regex.Match(line, "[\\d]+-[\\d]+-[\\d]+ [\\d]+:[\\d]+:[\\d]+ (AM|PM)", RegexOptions.IgnoreCase);
                 if (dateMatch.Success)
                 {
-                    ProgramSettings.PurchaseDate = dateMatch.ToString();
+                    ProductData.ProductItemDateEntitlementExpires = dateMatch.ToString();
                     // Parsed with the current culture, so the order of the three date fields
                     // depends on machine settings; the last date found on the page wins.
-                    ProgramSettings.PurchaseDate = Convert.ToDateTime(ProgramSettings.PurchaseDate).ToString("yyyy-MM-dd  HH:mm:ss");
+                    ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss");
                 }
 
                 // This heading and the four lines after it are dropped from the output.
@@ -171,12 +171,12 @@ namespace ProductManagerRENROVAN
 
                 if (line.ToLower().Contains("install manager ready"))
                 {
-                    ProgramSettings.InstallManagerReady = "yes";
+                    ProductData.ProductItemLicenseType = "yes";
                 }
                 result = result + line + "\r\n";
             }
 
-            ProgramSettings.LibraryPageHtml = result;
+            ProductData.ProductItemRenrovanLibraryPageData = result;
 
             // Each image URL in the result is replaced by a numbered local name keeping its
             // extension, "-01.jpg" onward, in match order.
@@ -193,7 +193,7 @@ namespace ProductManagerRENROVAN
             string thumbnailPath = productFolder + @"\thumb.jpg";
             if (!File.Exists(thumbnailPath) && File.Exists(thumbnailSourcePath))
             {
-                CreateThumbnailImage.CreateThumbnail(thumbnailSourcePath, thumbnailPath);
+                CreateThumbnailImage.CreateThumbnailImageByFile(thumbnailSourcePath, thumbnailPath);
             }
 
             // Site-relative links are made absolute so they still resolve from the local copy.
@@ -202,7 +202,7 @@ namespace ProductManagerRENROVAN
             Regex dateRegex = new Regex("[\\d]+-[\\d]+-[\\d]+ [\\d]+:[\\d]+:[\\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Every raw date on the page is shown in the same normalized form as the purchase
             // date.
-            result = dateRegex.Replace(result, ProgramSettings.PurchaseDate);
+            result = dateRegex.Replace(result, ProductData.ProductItemDateEntitlementExpires);
 
             result = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n<title></title>\r\n<meta http-equiv=\"content-type\" content=\"text/html; charset=utf-8\">\r\n" + result + "\r\n</body>\r\n</html>";
 
@@ -215,15 +215,15 @@ namespace ProductManagerRENROVAN
             }
 
             Regex scriptStyleRegex = new Regex("(\\<script(.+?)\\</script\\>)|(\\<style(.+?)\\</style\\>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            if (ProgramSettings.UseReplacementStyle)
+            if (AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA)
             {
-                ProgramSettings.ReplacementStyle = File.ReadAllText(ProgramSettings.ReplacementStyleFilePath);
+                Properties.Settings.Default.htmlCleanupReplacement = File.ReadAllText(Legacy.LibraryPageCssPath);
             }
             // All script and style blocks are replaced by the replacement style, which is reloaded
             // from file on each call when enabled.
-            result = scriptStyleRegex.Replace(result, ProgramSettings.ReplacementStyle);
+            result = scriptStyleRegex.Replace(result, Properties.Settings.Default.htmlCleanupReplacement);
 
-            if (ProgramSettings.BlockIframeVideos)
+            if (Legacy.BlockIframeVideos)
             {
                 result = Regex.Replace(result, "<iframe.+></iframe>", "<h3 style=\"color: red\">[VIDEO BLOCKED]</h3>");
             }

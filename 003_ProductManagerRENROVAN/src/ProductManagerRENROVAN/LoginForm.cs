@@ -27,7 +27,7 @@ namespace ProductManagerRENROVAN
             InitializeComponent();
             textBox_InputUserName.UseSystemPasswordChar = true;
             textBox_InputPassword.UseSystemPasswordChar = true;
-            MainForm.cancelLogin = false;
+            FormMain.cancelLogin = false;
 
             if (!System.IO.File.Exists(Application.StartupPath + "\\login.dat"))
             {
@@ -67,24 +67,24 @@ namespace ProductManagerRENROVAN
         // Log into renrovan3d
         private void buttonLogIn_Click(object sender, EventArgs e)
         {
-            MainForm.loginOk = false;
-            MainForm.loginWithBrowser = false;
+            Legacy.IsLoggedIn = false;
+            FormMain.loginWithBrowser = false;
 
             // Login only if either the username or password value is not empty
             if (!string.IsNullOrEmpty(textBox_InputUserName.Text) && !string.IsNullOrEmpty(textBox_InputPassword.Text))
             {// username and password are not empty
                 AppSettings.email = textBox_InputUserName.Text;
-                MainForm.userName = AppSettings.email;
+                FormMain.userName = AppSettings.email;
                 AppSettings.password = textBox_InputPassword.Text;
-                MainForm.password = AppSettings.password;
+                FormMain.password = AppSettings.password;
 
                 AppSettings.email = HttpUtility.UrlEncode(AppSettings.email);
                 AppSettings.password = HttpUtility.UrlEncode(AppSettings.password);
 
                 if (checkBoxLoginBrowser.Checked)
-                    MainForm.loginWithBrowser = true;
+                    FormMain.loginWithBrowser = true;
                 else
-                    MainForm.loginWithBrowser = false;
+                    FormMain.loginWithBrowser = false;
             }
             else if (string.IsNullOrEmpty(textBox_InputPassword.Text) && !string.IsNullOrEmpty(AppSettings.password))
             {// password is empty but a stored password is not
@@ -92,11 +92,11 @@ namespace ProductManagerRENROVAN
             }
             else
             {// cant login, missing data
-                MessageBox.Show(HelpLinks.missingLoginMessage, MainForm.ApplicationTitle);
+                MessageBox.Show(HelpLinks.missingLoginMessage, FormMain.ApplicationTitle);
                 return;
             }
 
-            if (MainForm.cmdLine)
+            if (FormMain.cmdLine)
                 this.Close();
 
             SendLoginRequest();
@@ -111,7 +111,7 @@ namespace ProductManagerRENROVAN
                 byte[] data2 = Encoding.UTF8.GetBytes(getSHToken);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HelpLinks.uSHToken);
                 request.Referer = HelpLinks.referer;
-                request.CookieContainer = AppSettings.myCookies;
+                request.CookieContainer = Legacy.SessionCookieContainer;
                 request.Method = HelpLinks.PostMethod;
                 request.ContentType = HelpLinks.ContentType;
                 request.ContentLength = data2.Length;
@@ -131,7 +131,7 @@ namespace ProductManagerRENROVAN
                     { // Pipes the stream to a higher level stream reader with the required encoding format. 
                         using (StreamReader readStream = new StreamReader(receiveStream, Encoding.UTF8))
                         {
-                            MainForm.responseData = readStream.ReadToEnd();
+                            FormMain.responseData = readStream.ReadToEnd();
                         }
                     }
                 }
@@ -160,7 +160,7 @@ namespace ProductManagerRENROVAN
 
             try
             {
-                StringReader reader = new StringReader(MainForm.responseData);
+                StringReader reader = new StringReader(FormMain.responseData);
                 while (reader.ReadLine() is { } theLine)
                 {
                     // check for login token
@@ -183,7 +183,7 @@ namespace ProductManagerRENROVAN
             }
             catch (Exception ex)
             {
-                MessageBox.Show(HelpLinks.responseErrorPrefix + ex.Message, MainForm.ApplicationTitle);
+                MessageBox.Show(HelpLinks.responseErrorPrefix + ex.Message, FormMain.ApplicationTitle);
             }
             return loginSucceeded;
         }
@@ -196,7 +196,7 @@ namespace ProductManagerRENROVAN
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pageUrl);
-                request.CookieContainer = AppSettings.myCookies;
+                request.CookieContainer = Legacy.SessionCookieContainer;
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 if (request.HaveResponse == true && response != null)
                 {
@@ -204,7 +204,7 @@ namespace ProductManagerRENROVAN
                     { // Pipes the stream to a higher level stream reader with the required encoding format. 
                         using (System.IO.StreamReader readStream = new System.IO.StreamReader(receiveStream, Encoding.UTF8))
                         {
-                            MainForm.responseData = readStream.ReadToEnd();
+                            FormMain.responseData = readStream.ReadToEnd();
                         }
                     }
                 }
@@ -298,7 +298,7 @@ namespace ProductManagerRENROVAN
         // cancel button
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            MainForm.cancelLogin = true;
+            FormMain.cancelLogin = true;
             this.Close();
         }
 

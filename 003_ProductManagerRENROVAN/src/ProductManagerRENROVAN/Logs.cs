@@ -7,7 +7,7 @@ namespace ProductManagerRENROVAN
     {
         public static void Write(string text)
         {
-            StreamWriter objWriter = File.AppendText(AppSettings.AppDataFolder + @"\error.log");
+            StreamWriter objWriter = File.AppendText(AppSettings.ApplicationPath + @"\error.log");
             if (text.StartsWith("%"))
                 objWriter.WriteLine(text.Substring(1, text.Length - 1));
             else

@@ -19,12 +19,12 @@ namespace ProductManagerRENROVAN
         private void clearManageProductDataListToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // When the list is already null there is nothing to clear, so no prompt is shown.
-            if (AppSettings.productDataList == null)
+            if (UpdateProductData.arrayListSkuForManageProductDataList == null)
                 return;
 
             if (System.Windows.Forms.MessageBox.Show("Clear 'Manage Product Data' List?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                AppSettings.productDataList = null;
+                UpdateProductData.arrayListSkuForManageProductDataList = null;
                 return;
             }
         }
@@ -65,21 +65,21 @@ namespace ProductManagerRENROVAN
             // comma is trimmed at the end, so a SKU that is already present leaves the string as
             // it was. For example, "A" becomes "A," then "A,B," then "A,B", and adding B again
             // gives "A,B," which is trimmed back to "A,B".
-            if (!string.IsNullOrEmpty(AppSettings.ProductSkuListString))
-                AppSettings.ProductSkuListString = AppSettings.ProductSkuListString + ",";
+            if (!string.IsNullOrEmpty(Legacy.ProductSkuListString))
+                Legacy.ProductSkuListString = Legacy.ProductSkuListString + ",";
 
             string ProductSku = listViewProducts.SelectedItems[0].SubItems[1].Text;
 
-            if (!AppSettings.ProductSkuListString.Contains(ProductSku))
+            if (!Legacy.ProductSkuListString.Contains(ProductSku))
             {
-                AppSettings.ProductSkuListString = AppSettings.ProductSkuListString + ProductSku + ",";
+                Legacy.ProductSkuListString = Legacy.ProductSkuListString + ProductSku + ",";
             }
 
-            if (AppSettings.ProductSkuListString.EndsWith(","))
-                AppSettings.ProductSkuListString = AppSettings.ProductSkuListString.Substring(0, AppSettings.ProductSkuListString.Length - 1);
+            if (Legacy.ProductSkuListString.EndsWith(","))
+                Legacy.ProductSkuListString = Legacy.ProductSkuListString.Substring(0, Legacy.ProductSkuListString.Length - 1);
 
             // Save to clipboard
-            CopyToClipboard(AppSettings.ProductSkuListString);
+            CopyToClipboard(Legacy.ProductSkuListString);
 
         }
 
@@ -111,12 +111,12 @@ namespace ProductManagerRENROVAN
         {
             // No prompt is shown when the SKU list is already empty. Confirming clears both the
             // stored list and the whole clipboard.
-            if (string.IsNullOrEmpty(AppSettings.ProductSkuListString))
+            if (string.IsNullOrEmpty(Legacy.ProductSkuListString))
                 return;
 
             if (System.Windows.Forms.MessageBox.Show("Clear 'SKU' List and Clipboard?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                AppSettings.ProductSkuListString = "";
+                Legacy.ProductSkuListString = "";
                 System.Windows.Forms.Clipboard.Clear();
             }
         }
@@ -148,7 +148,7 @@ namespace ProductManagerRENROVAN
                 AppSettings.PathBackupFolder = folderBrowserDialogSetBackupFolder.SelectedPath;
                 // The ini file is rewritten in full with a single BackupFolder line. This happens
                 // only when a folder was picked.
-                System.IO.File.WriteAllText(AppSettings.programdata + "\\settings\\bckf.ini", "BackupFolder=" + AppSettings.PathBackupFolder);
+                System.IO.File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\bckf.ini", "BackupFolder=" + AppSettings.PathBackupFolder);
             }
             else
             {
@@ -253,9 +253,9 @@ namespace ProductManagerRENROVAN
         private void checkBoxBlockVideos_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxBlockVideos.Checked)
-                AppSettings.BlockIframeVideos = true;
+                Legacy.BlockIframeVideos = true;
             else
-                AppSettings.BlockIframeVideos = false;
+                Legacy.BlockIframeVideos = false;
 
             if (listViewProducts.SelectedItems.Count <= 0)
                 return;
@@ -275,23 +275,23 @@ namespace ProductManagerRENROVAN
 
             // This uses the same comma-then-trim scheme as the single-item handler. All checked
             // SKUs are merged into the list, and the combined string is copied once at the end.
-            if (AppSettings.ProductSkuListString != "")
-                AppSettings.ProductSkuListString = AppSettings.ProductSkuListString + ",";
+            if (Legacy.ProductSkuListString != "")
+                Legacy.ProductSkuListString = Legacy.ProductSkuListString + ",";
 
             foreach (ListViewItem kvpairm in listViewProducts.CheckedItems)
             {
                 string ProductSku = kvpairm.SubItems[1].Text;
 
-                if (!AppSettings.ProductSkuListString.Contains(ProductSku))
+                if (!Legacy.ProductSkuListString.Contains(ProductSku))
                 {
-                    AppSettings.ProductSkuListString = AppSettings.ProductSkuListString + ProductSku + ",";
+                    Legacy.ProductSkuListString = Legacy.ProductSkuListString + ProductSku + ",";
                 }
             }
 
-            if (AppSettings.ProductSkuListString.EndsWith(","))
-                AppSettings.ProductSkuListString = AppSettings.ProductSkuListString.Substring(0, AppSettings.ProductSkuListString.Length - 1);
+            if (Legacy.ProductSkuListString.EndsWith(","))
+                Legacy.ProductSkuListString = Legacy.ProductSkuListString.Substring(0, Legacy.ProductSkuListString.Length - 1);
 
-            CopyToClipboard(AppSettings.ProductSkuListString);
+            CopyToClipboard(Legacy.ProductSkuListString);
         }
 
         private void addCheckedProductsToUrlListToolStripMenuItem_Click(object sender, EventArgs e)
@@ -303,9 +303,9 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            if (AppSettings.ProductUrlList == null)
+            if (Legacy.ProductUrlList == null)
             {
-                AppSettings.ProductUrlList = new List<string>();
+                Legacy.ProductUrlList = new List<string>();
             }
 
             ListView.CheckedListViewItemCollection infoteks = listViewProducts.CheckedItems;
@@ -316,7 +316,7 @@ namespace ProductManagerRENROVAN
                 // Each entry is stored as a quoted pair of item text and SKU, for example
                 // "Name","123". Entries are appended on every call without comparing them to
                 // earlier ones.
-                AppSettings.ProductUrlList.Add("\"" + kvpairm.Text + "\",\"" + kvpairm.SubItems[1].Text + "\"");
+                Legacy.ProductUrlList.Add("\"" + kvpairm.Text + "\",\"" + kvpairm.SubItems[1].Text + "\"");
             }
             listViewProducts.EndUpdate();
         }
@@ -325,6 +325,93 @@ namespace ProductManagerRENROVAN
         {
             FormTest form = new FormTest();
             form.ShowDialog();
+        }
+
+        /// <summary>
+        /// Saved window bounds from settings\fmp.ini (lines "MainPosX=", "MainPosY=", "MainWidth=",
+        /// "MainHeight=" as SaveSizeAndPosition writes them): x, y, width, height.
+        /// </summary>
+        private int[] GetSizeAndPosition()
+        {
+            int[] location = new int[4];
+            string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\fmp.ini");
+            for (int i = 0; i < 4; i++)
+            {
+                location[i] = Convert.ToInt32(lines[i].Substring(lines[i].IndexOf('=') + 1));
+            }
+            return location;
+        }
+
+        /// <summary>
+        /// Lets the WebBrowser control render as Internet Explorer 11 for this program, through the
+        /// FEATURE_BROWSER_EMULATION key of the current user.
+        /// </summary>
+        private void SetWebBrowserCompatibility()
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
+            {
+                key.SetValue(Path.GetFileName(Application.ExecutablePath), 11001, Microsoft.Win32.RegistryValueKind.DWord);
+            }
+        }
+
+        //
+        // Menu items
+        //
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(FormText, ApplicationTitle);
+        }
+
+        private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            UpdatesForm.CheckForUpdates("manual");
+        }
+
+        /// <summary>
+        /// Opens the folder that deleted promo pictures are copied to (settings\ptdf.ini, set in
+        /// FormCleanUpPromoPictures).
+        /// </summary>
+        private void openDeletedFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string pathToDeletedFiles = "Not Set";
+            if (File.Exists(AppSettings.ApplicationPath + "\\settings\\ptdf.ini"))
+            {
+                pathToDeletedFiles = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\ptdf.ini").Substring(19);
+            }
+            if (!Directory.Exists(pathToDeletedFiles))
+            {
+                MessageBox.Show("The folder for deleted files is not set or cannot be located.", ApplicationTitle);
+                return;
+            }
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + pathToDeletedFiles + "\"");
+        }
+
+        private void deleteProductFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (listViewProducts.SelectedItems.Count <= 0)
+                return;
+
+            string productFolder = AppSettings.ProductDataFolder + "\\" + listViewProducts.SelectedItems[0].SubItems[1].Text;
+            if (!Directory.Exists(productFolder))
+            {
+                MessageBox.Show("The product folder cannot be located.", ApplicationTitle);
+                return;
+            }
+            if (MessageBox.Show("Delete product folder " + productFolder + "?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Directory.Delete(productFolder, true);
+            }
+        }
+
+        private void radioButtonSearchProductData_CheckedChanged(object sender, EventArgs e)
+        {
+            textBoxSearch.Clear();
+            textBoxSearch.Select();
         }
 
         protected override void Dispose(bool disposing)

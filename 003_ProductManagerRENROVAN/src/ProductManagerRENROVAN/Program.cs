@@ -21,7 +21,7 @@ namespace ProductManagerRENROVAN
                 // mutex.
                 if (!mutex.WaitOne(0, false))
                 {
-                    MessageBox.Show("Another instance of this program is already running", FormMain.programTitle);
+                    MessageBox.Show("Another instance of this program is already running", FormMain.ApplicationTitle);
                     return;
                 }
                 GC.Collect();
@@ -33,6 +33,11 @@ namespace ProductManagerRENROVAN
         #endregion
 
         private static string MutexName = "c0a76b5a-1hab-45c5-b9z9-d694faa6etc3";
+
+        /// <summary>
+        /// Message shown when the store cannot be reached (FormMain: history download, login check).
+        /// </summary>
+        public static string NoInternetMessage = "No internet connection.";
     }
 
 }

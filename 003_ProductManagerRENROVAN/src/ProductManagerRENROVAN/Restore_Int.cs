@@ -18,14 +18,14 @@ namespace ProductManagerRENROVAN
     {
         public static string RestoreLibraryPageData(string sku)
         {
-            Globals.fSku = sku.Trim();
-            Globals.fTitle = ""; 
-            Globals.fPurchasedDate = " - n/a -";
-            Globals.fOrderId = " - n/a -";
-            Globals.fDIMexists = "no";
-            Globals.fSoftwareFound = "";
+            ProductData.ProductItemSku = sku.Trim();
+            ProductData.ProductItemRenrovanProductName = ""; 
+            ProductData.ProductItemDateEntitlementExpires = " - n/a -";
+            ProductData.ProductItemVersionNr = " - n/a -";
+            ProductData.ProductItemLicenseType = "no";
+            ProductData.ProductItemLicenseTypeHumanReadable = "";
            
-            Globals.fIsBundle = "no";
+            ProductData.ProductItemIsBundleLicense = "no";
 
             bool vTitleFound;
             bool vItIsABundle;
@@ -39,17 +39,17 @@ namespace ProductManagerRENROVAN
 
             // Pads the numeric SKU to six digits, for example "1234" becomes "001234", so it
             // matches the folder naming; a non-numeric SKU throws here.
-            Globals.fSku = string.Format("{0:000000}", Convert.ToInt32(sku));
+            ProductData.ProductItemSku = string.Format("{0:000000}", Convert.ToInt32(sku));
 
-            // The SKU appears twice, once as the product folder and once as the prefix of its data
-            // subfolder.
-            wf = Globals.sDirHome + "\\" + Globals.fSku + "\\" + Globals.fSku + Globals.sDirData;
+            // The library data sits in the product folder's library sub-folder, where the download
+            // saves it.
+            wf = AppSettings.ProductDataFolder + "\\" + ProductData.ProductItemSku + "\\" + AppSettings.ProductLibraryPageName;
 
             string div_h2 = "";
 
             if (Directory.Exists(wf))
             {
-                if (Globals.bEncryptedLibraryData)
+                if (Properties.Settings.Default.dbUseEncryption)
                 {
                     if (!File.Exists(wf + "\\" + "ld.onc"))
                     {
@@ -59,11 +59,11 @@ namespace ProductManagerRENROVAN
                     string weq = File.ReadAllText(wf + "\\" + "ld.onc");
                     // The decryption key is the padded SKU joined to the content key, so each
                     // product's file only decrypts under its own SKU.
-                    string ky = Globals.fSku + Globals.sCtrlKeyContent;
+                    string ky = ProductData.ProductItemSku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
 
-                    div_h2 = EncryptAesString.DecryptString(weq, Globals.sCtrlSaltContent, ky);
+                    div_h2 = CleanHistoryFiles.EncryptAesString.AesDecryptString(weq, Properties.Settings.Default.dbUseEncryptionUserVariableInput, ky);
                 }
-                else if (!Globals.bEncryptedLibraryData)
+                else if (!Properties.Settings.Default.dbUseEncryption)
                 {
                     if (!File.Exists(wf + "\\" + "ld.ori"))
                     {
@@ -110,7 +110,7 @@ namespace ProductManagerRENROVAN
                     if (odpt.Contains("This product is a bundle"))
                     {
                         vItIsABundle = true;
-                        Globals.fIsBundle = "yes";
+                        ProductData.ProductItemIsBundleLicense = "yes";
                     }
                 }
                 reader.Close();
@@ -135,7 +135,7 @@ namespace ProductManagerRENROVAN
                     // out.
                     if (vTitleFound == false && odpt.StartsWith("<h2 class=\"bold\">"))
                     {
-                        Globals.fTitle = Regex.Replace(odpt, "<(.|\\n)*?>", string.Empty);
+                        ProductData.ProductItemRenrovanProductName = Regex.Replace(odpt, "<(.|\\n)*?>", string.Empty);
                         vTitleFound = true;
                     }
 
@@ -146,14 +146,14 @@ namespace ProductManagerRENROVAN
                     if (ww4.Success)
                     {
                         // Cuts the "order_id/" prefix (9 characters) and the trailing slash.
-                        Globals.fOrderId = ww4.ToString().Substring(9, ww4.ToString().Length - 10);
+                        ProductData.ProductItemVersionNr = ww4.ToString().Substring(9, ww4.ToString().Length - 10);
 
                         // Short order ids are treated as numbers and padded to nine digits, for
                         // example "12345" becomes "000012345"; hyphenated ids are at least 9
                         // characters and stay as they are.
-                        if (Globals.fOrderId.Length < 9)
+                        if (ProductData.ProductItemVersionNr.Length < 9)
                         {
-                            Globals.fOrderId = string.Format("{0:000000000}", Convert.ToInt32(Globals.fOrderId));
+                            ProductData.ProductItemVersionNr = string.Format("{0:000000000}", Convert.ToInt32(ProductData.ProductItemVersionNr));
                         }
 
                         // The purchase date is only looked for on the same line as the order id.
@@ -161,11 +161,11 @@ namespace ProductManagerRENROVAN
 
                         if (mw4.Success)
                         {
-                            Globals.fPurchasedDate = mw4.ToString();
+                            ProductData.ProductItemDateEntitlementExpires = mw4.ToString();
                             // Reformats with the current culture's date parsing, for example
                             // "3-7-2020 2:05:09 PM" can become "2020-03-07  14:05:09"; the two
                             // spaces are part of the format.
-                            Globals.fPurchasedDate = Convert.ToDateTime(Globals.fPurchasedDate).ToString("yyyy-MM-dd  HH:mm:ss");
+                            ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss");
                         }
                     }
 
@@ -177,30 +177,30 @@ namespace ProductManagerRENROVAN
                     {
                         if (odpt.ToLower().Contains("interactive"))
                         {
-                            Globals.fSoftwareFound += "IA ";
+                            ProductData.ProductItemLicenseTypeHumanReadable += "IA ";
                             // ReadLine returns null at the end of the text, and the following
                             // ToLower would then throw.
                             odpt = reader.ReadLine();
                         }
                         if (odpt.ToLower().Contains("3dprinting"))
                         {
-                            Globals.fSoftwareFound += "3D ";
+                            ProductData.ProductItemLicenseTypeHumanReadable += "3D ";
                             odpt = reader.ReadLine();
                         }
                         if (odpt.ToLower().Contains("standard"))
                         {
-                            Globals.fSoftwareFound += "ST ";
+                            ProductData.ProductItemLicenseTypeHumanReadable += "ST ";
                             odpt = reader.ReadLine();
                         }
                         if (odpt.ToLower().Contains("editorial"))
                         {
-                            Globals.fSoftwareFound += "ED ";
+                            ProductData.ProductItemLicenseTypeHumanReadable += "ED ";
                             odpt = reader.ReadLine();
                         }
 
                         // Trims the trailing space left by the last tag, for example "IA ST "
                         // becomes "IA ST".
-                        Globals.fSoftwareFound = Globals.fSoftwareFound.Trim();
+                        ProductData.ProductItemLicenseTypeHumanReadable = ProductData.ProductItemLicenseTypeHumanReadable.Trim();
                         vbflg = true;
                     }
 
@@ -324,7 +324,7 @@ namespace ProductManagerRENROVAN
                         // installer support.
                         if (odpt.ToLower().Contains("renrovan install manager") || odpt.ToLower().Contains("install manager ready"))
                         {
-                            Globals.fDIMexists = "yes";
+                            ProductData.ProductItemLicenseType = "yes";
                         }
 
                         // Every line that reaches this point is appended, including the last line
@@ -335,16 +335,16 @@ namespace ProductManagerRENROVAN
             }
 
             // The raw overview is stored before links are made absolute and dates are reformatted.
-            Globals.fOverviewScrape = odcb;
+            ProductData.ProductItemRenrovanLibraryPageData = odcb;
 
             // Root-relative links are turned into absolute store links so the overview works
             // outside the site.
-            odcb = odcb.Replace("href=\"/", "href=\"https://www.renrovan3d.com/");
+            odcb = odcb.Replace("href=\"/", "href=\"" + AppSettings.StoreBaseUrl + "/");
 
             Regex regex2 = new Regex(@"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Every date-time in the overview is replaced with the one purchase date, or with " -
             // n/a -" when none was found.
-            odcb = regex2.Replace(odcb, Globals.fPurchasedDate);
+            odcb = regex2.Replace(odcb, ProductData.ProductItemDateEntitlementExpires);
             // Only a head and the closing tags are added; the parser supplies the missing head
             // close and body open before pretty-printing.
             odcb = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n" + "<title></title>" + "\r\n" + "<meta http-equiv=" + '"' + "content-type" + '"' + " content=" + '"' + "text/html; charset=utf-8" + '"' + ">\r\n" + 
@@ -361,6 +361,9 @@ namespace ProductManagerRENROVAN
 
             Regex rx5 = new Regex(@"(\<script(.+?)\</script\>)|(\<style(.+?)\</style\>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
+            // The restored fields replace the product's row in the library table.
+            RemoveExistingProductFromDB2.RemoveExistingProductFromDB2_Run();
+
             Statusbar.StatusbarClear();
 
             return "OK";
@@ -375,7 +378,7 @@ namespace ProductManagerRENROVAN
             try
             {
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(pageUrl);
-                httpWebRequest.CookieContainer = Globals.cookieJarCW;
+                httpWebRequest.CookieContainer = Legacy.SessionCookieContainer;
 
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
@@ -407,7 +410,7 @@ namespace ProductManagerRENROVAN
             {
                 // Open the conneciton to the specified URL.
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(fileUrl);
-                httpWebRequest.CookieContainer = Globals.cookieJarCW;
+                httpWebRequest.CookieContainer = Legacy.SessionCookieContainer;
                 httpWebRequest.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; Trident/7.0; rv:11.0) like Gecko";
                 httpWebRequest.KeepAlive = true;
 
@@ -467,14 +470,14 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                var filePaths1 = Directory.GetFiles(Globals.sDirAppData + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+                var filePaths1 = Directory.GetFiles(AppSettings.ApplicationPath + "\\his", "*.his", SearchOption.TopDirectoryOnly);
 
                 if (filePaths1.Length == 0)
                 {
                     return "noHistoryFile";
                 }
 
-                Globals.gBackupName = History.GetDatabaseData(filePaths1[0]);
+                Globals.gBackupName = History.ReadHistoryItems(filePaths1[0]);
 
                 Statusbar.StatusbarBackupDataLoaded();
 
@@ -508,14 +511,14 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                var filePaths1 = Directory.GetFiles(Globals.sDirAppData + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+                var filePaths1 = Directory.GetFiles(AppSettings.ApplicationPath + "\\his", "*.his", SearchOption.TopDirectoryOnly);
 
                 if (filePaths1.Length == 0)
                 {
                     return "noHistoryFile";
                 }
 
-                Globals.gBackupName = History.GetDatabaseData(filePaths1[0]);
+                Globals.gBackupName = History.ReadHistoryItems(filePaths1[0]);
 
                 Statusbar.StatusbarHistoryDataLoaded();
 
@@ -523,11 +526,11 @@ namespace ProductManagerRENROVAN
 
                 iv = Globals.gBackupName.Length;
 
-                Globals.gProdhisData = new string[iv][];
+                fileElement.productInfo = new string[iv][];
 
                 for (int r = 0; r < iv; r++)
                 {
-                    Globals.gProdhisData[r] = Globals.gBackupName[r];
+                    fileElement.productInfo[r] = Globals.gBackupName[r];
                 }
 
                 Statusbar.StatusbarHistoryDataStructured();

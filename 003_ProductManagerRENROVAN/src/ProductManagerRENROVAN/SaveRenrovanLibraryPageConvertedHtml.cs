@@ -62,7 +62,7 @@ namespace ProductManagerRENROVAN
                 // Remove html tags from found title
                 if ((!foundPublished) && (line.StartsWith("<h2 class=\"bold\">")))
                 {
-                    SaveRenrovanLibraryPageThread.productName = Regex.Replace(line, "<(.|\\n)*?>", string.Empty);
+                    ProductData.ProductItemRenrovanProductName = Regex.Replace(line, "<(.|\\n)*?>", string.Empty);
                     foundPublished = true;
                 }
 
@@ -79,17 +79,17 @@ namespace ProductManagerRENROVAN
                 Match match0 = Regex.Match(line, @"order_id/([\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+/|[\d]+/)", RegexOptions.IgnoreCase);
                 if (match0.Success)
                 {
-                    SaveRenrovanLibraryPageThread.orderNumber = match0.ToString();
+                    ProductData.ProductItemVersionNr = match0.ToString();
                     // The match is "order_id/" plus the id plus a trailing slash, so dropping the
                     // first 9 and last 1 characters leaves the bare id, e.g. "order_id/12345/"
                     // gives "12345".
-                    SaveRenrovanLibraryPageThread.orderNumber = SaveRenrovanLibraryPageThread.orderNumber.Substring(9, SaveRenrovanLibraryPageThread.orderNumber.Length - 10);
+                    ProductData.ProductItemVersionNr = ProductData.ProductItemVersionNr.Substring(9, ProductData.ProductItemVersionNr.Length - 10);
 
                     // Numeric ids are padded to nine digits, e.g. "12345" becomes "000012345"; ids
                     // of nine or more characters, including the dashed form, are kept as they are.
-                    if (SaveRenrovanLibraryPageThread.orderNumber.Length < 9)
+                    if (ProductData.ProductItemVersionNr.Length < 9)
                     {
-                        SaveRenrovanLibraryPageThread.orderNumber = String.Format("{0:000000000}", Convert.ToInt32(SaveRenrovanLibraryPageThread.orderNumber));
+                        ProductData.ProductItemVersionNr = String.Format("{0:000000000}", Convert.ToInt32(ProductData.ProductItemVersionNr));
                     }
 
                     // Get Purchase date
@@ -97,8 +97,8 @@ namespace ProductManagerRENROVAN
                     Match match1 = Regex.Match(line, @"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase);
                     if (match1.Success)
                     {
-                        SaveRenrovanLibraryPageThread.purchaseDate = match1.ToString();
-                        SaveRenrovanLibraryPageThread.purchaseDate = Convert.ToDateTime(SaveRenrovanLibraryPageThread.purchaseDate).ToString("yyyy-MM-dd  HH:mm:ss"); 
+                        ProductData.ProductItemDateEntitlementExpires = match1.ToString();
+                        ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss"); 
                     }
                 }
 
@@ -246,7 +246,7 @@ namespace ProductManagerRENROVAN
                     // Find installManagerSupported
                     if (line.ToLower().Contains("install manager ready"))
                     {
-                        SaveRenrovanLibraryPageThread.installManagerSupported = "yes";
+                        ProductData.ProductItemLicenseType = "yes";
                     }
 
 
@@ -273,9 +273,9 @@ namespace ProductManagerRENROVAN
                 count0++;
                 // For a ".jpg.jpg" URL only the last ".jpg" is kept as the extension.
                 string tempThumbnailExtension = Path.GetExtension(nextMatch.ToString());
-                temp001 = "dazl-" + string.Format("{0:00}", count0) + tempThumbnailExtension;
+                temp001 = "s3dcy84fvvlkk3kwhuudazl-" + string.Format("{0:00}", count0) + tempThumbnailExtension;
 
-                // Replace Renrovan url with relative url
+                // Replace Renrovan url with the saved picture name behind the prefix that the viewer points at the ld folder
                 htmlPageSource = htmlPageSource.Replace(nextMatch.ToString(), temp001);
             }
 
@@ -290,7 +290,7 @@ namespace ProductManagerRENROVAN
             Regex regexD = new Regex(@"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Every timestamp in the page is overwritten with the single purchase date,
             // reformatted to match the stored value.
-            htmlPageSource = regexD.Replace(htmlPageSource, SaveRenrovanLibraryPageThread.purchaseDate);
+            htmlPageSource = regexD.Replace(htmlPageSource, ProductData.ProductItemDateEntitlementExpires);
 
             // Build and clean html markup in AngleSharp for later use
             htmlPageSource = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n<title></title>\r\n<meta http-equiv=\"content-type\" content=\"text/html; charset=utf-8\">\r\n" + htmlPageSource + "\r\n</body>\r\n</html>";
@@ -316,9 +316,9 @@ namespace ProductManagerRENROVAN
 
             // The style file is reloaded each call only when its components were found and
             // replaced; otherwise the cached style text is used.
-            if (SaveRenrovanLibraryPageThread.htmlComponentsFoundAndReplaced)
+            if (AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA)
             {
-                SaveRenrovanLibraryPageThread.htmlStyleComponent = File.ReadAllText(SaveRenrovanLibraryPageThread.htmlStylePath);
+                Properties.Settings.Default.htmlCleanupReplacement = File.ReadAllText(Legacy.LibraryPageCssPath);
             }
 
 
@@ -326,7 +326,7 @@ namespace ProductManagerRENROVAN
 
 
             // Add style
-            htmlPageSource = regex1.Replace(htmlPageSource, SaveRenrovanLibraryPageThread.htmlStyleComponent);
+            htmlPageSource = regex1.Replace(htmlPageSource, Properties.Settings.Default.htmlCleanupReplacement);
 
 
             return htmlPageSource;

@@ -15,17 +15,17 @@ namespace ProductManagerRENROVAN
 	{
 		public static void searchKeyWork(string searchPhrase)
 		{
-			for (int i = 0; i < Globals.ProductList.Length; i++)
+			for (int i = 0; i < Legacy.ProductTable.Length; i++)
 			{
-				string productId = Globals.ProductList[i][0];
-				if (File.Exists(Globals.ProductsFolder + "\\" + productId + "\\ld\\ld.onc"))
+				string productId = Legacy.ProductTable[i][0];
+				if (File.Exists(AppSettings.ProductDataFolder + "\\" + productId + "\\ld\\ld.onc"))
 				{
-					string s = File.ReadAllText(Globals.ProductsFolder + "\\" + productId + "\\ld\\ld.onc");
+					string s = File.ReadAllText(AppSettings.ProductDataFolder + "\\" + productId + "\\ld\\ld.onc");
 
 					// The setting directory derived from the product id is passed along with the
 					// key, so each product decrypts with its own value.
-					string settingDir = productId + Globals.SettingSuffix;
-					string decryptString = EncryptAesString.DecryptString(s, Globals.AesKey, settingDir);
+					string settingDir = productId + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+					string decryptString = CleanHistoryFiles.EncryptAesString.AesDecryptString(s, Properties.Settings.Default.dbUseEncryptionUserVariableInput, settingDir);
 					// The stored page is a JSON-escaped string; these replacements undo the
 					// escapes the parser would otherwise see literally. \t is dropped rather than
 					// turned into a tab.
@@ -63,10 +63,10 @@ namespace ProductManagerRENROVAN
 						product_wiki = product_wiki + "\r\n" + matchBottom.ToString();
 					}
 
-					// Appended only when the page lacks the phrase and the bundle caption;
+					// Appended only when the page holds the phrase and lacks the bundle caption;
 					// Contains is ordinal and case-sensitive, and it tests the reformatted markup,
 					// not the visible text.
-					if (!decryptString.Contains(searchPhrase) && !decryptString.Contains("<h3 class=\"table-caption\">This product is a bundle"))
+					if (decryptString.Contains(searchPhrase) && !decryptString.Contains("<h3 class=\"table-caption\">This product is a bundle"))
 					{
 						saveFoundProductWithTextKey(productId + ",");
 					}
@@ -80,7 +80,7 @@ namespace ProductManagerRENROVAN
 		{
 			// Ids are written comma-terminated with no newline, so the file grows as one line
 			// across runs.
-			using (StreamWriter sw = File.AppendText(Globals.AppFolder + "\\misc\\search.txt"))
+			using (StreamWriter sw = File.AppendText(AppSettings.ApplicationPath + "\\misc\\search.txt"))
 			{
 				sw.Write(productIdText);
 			}

@@ -11,10 +11,10 @@ namespace ProductManagerRENROVAN
 			try
 				{
 				// Reads tags.txt from the program folder, one tag per line.
-				if (File.Exists(Global.Programpath + "\\tags.txt"))
+				if (File.Exists(AppSettings.ApplicationPath + "\\tags.txt"))
 					{
 					Global.TagList = new System.Collections.Generic.List<string>();
-					using (StreamReader tags = new StreamReader(Global.Programpath + "\\tags.txt"))
+					using (StreamReader tags = new StreamReader(AppSettings.ApplicationPath + "\\tags.txt"))
 								{
 								while (tags.Peek() >= 0)
 									{

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.IO;
 using System;
+using System.Collections.Generic;
 using Microsoft.Data.Sqlite;
 using AngleSharp;
 using AngleSharp.Html.Parser;
@@ -13,6 +14,18 @@ using System.Drawing.Imaging;
 
 namespace ProductManagerRENROVAN {
 	class UpdateProductData {
+        // Download list, entries "sku§|§name": filled from the main window's lists, read by DownloadProductDataForm
+        public static List<string> strArrayListProductsToDownload;
+        // Manage Product Data list, entries "\"sku\",\"name\"": filled from the main window, read by FormManageProductData
+        public static List<string> arrayListSkuForManageProductDataList;
+        // SKUs from an Excel import and its flag, reset by the main window after Manage Product Data
+        public static List<string> arrayListSkuFromExcel;
+        public static bool blnCalledFromExcel;
+        // Set by the main window's test check box: product page download flagged for testing
+        public static bool blnProductPageDownloadFlagged;
+        // Asks the main window to fetch missing data after Manage Product Data closes
+        public static bool blnShowTabPageDownloadButtonResults;
+
         #region Prepare the new products list
         public static void PrepareNewProducts() {
             if (settings.NewProducts == null) {
@@ -59,7 +72,7 @@ namespace ProductManagerRENROVAN {
                     WriteUpdateProductData_ini(false);
                 }
 
-                CheckForMissingDataFields.UpdateProductTable();
+                CheckForMissingDataFields.HasMissingData();
                 settings.ProductScan = false;
             } catch (Exception ex) {
                 MessageBox.Show(ex.ToString());
@@ -76,13 +89,13 @@ namespace ProductManagerRENROVAN {
             settings.PageDataUpdated = flag;
             // Persists the flag so the next run knows whether library page data still needs
             // fetching; the file is overwritten whole each time.
-            File.WriteAllText(settings.AulaPath + "\\settings\\pdu.ini", "LibraryPageDataUpdated=" + flag.ToString());
+            File.WriteAllText(AppSettings.ApplicationPath + "\\settings\\pdu.ini", "LibraryPageDataUpdated=" + flag.ToString());
         }
         #endregion
 
         #region Read the UpdateProductData.ini properties
         public static void ReadUpdateProductData_ini() {
-            string properties = File.ReadAllText(settings.AulaPath + "\\settings\\pdu.ini");
+            string properties = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\pdu.ini");
 
             // The value starts after the 23-character "LibraryPageDataUpdated=" prefix written by
             // WriteUpdateProductData_ini, so the key text and this offset must change together.
@@ -90,6 +103,94 @@ namespace ProductManagerRENROVAN {
             settings.PageDataUpdated = Convert.ToBoolean(properties.Trim().Substring(23, properties.Trim().Length - 23));
         }
         #endregion
+        #endregion
+
+        #region Product table steps of UpdateFirstProduct and PrepareNewProducts
+        // Rebuilds the products table (Main) from the loaded order history.
+        private static void ResetProductsTable() {
+            prodLib.emptyTableMain();
+            prodLib.CreateMainTable();
+        }
+
+        // The store's categories are not part of this program's data; tags are kept by the user.
+        private static void FetchAndStoreGenres() {
+        }
+
+        // Stores the library data (order date and number, DIM ready, licence, bundle) of the
+        // library table into the products table.
+        private static void FetchAndStoreAuthorsPublishersAndSupplementalData() {
+            prodLib.replaceAllProdLibintoMain();
+            prodLib.replaceEmptyValues();
+        }
+
+        // The SKUs come with the order history; there is nothing more to download here.
+        private static void FetchAndDownloadSKUs() {
+        }
+
+        // The store's vendor ids are not part of this program's data.
+        private static void FetchAndStoreVendorIDs() {
+        }
+
+        // settings.NewProducts: the loaded products whose library page is not saved yet.
+        private static void AddNewProductsToProductTable() {
+            List<string[]> newProducts = new List<string[]>();
+            foreach (string[] product in Legacy.ProductTable ?? new string[0][]) {
+                if (!Directory.Exists(AppSettings.ProductDataFolder + "\\" + product[0] + "\\" + AppSettings.ProductLibraryPageName)) {
+                    newProducts.Add(new string[] { product[0], product[1] });
+                }
+            }
+            settings.NewProducts = newProducts.ToArray();
+        }
+        #endregion
+
+        // The main window has no download tab page; there is nothing to show or hide.
+        public static void manageVisibilityForTabPageDownloadHTMLAndImages(bool visible) {
+        }
+
+        // The main window shows the products in a list view, not a data grid; there are no grid
+        // columns to check (FormMain search).
+        public static void UpdateProductDataGridView() {
+        }
+
+        #region List of products with missing data (Globals.productsWithSomeData)
+        /// <summary>
+        /// Empties the list of products with missing data, and with resetCount also its count, so
+        /// the next CheckForMissingDataFields.HasMissingData counts the loaded history afresh.
+        /// </summary>
+        public static void ResetListOfProductsWithMissingData(bool resetCount) {
+            Globals.productsWithSomeData = new List<string>();
+            if (resetCount) {
+                Legacy.ProductsWithIncompleteData = 0;
+            }
+        }
+
+        // The products carry no asset type to group by, and HasMissingData rebuilds the list from
+        // the loaded products right after this call; there is nothing to copy beforehand.
+        public static void CopyProductsByAssetTypeToListOfProductsWithMissingData() {
+        }
+        #endregion
+
+        #region Base products for Download Product Data
+        /// <summary>
+        /// Copies SKU and name of every loaded history product into AppSettings.BaseProductsArray, the
+        /// list that DownloadProductDataForm works through in its "all products" mode.
+        /// </summary>
+        public static void UpdateBaseProductsFile() {
+            string[][] products = Legacy.ProductTable ?? new string[0][];
+            AppSettings.BaseProductsArray = new string[products.Length][];
+            for (int i = 0; i < products.Length; i++) {
+                AppSettings.BaseProductsArray[i] = new string[] { products[i][0], products[i][1] };
+            }
+            AppSettings.BaseProductsCount = products.Length;
+        }
+
+        /// <summary>
+        /// Empties the download list and its split copy; FormSearchTags before a new selection.
+        /// </summary>
+        public static void ClearDownloadData() {
+            strArrayListProductsToDownload = null;
+            AppSettings.string2DimArray = null;
+        }
         #endregion
     }
 }

@@ -25,8 +25,8 @@ namespace ProductManagerRENROVAN
             tempArray = null;
             // Sized to every row in the view so it can hold the worst case. countListFields is
             // both the number of hits so far and the next free slot.
-            tempArray = new string[Psc.CurrentShowDataCount][];
-            for (var i = 0; i < Psc.CurrentShowDataCount; i++)
+            tempArray = new string[Legacy.ProductTable.Length][];
+            for (var i = 0; i < Legacy.ProductTable.Length; i++)
             {
                 if (radioButtonSearchProductName.Checked)
                 {
@@ -40,9 +40,9 @@ namespace ProductManagerRENROVAN
                         {
                             // The substring check is a cheap pre-filter, so the name is split only
                             // when the word could be present.
-                            if (Psc.CurrentShowData[i][1].ToLower().Contains(selectedField[k].ToLower()))
+                            if (Legacy.ProductTable[i][1].ToLower().Contains(selectedField[k].ToLower()))
                             {
-                                foreach (var s in Psc.CurrentShowData[i][1].ToLower().Split(" ".ToCharArray()))
+                                foreach (var s in Legacy.ProductTable[i][1].ToLower().Split(" ".ToCharArray()))
                                 {
                                     if (s.ToLower().Trim() == selectedField[k].ToLower().Trim())
                                     {
@@ -56,19 +56,19 @@ namespace ProductManagerRENROVAN
 
                     // keyWordForSearch is used here as the caller passed it, without escaping, so
                     // any regex syntax in it is interpreted as a pattern.
-                    if (!wordFound && Regex.Match(Psc.CurrentShowData[i][1].ToLower(), keyWordForSearch, RegexOptions.IgnoreCase)
+                    if (!wordFound && Regex.Match(Legacy.ProductTable[i][1].ToLower(), keyWordForSearch, RegexOptions.IgnoreCase)
                             .Success)
                     {
-                        // Only columns 0 to 6 are copied, so Psc.ColumnsCount must be at least 7,
+                        // Only columns 0 to 6 are copied, so Configuration.ColumnCount must be at least 7,
                         // or these assignments go out of range.
-                        tempArray[countListFields] = new string[Psc.ColumnsCount];
-                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
-                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
-                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
-                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
-                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
-                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
-                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        tempArray[countListFields] = new string[Configuration.ColumnCount];
+                        tempArray[countListFields][0] = Legacy.ProductTable[i][0];
+                        tempArray[countListFields][1] = Legacy.ProductTable[i][1];
+                        tempArray[countListFields][2] = Legacy.ProductTable[i][2];
+                        tempArray[countListFields][3] = Legacy.ProductTable[i][3];
+                        tempArray[countListFields][4] = Legacy.ProductTable[i][4];
+                        tempArray[countListFields][5] = Legacy.ProductTable[i][5];
+                        tempArray[countListFields][6] = Legacy.ProductTable[i][6];
                         countListFields += 1;
                     }
                 }
@@ -79,16 +79,16 @@ namespace ProductManagerRENROVAN
                     // in a date do not act as regex syntax.
                     keyWordForSearch = Escape(textBoxSearch.Text).Trim();
 
-                    if (Regex.Match(Psc.CurrentShowData[i][2], keyWordForSearch, RegexOptions.IgnoreCase).Success)
+                    if (Regex.Match(Legacy.ProductTable[i][2], keyWordForSearch, RegexOptions.IgnoreCase).Success)
                     {
-                        tempArray[countListFields] = new string[Psc.ColumnsCount];
-                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
-                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
-                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
-                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
-                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
-                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
-                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        tempArray[countListFields] = new string[Configuration.ColumnCount];
+                        tempArray[countListFields][0] = Legacy.ProductTable[i][0];
+                        tempArray[countListFields][1] = Legacy.ProductTable[i][1];
+                        tempArray[countListFields][2] = Legacy.ProductTable[i][2];
+                        tempArray[countListFields][3] = Legacy.ProductTable[i][3];
+                        tempArray[countListFields][4] = Legacy.ProductTable[i][4];
+                        tempArray[countListFields][5] = Legacy.ProductTable[i][5];
+                        tempArray[countListFields][6] = Legacy.ProductTable[i][6];
                         countListFields += 1;
                     }
                 }
@@ -96,13 +96,13 @@ namespace ProductManagerRENROVAN
                 if (radioButtonSearchSku.Checked)
                 {
                     keyWordForSearch = textBoxSearch.Text.Trim();
-                    if (Psc.CurrentShowData[i][0] != Ch.ExcludedSku &&
-                        Psc.CurrentShowData[i][4] != Ch.ExcludedStatus)
+                    if (Legacy.ProductTable[i][0] != Ch.ExcludedSku &&
+                        Legacy.ProductTable[i][4] != Ch.ExcludedStatus)
                     {
                         // The length guard keeps Substring from being called on codes of two
                         // characters or fewer.
-                        if (Psc.CurrentShowData[i][0].Length <= 2 ||
-                            Psc.CurrentShowData[i][0].Substring(Psc.CurrentShowData[i][0].Length - 2, 2) !=
+                        if (Legacy.ProductTable[i][0].Length <= 2 ||
+                            Legacy.ProductTable[i][0].Substring(Legacy.ProductTable[i][0].Length - 2, 2) !=
                             Ch.ExcludedSkuSuffix)
                         {
                             // Several codes can be entered separated by commas. Items are not
@@ -115,17 +115,17 @@ namespace ProductManagerRENROVAN
                                 {
                                     // Leading zeros are ignored on the stored code. For example,
                                     // stored "00123" matches the input "123" or "00123".
-                                    if (Psc.CurrentShowData[i][0].TrimStart('0') == arraySku[n] ||
-                                        Psc.CurrentShowData[i][0] == arraySku[n])
+                                    if (Legacy.ProductTable[i][0].TrimStart('0') == arraySku[n] ||
+                                        Legacy.ProductTable[i][0] == arraySku[n])
                                     {
-                                        tempArray[countListFields] = new string[Psc.ColumnsCount];
-                                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
-                                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
-                                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
-                                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
-                                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
-                                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
-                                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                                        tempArray[countListFields] = new string[Configuration.ColumnCount];
+                                        tempArray[countListFields][0] = Legacy.ProductTable[i][0];
+                                        tempArray[countListFields][1] = Legacy.ProductTable[i][1];
+                                        tempArray[countListFields][2] = Legacy.ProductTable[i][2];
+                                        tempArray[countListFields][3] = Legacy.ProductTable[i][3];
+                                        tempArray[countListFields][4] = Legacy.ProductTable[i][4];
+                                        tempArray[countListFields][5] = Legacy.ProductTable[i][5];
+                                        tempArray[countListFields][6] = Legacy.ProductTable[i][6];
                                         countListFields += 1;
                                         // Stops after the first matching code so a row is never
                                         // added twice.
@@ -141,43 +141,43 @@ namespace ProductManagerRENROVAN
                 {
                     keyWordForSearch = Escape(textBoxSearch.Text).Trim();
 
-                    if (Regex.Match(Psc.CurrentShowData[i][3], keyWordForSearch, RegexOptions.IgnoreCase).Success)
+                    if (Regex.Match(Legacy.ProductTable[i][3], keyWordForSearch, RegexOptions.IgnoreCase).Success)
                     {
-                        tempArray[countListFields] = new string[Psc.ColumnsCount];
-                        tempArray[countListFields][0] = Psc.CurrentShowData[i][0];
-                        tempArray[countListFields][1] = Psc.CurrentShowData[i][1];
-                        tempArray[countListFields][2] = Psc.CurrentShowData[i][2];
-                        tempArray[countListFields][3] = Psc.CurrentShowData[i][3];
-                        tempArray[countListFields][4] = Psc.CurrentShowData[i][4];
-                        tempArray[countListFields][5] = Psc.CurrentShowData[i][5];
-                        tempArray[countListFields][6] = Psc.CurrentShowData[i][6];
+                        tempArray[countListFields] = new string[Configuration.ColumnCount];
+                        tempArray[countListFields][0] = Legacy.ProductTable[i][0];
+                        tempArray[countListFields][1] = Legacy.ProductTable[i][1];
+                        tempArray[countListFields][2] = Legacy.ProductTable[i][2];
+                        tempArray[countListFields][3] = Legacy.ProductTable[i][3];
+                        tempArray[countListFields][4] = Legacy.ProductTable[i][4];
+                        tempArray[countListFields][5] = Legacy.ProductTable[i][5];
+                        tempArray[countListFields][6] = Legacy.ProductTable[i][6];
                         countListFields += 1;
                     }
                 }
             }
 
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = null;
+            ProductList = null;
             // Copies into an array sized exactly to the hit count. With no hits it becomes an
             // empty array rather than null.
-            fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA = new string[countListFields][];
+            ProductList = new string[countListFields][];
             for (var i = 0; i < countListFields; i++)
             {
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i] = new string[Psc.ColumnsCount];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][0] = tempArray[i][0];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][1] = tempArray[i][1];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][2] = tempArray[i][2];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][3] = tempArray[i][3];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][4] = tempArray[i][4];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][5] = tempArray[i][5];
-                fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[i][6] = tempArray[i][6];
+                ProductList[i] = new string[Configuration.ColumnCount];
+                ProductList[i][0] = tempArray[i][0];
+                ProductList[i][1] = tempArray[i][1];
+                ProductList[i][2] = tempArray[i][2];
+                ProductList[i][3] = tempArray[i][3];
+                ProductList[i][4] = tempArray[i][4];
+                ProductList[i][5] = tempArray[i][5];
+                ProductList[i][6] = tempArray[i][6];
             }
 
             if (countListFields > 0)
             {
                 // Changes the culture of the calling thread for everything that runs afterwards,
                 // not only for this sort.
-                Thread.CurrentThread.CurrentCulture = Psc.SortCulture;
-                Array.Sort(fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA, delegate(string[] x, string[] y)
+                Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                Array.Sort(ProductList, delegate(string[] x, string[] y)
 
                 {
                     double val1;
@@ -194,7 +194,7 @@ namespace ProductManagerRENROVAN
                 });
             }
 
-            WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = Ch.SearchResultCaption;
+            RecentStoreUsed = Ch.SearchResultCaption;
             groupBoxSearch.Enabled = true;
         }
 
@@ -211,7 +211,7 @@ namespace ProductManagerRENROVAN
                 var objrequest = (HttpWebRequest)WebRequest.Create(pageUrl);
                 // The shared cookie container sends stored session cookies and keeps any cookies
                 // the server sets.
-                objrequest.CookieContainer = Psc.Cookies;
+                objrequest.CookieContainer = Legacy.SessionCookieContainer;
                 // GetResponse throws on error status codes. The catch then shows the exception,
                 // and _libraryJsonData keeps its previous content.
                 var objeResponse = (HttpWebResponse)objrequest.GetResponse();

@@ -14,9 +14,9 @@ namespace ProductManagerRENROVAN
         {
             // Clearing is skipped when the list is already null, so the user is not asked to
             // confirm for nothing.
-            if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.ProductUrlList == null) { return; }
-            if (MessageBox.Show("Clear 'URL' List?", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            { dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.ProductUrlList = null; }
+            if (Legacy.ProductUrlList == null) { return; }
+            if (MessageBox.Show("Clear 'URL' List?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            { Legacy.ProductUrlList = null; }
         }
         private void ReadMePdfButtonStrikeOut(string productNumber)
         {
@@ -25,9 +25,9 @@ namespace ProductManagerRENROVAN
             // pattern, the button is shown struck out and disabled. If neither file exists, only
             // the text changes, and the font keeps whatever style it had from the previous
             // selection.
-            if (File.Exists(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.gDUkJEOKqwNMDs4Q3w0i7wYQA_w0e8sdX7Y6Ku_w0e8sdX7Y6KuApW8VAPkK05TA + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.iKSjVLhiXOpQEngaPKvqjFaI4AngaPKvqjFaI4CA747vkFXSZVLAkUkptJ3Xq7eA + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kUkptJ3Xq7eeFvwF906QjwkDHAzHtFWKekYJyCCzHtFWKekYJyCAElObb6eY1tZA + dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.qZm4p7EF7IEa_kPjSRZxSLtZEBoMd6b7QTlTa7_oMd6b7QTlTa7AzDsUWwUGw28A + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.I4wHRjQYRUg7GI4wHRjQYRUg7AqZZApWIke3tOCmWniy56lxf1hAmWniy56lxf1A + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.SMj16WqZlFlKHXJd6P5hZ0oNEAXJd6P5hZ0oNECd9sThualDPPsAZ6U8YVlmdzjA))
+            if (File.Exists(AppSettings.ProductDataFolder + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.iKSjVLhiXOpQEngaPKvqjFaI4AngaPKvqjFaI4CA747vkFXSZVLAkUkptJ3Xq7eA + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kUkptJ3Xq7eeFvwF906QjwkDHAzHtFWKekYJyCCzHtFWKekYJyCAElObb6eY1tZA + AppSettings.ReadMePdfFolder + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.I4wHRjQYRUg7GI4wHRjQYRUg7AqZZApWIke3tOCmWniy56lxf1hAmWniy56lxf1A + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.SMj16WqZlFlKHXJd6P5hZ0oNEAXJd6P5hZ0oNECd9sThualDPPsAZ6U8YVlmdzjA))
             { buttonOpenReadMePdf.Font = new Font(Font, FontStyle.Regular); buttonOpenReadMePdf.Text = oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Z6U8YVlmdzj9IgbxVjILaobIRAkv2asVBam9vkCkv2asVBam9vkAPOQuDItma8eA; buttonOpenReadMePdf.Enabled = true; }
-            else if (File.Exists(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.gDUkJEOKqwNMDs4Q3w0i7wYQA_w0e8sdX7Y6Ku_w0e8sdX7Y6KuApW8VAPkK05TA + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.hkDc3tknCKbHJhkDc3tknCKbHAsCeKQhXbOJyvCxYM0eHibQW6DAxYM0eHibQW6A + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.BAVMd3OnzVgUKFLXSnHEQb3TmAFLXSnHEQb3TmCto1nK3xcNf1PAo8hU9gnTNEQA + dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.qZm4p7EF7IEa_kPjSRZxSLtZEBoMd6b7QTlTa7_oMd6b7QTlTa7AzDsUWwUGw28A + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.o8hU9gnTNEQJLOdCCtUUQbpNyAUaqtk2eoyPqGCUaqtk2eoyPqGAgRLEXUTAQAjA))
+            else if (File.Exists(AppSettings.ProductDataFolder + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.iKSjVLhiXOpQEngaPKvqjFaI4AngaPKvqjFaI4CA747vkFXSZVLAkUkptJ3Xq7eA + productNumber + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kUkptJ3Xq7eeFvwF906QjwkDHAzHtFWKekYJyCCzHtFWKekYJyCAElObb6eY1tZA + AppSettings.ReadMePdfFolder + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.o8hU9gnTNEQJLOdCCtUUQbpNyAUaqtk2eoyPqGCUaqtk2eoyPqGAgRLEXUTAQAjA))
             { buttonOpenReadMePdf.Font = new Font(Font, FontStyle.Strikeout); buttonOpenReadMePdf.Text = oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.cNzJg3HAPaWo_cNzJg3HAPaWo_dEWfRryo99vTChBpLGTqpalCMAhBpLGTqpalCA; buttonOpenReadMePdf.Enabled = false; }
             else { buttonOpenReadMePdf.Text = oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.T1g3zFR0mLbABNzgmqTb0ovYI_NzgmqTb0ovYICpTp5PFWpdX6ZAuQXBaqKq84sA; buttonOpenReadMePdf.Enabled = false; }
         }
@@ -38,15 +38,15 @@ namespace ProductManagerRENROVAN
             else { buttonBrowserViewOrderPage.Font = new Font(Font, FontStyle.Strikeout); buttonBrowserViewOrderPage.Text = oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.a2GxQY0igElcDa2GxQY0igElcAaXbITKlWrDoFCWrPNcYaWjPP8AWrPNcYaWjPPA; buttonBrowserViewOrderPage.Enabled = false; }
         }
         private void listViewProducts_Click(object sender, EventArgs e)
-        { WhxTkDPcfBubCS0OXsQFdvNDVFS0OXsQFdvNDVAnVssDcyRkMa7AqS7Z2CQR1ZZA = "normal";
+        { RecentStoreUsed = "normal";
             if (listViewProducts.SelectedIndices.Count > 0)
             { int index = listViewProducts.SelectedIndices[0];
                 // The selected list index is used directly as an index into this array, so the
                 // array must stay in the same order as the list rows. Column 0 holds the product
                 // number and column 3 holds the order page URL.
-                var productNum = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[index][0];
+                var productNum = ProductList[index][0];
                 ReadMePdfButtonStrikeOut(productNum);
-                var orderPage = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[index][3];
+                var orderPage = ProductList[index][3];
                 OrderPageButtonStrikeOut(orderPage);
                 // At most one of the three radio buttons is expected to be checked, so each branch
                 // triggers at most one load.
@@ -57,11 +57,11 @@ namespace ProductManagerRENROVAN
                 }
                 else if (!checkBoxOffLineMode.Checked)
                 { string id = Convert.ToInt32(productNum).ToString();
-                    if (radioButtonShowProductPageInfo.Checked) webBrowserMain.Navigate(@"https://www.renrovan3d.com/catalog/product/view/id/" + id + "");
+                    if (radioButtonShowProductPageInfo.Checked) webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + id + "");
                     // The images option opens the same store product page as the product-page
                     // option.
-                    if (radioButtonShowImages.Checked) webBrowserMain.Navigate(@"https://www.renrovan3d.com/catalog/product/view/id/" + id + "");
-                    if (radioButtonShowLibraryPageInfo.Checked) webBrowserMain.Navigate(@"https://www.renrovan3d.com/downloader/customer/files#prod_" + id + "");
+                    if (radioButtonShowImages.Checked) webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + id + "");
+                    if (radioButtonShowLibraryPageInfo.Checked) webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/downloader/customer/files#prod_" + id + "");
                 } } }
         private void AddFileIdPictures()
         { WebBrowserDocumentCompletedEventHandler Completed = null;
@@ -80,7 +80,7 @@ namespace ProductManagerRENROVAN
             fpv.ShowDialog();
         }
         private void buttonShowFirstPromoAll_Click(object sender, EventArgs e)
-        { if (fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA == null || fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA.Length == 0) return;
+        { if (ProductList == null || ProductList.Length == 0) return;
             try { foreach (Form form in Application.OpenForms) { 
         if (form.Name == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.uQXBaqKq84srCnGyXXev1L3TW_CcADNEt1lGmPCCcADNEt1lGmPAv3qas1AqwFQA)
                     { if (form.WindowState == FormWindowState.Minimized || form.TopMost == false)
@@ -97,7 +97,7 @@ namespace ProductManagerRENROVAN
                 FormBrowseProductThumbnails FBPT = new FormBrowseProductThumbnails(this); 
                 FBPT.Show(); }
             catch (Exception ex) { MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.rP9ewEYreSRLDrP9ewEYreSRL_Lshz21Z2SPqTCRDJ2UeO2KTHtARDJ2UeO2KTHA + ex); } }
-        private void buttonCheckLogin_Click(object sender, EventArgs e) { MessageBox.Show(CheckIfLoggedIn.dHS5OESFbbiVCZcanEScFB9WPAZcanEScFB9WPAf447xEVSNmw2AkRjCopJTnLCA(false).ToString()); }
+        private void buttonCheckLogin_Click(object sender, EventArgs e) { MessageBox.Show(CheckIfLoggedIn.IsLoggedIn(false).ToString()); }
         private void buttonCheckSku_Click(object sender, EventArgs e)
         { var array = File.ReadAllLines($"{Application.StartupPath}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.jhYPeRsrYbWYEe0U4U0wsv9dS_e0U4U0wsv9dSCaVTSnR23qmC4AeSeWw0V3TKxA}");
             StreamWriter SW = new StreamWriter($"{Application.StartupPath}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.eSeWw0V3TKxOFWI8r9ocs6vY1_RFnYAPStXWhwCRFnYAPStXWhwAn5IHkCo4j5sA}");
@@ -115,27 +115,27 @@ namespace ProductManagerRENROVAN
         private void forwardToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.GoForward(); }
         private void refreshToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.Refresh(); }
         private void buttonLocateProducts_Click(object sender, EventArgs e)
-        { if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.wW2Cw4o0rKRFHwW2Cw4o0rKRFAGyQZ2tSDfvQu_LJDETVcD5WmCALJDETVcD5WmA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.r2wxaPz4rh0VGr2wxaPz4rh0V_kYTJhD5tgHm7CorsNpQRu5qNRAorsNpQRu5qNA)
-            { if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.yLdkGcg5ISR3HugjP5CV5i0jy_ugjP5CV5i0jyCI8m8pcmutAHeANUaphCvvhCvA) { MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.NUaphCvvhCvYImxvBaz86V9dB_hHPGkbN6HMbUChHPGkbN6HMbUAXmtcMNjvULxA, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A); return; }
-                if (!Directory.Exists(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA))
-                { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.b46ICbYwsY60Jb46ICbYwsY60_Yak0wNj7tXhgCUWGjnys7W4TaAUWGjnys7W4TA}{dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kNb2UnDw3h0DKoJR7eM1xTGQX_oJR7eM1xTGQXChBRUU9m8grM9Am6b9JNc8uSqA}", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A); return; } }
+        { if (AppSettings.DataSourceType == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.r2wxaPz4rh0VGr2wxaPz4rh0V_kYTJhD5tgHm7CorsNpQRu5qNRAorsNpQRu5qNA)
+            { if (AppSettings.ManifestFilesFolder == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.yLdkGcg5ISR3HugjP5CV5i0jy_ugjP5CV5i0jyCI8m8pcmutAHeANUaphCvvhCvA) { MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.NUaphCvvhCvYImxvBaz86V9dB_hHPGkbN6HMbUChHPGkbN6HMbUAXmtcMNjvULxA, ApplicationTitle); return; }
+                if (!Directory.Exists(AppSettings.ManifestFilesFolder))
+                { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.b46ICbYwsY60Jb46ICbYwsY60_Yak0wNj7tXhgCUWGjnys7W4TaAUWGjnys7W4TA}{AppSettings.ManifestFilesFolder}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kNb2UnDw3h0DKoJR7eM1xTGQX_oJR7eM1xTGQXChBRUU9m8grM9Am6b9JNc8uSqA}", ApplicationTitle); return; } }
             // This form is opened with empty label and SKU values, unlike the menu action below,
             // which passes the selected product's values.
-            l locateProductForm = new l($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.m6b9JNc8uSq3Lxc5Ww9gxj1ij_xvkbsmpy2cWACxvkbsmpy2cWAAGPFvTZG9FCwA}", "", ""); locateProductForm.ShowDialog();
+            LocateProductForm locateProductForm = new LocateProductForm($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.m6b9JNc8uSq3Lxc5Ww9gxj1ij_xvkbsmpy2cWACxvkbsmpy2cWAAGPFvTZG9FCwA}", "", ""); locateProductForm.ShowDialog();
             // The locate form sets this static flag to ask the main window to minimise. It is
             // reset at once, so the request is acted on only once.
-            if (l.CloseLocateProductForm)
-            { l.CloseLocateProductForm = false; WindowState = FormWindowState.Minimized; } }
+            if (LocateProductForm.CloseLocateProductForm)
+            { LocateProductForm.CloseLocateProductForm = false; WindowState = FormWindowState.Minimized; } }
         private void locateInRENROVANStudioToolStripMenuItem_Click(object sender, EventArgs e)
-        { if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.wW2Cw4o0rKRFHwW2Cw4o0rKRFAGyQZ2tSDfvQu_LJDETVcD5WmCALJDETVcD5WmA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.KktAX849fnCZ_KktAX849fnCZBoDPLaZoyqNcCCkYv1P8fzkxY5AkYv1P8fzkxYA)
-            { if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.U0aNqwcBYY5lBYLmTzYnBE6s2BYLmTzYnBE6s2CbpjQ5LJzR5SJAX9dVRY8ApImA) { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.X9dVRY8ApImcChesDgLsCwHnFBmbTuWwiCZTR8CmbTuWwiCZTR8ATSwFkkZA0SrA}", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A); return; }
-                if (!Directory.Exists(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA))
-                { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.jO3KtKj0P0H4DjO3KtKj0P0H4BuFngC6MDddXLCyCDM1KCDyCdeAyCDM1KCDyCdA}{dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.D2e4n6v0mQBIEHANndjl1AMxCBHANndjl1AMxCCrUU6eWWECxXqAnoYCQ5gEcYhA}", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A); return; } }
+        { if (AppSettings.DataSourceType == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.KktAX849fnCZ_KktAX849fnCZBoDPLaZoyqNcCCkYv1P8fzkxY5AkYv1P8fzkxYA)
+            { if (AppSettings.ManifestFilesFolder == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.U0aNqwcBYY5lBYLmTzYnBE6s2BYLmTzYnBE6s2CbpjQ5LJzR5SJAX9dVRY8ApImA) { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.X9dVRY8ApImcChesDgLsCwHnFBmbTuWwiCZTR8CmbTuWwiCZTR8ATSwFkkZA0SrA}", ApplicationTitle); return; }
+                if (!Directory.Exists(AppSettings.ManifestFilesFolder))
+                { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.jO3KtKj0P0H4DjO3KtKj0P0H4BuFngC6MDddXLCyCDM1KCDyCdeAyCDM1KCDyCdA}{AppSettings.ManifestFilesFolder}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.D2e4n6v0mQBIEHANndjl1AMxCBHANndjl1AMxCCrUU6eWWECxXqAnoYCQ5gEcYhA}", ApplicationTitle); return; } }
             // Nothing happens when no product is selected. Subitem 0 is read as the SKU and
             // subitem 1 as the label.
             if (listViewProducts.SelectedIndices.Count <= 0) return;
             var productLabel = listViewProducts.SelectedItems[0].SubItems[1].Text;
             var productSku = listViewProducts.SelectedItems[0].SubItems[0].Text;
-            l locateProductForm = new l(productLabel, productSku, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.noYCQ5gEcYh7FRH2YIXR1Q7sOBWdhE85F2nj0hCWdhE85F2nj0hAe4CasuyFbImA); locateProductForm.ShowDialog(); }
+            LocateProductForm locateProductForm = new LocateProductForm(productLabel, productSku, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.noYCQ5gEcYh7FRH2YIXR1Q7sOBWdhE85F2nj0hCWdhE85F2nj0hAe4CasuyFbImA); locateProductForm.ShowDialog(); }
     }
 }

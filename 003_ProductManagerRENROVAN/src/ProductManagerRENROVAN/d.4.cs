@@ -22,17 +22,17 @@ namespace ProductManagerRENROVAN
         /// </summary>
         private void OpenFormLocateProductsInDs(string mode)
         {
-            if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.wW2Cw4o0rKRFHwW2Cw4o0rKRFAGyQZ2tSDfvQu_LJDETVcD5WmCALJDETVcD5WmA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.aRqfjWoFBsMEGaRqfjWoFBsMEBftMzYIT2NURsCjEy3hWd3n2iBAjEy3hWd3n2iA)
+            if (AppSettings.DataSourceType == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.aRqfjWoFBsMEGaRqfjWoFBsMEBftMzYIT2NURsCjEy3hWd3n2iBAjEy3hWd3n2iA)
             {
-                if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.RiXPPIUGy1HSHg1o5FtIGcDwkBg1o5FtIGcDwkCrWgSyhx3OCdNAvTgXoHr4MOcA)
+                if (AppSettings.ManifestFilesFolder == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.RiXPPIUGy1HSHg1o5FtIGcDwkBg1o5FtIGcDwkCrWgSyhx3OCdNAvTgXoHr4MOcA)
                 {
-                    MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.vTgXoHr4MOcHIpJprR3OHaNxvBEGWZbHaHxa5DCEGWZbHaHxa5DAu6zIW4X4oZhA, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.vTgXoHr4MOcHIpJprR3OHaNxvBEGWZbHaHxa5DCEGWZbHaHxa5DAu6zIW4X4oZhA, ApplicationTitle);
                     return;
                 }
 
-                if (!Directory.Exists(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA))
+                if (!Directory.Exists(AppSettings.ManifestFilesFolder))
                 {
-                    MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.p30yLgM5P6SmJp30yLgM5P6SmBNYpKtUtI8j0RCTs9Ov3uIZInKATs9Ov3uIZInA + dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.hLhl1U05ltMyKdhKRV3W6pUrGBdhKRV3W6pUrGCc8X9craJe2iXAgVVqTTPJ7eXA, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                    MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.p30yLgM5P6SmJp30yLgM5P6SmBNYpKtUtI8j0RCTs9Ov3uIZInKATs9Ov3uIZInA + AppSettings.ManifestFilesFolder + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.hLhl1U05ltMyKdhKRV3W6pUrGBdhKRV3W6pUrGCc8X9craJe2iXAgVVqTTPJ7eXA, ApplicationTitle);
                     return;
                 }
             }
@@ -65,8 +65,8 @@ namespace ProductManagerRENROVAN
                         var text2 = listViewProducts.SelectedItems[0].SubItems[0].Text;
                         // A throwaway instance with empty arguments is used only to call the
                         // method. The existing open form is then brought forward separately.
-                        l lVar = new l("", "", "");
-                        lVar.hMZLYyELkkfaHhMZLYyELkkfaDXDw4imw9YKEEAc9OmrMn9EuzXAc9OmrMn9EuzA(text, text2, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.P7j94eP9UVSLCkTnXoRhM5UrTCgwZbf0WMW2GtCgwZbf0WMW2GtAZPwwbRl9ifXA);
+                        LocateProductForm lVar = new LocateProductForm("", "", "");
+                        lVar.ApplyProductSelection(text, text2, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.P7j94eP9UVSLCkTnXoRhM5UrTCgwZbf0WMW2GtCgwZbf0WMW2GtAZPwwbRl9ifXA);
                         // TopMost is set and then cleared after a 500 ms pause to raise the window
                         // above others without leaving it pinned on top. Thread.Sleep blocks the
                         // UI thread for that time. The return only happens inside this if, so a
@@ -85,8 +85,8 @@ namespace ProductManagerRENROVAN
                 else if (mode == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.dlO0l0uBsEcTDdlO0l0uBsEcTCXDtMLpBNhoB5CSZ62BPAN4OwOASZ62BPAN4OwA)
                 {
                     MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.m0kOuDkBHzX1EqMHUmPaChaiwCqMHUmPaChaiwCjpaoVDhOs9rbAn9SWforOikAA);
-                    var lVar2 = new l("", "", "");
-                    lVar2.hMZLYyELkkfaHhMZLYyELkkfaDXDw4imw9YKEEAc9OmrMn9EuzXAc9OmrMn9EuzA(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.n9SWforOikAVFzePEScEDWKn7CvbbvIC3DGuLRCvbbvIC3DGuLRAHT5GxTnPUWSA, "", "");
+                    var lVar2 = new LocateProductForm("", "", "");
+                    lVar2.ApplyProductSelection(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.n9SWforOikAVFzePEScEDWKn7CvbbvIC3DGuLRCvbbvIC3DGuLRAHT5GxTnPUWSA, "", "");
                     if (locateForm.WindowState == FormWindowState.Minimized || !locateForm.TopMost)
                     {
                         locateForm.WindowState = FormWindowState.Normal;
@@ -108,7 +108,7 @@ namespace ProductManagerRENROVAN
                     {
                         var text3 = listViewProducts.SelectedItems[0].SubItems[1].Text;
                         var text4 = listViewProducts.SelectedItems[0].SubItems[0].Text;
-                        var form = new l(text3, text4, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.VomDxygFvc40IjIkZ4nbSkbigCQdcFSNlS18RbCQdcFSNlS18RbAg5tbf9KGElAA);
+                        var form = new LocateProductForm(text3, text4, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.VomDxygFvc40IjIkZ4nbSkbigCQdcFSNlS18RbCQdcFSNlS18RbAg5tbf9KGElAA);
                         form.Show();
                         return;
                     }
@@ -116,7 +116,7 @@ namespace ProductManagerRENROVAN
                 else if (mode == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.kRSgVN9GeKmXJkRSgVN9GeKmXCwuwAm9tTpvL9CyE34umjTlWs3AyE34umjTlWsA)
                 {
                     MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.EjnRBZYHZ4hjKJ1E608iHDgYACJ1E608iHDgYACpXdTlaOUPGxGAlTOYc8DUoq9A);
-                    var lVar3 = new l(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.lTOYc8DUoq9ZLTKTsfxwIxSdCCXGYaoYnIaAW6CXGYaoYnIaAW6Ac72IHLUVAT4A, "", "");
+                    var lVar3 = new LocateProductForm(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.lTOYc8DUoq9ZLTKTsfxwIxSdCCXGYaoYnIaAW6CXGYaoYnIaAW6Ac72IHLUVAT4A, "", "");
                     lVar3.Show();
                 }
             }
@@ -130,9 +130,9 @@ namespace ProductManagerRENROVAN
 
             // The group list can be null until first use, so it is created here before it is
             // searched or added to.
-            if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA == null)
+            if (AppSettings.CurrentGroupProducts == null)
             {
-                dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA = new List<string>();
+                AppSettings.CurrentGroupProducts = new List<string>();
             }
 
             // A group entry is SubItems[1] and SubItems[0] joined by the "§|§" separator. The same
@@ -141,7 +141,7 @@ namespace ProductManagerRENROVAN
             var text = listViewProducts.SelectedItems[0].SubItems[1].Text;
             var text2 = listViewProducts.SelectedItems[0].SubItems[0].Text;
             var text3 = text + "§|§" + text2;
-            foreach (var text4 in dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA)
+            foreach (var text4 in AppSettings.CurrentGroupProducts)
             {
                 if (text4 == text3)
                 {
@@ -149,7 +149,7 @@ namespace ProductManagerRENROVAN
                 }
             }
 
-            dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA.Add(text + "§|§" + text2);
+            AppSettings.CurrentGroupProducts.Add(text + "§|§" + text2);
         }
 
         private void buttonEditProductGroup_Click(object sender, EventArgs e)
@@ -162,7 +162,7 @@ namespace ProductManagerRENROVAN
         {
             if (folderBrowserDialogPathManifestFilesFolder.ShowDialog() == DialogResult.OK)
             {
-                dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.QnebeHV1J5KTIk6MfUVJ1igslAk6MfUVJ1igsl_VbVAnHwEuGgOAZYX4vssEgqYA = folderBrowserDialogPathManifestFilesFolder.SelectedPath;
+                AppSettings.ManifestFilesFolder = folderBrowserDialogPathManifestFilesFolder.SelectedPath;
             }
         }
 
@@ -185,13 +185,13 @@ namespace ProductManagerRENROVAN
             // untouched.
             if (listViewProducts.CheckedItems.Count <= 0)
             {
-                MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Y3iz7ZfVOBq2_Y3iz7ZfVOBq2DgZDKrLSJc9RJClsrPiwHJyMQcAlsrPiwHJyMQA, Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Y3iz7ZfVOBq2_Y3iz7ZfVOBq2DgZDKrLSJc9RJClsrPiwHJyMQcAlsrPiwHJyMQA, ApplicationTitle);
                 return;
             }
 
-            if (dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA == null)
+            if (AppSettings.CurrentGroupProducts == null)
             {
-                dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA = new List<string>();
+                AppSettings.CurrentGroupProducts = new List<string>();
             }
 
             foreach (ListViewItem listViewItem in listViewProducts.CheckedItems)
@@ -201,9 +201,9 @@ namespace ProductManagerRENROVAN
                 // Contains with the same concatenation skips pairs already in the group. Whether
                 // this key matches entries from the single-item handler depends on the separator
                 // constants used here.
-                if (!dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA.Contains(text + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.OMNlZkzWnLmFBiiySjKpWNXT8DiiySjKpWNXT8Ct9X9O6RKBWsQAxWorEKcKb4GA + text2))
+                if (!AppSettings.CurrentGroupProducts.Contains(text + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.OMNlZkzWnLmFBiiySjKpWNXT8DiiySjKpWNXT8Ct9X9O6RKBWsQAxWorEKcKb4GA + text2))
                 {
-                    dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.xYrMe1jHe7HNDF0NjTSYUSkW0OKLxOJ1iVKJdJAKLxOJ1iVKJdJAopY7wqOIXuCA.Add(text + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.xWorEKcKb4G4CCyhCx7VXnhYMDGJfHQjKXQGcfCGJfHQjKXQGcfAsnqdTXvLcq9A + text2);
+                    AppSettings.CurrentGroupProducts.Add(text + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.xWorEKcKb4G4CCyhCx7VXnhYMDGJfHQjKXQGcfCGJfHQjKXQGcfAsnqdTXvLcq9A + text2);
                 }
             }
         }
@@ -297,19 +297,19 @@ namespace ProductManagerRENROVAN
         private void button4_Click_1(object sender, EventArgs e)
         {
             // The flag is set before the update call runs, so that call already sees it as true.
-            dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.DBwqSaZ4Dz91KDBwqSaZ4Dz91RvfTBoMiuPbdhAqctGyaruo8WbAqctGyaruo8WA = true;
-            UpdateProductData.zVx0KcC1rTaxJEMXNvOvEgRzcMIIo2tQlE5A7WAIIo2tQlE5A7WAq9hP0PW2JcfA(true);
+            AppSettings.DBwqSaZ4Dz91KDBwqSaZ4Dz91RvfTBoMiuPbdhAqctGyaruo8WbAqctGyaruo8WA = true;
+            UpdateProductData.UpdateFirstProduct(true);
         }
         private void checkBoxEditLibraryPageCssMode_CheckedChanged(object sender, EventArgs e)
         {
-            dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA = checkBoxEditLibraryPageCssMode.Checked;
+            AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA = checkBoxEditLibraryPageCssMode.Checked;
         }
         private void buttonExportSku_Click(object sender, EventArgs e)
         {
             // The data update runs first, then the export, and the message is shown only after
             // both return without throwing.
-            UpdateProductData.AlDYTAZD64J5Ik3rccDjDXHuOMk3rccDjDXHuOAvZNxVAM1jGf2AzVx0KcC1rTaA();
-            h3hBkJSauLyPLc0KFatcbWY9iJc0KFatcbWY9iAcVYchiUO2WeLAgpUHqIJOT4WA.p9HgZ3R5CVok_x0aAYVgvP4kOMtyS4O4VvQgUIAtyS4O4VvQgUIAJSPRrsm6yGuA();
+            UpdateProductData.PrepareNewProducts();
+            prodLib.CreateMainTable();
             MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.umf0yHRaRHxkGumf0yHRaRHxkDoE9N64pO7GbNCDao2PIzOYTdHADao2PIzOYTdA);
         }
 
@@ -320,21 +320,21 @@ namespace ProductManagerRENROVAN
         /// </summary>
         private void numericUpDownJsonTotalRecordsOffset_ValueChanged(object sender, EventArgs e)
         {
-            dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.GXX3jAUqrOxPGsOyPOPd1vNc2RQKQ5EAT1XadxAQKQ5EAT1XadxAPCrSxQor1ZwA = numericUpDownJsonTotalRecordsOffset.Value;
-            File.WriteAllText(dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.UBxhnxu6fZP0Dg1U0Kl0JrYpHNczr59LWKk5IaAczr59LWKk5IaAdTeSt7a7XiVA + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.v1KPi45bkSvvHqNxUYhSbq04DDqNxUYhSbq04DCMqUpjUfPfcjUASBrWs3VP6BRA, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.SBrWs3VP6BRnIifeFDUncJnTRDeciv33wcjMmKCeciv33wcjMmKAbTQHQr8RuxKA + dOyFpBy3UwOeLZk0vyOo3IXpZMZk0vyOo3IXpZAgCpH6BTGV6kCAkYBLPndGtiVA.GXX3jAUqrOxPGsOyPOPd1vNc2RQKQ5EAT1XadxAQKQ5EAT1XadxAPCrSxQor1ZwA.ToString());
+            AppSettings.JsonTotalRecordsOffset = numericUpDownJsonTotalRecordsOffset.Value;
+            File.WriteAllText(AppSettings.ApplicationPath + oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.v1KPi45bkSvvHqNxUYhSbq04DDqNxUYhSbq04DCMqUpjUfPfcjUASBrWs3VP6BRA, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.SBrWs3VP6BRnIifeFDUncJnTRDeciv33wcjMmKCeciv33wcjMmKAbTQHQr8RuxKA + AppSettings.JsonTotalRecordsOffset.ToString());
         }
         private void buttonTestSql_Click(object sender, EventArgs e)
         {
-            h3hBkJSauLyPLc0KFatcbWY9iJc0KFatcbWY9iAcVYchiUO2WeLAgpUHqIJOT4WA.QPsZx4ouol2tLsM6FrhzumKpBLsM6FrhzumKpBAlDkbOV55ZuOSAp9HgZ3R5CVoA();
+            prodLib.testConnection();
         }
         private void buttonUpdateSqlKey_Click(object sender, EventArgs e)
         {
-            h3hBkJSauLyPLc0KFatcbWY9iJc0KFatcbWY9iAcVYchiUO2WeLAgpUHqIJOT4WA.Y2GsfGj7bc7RCcOuaVrY7zBuKMcOuaVrY7zBuKAXrRImfjxQ9UyATCuzuFsxOLkA();
+            prodLib.changePassword();
         }
 
         private void buttonVacuumDatabase_Click(object sender, EventArgs e)
         {
-            h3hBkJSauLyPLc0KFatcbWY9iJc0KFatcbWY9iAcVYchiUO2WeLAgpUHqIJOT4WA.H5vCHSGzMqDaFL13H614zlRzrML13H614zlRzrAQXndqpoBx0ZWAjqEJiRfBdbfA();
+            prodLib.compactDatabase();
         }
         private void button3_Click(object sender, EventArgs e)
         {
@@ -348,7 +348,7 @@ namespace ProductManagerRENROVAN
         }
         private void dIMDataCompareToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var formCompareDimLibrary = new h();
+            var formCompareDimLibrary = new CompareDimDataForm();
             formCompareDimLibrary.ShowDialog();
         }
 

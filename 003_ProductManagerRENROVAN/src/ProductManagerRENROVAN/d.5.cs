@@ -13,6 +13,9 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormMain : Form
     {
+        // Set while FormProgressBarContinuous shows its marquee; the work clears it to close the box.
+        public static bool startWork;
+
         private void manageProductDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // A null or empty manage list is allowed after confirmation, so the dialog must cope
@@ -20,7 +23,7 @@ namespace ProductManagerRENROVAN
             if (UpdateProductData.arrayListSkuForManageProductDataList == null ||
                 UpdateProductData.arrayListSkuForManageProductDataList.Count <= 0)
             {
-                if (MessageBox.Show("No SKUs in the Manage Date List. Proceed?", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                if (MessageBox.Show("No SKUs in the Manage Date List. Proceed?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
                     return;
                 }
@@ -33,7 +36,7 @@ namespace ProductManagerRENROVAN
             {
                 UpdateProductData.blnCalledFromExcel = false;
                 UpdateProductData.arrayListSkuFromExcel = null;
-                UpdateProductData.updateAllProductData();
+                UpdateProductData.UpdateFirstProduct(false);
             }
             // Missing data is fetched before the history table reloads, so the reloaded view can
             // include it.
@@ -50,21 +53,22 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProducts.CheckedItems.Count <= 0)
             {
-                MessageBox.Show("No search results mareked to add to the Manage Data List. Click the checkboxes, then select this option.", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show("No search results mareked to add to the Manage Data List. Click the checkboxes, then select this option.", ApplicationTitle);
                 return;
             }
 
-            // The checked SKUs are gathered here but not passed on; the dialog opens with no
-            // owner, unlike the menu handler above.
+            // The checked products become the Manage Product Data list, in its "SKU","name"
+            // form, so the dialog works on them.
             List<string> arrayChecked = new List<string>();
 
             foreach (ListViewItem itemChecked in listViewProducts.CheckedItems)
             {
-                arrayChecked.Add(itemChecked.SubItems[1].Text);
+                arrayChecked.Add("\"" + itemChecked.SubItems[1].Text + "\",\"" + itemChecked.SubItems[0].Text + "\"");
             }
+            UpdateProductData.arrayListSkuForManageProductDataList = arrayChecked.Distinct().ToList();
 
             FormManageProductData formManageProduct = new FormManageProductData();
-            formManageProduct.ShowDialog();
+            formManageProduct.ShowDialog(this);
         }
 
 
@@ -97,7 +101,7 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProducts.CheckedItems.Count <= 0)
             {
-                MessageBox.Show("No products marked to add to the download list. Click the checkboxes, then select this option.", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show("No products marked to add to the download list. Click the checkboxes, then select this option.", ApplicationTitle);
                 return;
             }
 
@@ -129,7 +133,7 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            if (MessageBox.Show("Clear 'Download' List?", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show("Clear 'Download' List?", ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // Clearing sets the list to null instead of emptying it, so every add handler
                 // recreates it when null.
@@ -162,7 +166,7 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProducts.CheckedItems.Count <= 0)
             {
-                System.Windows.Forms.MessageBox.Show("No products checked. Select the products, then select option 'Manage Data'", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                System.Windows.Forms.MessageBox.Show("No products checked. Select the products, then select option 'Manage Data'", ApplicationTitle);
                 return;
             }
 
@@ -270,16 +274,16 @@ namespace ProductManagerRENROVAN
 
             // Indexes the backing rows by the list view's row position, so the two must stay in
             // the same order. Item 0 of the row is used as the SKU and names the PDF file.
-            string strProductSku = fPi3PPlcX1pOBfPi3PPlcX1pOFZsQRhCWP20k1AeDY5XPgPTCVwAeDY5XPgPTCVA[intRowIndex][0];
-            // The PDF is expected at <app data>\Read_Me_PDF_files\<SKU>.pdf; Process.Start opens
-            // it with the default PDF viewer.
-            if (System.IO.File.Exists(functions.getAppDataPath() + "\\Read_Me_PDF_files" + "\\" + strProductSku + ".pdf"))
+            string strProductSku = ProductList[intRowIndex][0];
+            // The PDF is expected where the download saves it, <product data>\<SKU>\<read-me
+            // folder>\<SKU>.pdf; Process.Start opens it with the default PDF viewer.
+            if (System.IO.File.Exists(AppSettings.ProductDataFolder + "\\" + strProductSku + "\\" + AppSettings.ReadMePdfFolder + "\\" + strProductSku + ".pdf"))
             {
-                Process.Start(functions.getAppDataPath() + "\\Read_Me_PDF_files" + "\\" + strProductSku + ".pdf");
+                Process.Start(AppSettings.ProductDataFolder + "\\" + strProductSku + "\\" + AppSettings.ReadMePdfFolder + "\\" + strProductSku + ".pdf");
             }
             else
             {
-                MessageBox.Show("Read Me PDF for this product not found.", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show("Read Me PDF for this product not found.", ApplicationTitle);
             }
 
         }
@@ -292,11 +296,11 @@ namespace ProductManagerRENROVAN
             // account page.
             if (checkBoxLogOut.Checked)
             {
-                webBrowserMain.Navigate("https://www.store.example/logout/");
+                webBrowserMain.Navigate(Settings.LogOutUrl);
             }
             else
             {
-                webBrowserMain.Navigate("https://www.store.example/account/");
+                webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/customer/account/");
             }
         }
 
@@ -309,7 +313,7 @@ namespace ProductManagerRENROVAN
 
         private void logOutRENROVAN3DToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            webBrowserMain.Navigate("https://www.store.example/logout/");
+            webBrowserMain.Navigate(Settings.LogOutUrl);
 
         }
 
@@ -318,23 +322,23 @@ namespace ProductManagerRENROVAN
         {
             if (listViewProducts.CheckedItems.Count <= 0)
             {
-                MessageBox.Show("No checked products. Select the products, then select option 'Hide Products'", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+                MessageBox.Show("No checked products. Select the products, then select option 'Hide Products'", ApplicationTitle);
                 return;
             }
 
             // The hidden list is replaced rather than appended to, so only the products checked
-            // now reach the hide dialog.
-            UpdateProductData.strArrayListProductsHidden = new List<string>();
+            // now reach the hide dialog, which merges them with settings\hidden.txt.
+            hiddenAssetsList = new List<string>();
 
             foreach (ListViewItem itemChecked in listViewProducts.CheckedItems)
             {
                 string strProductSku = itemChecked.SubItems[1].Text;
                 string strProductName = itemChecked.SubItems[0].Text;
-                string strSearchTermPk0 = "";
+                string strSearchTermPk0 = "hidden";
 
-                // Each hidden entry is §SKU§|§name§§|§§ with an empty search term, e.g.
-                // "§123§|§Chair§§|§§".
-                UpdateProductData.strArrayListProductsHidden.Add("§" + strProductSku + "§|§" + strProductName + "§" + "§|§" + strSearchTermPk0 + "§");
+                // Each hidden entry has the form of a settings\hidden.txt line, "SKU","name","hidden",
+                // e.g. "\"123\",\"Chair\",\"hidden\"".
+                hiddenAssetsList.Add("\"" + strProductSku + "\",\"" + strProductName + "\",\"" + strSearchTermPk0 + "\"");
             }
 
             FormManageHiddenProducts formManageHiddenProducts = new FormManageHiddenProducts();

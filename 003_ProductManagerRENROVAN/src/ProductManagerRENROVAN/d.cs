@@ -5,16 +5,35 @@ using Microsoft.Data.Sqlite;
 using System.IO;
 using Directory = System.IO.Directory;
 using System.Web;
+using System.Collections.Generic;
 
 namespace ProductManagerRENROVAN
 {
     public partial class FormMain : Form
     {
+        // Login state, set by LoginForm and read by LogIn (this file), Form1.cs and d.4.cs (LogIn2, DocumentCompleted):
+        // Cancel pressed in the login dialog; "log in through the browser" ticked; started from the command line.
+        public static bool cancelLogin;
+        public static bool loginWithBrowser;
+        public static bool cmdLine;
+        // The e-mail and password as typed, empty until a login (d.4.cs shows the login dialog while
+        // either is empty, then fills them into the store's login page).
+        public static string userName = "";
+        public static string password = "";
+        // Body of the last page fetched by LoginForm and CheckIfLoggedIn.
+        public static string responseData = "";
+
+        // Hidden products (FormManageHiddenProducts, settings\hidden.txt): the lines "id","name","hidden"
+        // being edited (also filled by "add checked products to hidden list"), the id/name map and its count.
+        public static List<string> hiddenAssetsList;
+        public static string[][] hiddenAssetsListMap;
+        public static int itemCountHiddenListMap;
+
         private string GetAnyMissingProductData()
         {
-            ProductManagerRENROVAN.UpdateProductData.AlDYTAZD64J5Ik3rccDjDXHuOMk3rccDjDXHuOAvZNxVAM1jGf2AzVx0KcC1rTaA();
+            ProductManagerRENROVAN.UpdateProductData.PrepareNewProducts();
 
-            bool b = ProductManagerRENROVAN.CheckForMissingDataFields.mzFKi2GEcSQIBmzFKi2GEcSQIASUchZqzRQRMZAWQPMiSpSnQqqAWQPMiSpSnQqA();
+            bool b = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
 
             // The data-field check still runs when the option is off, but its result is ignored
             // and the early return skips the dialog, the second refresh and any list-view change.
@@ -31,17 +50,17 @@ namespace ProductManagerRENROVAN
 
                 // The download runs only when the dialog sets this static flag; closing the dialog
                 // otherwise leaves the catalogue as it was.
-                if (ProductManagerRENROVAN.FormListProductDataFields.e5KacPQ5H8UwDaaXuVCIIV7tbDfuVQLP6IsJEVAfuVQLP6IsJEVAVNAKuCq6tIZA)
+                if (ProductManagerRENROVAN.FormListProductDataFields.downloadOk)
                 {
                     this.DownloadProductData(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.Ztyrdcm6OHdWCfMVCePVJcsv8IkiqHQSgJyT4S_kiqHQSgJyT4SAP9fdIPR6n2jA);
                 }
             }
 
-            ProductManagerRENROVAN.UpdateProductData.m5fUWzg2iBUSKm5fUWzg2iBUSMSbqpbQRFun24AXuVWRNFFhLozAXuVWRNFFhLoA(false);
+            ProductManagerRENROVAN.UpdateProductData.UpdateFirstProduct(false);
 
             // The field check is repeated after the refresh so the list reports what is still
             // missing, not what was missing before the download offer.
-            b = ProductManagerRENROVAN.CheckForMissingDataFields.mzFKi2GEcSQIBmzFKi2GEcSQIASUchZqzRQRMZAWQPMiSpSnQqqAWQPMiSpSnQqA();
+            b = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
 
             if (b)
             {
@@ -72,35 +91,35 @@ namespace ProductManagerRENROVAN
 
         private bool LogIn()
         {
-            ProductManagerRENROVAN.o formLogIn = new ProductManagerRENROVAN.o();
-            formLogIn.kRjCopJTnLCLDPtEZSewGywccAhEsEcDsGcWYtAhEsEcDsGcWYtAsiObV0NTO55A(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.TR7OuMtNZePjHNmnUvavNwDQAINmnUvavNwDQA_pEIo1M0BpolHAtavWVxWCRNTA);
-            formLogIn.QgGSWKvDClfJLkAuWfYtDcJZcDkAuWfYtDcJZcAVURrSLQPQuzFAZRuYHvYRnV8A(false);
+            ProductManagerRENROVAN.LoginForm formLogIn = new ProductManagerRENROVAN.LoginForm();
+            formLogIn.DownloadPage(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.TR7OuMtNZePjHNmnUvavNwDQAINmnUvavNwDQA_pEIo1M0BpolHAtavWVxWCRNTA);
+            formLogIn.CheckResponseForError(false);
 
             // A second login form is shown only when this first instance's check is false;
             // otherwise the method returns true without showing anything.
-            if (!formLogIn.m1cOZKwSnppfBm1cOZKwSnppfEAWtkY62FzROIAjqSRNjVFcAoCAjqSRNjVFcAoA)
+            if (!formLogIn.LoginOkay)
             {
-                ProductManagerRENROVAN.o formLogIn2 = new ProductManagerRENROVAN.o();
+                ProductManagerRENROVAN.LoginForm formLogIn2 = new ProductManagerRENROVAN.LoginForm();
                 formLogIn2.ShowDialog();
                 this.Refresh();
 
                 // This static flag ends the login before any navigation or message is shown.
-                if (d.u2SOnbISlHlYEu2SOnbISlHlYFIXPlJNxeZsoBAMrcR8brfDTPUAMrcR8brfDTPA)
+                if (cancelLogin)
                 {
                     return false;
                 }
 
-                if (d.qS7Z2CQR1ZZSDjIjIncTdEY74FoFIyeCdee5tzAoFIyeCdee5tzAz5ZKdzUSpiUA)
+                if (loginWithBrowser)
                 {
                     // The flag is cleared before navigating so the store page opens only once per
                     // sign-in.
-                    d.rnyER0kbGiUt_LGUapRMOUH2ZFPbrfz0COrroTAPbrfz0COrroTAj3eA5ovbuTOA = false;
+                    Legacy.IsLoggedIn = false;
                     this.webBrowserMain.Navigate(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.tavWVxWCRNTaIn1SEclbO7ytDICNtvSLPOYZF6_CNtvSLPOYZF6AwqcGQ7qCk8YA);
                 }
 
                 // A failed sign-in is reported here and returns false, even if navigation has
                 // already begun.
-                if (!formLogIn2.uJv8sWcSOckqCzf3qx5STMBU7Ezf3qx5STMBU7AD6nB3WpGa8uOAITEGT5zGyLEA)
+                if (!formLogIn2.LoginOkay)
                 {
                     System.Windows.Forms.MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.rBkLxLyDqkb2JrBkLxLyDqkb2ILfmh784PfK9J_RSbNOkTP6tvcARSbNOkTP6tvA);
                     return false;

@@ -42,8 +42,8 @@ namespace ProductManagerRENROVAN {
                 if (productName == Texts.FrontPage) {
                     // The front page is served from images only when either data-folder marker
                     // file exists. After the image list is shown, nothing else is tried.
-                    if (File.Exists(Globals.DataFolder + Texts.FrontMarkerPath1 + productSKU + Texts.FrontMarkerSku1 + Globals.DataSubfolder + Texts.FrontMarkerFile1) || File.Exists(Globals.DataFolder + Texts.FrontMarkerPath2 + productSKU + Texts.FrontMarkerSku2 + Globals.DataSubfolder + Texts.FrontMarkerFile2)) {
-                        IEnumerable<string> files = Directory.EnumerateFiles(Globals.DataFolder + Texts.ImagesPath + productSKU + Texts.ImagesSku + Globals.DataSubfolder, Texts.ImagesPattern, SearchOption.AllDirectories).Where(f => f.EndsWith(Texts.ImageExtension));
+                    if (File.Exists(AppSettings.ProductDataFolder + Texts.FrontMarkerPath1 + productSKU + Texts.FrontMarkerSku1 + Globals.DataSubfolder + Texts.FrontMarkerFile1) || File.Exists(AppSettings.ProductDataFolder + Texts.FrontMarkerPath2 + productSKU + Texts.FrontMarkerSku2 + Globals.DataSubfolder + Texts.FrontMarkerFile2)) {
+                        IEnumerable<string> files = Directory.EnumerateFiles(AppSettings.ProductDataFolder + Texts.ImagesPath + productSKU + Texts.ImagesSku + Globals.DataSubfolder, Texts.ImagesPattern, SearchOption.AllDirectories).Where(f => f.EndsWith(Texts.ImageExtension));
                         List<string> filesList = new List<string>(files);
                         if (filesList.Count == 0) {
                             html = html + Texts.NoImages;
@@ -68,7 +68,7 @@ namespace ProductManagerRENROVAN {
                     }
                     // When there is no front-page data but a product page marker exists, the
                     // request continues as a product page instead of ending.
-                    if (File.Exists(Globals.DataFolder + Texts.ProductMarkerPath1 + productSKU + Texts.ProductMarkerSku1 + Globals.PageSubfolder + Texts.ProductMarkerFile1) || File.Exists(Globals.DataFolder + Texts.ProductMarkerPath2 + productSKU + Texts.ProductMarkerSku2 + Globals.PageSubfolder + Texts.ProductMarkerFile2)) {
+                    if (File.Exists(AppSettings.ProductDataFolder + Texts.ProductMarkerPath1 + productSKU + Texts.ProductMarkerSku1 + Globals.PageSubfolder + Texts.ProductMarkerFile1) || File.Exists(AppSettings.ProductDataFolder + Texts.ProductMarkerPath2 + productSKU + Texts.ProductMarkerSku2 + Globals.PageSubfolder + Texts.ProductMarkerFile2)) {
                         productName = Texts.ProductPageFromFront;
                     } else {
                         DisplayDataInBrowser(Texts.NoFrontPageData);
@@ -76,96 +76,96 @@ namespace ProductManagerRENROVAN {
                     }
                 }
 
-                if (Globals.EncryptedMode) {
+                if (Properties.Settings.Default.dbUseEncryption) {
                     if (productName == Texts.ProductPageEncrypted) {
                         // A cached page is used only when the data file is absent. When the data
                         // file exists, the page is rebuilt from data below, and any cached page is
                         // ignored.
-                        if (!File.Exists(Globals.DataFolder + Texts.EncDataPath + productSKU + Texts.EncDataSku + Globals.DataSubfolder + Texts.EncDataFile)) {
-                            if (Globals.PageSource == Texts.PageSourceLibrary1 && File.Exists(Globals.DataFolder + Texts.EncPagePath + productSKU + Texts.EncPageSku + Globals.PageSubfolder + Texts.EncPageFile)) {
+                        if (!File.Exists(AppSettings.ProductDataFolder + Texts.EncDataPath + productSKU + Texts.EncDataSku + Globals.DataSubfolder + Texts.EncDataFile)) {
+                            if (Legacy.ParseMode == Texts.PageSourceLibrary1 && File.Exists(AppSettings.ProductDataFolder + Texts.EncPagePath + productSKU + Texts.EncPageSku + Globals.PageSubfolder + Texts.EncPageFile)) {
                                 labelLibFile.Text = Texts.LoadingPage;
                                 labelLibFile.Refresh();
-                                string SKU = LoadRenrovanLibraryPageData.GetPageHtml(productSKU);
+                                string SKU = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
                                 if (SKU != Texts.NoPage) {
                                     string newHtml = SKU;
                                     // The image token is pointed at the local page folder, so
                                     // images in the cached HTML load from disk.
-                                    newHtml = newHtml.Replace(Texts.ImageToken1, Globals.DataFolder + Texts.ImageDir1 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd1);
+                                    newHtml = newHtml.Replace(Texts.ImageToken1, AppSettings.ProductDataFolder + Texts.ImageDir1 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd1);
                                     newHtml = newHtml.Replace(Texts.RemoveToken1, "");
                                     webBrowserMain.DocumentText = newHtml;
                                     isProdPageDataDisplayed = true;
                                 }
-                            } else if (File.Exists(Globals.DataFolder + Texts.EncHtmlPath + productSKU + Texts.EncHtmlSku + Globals.PageSubfolder + Texts.EncHtmlFile)) {
+                            } else if (File.Exists(AppSettings.ProductDataFolder + Texts.EncHtmlPath + productSKU + Texts.EncHtmlSku + Globals.PageSubfolder + Texts.EncHtmlFile)) {
                                 labelLibFile.Text = Texts.LoadingHtml;
                                 labelLibFile.Refresh();
-                                string SKU = File.ReadAllText(Globals.DataFolder + Texts.EncHtmlReadPath + productSKU + Texts.EncHtmlReadSku + Globals.PageSubfolder + Texts.EncHtmlReadFile);
+                                string SKU = File.ReadAllText(AppSettings.ProductDataFolder + Texts.EncHtmlReadPath + productSKU + Texts.EncHtmlReadSku + Globals.PageSubfolder + Texts.EncHtmlReadFile);
                                 // The key is the SKU followed by a shared suffix, so each product
                                 // file decrypts only with its own SKU.
-                                string decryptionKey = productSKU + Globals.KeySuffix;
-                                string decrypted = EncryptAesString.DecryptString(SKU, Globals.KeySalt, decryptionKey);
-                                decrypted = decrypted.Replace(Texts.ImageToken2, Globals.DataFolder + Texts.ImageDir2 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd2);
+                                string decryptionKey = productSKU + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                                string decrypted = CleanHistoryFiles.EncryptAesString.AesDecryptString(SKU, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
+                                decrypted = decrypted.Replace(Texts.ImageToken2, AppSettings.ProductDataFolder + Texts.ImageDir2 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd2);
                                 decrypted = decrypted.Replace(Texts.RemoveToken2, "");
                                 webBrowserMain.DocumentText = decrypted;
                                 isProdPageDataDisplayed = true;
                             }
                         } else {
-                            dataFolderPath = Globals.DataFolder + Texts.DataFolderPath + productSKU + Texts.DataFolderSku + Globals.DataSubfolder;
+                            dataFolderPath = AppSettings.ProductDataFolder + Texts.DataFolderPath + productSKU + Texts.DataFolderSku + Globals.DataSubfolder;
                             isProdPageDataReloadRequired = true;
                         }
                     } else if (productName == Texts.LibraryPageEncrypted) {
-                        if (Globals.PageSource == Texts.PageSourceLibrary2 && File.Exists(Globals.DataFolder + Texts.EncLibPagePath + productSKU + Texts.EncLibPageSku + Globals.PageSubfolder + Texts.EncLibPageFile)) {
+                        if (Legacy.ParseMode == Texts.PageSourceLibrary2 && File.Exists(AppSettings.ProductDataFolder + Texts.EncLibPagePath + productSKU + Texts.EncLibPageSku + Globals.PageSubfolder + Texts.EncLibPageFile)) {
                             labelLibFile.Text = Texts.LoadingLibPage;
                             labelLibFile.Refresh();
-                            string SKU = LoadRenrovanLibraryPageData.GetPageHtml(productSKU);
+                            string SKU = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
                             if (SKU != Texts.NoLibPage) {
                                 string newHtml = SKU;
-                                newHtml = newHtml.Replace(Texts.ImageToken3, Globals.DataFolder + Texts.ImageDir3 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd3);
+                                newHtml = newHtml.Replace(Texts.ImageToken3, AppSettings.ProductDataFolder + Texts.ImageDir3 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd3);
                                 newHtml = newHtml.Replace(Texts.RemoveToken3, "");
                                 webBrowserMain.DocumentText = newHtml;
                                 isProdPageDataDisplayed = true;
                             }
-                        } else if (File.Exists(Globals.DataFolder + Texts.EncLibHtmlPath + productSKU + Texts.EncLibHtmlSku + Globals.PageSubfolder + Texts.EncLibHtmlFile)) {
+                        } else if (File.Exists(AppSettings.ProductDataFolder + Texts.EncLibHtmlPath + productSKU + Texts.EncLibHtmlSku + Globals.PageSubfolder + Texts.EncLibHtmlFile)) {
                             labelLibFile.Text = Texts.LoadingLibHtml;
                             labelLibFile.Refresh();
-                            string dataTxt = File.ReadAllText(Globals.DataFolder + Texts.EncLibHtmlReadPath + productSKU + Texts.EncLibHtmlReadSku + Globals.PageSubfolder + Texts.EncLibHtmlReadFile);
-                            string decryptionKey = productSKU + Globals.KeySuffix;
-                            string decrypted = EncryptAesString.DecryptString(dataTxt, Globals.KeySalt, decryptionKey);
-                            decrypted = decrypted.Replace(Texts.ImageToken4, Globals.DataFolder + Texts.ImageDir4 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd4);
+                            string dataTxt = File.ReadAllText(AppSettings.ProductDataFolder + Texts.EncLibHtmlReadPath + productSKU + Texts.EncLibHtmlReadSku + Globals.PageSubfolder + Texts.EncLibHtmlReadFile);
+                            string decryptionKey = productSKU + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                            string decrypted = CleanHistoryFiles.EncryptAesString.AesDecryptString(dataTxt, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
+                            decrypted = decrypted.Replace(Texts.ImageToken4, AppSettings.ProductDataFolder + Texts.ImageDir4 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd4);
                             decrypted = decrypted.Replace(Texts.RemoveToken4, "");
                             webBrowserMain.DocumentText = decrypted;
                             isProdPageDataDisplayed = true;
                         }
                     }
-                } else if (!Globals.EncryptedMode) {
+                } else if (!Properties.Settings.Default.dbUseEncryption) {
                     if (productName == Texts.ProductPagePlain) {
-                        if (!File.Exists(Globals.DataFolder + Texts.PlainDataPath + productSKU + Texts.PlainDataSku + Globals.DataSubfolder + Texts.PlainDataFile)) {
-                            if (File.Exists(Globals.DataFolder + Texts.PlainHtmlPath + productSKU + Texts.PlainHtmlSku + Globals.PageSubfolder + Texts.PlainHtmlFile)) {
+                        if (!File.Exists(AppSettings.ProductDataFolder + Texts.PlainDataPath + productSKU + Texts.PlainDataSku + Globals.DataSubfolder + Texts.PlainDataFile)) {
+                            if (File.Exists(AppSettings.ProductDataFolder + Texts.PlainHtmlPath + productSKU + Texts.PlainHtmlSku + Globals.PageSubfolder + Texts.PlainHtmlFile)) {
                                 // Plain pages are navigated to as files rather than loaded as
                                 // text, so relative references inside them resolve against the
                                 // file's own folder.
-                                webBrowserMain.Navigate(Globals.DataFolder + Texts.PlainHtmlNavPath + productSKU + Texts.PlainHtmlNavSku + Globals.PageSubfolder + Texts.PlainHtmlNavFile);
+                                webBrowserMain.Navigate(AppSettings.ProductDataFolder + Texts.PlainHtmlNavPath + productSKU + Texts.PlainHtmlNavSku + Globals.PageSubfolder + Texts.PlainHtmlNavFile);
                                 isProdPageDataDisplayed = true;
                             }
                         } else {
                             isProdPageDataReloadRequired = true;
                         }
                     } else if (productName == Texts.LibraryPagePlain) {
-                        if (Globals.PageSource == Texts.PageSourceLibrary3 && File.Exists(Globals.DataFolder + Texts.PlainLibPagePath + productSKU + Texts.PlainLibPageSku + Globals.PageSubfolder + Texts.PlainLibPageFile)) {
+                        if (Legacy.ParseMode == Texts.PageSourceLibrary3 && File.Exists(AppSettings.ProductDataFolder + Texts.PlainLibPagePath + productSKU + Texts.PlainLibPageSku + Globals.PageSubfolder + Texts.PlainLibPageFile)) {
                             labelLibFile.Text = Texts.LoadingPlainLibPage;
                             labelLibFile.Refresh();
-                            string dataTxtEnc = LoadRenrovanLibraryPageData.GetPageHtml(productSKU);
+                            string dataTxtEnc = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
                             if (dataTxtEnc != Texts.NoPlainLibPage) {
                                 string newHtml = dataTxtEnc;
-                                newHtml = newHtml.Replace(Texts.ImageToken5, Globals.DataFolder + Texts.ImageDir5 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd5);
+                                newHtml = newHtml.Replace(Texts.ImageToken5, AppSettings.ProductDataFolder + Texts.ImageDir5 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd5);
                                 newHtml = newHtml.Replace(Texts.RemoveToken5, "");
                                 webBrowserMain.DocumentText = newHtml;
                                 isProdPageDataDisplayed = true;
                             }
-                        } else if (File.Exists(Globals.DataFolder + Texts.PlainLibHtmlPath + productSKU + Texts.PlainLibHtmlSku + Globals.PageSubfolder + Texts.PlainLibHtmlFile)) {
+                        } else if (File.Exists(AppSettings.ProductDataFolder + Texts.PlainLibHtmlPath + productSKU + Texts.PlainLibHtmlSku + Globals.PageSubfolder + Texts.PlainLibHtmlFile)) {
                             labelLibFile.Text = Texts.LoadingPlainLibHtml;
                             labelLibFile.Refresh();
-                            string dataTxt = File.ReadAllText(Globals.DataFolder + Texts.PlainLibHtmlReadPath + productSKU + Texts.PlainLibHtmlReadSku + Globals.PageSubfolder + Texts.PlainLibHtmlReadFile);
-                            dataTxt = dataTxt.Replace(Texts.ImageToken6, Globals.DataFolder + Texts.ImageDir6 + productSKU + "\\" + Globals.PageSubfolder + "\\");
+                            string dataTxt = File.ReadAllText(AppSettings.ProductDataFolder + Texts.PlainLibHtmlReadPath + productSKU + Texts.PlainLibHtmlReadSku + Globals.PageSubfolder + Texts.PlainLibHtmlReadFile);
+                            dataTxt = dataTxt.Replace(Texts.ImageToken6, AppSettings.ProductDataFolder + Texts.ImageDir6 + productSKU + "\\" + Globals.PageSubfolder + "\\");
                             dataTxt = dataTxt.Replace(Texts.RemoveToken6, "");
                             webBrowserMain.DocumentText = dataTxt;
                             isProdPageDataDisplayed = true;
@@ -202,10 +202,10 @@ namespace ProductManagerRENROVAN {
                 strBodyErrors = "";
                 // Files are visited in path order, but only the one file whose name matches the
                 // current mode is processed.
-                foreach (string filename in Directory.GetFiles(Globals.DataFolder + Texts.DataFilesPath + productSKU + "\\" + Globals.DataSubfolder).OrderBy(f => f)) {
+                foreach (string filename in Directory.GetFiles(AppSettings.ProductDataFolder + Texts.DataFilesPath + productSKU + "\\" + Globals.DataSubfolder).OrderBy(f => f)) {
                     string fnShowing = new FileInfo(filename).Name;
                     string decodedString = "";
-                    if (Globals.EncryptedMode) {
+                    if (Properties.Settings.Default.dbUseEncryption) {
                         if (fnShowing != Texts.EncryptedDataFile) {
                             continue;
                         }
@@ -213,12 +213,12 @@ namespace ProductManagerRENROVAN {
                         // kept.
                         strBodyErrors = "";
                         string encryptedString = File.ReadAllText(filename);
-                        string decryptionKey = productSKU + Globals.KeySuffix;
+                        string decryptionKey = productSKU + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
                         try {
-                            decodedString = EncryptAesString.DecryptString(encryptedString, Globals.KeySalt, decryptionKey);
+                            decodedString = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedString, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
                         } catch (Exception ef) {
                             if (ef.Message.ToLower().StartsWith("padding is invalid")) {
-                                MessageBox.Show(Texts.WrongKeyMessage, messageCaption);
+                                MessageBox.Show(Texts.WrongKeyMessage, ApplicationTitle);
                                 return;
                             }
                         }
@@ -296,8 +296,8 @@ namespace ProductManagerRENROVAN {
                                                         // This loop has no break, so an ID listed twice in
                                                         // LoadedProducts appends the owned entry once for
                                                         // each match.
-                                                        for (int i = 0; i < Globals.LoadedProducts.Length; i++) {
-                                                            if (sProductId == Globals.LoadedProducts[i][0]) {
+                                                        for (int i = 0; i < ProductList.Length; i++) {
+                                                            if (sProductId == ProductList[i][0]) {
                                                                 // Owned entries get their link rewritten and an
                                                                 // owned mark. Column 0 of LoadedProducts is compared
                                                                 // as the ID, and column 1 (used below) as the name.
@@ -325,11 +325,11 @@ namespace ProductManagerRENROVAN {
                                                     foreach (string singleInfo1 in sSeparatedInfo1) {
                                                         string cleanLine = Regex.Replace(singleInfo1, "<(.|\\n)*?>", string.Empty);
                                                         bool bFound = false;
-                                                        for (int i = 0; i < Globals.LoadedProducts.Length; i++) {
+                                                        for (int i = 0; i < ProductList.Length; i++) {
                                                             // Names are compared case-insensitively after tags
                                                             // are stripped, so "<b>Base Pack</b>" matches a
                                                             // loaded name of "base pack".
-                                                            if (cleanLine.ToLower() == Globals.LoadedProducts[i][1].ToLower()) {
+                                                            if (cleanLine.ToLower() == ProductList[i][1].ToLower()) {
                                                                 newInfo = newInfo + singleInfo1 + Texts.OwnedNameMark;
                                                                 bFound = true;
                                                             }

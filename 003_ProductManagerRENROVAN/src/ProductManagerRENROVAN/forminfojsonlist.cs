@@ -19,10 +19,11 @@ namespace ProductManagerRENROVAN
 		{
 			// The raw page is saved to the test folder before the page check, so it is kept even
 			// when access fails.
-			GetPage("https://www.renrovan3d.com/store/product/legacy_history_category");
-			File.WriteAllText(Configuration.LibraryDirPath + "\\test\\renrovan_history.txt", _libraryJsonData);
+			GetPage(AppSettings.StoreBaseUrl + "/store/product/legacy_history_category");
+			Directory.CreateDirectory(AppSettings.ApplicationPath + "\\test");
+			File.WriteAllText(AppSettings.ApplicationPath + "\\test\\renrovan_history.txt", _libraryJsonData);
 			// If unable to access the library, notify the user and exit.
-			if (!CheckIfCorrectPage("https://www.renrovan3d.com/store/product/legacy_history_category"))
+			if (!CheckIfCorrectPage(AppSettings.StoreBaseUrl + "/store/product/legacy_history_category"))
 			{
 				MessageBox.Show("Could not access your Product Library.  Possible causes: \r\n\r\n" +
 				                "1. You have not signed the RENROVAN License Agreement, or it may\r\n" +
@@ -32,7 +33,7 @@ namespace ProductManagerRENROVAN
 				                "Select \"Help > Status Page\" from the program menu to check\r\n" +
 				                "program status online.  If nothing is mentioned there, please\r\n" +
 				                "select \"Help > Support\" from the menu to report the problem.\r\n" +
-				                "Thanks!", Q4lkpmXhy7g3HQ4lkpmXhy7g3FhZl3RZaVn6tjAlWb8a8PVNJ1AAlWb8a8PVNJ1A);
+				                "Thanks!", ApplicationTitle);
 				// Returning true reports failure to the caller, and the product list is left
 				// untouched.
 				return true;
@@ -44,6 +45,7 @@ namespace ProductManagerRENROVAN
 			listViewProducts.Refresh();
 			string line = "";
 			Configuration.Count = 0;
+			Configuration.HiddenProductCount = 0;
 			int lineCount = 0;
 			StringReader reader = new StringReader("");
 			string linesExist = "";
@@ -51,9 +53,9 @@ namespace ProductManagerRENROVAN
 			if (checkBoxTestLibraryJsonData.Checked)
 			{
 				// If the test file is missing, the reader stays empty and no products are loaded.
-				if (File.Exists(Configuration.LibraryDirPath + "\\test\\library_json_data.txt"))
+				if (File.Exists(AppSettings.ApplicationPath + "\\test\\library_json_data.txt"))
 				{
-					using (StreamReader sr = new StreamReader(Configuration.LibraryDirPath + "\\test\\library_json_data.txt"))
+					using (StreamReader sr = new StreamReader(AppSettings.ApplicationPath + "\\test\\library_json_data.txt"))
 					{
 						reader = new StringReader(sr.ReadToEnd());
 					}
@@ -72,17 +74,17 @@ namespace ProductManagerRENROVAN
 					line = reader.ReadLine();
 					if (string.IsNullOrEmpty(line)) continue;
 					line = line.Trim();
-					if (line.Length <= 15)
+					if (line.Length < 22)
 					{
 						continue;
 					}
-					if (line.Substring(0, 15) != @"RENROVAN.History.item(") continue;
+					if (line.Substring(0, 22) != @"RENROVAN.History.item(") continue;
 					Match regex = Regex.Match(line.Substring(0, 45), @"(?<=x_limit:\ )(.*?)(?=,\ x)");
 					if (regex.Success)
 					{
 						// Expected product count is x_limit plus the configured start offset. For
 						// example, x_limit 300 and Start 0 give 300.
-						lineCount = Convert.ToInt32(regex.ToString()) + Convert.ToInt32(Configuration.Start);
+						lineCount = Convert.ToInt32(regex.ToString()) + Convert.ToInt32(AppSettings.JsonTotalRecordsOffset);
 						if (ProgramState.Action == StringTable.ActionFullHistory)
 						{
 							// In full-history mode, Count is capped at 1000 only if it is already
@@ -100,7 +102,7 @@ namespace ProductManagerRENROVAN
 						// These arrays are created again below once hidden and duplicate products
 						// are filtered out, so this size is temporary.
 						_jsonData = new string[Configuration.Count, 19];
-						Configuration.LineArray = new string[Configuration.Count][];
+						Legacy.ProductTable = new string[Configuration.Count][];
 					}
 					// The JSON array starts after a 41-character prefix plus the x_limit digits,
 					// and the last 2 characters are dropped. For example, with limit "300" it
@@ -109,11 +111,11 @@ namespace ProductManagerRENROVAN
 					Configuration.ProductCountTotal = lp.Count;  // Save the total product count.
 					var temp = new List<Product>();  // Create a temporary list.
 					// If hidden products, remove them from the main list.
-					FormManageHiddenProducts.CreateHiddenArray();
+					FormManageHiddenProducts.LoadHiddenProducts();
 					foreach (var d in lp)
 					{
 						// Duplicates are matched by Product_id. The first occurrence is kept, and
-						// later ones are counted in HiddenProductCount and skipped.
+						// later ones are skipped.
 						bool exists = false;  // Check if the temporary list holds it already.
 						foreach (var ts1 in temp)
 						{
@@ -124,14 +126,12 @@ namespace ProductManagerRENROVAN
 						}
 						if (exists)
 						{
-							Configuration.HiddenProductCount += 1;
-							Logs.WriteToLogTxt("Hidden product removed from sidebar: " + d.Product_id + "," + d.Name);
 							continue;
 						}
 						bool found = false;  // Check Hidden array for the product.
-						if (Configuration.HiddenAssets != null && Configuration.HiddenAssets.Length != 0)
+						if (hiddenAssetsListMap != null && hiddenAssetsListMap.Length != 0)
 						{
-							foreach (var ha in Configuration.HiddenAssets)
+							foreach (var ha in hiddenAssetsListMap)
 							{
 								if (ha[0] == d.Product_id)
 								{
@@ -140,6 +140,8 @@ namespace ProductManagerRENROVAN
 							}
 							if (found)
 							{
+								Configuration.HiddenProductCount += 1;
+								Logs.Write("Hidden product removed from sidebar: " + d.Product_id + "," + d.Name);
 								continue;
 							}
 						}
@@ -152,7 +154,7 @@ namespace ProductManagerRENROVAN
 					// count.
 					if (lineCount != Configuration.Count)
 					{
-						Logs.WriteToLogTxt("Hidden Assets count (" + (lineCount - Configuration.Count) + ") causes count to not match initial value for Product count (" + lineCount + "/" + Configuration.Count + ")");
+						Logs.Write("Hidden Assets count (" + (lineCount - Configuration.Count) + ") causes count to not match initial value for Product count (" + lineCount + "/" + Configuration.Count + ")");
 					}
 					// Limit Product completed at one time to 250.
 					if (ProgramState.Action == StringTable.ActionCompleteLibrary && Configuration.Count > 250)
@@ -160,7 +162,7 @@ namespace ProductManagerRENROVAN
 						Configuration.Count = 250;
 					}
 					_jsonData = new string[Configuration.Count, 19];
-					Configuration.LineArray = new string[Configuration.Count][];
+					Legacy.ProductTable = new string[Configuration.Count][];
 					// Set jsonData to what is in temp variable now.
 					for (var i = 0; i < Configuration.Count; i++)
 					{
@@ -192,25 +194,25 @@ namespace ProductManagerRENROVAN
 				// match _jsonData's size.
 				for (var i = 0; i < Configuration.Count; i++)
 				{
-					Configuration.LineArray[i] = new string[Configuration.ColumnCount];
+					Legacy.ProductTable[i] = new string[Configuration.ColumnCount];
 					linesExist = _jsonData[i, 2] + StringTable.IdNameSeparator + _jsonData[i, 7];
 					// Convert.ToInt32 throws on a non-numeric id. The catch below then shows the
 					// id and name of the row being built.
-					Configuration.LineArray[i][0] = string.Format(StringTable.ProductIdFormat, Convert.ToInt32(_jsonData[i, 2]));
-					Configuration.LineArray[i][1] = _jsonData[i, 7].Trim();
-					Configuration.LineArray[i][2] = StringTable.HistoryColumn2Default;
-					Configuration.LineArray[i][3] = StringTable.HistoryColumn3Default;
-					Configuration.LineArray[i][4] = StringTable.HistoryColumn4Default;
-					Configuration.LineArray[i][5] = "n/a";
-					Configuration.LineArray[i][6] = "";
-					Configuration.LineArray[i][7] = "";
-					Configuration.LineArray[i][8] = "";
-					Configuration.LineArray[i][9] = "";
+					Legacy.ProductTable[i][0] = string.Format(StringTable.ProductIdFormat, Convert.ToInt32(_jsonData[i, 2]));
+					Legacy.ProductTable[i][1] = _jsonData[i, 7].Trim();
+					Legacy.ProductTable[i][2] = StringTable.HistoryColumn2Default;
+					Legacy.ProductTable[i][3] = StringTable.HistoryColumn3Default;
+					Legacy.ProductTable[i][4] = StringTable.HistoryColumn4Default;
+					Legacy.ProductTable[i][5] = "n/a";
+					Legacy.ProductTable[i][6] = "";
+					Legacy.ProductTable[i][7] = "";
+					Legacy.ProductTable[i][8] = "";
+					Legacy.ProductTable[i][9] = "";
 					// Only the formatted id and name are kept, as a copy made before any later
 					// edits to LineArray.
 					Configuration.OriginalLineArray[i] = new string[2];
-					Configuration.OriginalLineArray[i][0] = Configuration.LineArray[i][0];
-					Configuration.OriginalLineArray[i][1] = Configuration.LineArray[i][1];
+					Configuration.OriginalLineArray[i][0] = Legacy.ProductTable[i][0];
+					Configuration.OriginalLineArray[i][1] = Legacy.ProductTable[i][1];
 				}
 			}
 			catch (Exception ex)
@@ -221,10 +223,10 @@ namespace ProductManagerRENROVAN
 				return true;
 			}
 			// Sort array.
-			Thread.CurrentThread.CurrentCulture = Configuration.DefaultCulture;
+			Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 			// Both arrays are sorted by name independently, with the same comparer. A null name
 			// compares as equal and is left unordered.
-			Array.Sort(Configuration.LineArray, delegate (string[] x, string[] y)
+			Array.Sort(Legacy.ProductTable, delegate (string[] x, string[] y)
 			{
 				if (x[1] == null || y[1] == null) return 0;
 				return StringComparer.OrdinalIgnoreCase.Compare(x[1], y[1]);

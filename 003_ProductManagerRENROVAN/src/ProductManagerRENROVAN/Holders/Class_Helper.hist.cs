@@ -1,0 +1,15 @@
+namespace ProductManagerRENROVAN
+{
+    // Ch in FormMain.Search (ProductManagerRENROVAN/d.2.cs); the code gives no values, so each holds its own name.
+    public static partial class Class_Helper
+    {
+        // SKU left out of the SKU-list search.
+        public const string ExcludedSku = "ExcludedSku";
+        // Column 4 value whose rows are left out of the SKU-list search.
+        public const string ExcludedStatus = "ExcludedStatus";
+        // Two-character SKU ending left out of the SKU-list search.
+        public const string ExcludedSkuSuffix = "ExcludedSkuSuffix";
+        // Value of FormMain.RecentStoreUsed after a search.
+        public const string SearchResultCaption = "SearchResultCaption";
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace ProductManagerRENROVAN
+{
+    public static partial class GlobalVariables
+    {
+        // Product chosen in FormManageHiddenProducts; cleared by FormMain (Form1.cs) before the dialog opens.
+        public static string SelectedHiddenProduct;
+        // Folder the snapshots are made under (the program folder); FormMain (Form1.cs) refuses a snapshot while it is empty.
+        public static string MainApplicationPathAndRootFilesPath => AppSettings.ApplicationPath;
+        // History folder of the .his/.prv/.old snapshots (001 cleans the same folder); FormMain (Form1.cs), FormReadHistory.
+        public static string HistoryFolderPath => AppSettings.ApplicationPath + "\\his";
+        // Backup folder of the snapshots and the daily data-file copy, "Not Set" = no backup; FormMain (Form1.cs).
+        public static string DataFileBackupPath => AppSettings.PathBackupFolder;
+        // The product data file (the SQLite database data\main.db) copied to the backup folder; FormMain (Form1.cs).
+        public static string ProductDataFileName = "main.db";
+        public static string ProductDataFileNamePathFull => AppSettings.ApplicationPath + "\\data\\" + ProductDataFileName;
+        // Products whose install files FormCopyInstallFiles copies (the download list); FormMain (Form1.cs) checks it is not empty.
+        public static List<string> ProductsFullPathList => UpdateProductData.strArrayListProductsToDownload;
+        // Product data root, one folder per SKU; FormMain (Form1.cs) opens <it>\<sku> in the file manager.
+        public static string RootFilesProductsPath => AppSettings.ProductDataFolder;
+    }
+}

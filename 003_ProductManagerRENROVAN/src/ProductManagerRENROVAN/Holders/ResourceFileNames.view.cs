@@ -1,0 +1,10 @@
+namespace ProductManagerRENROVAN
+{
+    // offline view modes that d.cs hands to FormMain.OffLineMode
+    public static partial class ResourceFileNames
+    {
+        public const string ProductInfo = "productPage";
+        public const string MainImage = "promoPictures";
+        public const string LibraryPage = "libraryPage";
+    }
+}

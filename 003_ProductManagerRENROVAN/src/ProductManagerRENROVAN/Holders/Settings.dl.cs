@@ -1,0 +1,15 @@
+namespace ProductManagerRENROVAN.Properties
+{
+    internal sealed partial class Settings
+    {
+        // Saved product data (library pages, product page data) is stored encrypted (ld.onc, ld.hnc, pd.onc, pd.xnc)
+        // or plain (ld.ori, ld.htm, pd.xml); GetRenrovanLibraryPageData, DownloadProductDataForm, FormMain.OffLineMode.
+        public bool dbUseEncryption { get; set; } = true;
+        // Text after the SKU in the AES salt (salt = padded sku + it); same readers.
+        public string dbUseEncryptionSkuSuffix { get; set; } = "dbUseEncryptionSkuSuffix";
+        // AES pass phrase of the saved product data (= Legacy.EncryptionKey); same readers.
+        public string dbUseEncryptionUserVariableInput { get; set; } = Legacy.EncryptionKey;
+        // Replaces every <script> and <style> block of a converted library page; GetRenrovanLibraryPageData.
+        public string htmlCleanupReplacement { get; set; } = "";
+    }
+}
