@@ -48,6 +48,7 @@ namespace Tests
                 Assert.Equal("Activate", Field<Button>(form, "buttonActivateStop").Text);
             }
             File.Delete(marker);
+            File.Delete(script);
         }
 
         [Fact]

@@ -93,6 +93,8 @@ public class UpdatesForm : Form
                 strAppPath + "\\upd\\" + UpdateInfoFileName);
             while (client.IsBusy)
             {
+                // Mono ends the download through the UI thread's message loop, so it runs here.
+                Application.DoEvents();
                 Thread.Sleep(500);
             }
         }
@@ -176,6 +178,8 @@ public class UpdatesForm : Form
         client.DownloadFileAsync(URL, strFileName);
         while (client.IsBusy)
         {
+            // Mono ends the download through the UI thread's message loop, so it runs here.
+            Application.DoEvents();
             Thread.Sleep(500);
         }
 
@@ -201,7 +205,7 @@ public class UpdatesForm : Form
             if (Directory.Exists(strAppPath))
             {
                 new System.Diagnostics.Process
-                { StartInfo = { FileName = strAppPath } }.Start();
+                { StartInfo = { FileName = "explorer.exe", Arguments = "\"" + strAppPath + "\"" } }.Start();
             }
         }
         else
@@ -233,6 +237,8 @@ public class UpdatesForm : Form
         client.DownloadFileAsync(URL, strFileName);
         while (client.IsBusy)
         {
+            // Mono ends the download through the UI thread's message loop, so it runs here.
+            Application.DoEvents();
             Thread.Sleep(500);
         }
 

@@ -5,6 +5,7 @@
 //   DimExecutablePath = <this folder>/bin/Debug/net48/DIM.exe
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace Dim
 {
@@ -12,7 +13,9 @@ namespace Dim
     {
         static int Main(string[] args)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            // The program names the exe with "\" separators; Mono then takes the folder before the
+            // last "/" as the base directory, so the folder is read from the exe path itself.
+            string folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location.Replace('\\', '/'));
             File.AppendAllText(Path.Combine(folder, "DIM.log"), "DIM " + string.Join(" ", args) + Environment.NewLine);
             return 0;
         }

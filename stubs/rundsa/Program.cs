@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 
 namespace RunDsa
@@ -16,7 +17,9 @@ namespace RunDsa
     {
         static int Main(string[] args)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            // The program names the exe with "\" separators; Mono then takes the folder before the
+            // last "/" as the base directory, so the folder is read from the exe path itself.
+            string folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location.Replace('\\', '/'));
             List<string> record = new List<string> { "rundsa " + string.Join(" ", args) };
             foreach (string arg in args)
             {

@@ -1,0 +1,132 @@
+extern alias pm;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers the message boxes that a job shows while the test drives it: each text is recorded and
+    /// the box is closed with <see cref="Answer"/> (Mono's message box runs its own loop, where this
+    /// timer keeps ticking).
+    /// </summary>
+    public sealed class MessageBoxes : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        public DialogResult Answer = DialogResult.Yes;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public MessageBoxes()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null) continue;
+                    Texts.Add((string)text.GetValue(form));
+                    form.DialogResult = Answer;
+                    form.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    public static class Pump
+    {
+        /// <summary>Runs the message loop until the condition holds (background workers report through it).</summary>
+        public static bool Until(Func<bool> condition, int milliseconds = 20000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// A program folder for 003 in a temporary folder: the files that ship beside the exe, and the
+    /// program's folder setting pointed at it (under the test host, Application.StartupPath is the
+    /// SDK's folder).
+    /// </summary>
+    public sealed class ProgramFolder : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pm-" + Guid.NewGuid().ToString("N"));
+
+        public ProgramFolder(string storeBaseUrl = null)
+        {
+            string shipped = System.IO.Path.GetDirectoryName(typeof(ProgramFolder).Assembly.Location);
+            shipped = System.IO.Path.GetDirectoryName(new Uri(typeof(ProgramFolder).Assembly.CodeBase).LocalPath);
+            foreach (string folder in new[] { "bin", "img", "misc" })
+            {
+                Copy(System.IO.Path.Combine(shipped, folder), System.IO.Path.Combine(Path, folder));
+            }
+            Directory.CreateDirectory(System.IO.Path.Combine(Path, "settings"));
+            if (storeBaseUrl != null)
+            {
+                File.WriteAllText(System.IO.Path.Combine(Path, "settings", "pms.ini"), "StoreBaseUrl=" + storeBaseUrl + "\r\n");
+            }
+            AppSettings.ApplicationPath = Path;
+        }
+
+        private static void Copy(string from, string to)
+        {
+            if (!Directory.Exists(from)) return;
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from)) File.Copy(file, System.IO.Path.Combine(to, System.IO.Path.GetFileName(file)), true);
+            foreach (string dir in Directory.GetDirectories(from)) Copy(dir, System.IO.Path.Combine(to, System.IO.Path.GetFileName(dir)));
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>The store stand-in (stubs/StoreServer) on a free port of this machine.</summary>
+    public sealed class StoreStub : IDisposable
+    {
+        public readonly string BaseUrl;
+        private readonly Process process;
+
+        public StoreStub(string dataFile = null)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(typeof(StoreStub).Assembly.CodeBase).LocalPath), "StoreServer.exe");
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + (dataFile == null ? "" : " \"" + dataFile + "\""))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            process.StandardOutput.ReadLine();
+            BaseUrl = "http://127.0.0.1:" + port;
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); } catch (InvalidOperationException) { }
+            process.Dispose();
+        }
+    }
+}
