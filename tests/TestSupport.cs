@@ -9,7 +9,11 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
+
+// The programs keep their state in static fields: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
@@ -73,8 +77,7 @@ namespace Tests
 
         public ProgramFolder(string storeBaseUrl = null)
         {
-            string shipped = System.IO.Path.GetDirectoryName(typeof(ProgramFolder).Assembly.Location);
-            shipped = System.IO.Path.GetDirectoryName(new Uri(typeof(ProgramFolder).Assembly.CodeBase).LocalPath);
+            string shipped = System.IO.Path.GetDirectoryName(new Uri(typeof(ProgramFolder).Assembly.CodeBase).LocalPath);
             foreach (string folder in new[] { "bin", "img", "misc" })
             {
                 Copy(System.IO.Path.Combine(shipped, folder), System.IO.Path.Combine(Path, folder));

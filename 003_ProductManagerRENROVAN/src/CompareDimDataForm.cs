@@ -258,6 +258,8 @@ public class CompareDimDataForm : Form
             catch (Exception ex)
             {
                 MessageBox.Show(csvLine.ToString() + "\r\n\r\n" + ex.ToString());
+                // The rows read so far are dropped, so no half-filled data is listed or compared.
+                _csvData = null;
                 return "error";
             }
 

@@ -675,7 +675,7 @@ public class DownloadProductDataForm : Form
 
                 // The StreamWriter overwrites this file under the startup folder on every product,
                 // so it only ever holds the most recent product's collected lines.
-                StreamWriter writeFile = new StreamWriter(System.Windows.Forms.Application.StartupPath + HelpLinks.ProductDataGatheringFile);
+                StreamWriter writeFile = new StreamWriter(AppSettings.ApplicationPath + HelpLinks.ProductDataGatheringFile);
                 foreach (var item in ProductDataArray)
                 {
                     writeFile.WriteLine(item);
@@ -755,17 +755,17 @@ public class DownloadProductDataForm : Form
                                         // A forbidden image still takes an index, so a placeholder
                                         // fills its slot and later images keep their page
                                         // position. For example, if the second image is forbidden,
-                                        // the next saved image is numbered _3.
+                                        // the next saved image is numbered 03.
                                         imageIndex++; //Count the forbidden image so the numbering of the next images stays correct
                                         if (!Directory.Exists(strProductSaveFolder))
                                         {
                                             Directory.CreateDirectory(strProductSaveFolder);
                                         }
-                                        string strForbiddenIndex = String.Format(@"_{0}", imageIndex);
+                                        string strForbiddenIndex = String.Format(@"{0:00}", imageIndex);
                                         //Copy the restricted promo placeholder
-                                        if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + HelpLinks.strForbiddenImageFile))
+                                        if (System.IO.File.Exists(AppSettings.ApplicationPath + HelpLinks.strForbiddenImageFile))
                                         {
-                                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + HelpLinks.strForbiddenImageFile, AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder + HelpLinks.strForbiddenFileName + strForbiddenIndex + HelpLinks.strForbiddenExtension);
+                                            System.IO.File.Copy(AppSettings.ApplicationPath + HelpLinks.strForbiddenImageFile, AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder + HelpLinks.strForbiddenFileName + strForbiddenIndex + HelpLinks.strForbiddenExtension);
                                         }
                                     }
                                     // Any protocol error skips the image. Only the forbidden
@@ -788,7 +788,7 @@ public class DownloadProductDataForm : Form
                                 strLastFile = filename;
                                 lastContentLength = ContentLength;
                                 imageIndex++;
-                                string strForbiddenIndexNoCount = String.Format(@"_{0}", imageIndex);
+                                string strForbiddenIndexNoCount = String.Format(@"{0:00}", imageIndex);
                                 string newFilename = HelpLinks.strPromoFileName + strForbiddenIndexNoCount + thisExtension;
                                 //Save file in productData folder
                                 string strPromoFile = strProductSaveFolder + HelpLinks.strPromoFileSeparator + newFilename;

@@ -19,9 +19,9 @@ public partial class FormMain : Form
 {
     private void manageHiddenProductsToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        // Cleared first so the dialog does not start with a selection left over from an earlier
-        // opening.
-        SelectedHiddenProduct = null;
+        // Cleared first so the dialog does not start with a list left over from an earlier
+        // opening or from "add checked products to hidden list"; it then shows settings\hidden.txt.
+        hiddenAssetsList = null;
         FormManageHiddenProducts formManageHiddenProducts = new FormManageHiddenProducts();
         _ = formManageHiddenProducts.ShowDialog();
     }

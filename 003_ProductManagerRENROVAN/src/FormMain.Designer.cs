@@ -1568,6 +1568,7 @@ public partial class FormMain
         this.Controls.Add(this.menuStripMain);
         this.MainMenuStrip = this.menuStripMain;
         this.Name = "FormMain";
+        this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.Text = "FormMain";
         this.Load += new System.EventHandler(this.formMain_Load);
         this.Shown += new System.EventHandler(this.formMain_Shown);

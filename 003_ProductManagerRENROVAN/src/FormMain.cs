@@ -370,9 +370,9 @@ public partial class FormMain : Form
         checkBoxCheckForUpdatesOnProgramStart.Checked = Convert.ToBoolean(AppSettings.CheckForUpdatesOnProgramStart);
         // The presence of this file switches the form to network mode. Only the first line is used
         // as the library file path, and an empty file throws IndexOutOfRange.
-        if (File.Exists(AppSettings.ApplicationPath + "\\Settings\\locate product remote.ini"))
+        if (File.Exists(AppSettings.ApplicationPath + "\\settings\\locate product remote.ini"))
         {
-            AppSettings.NetworkLibraryFile = File.ReadAllLines(AppSettings.ApplicationPath + "\\Settings\\locate product remote.ini")[0];
+            AppSettings.NetworkLibraryFile = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\locate product remote.ini")[0];
             labelNetworkMode.Visible = true;
             labelNetworkFile.Text = "Network File: " + AppSettings.NetworkLibraryFile;
         }

@@ -181,7 +181,7 @@ public static partial class Legacy
     /// Static field initialisers run in the order they are written, so each path here must come
     /// after the fields it is built from; moving one above its source would build it from null.
     /// </summary>
-    public static string AppStartUpPath = Application.StartupPath;
+    public static string AppStartUpPath => AppSettings.ApplicationPath;
     public static string NetworkaDbPath = AppStartUpPath + @"\settings\db";
     public static string LocalIntelliSettingsFilePath = AppStartUpPath + @"\settings\settings.ini";
     public static string NetwPath = AppStartUpPath + @"\db";
@@ -242,5 +242,5 @@ public static partial class Legacy
     public static string ScriptOutput = "";
     public static string ParseMode = "parseRaw";
 
-    public static string LibraryPageCssPath = AppStartUpPath + "\\misc\\css\\library_page_mod.css";
+    public static string LibraryPageCssPath => AppStartUpPath + "\\misc\\css\\library_page_mod.css";
 }

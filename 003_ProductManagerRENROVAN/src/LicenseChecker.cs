@@ -12,7 +12,7 @@ internal class LicenseChecker
             //check for bypass file and paste into main form if exist
             if (System.IO.File.Exists(AppSettings.ApplicationPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq") == true)
             {
-                if (System.IO.File.ReadAllLines(System.Windows.Forms.Application.StartupPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq")[0] == "BYPASS_KEY_PLACEHOLDER")
+                if (System.IO.File.ReadAllLines(AppSettings.ApplicationPath + "\\sCf9Xv89y#dbKt&d2Wpo3sPq")[0] == "BYPASS_KEY_PLACEHOLDER")
                 {
                     RegistrationStatus = "yes";
                     Legacy.UserName = "";

@@ -42,7 +42,7 @@ public partial class LocateProductForm : Form {
     public LocateProductForm(string sku, string productName, string select) {
         this.InitializeComponent();
 
-        if (File.Exists(Application.StartupPath + "\\settings\\flpp.ini")) {
+        if (File.Exists(AppSettings.ApplicationPath + "\\settings\\flpp.ini")) {
             int[] location = new int[4];
             location = GetSizeAndPosition();
 
@@ -459,13 +459,15 @@ public partial class LocateProductForm : Form {
     private void ShowThumbnail(string sku) {
         // Pads to six digits, so "1234" becomes "001234". A non-numeric sku throws here.
         sku = string.Format("{0:000000}", Convert.ToInt32(sku));
+        // The picture paths get the system's separator: GDI+ opens the file itself, where Mono's
+        // mapping of "\" does not reach.
 
         if (File.Exists(AppSettings.ProductDataFolder + @"\" + sku + @"\thumb.jpg")) {
-            this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.ProductDataFolder + @"\" + sku + @"\thumb.jpg");
+            this.pictureBoxPromoPicture.Image = Image.FromFile((AppSettings.ProductDataFolder + @"\" + sku + @"\thumb.jpg").Replace('\\', Path.DirectorySeparatorChar));
             this.pictureBoxPromoPicture.Refresh();
         }
         else {
-            this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.NotFoundImagePath);
+            this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.NotFoundImagePath.Replace('\\', Path.DirectorySeparatorChar));
         }
     }
 
@@ -475,7 +477,7 @@ public partial class LocateProductForm : Form {
         }
     }
     private void RenrovanStudioPath(string renrovanPathExe) {
-        string contents = File.ReadAllText(Application.StartupPath + @"\bin\ds.dsa");
+        string contents = File.ReadAllText(AppSettings.ApplicationPath + @"\bin\ds.dsa");
         string replacement = @"})( """ + renrovanPathExe + @""" );";
 
         // The script is read from and written back to the same file. The replacement must keep the
@@ -485,12 +487,12 @@ public partial class LocateProductForm : Form {
 
         // In legacy mode the script is only written to dp.dsa, and nothing is launched.
         if (this.checkBoxRENROVANStudioLegacy.Checked) {
-            File.WriteAllText(Application.StartupPath + @"\bin\dp.dsa", contents);
+            File.WriteAllText(AppSettings.ApplicationPath + @"\bin\dp.dsa", contents);
             return;
         }
 
         if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile)) {
-            File.WriteAllText(Application.StartupPath + @"\bin\ds.dsa", contents);
+            File.WriteAllText(AppSettings.ApplicationPath + @"\bin\ds.dsa", contents);
         }
         else {
             // With a chosen RENROVAN Studio folder the script is written there as "locate product.dsa",
@@ -499,7 +501,7 @@ public partial class LocateProductForm : Form {
             return;
         }
 
-        Process.Start(Application.StartupPath + @"\bin\rundsa.exe", "ds");
+        Process.Start(AppSettings.ApplicationPath + @"\bin\rundsa.exe", "ds");
 
         if (this.checkBoxCloseAfterSelection.Checked) {
             Close();
@@ -508,25 +510,25 @@ public partial class LocateProductForm : Form {
 
     private void PoserPath(string poserPath) {
         poserPath = poserPath.Replace("runtime/libraries/", "");
-        string contents = File.ReadAllText(Application.StartupPath + @"\bin\ps.dsa");
+        string contents = File.ReadAllText(AppSettings.ApplicationPath + @"\bin\ps.dsa");
         string replacement = @"})( """ + poserPath + @""" );";
 
         contents = Regex.Replace(contents, @"}\)\( "".*"" \);", replacement);
 
         if (this.checkBoxRENROVANStudioLegacy.Checked) {
-            File.WriteAllText(Application.StartupPath + @"\bin\dp.dsa", contents);
+            File.WriteAllText(AppSettings.ApplicationPath + @"\bin\dp.dsa", contents);
             return;
         }
 
         if (string.IsNullOrEmpty(AppSettings.NetworkLibraryFile)) {
-            File.WriteAllText(Application.StartupPath + @"\bin\ps.dsa", contents);
+            File.WriteAllText(AppSettings.ApplicationPath + @"\bin\ps.dsa", contents);
         }
         else {
             File.WriteAllText(Path.Combine(AppSettings.NetworkLibraryFile, "locate product.dsa"), contents);
             return;
         }
 
-        Process.Start(Application.StartupPath + @"\bin\rundsa.exe", "ps");
+        Process.Start(AppSettings.ApplicationPath + @"\bin\rundsa.exe", "ps");
 
         if (this.checkBoxCloseAfterSelection.Checked) {
             Close();
@@ -534,14 +536,14 @@ public partial class LocateProductForm : Form {
     }
 
     private void UnknownPath(string otherPath) {
-        string contents = File.ReadAllText(Application.StartupPath + @"\other.dsa");
+        string contents = File.ReadAllText(AppSettings.ApplicationPath + @"\other.dsa");
         string replacement = @"})( ""/" + otherPath + @""" );";
 
         contents = Regex.Replace(contents, @"}\)\( "".*"" \);", replacement);
 
-        File.WriteAllText(Application.StartupPath + @"\other.dsa", contents);
+        File.WriteAllText(AppSettings.ApplicationPath + @"\other.dsa", contents);
 
-        Process.Start(Application.StartupPath + @"\other.dsa");
+        Process.Start(AppSettings.ApplicationPath + @"\other.dsa");
     }
     
     private void TryDsExeFromContextMenu(object sender, EventArgs e) {
@@ -807,7 +809,7 @@ public partial class LocateProductForm : Form {
         AppSettings.CurrentGroupProducts = new List<string>();
         this.listViewProductGroupProducts.Items.Clear();
         this.listViewListPaths.Items.Clear();
-        this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.NotFoundImagePath);
+        this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.NotFoundImagePath.Replace('\\', Path.DirectorySeparatorChar));
     }
 
     private void listViewProductGroupProducts_MouseUp(object sender, MouseEventArgs e) {
@@ -961,7 +963,7 @@ public partial class LocateProductForm : Form {
         int width = Size.Width;
         int height = Size.Height;
 
-        using (StreamWriter outputFile = new StreamWriter(Application.StartupPath + @"\settings\flpp.ini")) {
+        using (StreamWriter outputFile = new StreamWriter(AppSettings.ApplicationPath + @"\settings\flpp.ini")) {
             outputFile.WriteLine("MainPosX=" + posx);
             outputFile.WriteLine("MainPosY=" + posy);
             outputFile.WriteLine("MainWidth=" + width);
@@ -972,7 +974,7 @@ public partial class LocateProductForm : Form {
     private int[] GetSizeAndPosition() {
         int[] location = new int[4];
 
-        StreamReader sr = new StreamReader(Application.StartupPath + @"\settings\flpp.ini");
+        StreamReader sr = new StreamReader(AppSettings.ApplicationPath + @"\settings\flpp.ini");
 
         //try to read the file
         try {

@@ -14,7 +14,7 @@ public class UpdatesForm : Form
     public static string InstallerFileName;
     public static long InstallerFileSize;
 
-    static string strAppPath = Application.StartupPath;
+    static string strAppPath => AppSettings.ApplicationPath;
     public static string updateServer1 = "https://primary-updates.example/software/pm-renrovan/updates/";
     public static string updateServer2 = "https://www.secondary-updates.example/software/pm-renrovan/updates/";
     public static string ActiveUpdateServer = "";

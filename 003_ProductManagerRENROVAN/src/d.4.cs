@@ -397,7 +397,7 @@ public partial class FormMain : Form
         int h = Size.Height;
 
         // Overwrites the file each time with four prefixed lines: X, Y, width, height.
-        using (StreamWriter sw = new StreamWriter(Application.StartupPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
+        using (StreamWriter sw = new StreamWriter(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
         {
             sw.WriteLine(ProductManagerRENROVAN.Settings.StartLxy + lx.ToString());
             sw.WriteLine(ProductManagerRENROVAN.Settings.StartTxy + ty.ToString());

@@ -173,6 +173,7 @@ public partial class FormMain : Form
 
         tabControl1.SelectedIndex = 0;
         CheckForMissingDataFields.HasMissingData();
+        Configuration.ProductCountTotal = Math.Max(Configuration.ProductCountTotal, Legacy.ProductTable.Length);
         toolStripStatusLabelProductsTotal.Text = I18N.strings.ProductsTotal + Configuration.ProductCountTotal.ToString();
         toolStripStatusLabelActiveItems.Text = I18N.strings.ActiveFilters + Legacy.ProductTable.Length.ToString();
         toolStripStatusLabelProductsHidden.Text = I18N.strings.HiddenProducts + Configuration.HiddenProductCount.ToString();

@@ -15,31 +15,41 @@ class prodLib
     /// matches this value. After changePassword runs, this string has to hold the new key as well.
     /// The key also rides in the file URI, so SQLite3 Multiple Ciphers applies it before the first
     /// read (SQLite 3.48+ reads the file on the quote() query that precedes PRAGMA key).
+    /// The path is taken from the program folder at each use, and a missing data\main.db is created.
     /// </summary>
-    private static string connectionString = new SqliteConnectionStringBuilder("Data Source=file:" + Path.Combine(Application.StartupPath, "data", "main.db") + "?key=YOUR_DB_PASSWORD") { Password = "YOUR_DB_PASSWORD" }.ToString();
+    private static string connectionString
+    {
+        get
+        {
+            string dbFile = Path.Combine(AppSettings.ApplicationPath, "data", "main.db");
+            string value = new SqliteConnectionStringBuilder("Data Source=file:" + dbFile + "?key=YOUR_DB_PASSWORD") { Password = "YOUR_DB_PASSWORD" }.ToString();
+            if (!File.Exists(dbFile))
+            {
+                createDatabase(dbFile, value);
+            }
+            return value;
+        }
+    }
 
     /// <summary>
     /// A missing data\main.db is created with the tables and columns the SQL below uses.
     /// </summary>
-    static prodLib()
+    static void createDatabase(string dbFile, string connectionString)
     {
-        if (!File.Exists(Path.Combine(Application.StartupPath, "data", "main.db")))
+        Directory.CreateDirectory(Path.GetDirectoryName(dbFile));
+        using (var connection = new SqliteConnection(connectionString))
         {
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "data"));
-            using (var connection = new SqliteConnection(connectionString))
-            {
-                connection.Open();
-                var createCommand = connection.CreateCommand();
-                createCommand.CommandText = @"
-                    CREATE TABLE IF NOT EXISTS Main (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT, Tags TEXT, Comments TEXT, Unused TEXT);
-                    CREATE TABLE IF NOT EXISTS ProdLib (ProductId TEXT PRIMARY KEY, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT);
-                    CREATE TABLE IF NOT EXISTS ProdGrp (GroupId TEXT PRIMARY KEY, GroupName TEXT, Products TEXT, Tags TEXT, Comments TEXT, Unused TEXT);
-                    CREATE TABLE IF NOT EXISTS Json (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT);
-                    CREATE TABLE IF NOT EXISTS PLib (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT)";
-                createCommand.ExecuteNonQuery();
-            }
-            createProdGrp();
+            connection.Open();
+            var createCommand = connection.CreateCommand();
+            createCommand.CommandText = @"
+                CREATE TABLE IF NOT EXISTS Main (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT, Tags TEXT, Comments TEXT, Unused TEXT);
+                CREATE TABLE IF NOT EXISTS ProdLib (ProductId TEXT PRIMARY KEY, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT);
+                CREATE TABLE IF NOT EXISTS ProdGrp (GroupId TEXT PRIMARY KEY, GroupName TEXT, Products TEXT, Tags TEXT, Comments TEXT, Unused TEXT);
+                CREATE TABLE IF NOT EXISTS Json (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT, Bundle TEXT);
+                CREATE TABLE IF NOT EXISTS PLib (ProductId TEXT, ProductName TEXT, OrderDate TEXT, OrderNumber TEXT, DimReady TEXT, LicenseType TEXT)";
+            createCommand.ExecuteNonQuery();
         }
+        createProdGrp();
     }
 
     #region Create Empty Table

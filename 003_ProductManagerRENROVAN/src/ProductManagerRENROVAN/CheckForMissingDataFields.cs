@@ -1,9 +1,28 @@
+using System;
 using System.Collections.Generic;
 
 namespace ProductManagerRENROVAN
 {
     class CheckForMissingDataFields
     {
+        /// <summary>
+        /// Puts the library data that Download Product Data saved in ProdLib (order date, order number,
+        /// DIM ready, licence, bundle: its columns 2 to 6, under the same padded id) into columns 2 to 6
+        /// of each loaded row, then counts the rows still incomplete.
+        /// </summary>
+        public static bool UpdateProductTable()
+        {
+            foreach (string[] row in Legacy.ProductTable)
+            {
+                string[] library = prodLib.ReadSingleProdLib(row[0], -1).Split(new[] { "\",\"" }, StringSplitOptions.None);
+                if (library.Length == 7)
+                {
+                    Array.Copy(library, 2, row, 2, 5);
+                }
+            }
+            return HasMissingData();
+        }
+
         public static bool HasMissingData()
         {
             // A fresh list on every call, so entries from an earlier check never linger.

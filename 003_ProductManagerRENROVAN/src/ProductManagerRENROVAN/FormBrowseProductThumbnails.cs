@@ -41,7 +41,7 @@ namespace ProductManagerRENROVAN
 
             // Only the first four lines of the file are read, and each is expected to be
             // "Name=value". A missing or malformed file throws here, inside the constructor.
-            if (File.Exists(Application.StartupPath + "\\settings\\fblpp.ini"))
+            if (File.Exists(AppSettings.ApplicationPath + "\\settings\\fblpp.ini"))
             {
                 int[] x = new int[4];
                 x = ReadWindowPositionSize();
@@ -81,7 +81,7 @@ namespace ProductManagerRENROVAN
 
             // The file is rewritten whole. Its line order must match the reads in
             // ReadWindowPositionSize.
-            using (StreamWriter sw = new StreamWriter(Application.StartupPath + "\\settings\\fblpp.ini"))
+            using (StreamWriter sw = new StreamWriter(AppSettings.ApplicationPath + "\\settings\\fblpp.ini"))
             {
                 sw.WriteLine("MainPosX=" + posX.ToString());
                 sw.WriteLine("MainPosY=" + posY.ToString());
@@ -97,7 +97,7 @@ namespace ProductManagerRENROVAN
             int[] location = new int[4];
             string row;
 
-            StreamReader sr = new StreamReader(Application.StartupPath + "\\settings\\fblpp.ini");
+            StreamReader sr = new StreamReader(AppSettings.ApplicationPath + "\\settings\\fblpp.ini");
             try
             {
                 row = sr.ReadLine();
@@ -199,7 +199,7 @@ namespace ProductManagerRENROVAN
                                     if (checkBoxShowMissing.Checked == false)
                                         continue;
 
-                                    thumbnail = Application.StartupPath + @"\img\no_product_data.jpg";
+                                    thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
                                     (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xnc") == true) ||
@@ -208,7 +208,7 @@ namespace ProductManagerRENROVAN
                                 {
                                     // When no rule matches, thumbnail stays "" and an img with an
                                     // empty src is still added and counted.
-                                    thumbnail = Application.StartupPath + @"\img\thumbnail_missing.jpg";
+                                    thumbnail = AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg";
                                 }
                             }
                             else if (Properties.Settings.Default.dbUseEncryption == false)
@@ -220,14 +220,14 @@ namespace ProductManagerRENROVAN
                                     if (checkBoxShowMissing.Checked == false)
                                         continue;
 
-                                    thumbnail = Application.StartupPath + @"\img\no_product_data.jpg";
+                                    thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
                                     (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xml") == true) ||
                                     (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true)
                                    )
                                 {
-                                    thumbnail = Application.StartupPath + @"\img\thumbnail_missing.jpg";
+                                    thumbnail = AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg";
                                 }
                             }
                         }
@@ -237,7 +237,7 @@ namespace ProductManagerRENROVAN
                             // product data.
                             if (checkBoxShowMissing.Checked == false)
                                 continue;
-                            thumbnail = Application.StartupPath + @"\img\no_product_data.jpg";
+                            thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                         }
 
                         // Compose all

@@ -173,7 +173,8 @@ namespace ProductManagerRENROVAN
 
 									if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif")
 									{
-										using (Image image = Image.FromFile(imagePath))
+										// The picture decoder gets the path with the system's separator (it reads the file itself, outside Mono's path mapping).
+										using (Image image = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar)))
 										{
 											if (image.Width < Convert.ToInt32(numericUpDownSetMaxPictureWidth.Value))
 											{
@@ -211,7 +212,7 @@ namespace ProductManagerRENROVAN
 
 									if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif")
 									{
-										using (Image image = Image.FromFile(imagePath))
+										using (Image image = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar)))
 										{
 											// The limit is in kilobytes of 1000 bytes: a setting
 											// of 5 removes files under 5000 bytes. The image is
@@ -249,7 +250,7 @@ namespace ProductManagerRENROVAN
 
 									if (fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".png" || fileExtension == ".gif")
 									{
-										using (Image image = Image.FromFile(imagePath))
+										using (Image image = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar)))
 										{
 											// Only JPEG, PNG and GIF content is recognised; any
 											// other decoded format keeps its name. A JPEG already

@@ -27,9 +27,9 @@ namespace ProductManagerRENROVAN
             {
                 try
                 {
-                    // Notepad is started with the full path; a failure to start it is shown in a
+                    // Notepad is started with the full path, quoted; a failure to start it is shown in a
                     // message box instead of ending the program.
-                    System.Diagnostics.Process.Start("notepad.exe", AppSettings.ApplicationPath + "\\logs\\manage_product_data.log");
+                    System.Diagnostics.Process.Start("notepad.exe", "\"" + AppSettings.ApplicationPath + "\\logs\\manage_product_data.log\"");
                 }
                 catch (Exception ex)
                 {

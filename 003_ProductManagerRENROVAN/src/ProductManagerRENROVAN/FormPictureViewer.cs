@@ -55,8 +55,10 @@ namespace ProductManagerRENROVAN
             try
             {
                 // The bitmap is copied and the file-backed one disposed, so the image file is not
-                // kept locked while it is shown.
-                using (Bitmap b = new Bitmap(FileName))
+                // kept locked while it is shown. The file is read through a stream, so paths
+                // built with "\\" open wherever File does.
+                using (FileStream stream = File.OpenRead(FileName))
+                using (Bitmap b = new Bitmap(stream))
                 {
                     return new Bitmap(b);
                 }

@@ -324,12 +324,13 @@ namespace ProductManagerRENROVAN
 
 			if (File.Exists(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg"))
 			{
-				// Image.FromFile keeps the file locked while the image is in use.
-				pictureBoxThumbNail.Image = Image.FromFile(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg");
+				// The open stream keeps the file locked while the image is in use; a stream opens
+				// paths built with "\\" wherever File does.
+				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg"));
 				pictureBoxThumbNail.Refresh();
 			}
 			else
-				pictureBoxThumbNail.Image = Image.FromFile(Application.StartupPath + @"\img\thumbnail_missing.jpg");
+				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg"));
 		}
 
 		private void listViewProductUrls_SelectedIndexChanged(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace ProductManagerRENROVAN {
         private void buttonPicRegexTest_Click(object sender, EventArgs e) {
             // ReadAllLines throws if the log file or folder is absent; there is no catch around
             // it.
-            string [] fr = File.ReadAllLines(Application.StartupPath + "\\logs\\dl.txt");
+            string [] fr = File.ReadAllLines(AppSettings.ApplicationPath + "\\logs\\dl.txt");
             for (int c = 0; c < fr.Length; c++) {
                 MessageBox.Show(fr[c] + "\r\n" + fr[c].Length.ToString());
                 try {

@@ -52,9 +52,9 @@ namespace ProductManagerRENROVAN
                 if (File.Exists(encryptedFilePath))
                 {
                     string encryptedString = File.ReadAllText(encryptedFilePath);
-                    // The salt is built from the SKU as passed, not the trimmed value, so it must
-                    // match how the file was encrypted.
-                    string decryptSalt = sku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                    // The salt is built from the six-digit SKU, as GetRenrovanLibraryPageData
+                    // encrypts the file.
+                    string decryptSalt = string.Format("{0:000000}", Convert.ToInt32(sku)) + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
                     pageContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedString, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptSalt);
                 }
             }
@@ -197,7 +197,7 @@ namespace ProductManagerRENROVAN
             }
 
             // Site-relative links are made absolute so they still resolve from the local copy.
-            result = result.Replace("href=\"/", "href=\"https://www.renrovan3d.com/");
+            result = result.Replace("href=\"/", "href=\"" + AppSettings.StoreBaseUrl + "/");
 
             Regex dateRegex = new Regex("[\\d]+-[\\d]+-[\\d]+ [\\d]+:[\\d]+:[\\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Every raw date on the page is shown in the same normalized form as the purchase

@@ -29,7 +29,7 @@ namespace ProductManagerRENROVAN
             textBox_InputPassword.UseSystemPasswordChar = true;
             FormMain.cancelLogin = false;
 
-            if (!System.IO.File.Exists(Application.StartupPath + "\\login.dat"))
+            if (!System.IO.File.Exists(AppSettings.ApplicationPath + "\\login.dat"))
             {
                 SaveLogin();
             }
@@ -259,7 +259,7 @@ namespace ProductManagerRENROVAN
         // Save login for next time
         private void SaveLogin()
         {
-            StreamWriter sw = new StreamWriter(Application.StartupPath + HelpLinks.loginDataFile);
+            StreamWriter sw = new StreamWriter(AppSettings.ApplicationPath + HelpLinks.loginDataFile);
             sw.WriteLine(HelpLinks.usernameLabel + strEncryptedUserName);
             sw.WriteLine(HelpLinks.passwordLabel + strEncryptedPassword);
             sw.Close();
@@ -269,7 +269,7 @@ namespace ProductManagerRENROVAN
         private void LoadLogin()
         {
             checkBox_ShowLoginData.Enabled = true;
-            StreamReader sr = new StreamReader(Application.StartupPath + HelpLinks.loginDataPath);
+            StreamReader sr = new StreamReader(AppSettings.ApplicationPath + HelpLinks.loginDataPath);
             string theData = sr.ReadLine();
             if (theData.Length > 9)
             {

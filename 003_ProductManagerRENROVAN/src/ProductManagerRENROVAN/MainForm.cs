@@ -70,7 +70,7 @@ namespace ProductManagerRENROVAN
 
             string ProductSku = listViewProducts.SelectedItems[0].SubItems[1].Text;
 
-            if (!Legacy.ProductSkuListString.Contains(ProductSku))
+            if (!Legacy.ProductSkuListString.Split(',').Contains(ProductSku))
             {
                 Legacy.ProductSkuListString = Legacy.ProductSkuListString + ProductSku + ",";
             }
@@ -282,7 +282,7 @@ namespace ProductManagerRENROVAN
             {
                 string ProductSku = kvpairm.SubItems[1].Text;
 
-                if (!Legacy.ProductSkuListString.Contains(ProductSku))
+                if (!Legacy.ProductSkuListString.Split(',').Contains(ProductSku))
                 {
                     Legacy.ProductSkuListString = Legacy.ProductSkuListString + ProductSku + ",";
                 }

@@ -72,7 +72,7 @@ namespace ProductManagerRENROVAN {
                     WriteUpdateProductData_ini(false);
                 }
 
-                CheckForMissingDataFields.HasMissingData();
+                CheckForMissingDataFields.UpdateProductTable();
                 settings.ProductScan = false;
             } catch (Exception ex) {
                 MessageBox.Show(ex.ToString());
@@ -112,7 +112,7 @@ namespace ProductManagerRENROVAN {
             prodLib.CreateMainTable();
         }
 
-        // The store's categories are not part of this program's data; tags are kept by the user.
+        // Empty: the store's categories are not part of this program's data (tags are the user's).
         private static void FetchAndStoreGenres() {
         }
 
@@ -123,11 +123,11 @@ namespace ProductManagerRENROVAN {
             prodLib.replaceEmptyValues();
         }
 
-        // The SKUs come with the order history; there is nothing more to download here.
+        // Empty: the SKUs come with the order history, there is nothing more to download.
         private static void FetchAndDownloadSKUs() {
         }
 
-        // The store's vendor ids are not part of this program's data.
+        // Empty: the store's vendor ids are not part of this program's data.
         private static void FetchAndStoreVendorIDs() {
         }
 
@@ -143,12 +143,11 @@ namespace ProductManagerRENROVAN {
         }
         #endregion
 
-        // The main window has no download tab page; there is nothing to show or hide.
+        // Empty: the main window has no download tab page to show or hide.
         public static void manageVisibilityForTabPageDownloadHTMLAndImages(bool visible) {
         }
 
-        // The main window shows the products in a list view, not a data grid; there are no grid
-        // columns to check (FormMain search).
+        // Empty: the main window lists the products in a list view, it has no data grid to update.
         public static void UpdateProductDataGridView() {
         }
 
@@ -164,8 +163,7 @@ namespace ProductManagerRENROVAN {
             }
         }
 
-        // The products carry no asset type to group by, and HasMissingData rebuilds the list from
-        // the loaded products right after this call; there is nothing to copy beforehand.
+        // Empty: the products carry no asset type, and HasMissingData rebuilds the list right after.
         public static void CopyProductsByAssetTypeToListOfProductsWithMissingData() {
         }
         #endregion

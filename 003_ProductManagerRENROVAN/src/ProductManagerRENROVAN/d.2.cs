@@ -214,7 +214,7 @@ namespace ProductManagerRENROVAN
                 objrequest.CookieContainer = Legacy.SessionCookieContainer;
                 // GetResponse throws on error status codes. The catch then shows the exception,
                 // and _libraryJsonData keeps its previous content.
-                var objeResponse = (HttpWebResponse)objrequest.GetResponse();
+                using (var objeResponse = (HttpWebResponse)objrequest.GetResponse())
                 if (objrequest.HaveResponse)
                 {
                     var sr = new StreamReader(objeResponse.GetResponseStream(), UTF8);

@@ -365,7 +365,7 @@ namespace ProductManagerRENROVAN {
                                         string[] sSeparatedProducts = info.Split(new char[] { ',' });
                                         if (sSeparatedProducts[0] != "") {
                                             foreach (string product in sSeparatedProducts) {
-                                                newInfo = newInfo + "<a href=https://www.renrovan3d.com/catalog/product/view/id/" + product + ">" + product + Texts.BundleLinkEnd;
+                                                newInfo = newInfo + "<a href=" + AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + product + ">" + product + Texts.BundleLinkEnd;
                                             }
                                             // More than one bundle uses the plural heading, and a
                                             // single bundle uses the singular one.
@@ -383,7 +383,7 @@ namespace ProductManagerRENROVAN {
                                         string[] sSeparatedProducts = info.Split(new char[] { ',' });
                                         if (sSeparatedProducts[0] != "") {
                                             foreach (string product in sSeparatedProducts) {
-                                                newInfo = newInfo + "<a href=https://www.renrovan3d.com/catalog/product/view/id/" + product + ">" + product + Texts.BundleItemLinkEnd;
+                                                newInfo = newInfo + "<a href=" + AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + product + ">" + product + Texts.BundleItemLinkEnd;
                                             }
                                             strBodyErrors = strBodyErrors + Texts.BundleItemsLabel + newInfo;
                                         }
@@ -433,7 +433,7 @@ namespace ProductManagerRENROVAN {
                     // The footer is appended once for each processed data file.
                     strBodyErrors = strBodyErrors + Texts.PageFooter;
 
-                    strBodyErrors = Regex.Replace(strBodyErrors, "<a href=\\\"(/|(?!http))", "<a href=\"https://www.renrovan3d.com/");
+                    strBodyErrors = Regex.Replace(strBodyErrors, "<a href=\\\"(/|(?!http))", "<a href=\"" + AppSettings.StoreBaseUrl + "/");
 
                     // Protocol-relative YouTube addresses get an explicit https scheme only when
                     // no full YouTube URL matched. If any full URL matched, they are left as they

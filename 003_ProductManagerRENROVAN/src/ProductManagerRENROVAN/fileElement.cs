@@ -19,12 +19,12 @@ namespace ProductManagerRENROVAN
         public static string editMembers;
 
         /// <summary>
-        /// The loaded product rows: the same list as FormMain.ProductList.
+        /// The loaded product rows with all ten history fields (Main's ten columns): Legacy.ProductTable.
         /// </summary>
         public static string[][] productInfo
         {
-            get { return FormMain.ProductList; }
-            set { FormMain.ProductList = value; }
+            get { return Legacy.ProductTable; }
+            set { Legacy.ProductTable = value; }
         }
 
         public static int propNum;

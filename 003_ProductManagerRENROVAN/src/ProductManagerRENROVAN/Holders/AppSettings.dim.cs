@@ -23,12 +23,12 @@ namespace ProductManagerRENROVAN
         public static List<string> CurrentGroupProducts;
         // DIM install list, entries "sku§|§name"; LocateProductForm adds, FormDimInstallList shows.
         public static List<string> DIMInstallList;
-        // Install manager (DIM) executable; empty hides "Copy and Start DIM" (FormDimInstallList).
-        public static string DimExecutablePath;
+        // Install manager (DIM) executable, the line DimExecutablePath=<exe> in settings\pms.ini; empty hides "Copy and Start DIM" (FormDimInstallList).
+        public static string DimExecutablePath => settingsStore.TryGetValue("DimExecutablePath", out string path) ? path : null;
         // Folder of the three DIM CSV exports; CompareDimDataForm.
-        public static string PathData = Application.StartupPath + "\\data";
+        public static string PathData => ApplicationPath + "\\data";
         // Picture shown when a product has no thumbnail; LocateProductForm.
-        public static string NotFoundImagePath = Application.StartupPath + "\\img\\thumbnail_missing.jpg";
+        public static string NotFoundImagePath => ApplicationPath + "\\img\\thumbnail_missing.jpg";
         // Processes found by name in LocateProductForm.CheckIfProgramIsRunning.
         public static Process[] RunningProcesses;
     }

@@ -17,7 +17,7 @@ namespace ProductManagerRENROVAN
         // Offset added to the library JSON record count, from settings\jtro.ini; FormMain (Load, Misc tab).
         public static decimal JsonTotalRecordsOffset;
         // HTML page template that ships with the program, read at start into HtmlTemplate; FormMain Load.
-        public static string HtmlTemplateFile = ApplicationPath + "\\misc\\template.html";
+        public static string HtmlTemplateFile => ApplicationPath + "\\misc\\template.html";
         public static string HtmlTemplate;
         // Base address of the store; the setting StoreBaseUrl points it (and the update server, see AtBaseAddress) elsewhere, e.g. http://127.0.0.1:PORT. Store URLs are built from it.
         public static string StoreBaseUrl = "https://www.renrovan3d.com";
@@ -51,6 +51,7 @@ namespace ProductManagerRENROVAN
             {
                 return;
             }
+            settingsStore.Clear();
             foreach (string line in File.ReadAllLines(SettingsFile))
             {
                 int split = line.IndexOf('=');

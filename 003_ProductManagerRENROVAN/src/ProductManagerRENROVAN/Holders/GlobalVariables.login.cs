@@ -4,8 +4,6 @@ namespace ProductManagerRENROVAN
 {
     public static partial class GlobalVariables
     {
-        // Product chosen in FormManageHiddenProducts; cleared by FormMain (Form1.cs) before the dialog opens.
-        public static string SelectedHiddenProduct;
         // Folder the snapshots are made under (the program folder); FormMain (Form1.cs) refuses a snapshot while it is empty.
         public static string MainApplicationPathAndRootFilesPath => AppSettings.ApplicationPath;
         // History folder of the .his/.prv/.old snapshots (001 cleans the same folder); FormMain (Form1.cs), FormReadHistory.

@@ -62,10 +62,10 @@ namespace ProductManagerRENROVAN
         public const string missingReadMeHtmlReadmeFile = "\\nr";
         // partly written folder removed when a product page fails
         public const string strFailedDownloadFolder = "\\pd";
-        // promo pictures pd\renrovan-_N.ext; a forbidden one (HTTP 403) gets the placeholder from the program folder
+        // promo pictures pd\renrovan-NN.ext (01, 02, ...); a forbidden one (HTTP 403) gets the placeholder from the program folder
         public const string strPromoFileName = "renrovan-";
         public const string strPromoFileSeparator = "\\";
-        public const string strFirstImageIndex = "_1";
+        public const string strFirstImageIndex = "01";
         public const string strForbiddenImageFile = "\\img\\forbidden.jpg";
         public const string strForbiddenFileName = "\\renrovan-";
         public const string strForbiddenExtension = ".jpg";
@@ -121,7 +121,8 @@ namespace ProductManagerRENROVAN
         public const string strRequiredProductPattern = "data-id=\"[0-9]+\"><a href=\"/.+?\">.+?</a>";
         public const string strRequiredProductIdPattern = "[0-9]+";
         public const string strSkuFormat = "{0:000000}";
-        public const string strRequiredProductSeparator = "\",\"";
+        // between the id and the link of one required product; entries are joined by "\",\"" (FormMain.OffLineMode splits both)
+        public const string strRequiredProductSeparator = "::";
         public const string strProductFileFormatsStartCheckTag = "<div class=\"fileformat\">";                       // 24
         public const string strProductFileFormatsSecondLine = "<strong>File Formats:</strong>";                       // 30
         public const string strBundleSection = "<div class=\"bundle_title\">This Bundle Includes:</div>";              // 53

@@ -192,7 +192,7 @@ namespace ProductManagerRENROVAN
         public const string BundleItemLinkEnd = "</a> &nbsp;";
         public const string BundleItemsLabel = "<hr><h3>Products in this bundle</h3>";
         public const string DetailsLabel = "<hr><strong>NOTES: </strong><br>";
-        public const string ArtistLinkStart = "<a href=https://www.renrovan3d.com/catalogsearch/result/?q=";
+        public static string ArtistLinkStart => "<a href=" + AppSettings.StoreBaseUrl + "/catalogsearch/result/?q=";
         public const string ArtistLinkEnd = "</a> &nbsp;";
         public const string ArtistsListStart = "<hr><strong>DOCUMENTATION: &nbsp;</strong>";
         public const string ArtistsListEnd = "<br>";

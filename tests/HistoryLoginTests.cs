@@ -1,0 +1,225 @@
+extern alias pm;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using pm::ProductManagerRENROVAN;
+using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
+using Legacy = pm::Legacy;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Tests
+{
+    // Jobs P2 (login, saved login, Get History, history snapshot and its backup copy), P3 (Load Saved
+    // History and List All after a restart), P8 (hidden products) and Read History, each through the
+    // form and handler that the program runs for it; 001's own classes read what 003 writes.
+    public class HistoryLoginTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        private static object Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, Any).Invoke(target, args);
+
+        private static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
+
+        private static object Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
+
+        private static string[] Row(string sku, string name) => new[] { sku, name, "2023-03-14", "500001", "Renrovan Studio", "n/a", "2023-03-14", "", "", "" };
+
+        // Types the e-mail and password into the login dialog and presses one of its buttons.
+        private static void Press(LoginForm form, string password, string handler)
+        {
+            Field<TextBox>(form, "textBox_InputUserName").Text = "customer@example.com";
+            Field<TextBox>(form, "textBox_InputPassword").Text = password;
+            Click(form, handler);
+        }
+
+        // Acts once on each dialog of type T that the job opens, once it is shown and ready (the user's hand on it).
+        private static Timer OnDialog<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
+        {
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (ready == null || ready(f)) && seen.Add(f)).ToArray()) act(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void LoginRefusesAWrongPasswordAndKeepsTheSessionOfAGoodOne()
+        {
+            using (var store = new StoreStub())
+            using (new ProgramFolder(store.BaseUrl))
+            using (var boxes = new MessageBoxes())
+            {
+                AppSettings.LoadSettings();
+                var wrong = new LoginForm();
+                Press(wrong, "wrong-pass", "buttonLogIn_Click");
+                Assert.False(wrong.LoginOkay);
+                Assert.Contains(HelpLinks.loginFailedMessage, boxes.Texts);
+
+                var good = new LoginForm();
+                Press(good, "store-pass-1", "buttonLogIn_Click");
+                Assert.True(good.LoginOkay);
+                // The session cookie sits in the one container that the other store requests use.
+                Assert.True(CheckIfLoggedIn.IsLoggedIn(false));
+            }
+        }
+
+        [Fact]
+        public void SavedLoginIsReadByTheNextDialogAndThePasswordOnlyWhenTheUserAgrees()
+        {
+            using (var folder = new ProgramFolder())
+            using (var boxes = new MessageBoxes())
+            {
+                boxes.Answer = DialogResult.No;
+                Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
+                var next = new LoginForm();
+                Assert.Equal("customer@example.com", Field<TextBox>(next, "textBox_InputUserName").Text);
+                Assert.Equal("", Field<TextBox>(next, "textBox_InputPassword").Text);
+
+                boxes.Answer = DialogResult.Yes;
+                Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
+                Assert.DoesNotContain("store-pass-1", File.ReadAllText(Path.Combine(folder.Path, "login.dat")));
+                Assert.Equal("store-pass-1", Field<TextBox>(new LoginForm(), "textBox_InputPassword").Text);
+            }
+        }
+
+        [Fact]
+        public void GetHistoryStopsWhenTheLoginIsCancelledAndListsTheHistoryAfterALogin()
+        {
+            using (var store = new StoreStub())
+            using (new ProgramFolder(store.BaseUrl))
+            using (new MessageBoxes())
+            using (var main = new FormMain())
+            using (OnDialog<FormListProductDataFields>(f => f.Close()))
+            {
+                AppSettings.LoadSettings();
+                FormMain.responseData = "";
+                FormMain.hiddenAssetsListMap = null; // nothing hidden in this program folder
+                Legacy.ProductTable = null;
+                using (OnDialog<LoginForm>(f => Press(f, "store-pass-1", "buttonCancel_Click")))
+                    Click(main, "buttonGetHistoryData_Click");
+                Assert.Null(Legacy.ProductTable);
+
+                using (OnDialog<LoginForm>(f => Press(f, "store-pass-1", "buttonLogIn_Click")))
+                    Click(main, "buttonGetHistoryData_Click");
+                Assert.Equal(5, Legacy.ProductTable.Length);
+                Assert.Contains("Forest Cabin", Field<ListView>(main, "listViewProducts").Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void SnapshotIsReadBy001AndCopiedToTheBackupFolder()
+        {
+            using (var folder = new ProgramFolder())
+            using (new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                string backup = Path.Combine(folder.Path, "backup");
+                Directory.CreateDirectory(backup);
+                AppSettings.PathBackupFolder = backup;
+                Legacy.ProductTable = new[] { Row("010001", "Forest Cabin"), Row("010002", "Victorian Dress") };
+                Assert.Equal("history_snapshot_created", Call(main, "CreateHistorySnapshot"));
+                AppSettings.PathBackupFolder = "Not Set";
+
+                string his = Directory.GetFiles(Path.Combine(folder.Path, "his"), "*.his").Single();
+                Assert.Single(Directory.GetFiles(backup, "*.his"));
+                string[][] rows = CleanHistoryFiles.HistoryData.LoadSavedHistory(his, out int count);
+                Assert.Equal(2, count);
+                Assert.Equal(Legacy.ProductTable[1], rows[1]);
+            }
+        }
+
+        [Fact]
+        public void SnapshotKeepsOneCurrentAndOnePreviousFileAndSkipsAnUnchangedHistory()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                string his = folder.Path + "\\his";
+                Legacy.ProductTable = new[] { Row("010001", "Forest Cabin"), Row("010002", "Victorian Dress") };
+                Assert.Equal("history_snapshot_created", History.CreateHistorySnapshot(his, 1));
+                Assert.Equal("identical_history_file_exists", History.CreateHistorySnapshot(his, 1));
+                Thread.Sleep(1000); // snapshots are named by the second
+                Assert.Equal("history_snapshot_created", History.CreateHistorySnapshot(his, 2));
+                Thread.Sleep(1000);
+                Assert.Equal("history_snapshot_created", History.CreateHistorySnapshot(his, 1));
+                Assert.Equal(new[] { ".his", ".old", ".prv" }, Directory.GetFiles(Path.Combine(folder.Path, "his")).Select(Path.GetExtension).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void LoadSavedHistoryAndListAllAfterARestartListTheSnapshot()
+        {
+            using (var folder = new ProgramFolder())
+            using (var boxes = new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                var list = Field<ListView>(main, "listViewProducts");
+                AppSettings.InitializeFolders();
+                Legacy.ProductTable = null;
+                Click(main, "buttonLoadSavedHistory_Click");
+                Assert.Contains(AppSettings.HistoryListCSV, boxes.Texts);
+
+                Legacy.ProductTable = new[] { Row("010002", "Victorian Dress"), Row("010001", "Forest Cabin") };
+                History.CreateHistorySnapshot(folder.Path + "\\his", 2);
+                Legacy.ProductTable = null; // the next start
+                Click(main, "buttonLoadSavedHistory_Click");
+                Assert.Equal(new[] { "Forest Cabin", "Victorian Dress" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                Legacy.ProductTable = null;
+                Click(main, "buttonListAllItems_Click");
+                Assert.Equal(2, list.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void CheckedProductsAreHiddenInTheFileThat001ReadsAndReopeningShowsNoUnsavedChange()
+        {
+            using (var folder = new ProgramFolder())
+            using (new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                var list = Field<ListView>(main, "listViewProducts");
+                list.CheckBoxes = true;
+                list.Items.Add(new ListViewItem(new[] { "Forest Cabin", "010001" })).Checked = true;
+                using (OnDialog<FormManageHiddenProducts>(f => { Click(f, "buttonSaveChanges_Click"); f.Close(); }, f => Field<string>(f, "initialized") == "yes"))
+                    Click(main, "addCheckedProductsToHiddenProductsListToolStripMenuItem_Click");
+                Assert.Equal("\"010001\",\"Forest Cabin\",\"hidden\"", File.ReadAllLines(Path.Combine(folder.Path, "settings", "hidden.txt")).Single());
+
+                bool saveOffered = true;
+                using (OnDialog<FormManageHiddenProducts>(f => { saveOffered = Field<Button>(f, "buttonSaveChanges").Enabled; f.Close(); }, f => Field<string>(f, "initialized") == "yes"))
+                    Click(main, "manageHiddenProductsToolStripMenuItem_Click");
+                Assert.False(saveOffered);
+
+                FormManageHiddenProducts.LoadHiddenProducts();
+                Assert.Equal("10001", FormMain.hiddenAssetsListMap.Single()[0]);
+                Directory.CreateDirectory(Path.Combine(folder.Path, "logs"));
+                CleanHistoryFiles.AppSettings.AppPath = folder.Path;
+                CleanHistoryFiles.AppSettings.HiddenProductsFile = folder.Path + "\\settings\\hidden.txt";
+                CleanHistoryFiles.HistoryData.GetHiddenFilesData();
+                Assert.Equal(new[] { "010001" }, CleanHistoryFiles.AppSettings.HideProductsList);
+            }
+        }
+
+        [Fact]
+        public void ReadHistoryShowsTheDecryptedSnapshot()
+        {
+            using (var folder = new ProgramFolder())
+            using (var form = new FormReadHistory())
+            {
+                Legacy.ProductTable = new[] { Row("010001", "Forest Cabin") };
+                History.CreateHistorySnapshot(folder.Path + "\\his", 1);
+                form.Show();
+                Field<ListView>(form, "listViewHistoryFiles").Items[0].Selected = true;
+                Click(form, "list_Click");
+                Assert.Contains("\"010001\",\"Forest Cabin\"", Field<TextBox>(form, "textBoxHistoryFileContent").Text);
+            }
+        }
+    }
+}
