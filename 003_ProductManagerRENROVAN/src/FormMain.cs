@@ -68,6 +68,10 @@ public partial class FormMain : Form
     /// </summary>
     public static List<string> CheckedSkus;
     /// <summary>
+    /// Tags checked in FormSearchTags; reset by buttonSearchTags_Click after the dialog.
+    /// </summary>
+    public static List<string> ProductTagListSelected;
+    /// <summary>
     /// Starts empty rather than null, so string operations on it do not need a null check.
     /// </summary>
     private string _libraryJsonData = "";

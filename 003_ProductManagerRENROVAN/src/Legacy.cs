@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ProductManagerRENROVAN;
 
-public static partial class Legacy
+public static class Legacy
 {
     public static string CurrentStatus;
     public static bool IsRunning;

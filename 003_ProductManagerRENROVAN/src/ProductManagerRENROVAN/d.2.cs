@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Ch = ProductManagerRENROVAN.Class_Helper;
-using Psc = ProductManagerRENROVAN.Class_processing_support_cache;
 using static System.Text.Encoding;
 using static System.Text.RegularExpressions.Regex;
 

@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     // offline view modes that d.cs hands to FormMain.OffLineMode
-    public static partial class ResourceFileNames
+    public static class ResourceFileNames
     {
         public const string ProductInfo = "productPage";
         public const string MainImage = "promoPictures";

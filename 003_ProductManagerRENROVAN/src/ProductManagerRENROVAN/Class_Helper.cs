@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     // Ch in FormMain.Search (ProductManagerRENROVAN/d.2.cs); the code gives no values, so each holds its own name.
-    public static partial class Class_Helper
+    public static class Class_Helper
     {
         // SKU left out of the SKU-list search.
         public const string ExcludedSku = "ExcludedSku";

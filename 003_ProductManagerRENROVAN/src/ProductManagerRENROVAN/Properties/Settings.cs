@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN.Properties
 {
-    internal sealed partial class Settings
+    internal sealed class Settings
     {
         // Saved product data (library pages, product page data) is stored encrypted (ld.onc, ld.hnc, pd.onc, pd.xnc)
         // or plain (ld.ori, ld.htm, pd.xml); GetRenrovanLibraryPageData, DownloadProductDataForm, FormMain.OffLineMode.
@@ -11,5 +11,12 @@ namespace ProductManagerRENROVAN.Properties
         public string dbUseEncryptionUserVariableInput { get; set; } = Legacy.EncryptionKey;
         // Replaces every <script> and <style> block of a converted library page; GetRenrovanLibraryPageData.
         public string htmlCleanupReplacement { get; set; } = "";
+
+        // The one instance of the program's settings (Settings.Default.X); read by GetRenrovanLibraryPageData, GetRenrovanReadMePage.
+        private static readonly Settings defaultInstance = new Settings();
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace ProductManagerRENROVAN
     // A product folder is <AppSettings.ProductDataFolder>\<sku>\ with pd\ (product page data
     // pd.xnc|pd.xml, promo pictures renrovan-NN.*) and ld\ (library page ld.onc|ld.ori raw,
     // ld.hnc|ld.htm converted, gallery pictures dazl-NN.*).
-    public static partial class Texts
+    public static class Texts
     {
         // label2 prefix: OffLineMode called with the flag turned on / off, then the caller's name
         public const string CallerTextOn = "OffLineMode on <- ";

@@ -2,7 +2,7 @@ namespace ProductManagerRENROVAN
 {
     // promo pictures opened by Ctrl+Enter in the product list (src/d.3.cs):
     // <product data root>\<sku>\pd\renrovan-0N.jpg|jpeg|png
-    public static partial class Utilities
+    public static class Utilities
     {
         public static string LibraryDataPath => AppSettings.ProductDataFolder;
         public const string PromoImagesFolder = "pd";

@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     // view modes and the store product address used by FormMain.SelectProduct (src/d.3.cs)
-    public static partial class AppStrings
+    public static class AppStrings
     {
         public const string LibraryPageViewMode = "libraryPage";
         public const string ImagesViewMode = "promoPictures";

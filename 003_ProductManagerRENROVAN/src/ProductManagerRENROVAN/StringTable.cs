@@ -1,7 +1,19 @@
 namespace ProductManagerRENROVAN
 {
-    public static partial class StringTable
+    public static class StringTable
     {
+        // Values of ProgramState.Action for a full-history and a complete-library run; FormMain.GetHistoryData (forminfojsonlist.cs).
+        public const string ActionFullHistory = "ActionFullHistory";
+        public const string ActionCompleteLibrary = "ActionCompleteLibrary";
+        // Separator of id and name in the row shown when GetHistoryData fails; FormMain.GetHistoryData.
+        public const string IdNameSeparator = ",";
+        // Six-digit SKU of a history row (product id with leading zeros); FormMain.GetHistoryData.
+        public const string ProductIdFormat = "{0:000000}";
+        // Columns 2 (order date), 3 (order number) and 4 of a history row before its product data is downloaded (empty = missing); FormMain.GetHistoryData.
+        public const string HistoryColumn2Default = "";
+        public const string HistoryColumn3Default = "";
+        public const string HistoryColumn4Default = "";
+
         // Keys and default lines of the 4th and 5th settings in Legacy's settings.ini (Legacy.FourthSetting/FifthSetting); read by Legacy.
         public static readonly string FourthSettingKey = "FourthSetting";
         public static readonly string FourthSettingLine = FourthSettingKey + "=";

@@ -2,8 +2,11 @@ using System.Collections.Generic;
 
 namespace ProductManagerRENROVAN
 {
-    public static partial class GlobalVariables
+    public static class GlobalVariables
     {
+        // Product ids (folder names) checked in the main list to copy; set by FormMain (Form1.cs), read by FormCopySelectedProductFolders.
+        public static List<string> OpenProductFoldersPathList;
+
         // Folder the snapshots are made under (the program folder); FormMain (Form1.cs) refuses a snapshot while it is empty.
         public static string MainApplicationPathAndRootFilesPath => AppSettings.ApplicationPath;
         // History folder of the .his/.prv/.old snapshots (001 cleans the same folder); FormMain (Form1.cs), FormReadHistory.

@@ -2,8 +2,16 @@ using System.Collections.Generic;
 
 namespace ProductManagerRENROVAN
 {
-    public static partial class Globals
+    public static class Globals
     {
+        // Products with an empty column 2..6, each row as "\"f0\",\"f1\",...,\"f6\""; filled by CheckForMissingDataFields.HasMissingData, listed by FormListProductDataFields.
+        public static List<string> productsWithSomeData;
+
+        // Rows of the first his\*.his history file as History.ReadHistoryItems returns them; set and read by RestoreDatabase (Restore_Int.cs).
+        public static string[][] gBackupName;
+        // Copy of those rows kept as the backup data (Restore Database from History, FormManageProductData); written by RestoreDatabase.RestoreDatabaseDatasFromBup.
+        public static string[][] gBackupData;
+
         // SKUs that have a thumb.jpg; refilled by each run of FormBrowseProductThumbnails
         public static List<string> ThumbsToShow;
         // library-page sub-folder of a product folder (ld.onc|ld.ori|ld.hnc|ld.htm, dazl-NN.*);
