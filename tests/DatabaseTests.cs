@@ -2,7 +2,6 @@ extern alias pm;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Data.Sqlite;
 using pm::ProductManagerRENROVAN;
@@ -10,6 +9,7 @@ using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using Legacy = pm::Legacy;
 using prodLib = pm::prodLib;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -17,18 +17,6 @@ namespace Tests
     // driven by the handlers of the forms that use it.
     public class DatabaseTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         // A program folder with the shipped tag list and a loaded history of three products (ten fields a row).
         private static ProgramFolder Folder(bool tagList = true)
         {

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using pm::ProductManagerRENROVAN;
 using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using CompareDimDataForm = pm::CompareDimDataForm;
 using LocateProductForm = pm::LocateProductForm;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -18,18 +18,6 @@ namespace Tests
     // on sample manifest files, install packages and DIM CSV exports, through the forms' own handlers.
     public class DimToolsTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static void Call(object target, string handler, EventArgs e = null)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, e ?? EventArgs.Empty });
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         // The stand-ins rundsa.exe and DIM.exe are built beside the tests.
         private static string Stub(string exe)
         {

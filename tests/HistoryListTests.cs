@@ -2,12 +2,12 @@ extern alias pm;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using pm::ProductManagerRENROVAN;
 using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using Legacy = pm::Legacy;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -15,23 +15,6 @@ namespace Tests
     // column sort, status-bar counts, incomplete data and the search modes, through FormMain's own handlers.
     public class HistoryListTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        private static void Click(object target, string handler)
-        {
-            Call(target, handler, null, EventArgs.Empty);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         // A program folder with its product data folder, and no history or hidden products left from another test.
         private static ProgramFolder Folder(string storeBaseUrl = null)
         {
@@ -51,7 +34,7 @@ namespace Tests
             {
                 Get<TextBox>(login, "textBox_InputUserName").Text = "customer@example.com";
                 Get<TextBox>(login, "textBox_InputPassword").Text = "store-pass-1";
-                Click(login, "buttonLogIn_Click");
+                Call(login, "buttonLogIn_Click");
                 Assert.True(login.LoginOkay);
             }
         }
@@ -87,9 +70,9 @@ namespace Tests
             {
                 File.WriteAllText(Path.Combine(folder.Path, "settings", "hidden.txt"), "\"010002\",\"Victorian Dress\",\"hidden\"\r\n");
                 LogIn();
-                Assert.False((bool)Call(form, "GetHistoryData"));
+                Assert.False((bool)Invoke(form, "GetHistoryData"));
                 Get<CheckBox>(form, "checkBoxEnableProductDataCheck").Checked = false;
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
 
                 Assert.Equal(new[] { "Base Figure Morphs", "Cabin and Dress Bundle", "Forest Cabin", "Retired Prop Set" }, Column(form, 0));
                 Assert.Equal(new[] { "010003", "010005", "010001", "010006" }, Column(form, 1));
@@ -109,7 +92,7 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (var form = new FormMain())
             {
-                Assert.True((bool)Call(form, "GetHistoryData"));
+                Assert.True((bool)Invoke(form, "GetHistoryData"));
                 Assert.Null(Legacy.ProductTable);
                 Assert.StartsWith("Could not access your Product Library.", Assert.Single(boxes.Texts));
             }
@@ -135,7 +118,7 @@ namespace Tests
                 Get<CheckBox>(form, "checkBoxTestLibraryJsonData").Checked = true;
                 LogIn();
 
-                Assert.False((bool)Call(form, "GetHistoryData"));
+                Assert.False((bool)Invoke(form, "GetHistoryData"));
                 Assert.Equal(new[] { "000008 Chair", "000007 Lamp" }, FormMain.ProductList.Select(r => r[0] + " " + r[1]));
                 Assert.Equal(1, Configuration.HiddenProductCount);
                 Assert.Equal(5, Configuration.ProductCountTotal);
@@ -155,10 +138,10 @@ namespace Tests
                      new[] { "000102", "C", "2023-01", "500004", "c", "x1", "y3" },
                      new[] { "000103", "B", "2023-04", "500001", "b", "x0", "y2" },
                      new[] { "000104", "A", "2023-03", "500002", "d", "x2", "y0" });
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
                 for (int column = 0; column < 7; column++)
                 {
-                    Call(form, "listViewProducts_ColumnClick", null, new ColumnClickEventArgs(column));
+                    Invoke(form, "listViewProducts_ColumnClick", null, new ColumnClickEventArgs(column));
                     string[] shown = Column(form, column);
                     Assert.Equal(shown.OrderBy(s => s, StringComparer.Ordinal), shown);
                 }
@@ -180,11 +163,11 @@ namespace Tests
                     foreach (FormListProductDataFields dialog in Application.OpenForms.OfType<FormListProductDataFields>().Where(f => f.Visible).ToArray())
                     {
                         listed = Get<ListView>(dialog, "listViewProductDataFields").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.Text).ToArray();
-                        Click(dialog, "buttonCancelDataRetrieval_Click");
+                        Call(dialog, "buttonCancelDataRetrieval_Click");
                     }
                 };
                 timer.Start();
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
                 timer.Dispose();
 
                 Assert.Equal(new[] { "000105 Harbor Lights" }, listed);
@@ -205,8 +188,8 @@ namespace Tests
             {
                 Load(new[] { "010001", "Forest Cabin" }, new[] { "010002", "Victorian Dress" });
                 var timer = new Timer { Interval = 100, Enabled = true };  // the user cancels the missing-data dialog
-                timer.Tick += (s, e) => Application.OpenForms.OfType<FormListProductDataFields>().Where(f => f.Visible).ToList().ForEach(f => Click(f, "buttonCancelDataRetrieval_Click"));
-                Click(form, "buttonListAllItems_Click");
+                timer.Tick += (s, e) => Application.OpenForms.OfType<FormListProductDataFields>().Where(f => f.Visible).ToList().ForEach(f => Call(f, "buttonCancelDataRetrieval_Click"));
+                Call(form, "buttonListAllItems_Click");
                 Assert.Equal("Incomplete data: 2", Get<ToolStripStatusLabel>(form, "toolStripStatusLabelProductsIncompleteData").Text);
 
                 ProductData.ProductItemSku = "010001";
@@ -217,7 +200,7 @@ namespace Tests
                 ProductData.ProductItemLicenseTypeHumanReadable = "ST";
                 ProductData.ProductItemIsBundleLicense = "no";
                 RemoveExistingProductFromDB2.RemoveExistingProductFromDB2_Run();
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
 
                 Assert.Equal(new[] { "010001", "Forest Cabin", "2023-03-14  10:00:00", "000500001", "yes", "ST", "no" }, Legacy.ProductTable[0].Take(7));
                 Assert.Equal("Incomplete data: 1", Get<ToolStripStatusLabel>(form, "toolStripStatusLabelProductsIncompleteData").Text);
@@ -247,7 +230,7 @@ namespace Tests
                 Get<RadioButton>(form, option == "exact" ? "radioButtonSearchExactMatch" : "radioButtonSearchAnd").Checked = true;
                 Get<CheckBox>(form, "checkBoxSingleCharMode").Checked = option == "single";
                 Get<TextBox>(form, "textBoxSearch").Text = text;
-                Click(form, "btnSearch_Click");
+                Call(form, "btnSearch_Click");
 
                 Assert.Equal(skus, string.Join(" ", FormMain.ProductList.Select(r => r[0])));
                 Assert.Equal(skus, string.Join(" ", Column(form, 1).OrderBy(s => s)));
@@ -266,10 +249,10 @@ namespace Tests
             using (var form = new FormMain())
             {
                 Load(Products);
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
                 Get<RadioButton>(form, mode).Checked = true;
                 Get<TextBox>(form, "textBoxSearch").Text = text;
-                Click(form, "btnSearch_Click");
+                Call(form, "btnSearch_Click");
 
                 Assert.Equal(new[] { message }, boxes.Texts);
                 Assert.Equal(4, FormMain.ProductList.Length);
@@ -301,7 +284,7 @@ namespace Tests
                 }
                 Get<RadioButton>(form, "radioButtonSearchProductData").Checked = true;
                 Get<TextBox>(form, "textBoxSearch").Text = "log cabin";
-                Click(form, "btnSearch_Click");
+                Call(form, "btnSearch_Click");
 
                 Assert.Equal("000101,", File.ReadAllText(Path.Combine(folder.Path, "misc", "search.txt")));
                 Assert.True(Get<GroupBox>(form, "groupBoxSearch").Enabled);
@@ -317,12 +300,12 @@ namespace Tests
             {
                 Load(Products);
                 Get<TextBox>(form, "textBoxSearch").Text = "dress";
-                Click(form, "btnSearch_Click");
+                Call(form, "btnSearch_Click");
                 Assert.Equal(2, FormMain.ProductList.Length);
 
-                Click(form, "buttonClearSearchBox_Click");
+                Call(form, "buttonClearSearchBox_Click");
                 Assert.Equal("", Get<TextBox>(form, "textBoxSearch").Text);
-                Click(form, "buttonListAllItems_Click");
+                Call(form, "buttonListAllItems_Click");
                 Assert.Equal(new[] { "Base Figure Morphs", "Cabin and Dress Bundle", "Forest Cabin", "Victorian Dress" }, Column(form, 0));
                 Assert.Equal("Listed: 4", Get<ToolStripStatusLabel>(form, "toolStripStatusLabelProductsListed").Text);
             }

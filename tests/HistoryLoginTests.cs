@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -11,6 +10,7 @@ using pm::ProductManagerRENROVAN;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using Legacy = pm::Legacy;
 using Timer = System.Windows.Forms.Timer;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -19,22 +19,14 @@ namespace Tests
     // form and handler that the program runs for it; 001's own classes read what 003 writes.
     public class HistoryLoginTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-        private static object Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, Any).Invoke(target, args);
-
-        private static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
-
-        private static object Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
-
         private static string[] Row(string sku, string name) => new[] { sku, name, "2023-03-14", "500001", "Renrovan Studio", "n/a", "2023-03-14", "", "", "" };
 
         // Types the e-mail and password into the login dialog and presses one of its buttons.
         private static void Press(LoginForm form, string password, string handler)
         {
-            Field<TextBox>(form, "textBox_InputUserName").Text = "customer@example.com";
-            Field<TextBox>(form, "textBox_InputPassword").Text = password;
-            Click(form, handler);
+            Get<TextBox>(form, "textBox_InputUserName").Text = "customer@example.com";
+            Get<TextBox>(form, "textBox_InputPassword").Text = password;
+            Call(form, handler);
         }
 
         // Acts once on each dialog of type T that the job opens, once it is shown and ready (the user's hand on it).
@@ -80,13 +72,13 @@ namespace Tests
                 boxes.Answer = DialogResult.No;
                 Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
                 var next = new LoginForm();
-                Assert.Equal("customer@example.com", Field<TextBox>(next, "textBox_InputUserName").Text);
-                Assert.Equal("", Field<TextBox>(next, "textBox_InputPassword").Text);
+                Assert.Equal("customer@example.com", Get<TextBox>(next, "textBox_InputUserName").Text);
+                Assert.Equal("", Get<TextBox>(next, "textBox_InputPassword").Text);
 
                 boxes.Answer = DialogResult.Yes;
                 Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
                 Assert.DoesNotContain("store-pass-1", File.ReadAllText(Path.Combine(folder.Path, "login.dat")));
-                Assert.Equal("store-pass-1", Field<TextBox>(new LoginForm(), "textBox_InputPassword").Text);
+                Assert.Equal("store-pass-1", Get<TextBox>(new LoginForm(), "textBox_InputPassword").Text);
             }
         }
 
@@ -104,13 +96,13 @@ namespace Tests
                 FormMain.hiddenAssetsListMap = null; // nothing hidden in this program folder
                 Legacy.ProductTable = null;
                 using (OnDialog<LoginForm>(f => Press(f, "store-pass-1", "buttonCancel_Click")))
-                    Click(main, "buttonGetHistoryData_Click");
+                    Call(main, "buttonGetHistoryData_Click");
                 Assert.Null(Legacy.ProductTable);
 
                 using (OnDialog<LoginForm>(f => Press(f, "store-pass-1", "buttonLogIn_Click")))
-                    Click(main, "buttonGetHistoryData_Click");
+                    Call(main, "buttonGetHistoryData_Click");
                 Assert.Equal(5, Legacy.ProductTable.Length);
-                Assert.Contains("Forest Cabin", Field<ListView>(main, "listViewProducts").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Contains("Forest Cabin", Get<ListView>(main, "listViewProducts").Items.Cast<ListViewItem>().Select(i => i.Text));
             }
         }
 
@@ -125,7 +117,7 @@ namespace Tests
                 Directory.CreateDirectory(backup);
                 AppSettings.PathBackupFolder = backup;
                 Legacy.ProductTable = new[] { Row("010001", "Forest Cabin"), Row("010002", "Victorian Dress") };
-                Assert.Equal("history_snapshot_created", Call(main, "CreateHistorySnapshot"));
+                Assert.Equal("history_snapshot_created", Invoke(main, "CreateHistorySnapshot"));
                 AppSettings.PathBackupFolder = "Not Set";
 
                 string his = Directory.GetFiles(Path.Combine(folder.Path, "his"), "*.his").Single();
@@ -160,20 +152,20 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (var main = new FormMain())
             {
-                var list = Field<ListView>(main, "listViewProducts");
+                var list = Get<ListView>(main, "listViewProducts");
                 AppSettings.InitializeFolders();
                 Legacy.ProductTable = null;
-                Click(main, "buttonLoadSavedHistory_Click");
+                Call(main, "buttonLoadSavedHistory_Click");
                 Assert.Contains(AppSettings.HistoryListCSV, boxes.Texts);
 
                 Legacy.ProductTable = new[] { Row("010002", "Victorian Dress"), Row("010001", "Forest Cabin") };
                 History.CreateHistorySnapshot(folder.Path + "\\his", 2);
                 Legacy.ProductTable = null; // the next start
-                Click(main, "buttonLoadSavedHistory_Click");
+                Call(main, "buttonLoadSavedHistory_Click");
                 Assert.Equal(new[] { "Forest Cabin", "Victorian Dress" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
 
                 Legacy.ProductTable = null;
-                Click(main, "buttonListAllItems_Click");
+                Call(main, "buttonListAllItems_Click");
                 Assert.Equal(2, list.Items.Count);
             }
         }
@@ -185,16 +177,16 @@ namespace Tests
             using (new MessageBoxes())
             using (var main = new FormMain())
             {
-                var list = Field<ListView>(main, "listViewProducts");
+                var list = Get<ListView>(main, "listViewProducts");
                 list.CheckBoxes = true;
                 list.Items.Add(new ListViewItem(new[] { "Forest Cabin", "010001" })).Checked = true;
-                using (OnDialog<FormManageHiddenProducts>(f => { Click(f, "buttonSaveChanges_Click"); f.Close(); }, f => Field<string>(f, "initialized") == "yes"))
-                    Click(main, "addCheckedProductsToHiddenProductsListToolStripMenuItem_Click");
+                using (OnDialog<FormManageHiddenProducts>(f => { Call(f, "buttonSaveChanges_Click"); f.Close(); }, f => Get<string>(f, "initialized") == "yes"))
+                    Call(main, "addCheckedProductsToHiddenProductsListToolStripMenuItem_Click");
                 Assert.Equal("\"010001\",\"Forest Cabin\",\"hidden\"", File.ReadAllLines(Path.Combine(folder.Path, "settings", "hidden.txt")).Single());
 
                 bool saveOffered = true;
-                using (OnDialog<FormManageHiddenProducts>(f => { saveOffered = Field<Button>(f, "buttonSaveChanges").Enabled; f.Close(); }, f => Field<string>(f, "initialized") == "yes"))
-                    Click(main, "manageHiddenProductsToolStripMenuItem_Click");
+                using (OnDialog<FormManageHiddenProducts>(f => { saveOffered = Get<Button>(f, "buttonSaveChanges").Enabled; f.Close(); }, f => Get<string>(f, "initialized") == "yes"))
+                    Call(main, "manageHiddenProductsToolStripMenuItem_Click");
                 Assert.False(saveOffered);
 
                 FormManageHiddenProducts.LoadHiddenProducts();
@@ -216,9 +208,9 @@ namespace Tests
                 Legacy.ProductTable = new[] { Row("010001", "Forest Cabin") };
                 History.CreateHistorySnapshot(folder.Path + "\\his", 1);
                 form.Show();
-                Field<ListView>(form, "listViewHistoryFiles").Items[0].Selected = true;
-                Click(form, "list_Click");
-                Assert.Contains("\"010001\",\"Forest Cabin\"", Field<TextBox>(form, "textBoxHistoryFileContent").Text);
+                Get<ListView>(form, "listViewHistoryFiles").Items[0].Selected = true;
+                Call(form, "list_Click");
+                Assert.Contains("\"010001\",\"Forest Cabin\"", Get<TextBox>(form, "textBoxHistoryFileContent").Text);
             }
         }
     }

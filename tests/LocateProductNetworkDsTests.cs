@@ -1,27 +1,17 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LocateProductNetworkDs;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
     // Jobs N1 and N2 of the tray program, driven through its own handlers.
     public class LocateProductNetworkDsTests
     {
-        private static void Call(FormMain form, string handler, EventArgs e = null)
-        {
-            typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
-        }
-
-        private static T Field<T>(FormMain form, string name)
-        {
-            return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void ActivateDeletesStaleFileRunsANewerFileOnceAndStops()
         {
@@ -32,7 +22,7 @@ namespace Tests
             {
                 Call(form, "ButtonActivateStop_Click");
                 Assert.False(File.Exists(script));
-                Assert.True(Field<System.Windows.Forms.Timer>(form, "timer").Enabled);
+                Assert.True(Get<System.Windows.Forms.Timer>(form, "timer").Enabled);
 
                 // An executable stands in for the file association that starts RENROVAN Studio.
                 File.WriteAllText(script, "#!/bin/sh\necho run >> '" + marker + "'\n");
@@ -44,8 +34,8 @@ namespace Tests
                 Assert.Equal(new[] { "run" }, File.ReadAllLines(marker));
 
                 Call(form, "ButtonActivateStop_Click");
-                Assert.False(Field<System.Windows.Forms.Timer>(form, "timer").Enabled);
-                Assert.Equal("Activate", Field<Button>(form, "buttonActivateStop").Text);
+                Assert.False(Get<System.Windows.Forms.Timer>(form, "timer").Enabled);
+                Assert.Equal("Activate", Get<Button>(form, "buttonActivateStop").Text);
             }
             File.Delete(marker);
             File.Delete(script);

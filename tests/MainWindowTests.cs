@@ -11,6 +11,7 @@ using pm::ProductManagerRENROVAN;
 using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using UpdatesForm = pm::UpdatesForm;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -18,18 +19,6 @@ namespace Tests
     // the update check against the store stand-in, the Misc tab and the menus, through FormMain's handlers.
     public class MainWindowTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static void Click(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         private static string Settings(ProgramFolder folder, string file)
         {
             return Path.Combine(folder.Path, "settings", file);
@@ -95,7 +84,7 @@ namespace Tests
                     Assert.EndsWith("program started", File.ReadAllLines(Path.Combine(folder.Path, "error.log")).Last());
                     Assert.Empty(boxes.Texts);
 
-                    Click(form, "aboutToolStripMenuItem_Click");
+                    Call(form, "aboutToolStripMenuItem_Click");
                     Assert.Equal(new[] { form.Text }, boxes.Texts);
                 }
             }
@@ -113,11 +102,11 @@ namespace Tests
                     var check = Get<CheckBox>(form, "checkBoxCheckForUpdatesOnProgramStart");
                     Assert.False(check.Checked);
                     check.Checked = true;
-                    Click(form, "checkBoxCheckForUpdatesOnStartup_Click");
+                    Call(form, "checkBoxCheckForUpdatesOnStartup_Click");
                     Get<RadioButton>(form, "radioButtonDataSourceDatabase").Checked = true;
-                    Click(form, "radioButtonDataSourceDatabase_Click");
+                    Call(form, "radioButtonDataSourceDatabase_Click");
                     form.Bounds = bounds = new System.Drawing.Rectangle(40, 30, 900, 700);
-                    Click(form, "exitToolStripMenuItem_Click");
+                    Call(form, "exitToolStripMenuItem_Click");
                     Assert.EndsWith("Program ended .....", File.ReadAllLines(Path.Combine(folder.Path, "error.log")).Last());
                 }
 
@@ -126,7 +115,7 @@ namespace Tests
                 File.WriteAllText(Settings(folder, "locate product remote.ini"), "/net/studio\r\n");
                 using (var form = new FormMain())
                 {
-                    Click(form, "formMain_Load");
+                    Call(form, "formMain_Load");
                     Assert.True(Get<CheckBox>(form, "checkBoxCheckForUpdatesOnProgramStart").Checked);
                     Assert.True(Get<RadioButton>(form, "radioButtonDataSourceDatabase").Checked);
                     Assert.Equal("ImportedFiles", AppSettings.DataSourceType);
@@ -149,10 +138,10 @@ namespace Tests
             using (var form = new FormMain())
             {
                 bool opened = false;
-                Click(form, "formMain_Load");
+                Call(form, "formMain_Load");
                 using (Watch<UpdatesForm>(dialog => opened = true))
                 {
-                    Click(form, "checkForUpdatesToolStripMenuItem_Click");
+                    Call(form, "checkForUpdatesToolStripMenuItem_Click");
                 }
                 Assert.False(opened);
                 Assert.Equal(new[] { "You're using the latest version..." }, boxes.Texts);
@@ -176,7 +165,7 @@ namespace Tests
                 {
                     string path = Environment.GetEnvironmentVariable("PATH");
                     Environment.SetEnvironmentVariable("PATH", string.Join(":", path.Split(':').Where(p => !File.Exists(Path.Combine(p, "explorer.exe")))));
-                    try { Click(dialog, "btnDownloadUpdate_Click"); }
+                    try { Call(dialog, "btnDownloadUpdate_Click"); }
                     catch (TargetInvocationException e) { opening = e.InnerException; }
                     finally { Environment.SetEnvironmentVariable("PATH", path); }
                 });
@@ -199,8 +188,8 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (var form = new FormMain())
             {
-                Click(form, "formMain_Load");
-                Click(form, "checkForUpdatesToolStripMenuItem_Click");
+                Call(form, "formMain_Load");
+                Call(form, "checkForUpdatesToolStripMenuItem_Click");
                 Assert.Equal(new[] { "Could not access Update Server..." }, boxes.Texts);
             }
         }
@@ -214,9 +203,9 @@ namespace Tests
             {
                 Directory.CreateDirectory(Path.Combine(folder.Path, "logs"));
                 File.WriteAllLines(Path.Combine(folder.Path, "logs", "dl.txt"), new[] { "2026-01-01 10:00:00 promo_1.jpg|", "short" });
-                using (Watch<FormTest>(test => Click(test, "buttonPicRegexTest_Click")))
+                using (Watch<FormTest>(test => Call(test, "buttonPicRegexTest_Click")))
                 {
-                    Click(form, "buttonTestForm_Click");
+                    Call(form, "buttonTestForm_Click");
                 }
                 Assert.Equal(new[] { "2026-01-01 10:00:00 promo_1.jpg|\r\n32", "promo_1.jpg", "short\r\n5" }, boxes.Texts.Take(3));
                 Assert.Contains("ArgumentOutOfRangeException", boxes.Texts[3]);
@@ -228,9 +217,9 @@ namespace Tests
         {
             using (var form = new FormMain())
             {
-                var error = Assert.Throws<TargetInvocationException>(() => Click(form, "buttonClearIeCache_Click"));
+                var error = Assert.Throws<TargetInvocationException>(() => Call(form, "buttonClearIeCache_Click"));
                 Assert.Contains("wininet", Assert.IsType<DllNotFoundException>(error.InnerException).Message);
-                Click(form, "buttonSetBrowserCompatibility_Click");
+                Call(form, "buttonSetBrowserCompatibility_Click");
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
                 {
                     Assert.Equal(11001, key.GetValue(Path.GetFileName(Application.ExecutablePath)));
@@ -247,13 +236,13 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (var form = new FormMain())
             {
-                Click(form, "openDeletedFolderToolStripMenuItem_Click");
+                Call(form, "openDeletedFolderToolStripMenuItem_Click");
                 Assert.Equal(new[] { "The folder for deleted files is not set or cannot be located." }, boxes.Texts);
 
                 File.WriteAllText(Settings(folder, "ptdf.ini"), "PathToDeletedFiles=" + folder.Path);
                 Environment.SetEnvironmentVariable("PATH", Path.Combine(StubsFolder(), "bin") + ":" + path);
                 Environment.SetEnvironmentVariable("STUB_RECORDS", records);
-                try { Click(form, "openDeletedFolderToolStripMenuItem_Click"); }
+                try { Call(form, "openDeletedFolderToolStripMenuItem_Click"); }
                 finally { Environment.SetEnvironmentVariable("PATH", path); }
                 string log = Path.Combine(records, "explorer.log");
                 Assert.True(Pump.Until(() => File.Exists(log) && File.ReadAllText(log).Length > 0));
@@ -273,13 +262,13 @@ namespace Tests
                 var list = Get<ListView>(form, "listViewProducts");
                 list.Items.Add(new ListViewItem(new[] { "Forest Cabin", "000101" })).Selected = true;
 
-                Click(form, "deleteProductFolderToolStripMenuItem_Click");
+                Call(form, "deleteProductFolderToolStripMenuItem_Click");
                 Directory.CreateDirectory(product + "\\mf");
                 boxes.Answer = DialogResult.No;
-                Click(form, "deleteProductFolderToolStripMenuItem_Click");
+                Call(form, "deleteProductFolderToolStripMenuItem_Click");
                 Assert.True(Directory.Exists(product));
                 boxes.Answer = DialogResult.Yes;
-                Click(form, "deleteProductFolderToolStripMenuItem_Click");
+                Call(form, "deleteProductFolderToolStripMenuItem_Click");
                 Assert.False(Directory.Exists(product));
                 Assert.Equal(new[] { "The product folder cannot be located.", "Delete product folder " + product + "?", "Delete product folder " + product + "?" }, boxes.Texts);
             }

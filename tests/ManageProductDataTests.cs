@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,6 +13,7 @@ using Xunit;
 using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using Legacy = pm::Legacy;
 using prodLib = pm::prodLib;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -21,18 +21,6 @@ namespace Tests
     // handlers on product folders laid out the way the download writes them.
     public class ManageProductDataTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         private static string Root => AppSettings.ProductDataFolder;
 
         private static string ThisFile([CallerFilePath] string file = "") => file;

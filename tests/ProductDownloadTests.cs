@@ -12,6 +12,7 @@ using DownloadProductDataForm = pm::DownloadProductDataForm;
 using Legacy = pm::Legacy;
 using EncryptAesString = pm::CleanHistoryFiles.EncryptAesString;
 using Settings = pm::ProductManagerRENROVAN.Properties.Settings;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -25,11 +26,6 @@ namespace Tests
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Invoke(target, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
         }
 
         // A program folder with its product data folder, the store's address, a loaded history and a

@@ -15,6 +15,7 @@ using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using EncryptAesString = pm::CleanHistoryFiles.EncryptAesString;
 using Legacy = pm::Legacy;
 using Settings = pm::ProductManagerRENROVAN.Properties.Settings;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -23,23 +24,6 @@ namespace Tests
     // recorder put in place of the pane's engine.
     public class ProductViewTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        private static void Click(object target, string handler)
-        {
-            Call(target, handler, null, EventArgs.Empty);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
         // Stands in for the browser engine: records each page (OuterHTML) and address (Go) handed to it.
         private sealed class Pane : RealProxy
         {
@@ -122,7 +106,7 @@ namespace Tests
             var form = new FormMain();
             form.Show();
             Get<CheckBox>(form, "checkBoxEnableProductDataCheck").Checked = false;
-            Click(form, "buttonListAllItems_Click");
+            Call(form, "buttonListAllItems_Click");
             Select(form, select);
             boxes.Texts.Clear();
             return form;
@@ -168,7 +152,7 @@ namespace Tests
                 using (FormMain form = Window(boxes, "010001", Cabin, Morphs))
                 {
                     List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
-                    Click(form, "radioButtonShowProductPageInfo_Click");
+                    Call(form, "radioButtonShowProductPageInfo_Click");
                     string page = Assert.Single(pane);
                     Assert.Contains("<h2>Forest Cabin</h2>", page);
                     Assert.Contains("Base Figure Morphs</a> (owned)", page);
@@ -191,7 +175,7 @@ namespace Tests
                 {
                     List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
                     Get<CheckBox>(form, "checkBoxBlockVideos").Checked = false;
-                    Click(form, "listViewProducts_Click");
+                    Call(form, "listViewProducts_Click");
                     Assert.Contains("<iframe src=\"https://www.youtube.com/embed/v1\"></iframe>", pane.Last());
                 }
             }
@@ -208,7 +192,7 @@ namespace Tests
                 {
                     List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
                     Get<RadioButton>(form, "radioButtonShowImages").Checked = true;
-                    Click(form, "radioButtonShowImages_Click");
+                    Call(form, "radioButtonShowImages_Click");
                     Get<CheckBox>(form, "checkBoxImageResize").Checked = true;
                     Get<NumericUpDown>(form, "numericUpDownImageSize").Value = 300;
                     Assert.Equal(3, pane.Count);
@@ -233,7 +217,7 @@ namespace Tests
                 {
                     List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
                     Get<RadioButton>(form, "radioButtonShowLibraryPageInfo").Checked = true;
-                    Click(form, "radioButtonShowLibraryPageInfo_Click");
+                    Call(form, "radioButtonShowLibraryPageInfo_Click");
                     string page = Assert.Single(pane);
                     Assert.Contains("Forest Cabin</h2>", page);
                     string picture = page.Split(new[] { "<img src=\"" }, StringSplitOptions.None)[1].Split('"')[0];
@@ -255,9 +239,9 @@ namespace Tests
                 List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
                 Get<CheckBox>(form, "checkBoxOffLineMode").Checked = false;
                 pane.Clear();
-                Click(form, "listViewProducts_Click");
-                Click(form, "buttonBrowserViewOrderPage_Click");
-                Click(form, "buttonBrowserViewDocsPage_Click");
+                Call(form, "listViewProducts_Click");
+                Call(form, "buttonBrowserViewOrderPage_Click");
+                Call(form, "buttonBrowserViewDocsPage_Click");
                 Assert.Equal("http://127.0.0.1:1/catalog/product/view/id/10001", pane[0]);
                 Assert.Equal("http://127.0.0.1:1/sales/order/view/order_id/100500001", pane[pane.Count - 2]);
                 Assert.Equal("http://127.0.0.1:1/doku.php/public/read_me/index/10001/start", pane[pane.Count - 1]);
@@ -273,7 +257,7 @@ namespace Tests
             using (FormMain form = Window(boxes, "010003", Cabin, Morphs))
             {
                 List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
-                Click(form, "buttonBrowserViewOrderPage_Click");
+                Call(form, "buttonBrowserViewOrderPage_Click");
                 Assert.Equal("http://127.0.0.1:1/sales/order/view/order_id/500002", pane.Last());
             }
         }
@@ -287,11 +271,11 @@ namespace Tests
             {
                 Directory.CreateDirectory(Path.Combine(AppSettings.ProductDataFolder, "010001", "readme"));
                 File.WriteAllText(Path.Combine(AppSettings.ProductDataFolder, "010001", "readme", "010001.pdf"), "%PDF-1.4");
-                Click(form, "buttonOpenReadMePdf_Click");
+                Call(form, "buttonOpenReadMePdf_Click");
                 Assert.Equal(new[] { "Read Me PDF for this product not found." }, boxes.Texts);
                 Select(form, "010001");
                 // found: the PDF is handed to the system's viewer (which this Mono can't start)
-                try { Click(form, "buttonOpenReadMePdf_Click"); } catch (TargetInvocationException) { }
+                try { Call(form, "buttonOpenReadMePdf_Click"); } catch (TargetInvocationException) { }
                 Assert.Single(boxes.Texts);
             }
         }
@@ -307,11 +291,11 @@ namespace Tests
                 {
                     viewer.Show();
                     Assert.NotNull(Get<PictureBox>(viewer, "pictureBoxViewPicture").Image);
-                    Click(viewer, "buttonNextPicture_Click");
+                    Call(viewer, "buttonNextPicture_Click");
                     Assert.Equal("02", Get<Label>(viewer, "labelPictureNumber").Text);
-                    Click(viewer, "buttonNextPicture_Click");
+                    Call(viewer, "buttonNextPicture_Click");
                     Assert.EndsWith("renrovan-02.png", Get<string>(viewer, "picture"));
-                    Click(viewer, "buttonPreviousPicture_Click");
+                    Call(viewer, "buttonPreviousPicture_Click");
                     Assert.Equal("01", Get<Label>(viewer, "labelPictureNumber").Text);
                 }
             }
@@ -326,7 +310,7 @@ namespace Tests
                 string pd = Path.Combine(SaveProduct("010001", "", "renrovan-02.jpg", "renrovan-03.jpg"), "pd");
                 using (FormMain form = Window(boxes, "010001", Cabin))
                 {
-                    string shown = ViewerPicture(() => Call(form, "listViewProducts_KeyUp", null, new KeyEventArgs(Keys.Control | Keys.Return)));
+                    string shown = ViewerPicture(() => Invoke(form, "listViewProducts_KeyUp", null, new KeyEventArgs(Keys.Control | Keys.Return)));
                     Assert.Equal(Path.GetFullPath(Path.Combine(pd, "renrovan-02.jpg")), Path.GetFullPath(shown));
                     Assert.Empty(boxes.Texts);
                 }
@@ -343,7 +327,7 @@ namespace Tests
                 using (FormMain form = Window(boxes, "010003", Cabin, Morphs))
                 {
                     List<string> pane = Pane.Watch(Get<WebBrowser>(form, "webBrowserMain"));
-                    Click(form, "buttonShowFirstPromoAll_Click");
+                    Call(form, "buttonShowFirstPromoAll_Click");
                     var thumbnails = Application.OpenForms.OfType<FormBrowseProductThumbnails>().Single();
                     Label count = Get<Label>(thumbnails, "labelNumberOfProducts");
                     Assert.True(Pump.Until(() => count.Text == "1 Products"));
@@ -351,7 +335,7 @@ namespace Tests
                     Assert.Contains("src=\"" + AppSettings.ProductDataFolder + "\\010001\\thumb.jpg\" width=\"150\" id=\"010001\"", canvas);
 
                     Get<RadioButton>(thumbnails, "radioButtonShowPromosFirst").Checked = true;
-                    Call(thumbnails, "webBrowserShowAll_HtmlElementClick", Pane.Element(Get<WebBrowser>(thumbnails, "webBrowserShowAll"), "010001"));
+                    Invoke(thumbnails, "webBrowserShowAll_HtmlElementClick", Pane.Element(Get<WebBrowser>(thumbnails, "webBrowserShowAll"), "010001"));
                     Assert.Equal("010001", FormMain.ProductList[Get<ListView>(form, "listViewProducts").SelectedIndices[0]][0]);
                     Assert.Contains("renrovan-01.jpg", pane.Last());
                     Assert.Empty(boxes.Texts);
@@ -369,8 +353,8 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (FormMain form = Window(boxes, "010001", Cabin, new[] { "099999", "Gone Product" }))
             {
-                Click(form, "checkAllToolStripMenuItem_Click");
-                Click(form, "addCheckedProductsToUrlListToolStripMenuItem_Click");
+                Call(form, "checkAllToolStripMenuItem_Click");
+                Call(form, "addCheckedProductsToUrlListToolStripMenuItem_Click");
                 string[][] rows = null;
                 int ticks = 0;
                 string output = null;
@@ -389,13 +373,13 @@ namespace Tests
                         }
                     };
                     timer.Start();
-                    Click(form, "uRLListManagerToolStripMenuItem_Click");
+                    Call(form, "uRLListManagerToolStripMenuItem_Click");
                 }
                 Assert.Equal(new[] { "Forest Cabin", "010001", "https://www.renrovan3d.com/forest-cabin.html", "Active", "True" }, rows.Single(r => r[1] == "010001"));
                 Assert.Equal(new[] { "Gone Product", "099999", "N/A", "Inactive", "False" }, rows.Single(r => r[1] == "099999"));
                 Assert.Equal("Forest Cabin - https://www.renrovan3d.com/forest-cabin.html", output.Trim());
 
-                Click(form, "clearUrlListToolStripMenuItem_Click");
+                Call(form, "clearUrlListToolStripMenuItem_Click");
                 Assert.Null(Legacy.ProductUrlList);
                 Assert.Equal(new[] { "Clear 'URL' List?" }, boxes.Texts);
             }
@@ -409,11 +393,11 @@ namespace Tests
             using (FormMain form = Window(boxes, "010001", Cabin, Morphs))
             {
                 ListView list = Get<ListView>(form, "listViewProducts");
-                Click(form, "checkAllToolStripMenuItem_Click");
+                Call(form, "checkAllToolStripMenuItem_Click");
                 Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
-                Click(form, "uncheckAllToolStripMenuItem_Click");
+                Call(form, "uncheckAllToolStripMenuItem_Click");
                 Assert.Empty(list.CheckedItems);
-                Click(form, "addCheckedProductsToUrlListToolStripMenuItem_Click");
+                Call(form, "addCheckedProductsToUrlListToolStripMenuItem_Click");
                 Assert.Equal(new[] { "No products are checked!" }, boxes.Texts);
             }
         }
@@ -425,7 +409,7 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             using (FormMain form = Window(boxes, "010003", Cabin, Morphs))
             {
-                Click(form, "copyProductURLToolStripMenuItem_Click");
+                Call(form, "copyProductURLToolStripMenuItem_Click");
                 Assert.Equal("http://127.0.0.1:1/catalog/product/view/id/10003", Clipboard.GetText());
             }
         }

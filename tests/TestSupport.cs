@@ -50,6 +50,22 @@ namespace Tests
         }
     }
 
+    /// <summary>Reaches the non-public members of the classes that the tests drive.</summary>
+    public static class Reflect
+    {
+        public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>Runs an event handler the way its control does: no sender, the given or empty event data.</summary>
+        public static void Call(object target, string handler, EventArgs e = null)
+        {
+            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, e ?? EventArgs.Empty });
+        }
+
+        public static object Invoke(object target, string method, params object[] args) => target.GetType().GetMethod(method, Any).Invoke(target, args);
+
+        public static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, Any).GetValue(target);
+    }
+
     public static class Pump
     {
         /// <summary>Runs the message loop until the condition holds (background workers report through it).</summary>
