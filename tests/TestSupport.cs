@@ -104,6 +104,8 @@ namespace Tests
                 File.WriteAllText(System.IO.Path.Combine(Path, "settings", "pms.ini"), "StoreBaseUrl=" + storeBaseUrl + "\r\n");
             }
             AppSettings.ApplicationPath = Path;
+            // As the program's start does: the hidden products of this folder (none unless a test writes them).
+            pm::ProductManagerRENROVAN.FormManageHiddenProducts.LoadHiddenProducts();
         }
 
         private static void Copy(string from, string to)
