@@ -205,7 +205,8 @@ namespace Tests
                     Call(form, "buttonCopyAndStartDim_Click");
                 }
                 Assert.Equal("sku::10001,10002", Clipboard.GetText());
-                Assert.True(Pump.Until(() => File.Exists(log)));
+                // The stand-in creates its log and then writes the line: wait for the whole line.
+                Assert.True(Pump.Until(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n")));
                 Assert.Equal("DIM ", File.ReadAllText(log).TrimEnd('\r', '\n'));
             }
         }

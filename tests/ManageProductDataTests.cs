@@ -234,8 +234,8 @@ namespace Tests
                     Run(form, "buttonCheckStatus_Click");
                     Call(form, "buttonOpenLogFile_Click");
                     string log = Path.Combine(records, "notepad.log");
-                    Assert.True(Pump.Until(() => File.Exists(log)));
-                    Thread.Sleep(200);
+                    // The stand-in creates its record and then writes the line: wait for the whole line.
+                    Assert.True(Pump.Until(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n")));
                     Assert.Equal("notepad [" + AppSettings.ApplicationPath + "\\logs\\manage_product_data.log]", File.ReadAllText(log).Trim());
                     Assert.Contains("010001,exist ld.onc", File.ReadAllText(Path.Combine(folder.Path, "logs", "manage_product_data.log")));
 

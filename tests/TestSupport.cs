@@ -106,6 +106,9 @@ namespace Tests
             AppSettings.ApplicationPath = Path;
             // As the program's start does: the hidden products of this folder (none unless a test writes them).
             pm::ProductManagerRENROVAN.FormManageHiddenProducts.LoadHiddenProducts();
+            // No Download Product Data pending yet: a count left by an earlier test would make the next
+            // Load Saved History take a history snapshot of its own.
+            AppSettings.ProductsToUpdate = 0;
         }
 
         private static void Copy(string from, string to)
