@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job C1: the cleaning steps in the order Program1.Main runs them once Y is answered.
+    // Clean history files: the cleaning steps in the order Program1.Main runs them once Y is answered.
     public class CleanHistoryFilesTests
     {
         private static void WriteHistory(string folder, string stamp, params string[] rows)

@@ -13,8 +13,8 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // 003 jobs P9, the tag search of P4 and the SQL part of P14 (issue 7): data\main.db through prodLib,
-    // driven by the handlers of the forms that use it.
+    // The product database data\main.db through prodLib: tags and comments, product groups, the tag search
+    // and the Misc tab's SQL buttons, driven by the handlers of the forms that use it.
     public class DatabaseTests
     {
         // A program folder with the shipped tag list and a loaded history of three products (ten fields a row).
@@ -77,7 +77,7 @@ namespace Tests
                 }
                 SqliteConnection.ClearAllPools();
                 using (var form = new FormMain()) Call(form, "buttonTestSql_Click");
-                Assert.NotEqual("OK", boxes.Texts.Single());
+                Assert.Equal("SQLite Error 26: 'file is not a database'.", boxes.Texts.Single());
             }
         }
 

@@ -14,7 +14,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // 003 jobs P11 and P12 (issue 8): locate a product in RENROVAN Studio and the install-manager (DIM) tools,
+    // Locate a product in RENROVAN Studio and the install-manager (DIM) tools,
     // on sample manifest files, install packages and DIM CSV exports, through the forms' own handlers.
     public class DimToolsTests
     {
@@ -43,10 +43,10 @@ namespace Tests
             AppSettings.NetworkLibraryFile = null;
             AppSettings.CurrentGroupProducts = null;
             AppSettings.DIMInstallList = null;
-            Manifest(Path.Combine(AppSettings.ManifestFilesFolder, "IM00010001-01_ForestCabin.dsx"), "Scenes/Forest Cabin/Cabin.duf", "data/forest cabin/cabin.dsf");
+            Manifest(Path.Combine(AppSettings.ManifestFilesFolder, "IM00010001-01_ForestCabin.dsx"), "Scenes/Forest Cabin/Cabin.scene", "data/forest cabin/cabin.data");
             Manifest(Path.Combine(AppSettings.ManifestFilesFolder, "IM00010002-01_VictorianDress.dsx"),
-                "People/Genesis 8 Female/Clothing/Victorian Dress/Dress.duf", "Runtime/Libraries/Pose/Victorian Dress/Red.pz2", "Runtime/Textures/dress.jpg");
-            Manifest(Path.Combine(AppSettings.ProductDataFolder, "010002", "mf", "01"), "Props/Imported Dress/Dress.duf");
+                "People/Base Figure Female/Clothing/Victorian Dress/Dress.scene", "Runtime/Libraries/Pose/Victorian Dress/Red.pose", "Runtime/Textures/dress.jpg");
+            Manifest(Path.Combine(AppSettings.ProductDataFolder, "010002", "mf", "01"), "Props/Imported Dress/Dress.scene");
             return folder;
         }
 
@@ -80,11 +80,11 @@ namespace Tests
                 File.Copy(Stub("rundsa.exe"), Path.Combine(folder.Path, "bin", "rundsa.exe"));
                 using (var form = Locate())
                 {
-                    Assert.Equal(new[] { "DS People/Genesis 8 Female/Clothing/Victorian Dress", "PS Pose/Victorian Dress" }, Paths(form));
+                    Assert.Equal(new[] { "DS People/Base Figure Female/Clothing/Victorian Dress", "PS Pose/Victorian Dress" }, Paths(form));
                     ClickPath(form, 0);
                 }
                 Assert.Equal(new[] { "RENROVAN Studio is not running, do you want to start it?" }, boxes.Texts);
-                string script = "})( \"People/Genesis 8 Female/Clothing/Victorian Dress\" );";
+                string script = "})( \"People/Base Figure Female/Clothing/Victorian Dress\" );";
                 Assert.Equal(script, File.ReadAllText(Path.Combine(folder.Path, "bin", "ds.dsa")).Trim());
                 string log = Path.Combine(folder.Path, "bin", "rundsa.log");
                 Assert.True(Pump.Until(() => File.Exists(log) && File.ReadAllLines(log).Length == 3));
@@ -113,7 +113,7 @@ namespace Tests
                     Assert.True(Get<CheckBox>(form, "checkBoxRENROVANStudioLegacy").Checked);
                     ClickPath(form, 0);
                 }
-                Assert.Equal("})( \"People/Genesis 8 Female/Clothing/Victorian Dress\" );", File.ReadAllText(Path.Combine(bin, "dp.dsa")).Trim());
+                Assert.Equal("})( \"People/Base Figure Female/Clothing/Victorian Dress\" );", File.ReadAllText(Path.Combine(bin, "dp.dsa")).Trim());
                 Assert.Equal("})( \"\" );", File.ReadAllText(Path.Combine(bin, "ds.dsa")).Trim());
                 Assert.False(File.Exists(Path.Combine(bin, "rundsa.log")));
                 Assert.Empty(boxes.Texts);
@@ -393,7 +393,7 @@ namespace Tests
             using (var folder = Sample())
             using (var main = new FormMain())
             {
-                Manifest(Path.Combine(AppSettings.ProductDataFolder, "010001", "mf", "01"), "Scenes/Forest Cabin/Cabin.duf");
+                Manifest(Path.Combine(AppSettings.ProductDataFolder, "010001", "mf", "01"), "Scenes/Forest Cabin/Cabin.scene");
                 var products = Get<ListView>(main, "listViewProducts");
                 foreach (string[] product in new[] { new[] { "Forest Cabin", "010001" }, new[] { "Victorian Dress", "010002" } })
                 {

@@ -11,7 +11,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // 003 jobs P2 (the list part of Get History), P3 and P4 (issue 4): history page -> product list, list all,
+    // Get History (its list part), List All and Search: history page -> product list, list all,
     // column sort, status-bar counts, incomplete data and the search modes, through FormMain's own handlers.
     public class HistoryListTests
     {

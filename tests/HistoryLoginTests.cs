@@ -14,8 +14,8 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // Jobs P2 (login, saved login, Get History, history snapshot and its backup copy), P3 (Load Saved
-    // History and List All after a restart), P8 (hidden products) and Read History, each through the
+    // Login, saved login, Get History, the history snapshot and its backup copy, Load Saved History and
+    // List All after a restart, hidden products and Read History, each through the
     // form and handler that the program runs for it; 001's own classes read what 003 writes.
     public class HistoryLoginTests
     {

@@ -9,7 +9,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // Jobs N1 and N2 of the tray program, driven through its own handlers.
+    // The tray program's watch-and-run and its tray icon, driven through its own handlers.
     public class LocateProductNetworkDsTests
     {
         [Fact]

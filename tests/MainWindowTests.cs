@@ -15,7 +15,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // 003 jobs P1, P13, P14 and P15 (issue 3): the start-up sequence, the settings tab across a restart,
+    // The start-up sequence, the settings tab across a restart,
     // the update check against the store stand-in, the Misc tab and the menus, through FormMain's handlers.
     public class MainWindowTests
     {

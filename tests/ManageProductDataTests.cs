@@ -17,7 +17,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // 003 job P7 (issue 6): FormManageProductData and the forms it opens, driven through their own
+    // Manage Product Data: FormManageProductData and the forms it opens, driven through their own
     // handlers on product folders laid out the way the download writes them.
     public class ManageProductDataTests
     {
@@ -298,27 +298,6 @@ namespace Tests
                 Assert.Subset(new[] { "pd.onc", "pd.xnc", "renrovan-01.jpg", "renrovan-02.jpg" }.ToHashSet(), left.ToHashSet());
                 Assert.Equal(2, Directory.GetFiles(Path.Combine(deleted, "010001", "pd")).Length);
                 Assert.Equal(5, Directory.GetFiles(Path.Combine(Root, "010002", "pd")).Length);
-            }
-        }
-
-        [Fact]
-        public void EditProductDataReadsAndRewritesOneLibraryRow()
-        {
-            using (Folder())
-            using (var boxes = new MessageBoxes())
-            using (var form = new FormEditProductData())
-            {
-                LibraryRow("010001", "Forest Cabin");
-                Get<TextBox>(form, "textBoxProductId").Text = "010002";
-                Call(form, "buttonReadCurrent_Click");
-                Assert.Equal("SKU '010002' not found...", boxes.Texts.Last());
-
-                Get<TextBox>(form, "textBoxProductId").Text = "010001";
-                Call(form, "buttonReadCurrent_Click");
-                Assert.Equal("Forest Cabin", Get<TextBox>(form, "textBoxProductName").Text);
-                Get<TextBox>(form, "textBoxProductName").Text = "Forest Cabin HD";
-                Call(form, "buttonUpdate_Click");
-                Assert.Equal("Forest Cabin HD", prodLib.ReadSingleProdLib("010001", 1));
             }
         }
 

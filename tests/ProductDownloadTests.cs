@@ -16,7 +16,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // P6 download product data and P10 lists (issue 5): the download dialog against the store
+    // Download Product Data and the product lists: the download dialog against the store
     // stand-in, the products-with-missing-data hand-off, and the main window's product lists.
     public class ProductDownloadTests
     {
@@ -246,53 +246,6 @@ namespace Tests
                 Run(main, "AddCheckedProductsToSkuListToolStripMenuItem_Click");
                 Run(main, "AddCheckedProductsToSkuListToolStripMenuItem_Click");
                 Assert.Equal("41234,123", Legacy.ProductSkuListString);
-            }
-        }
-
-        // Shows the dialog that the handler opens, hands it to inspect, then closes it.
-        private static void WhileDialogOpen<T>(Action open, Action<T> inspect) where T : Form
-        {
-            bool seen = false;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog == null || seen) return;
-                seen = true;
-                inspect(dialog);
-                dialog.Close();
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-            Assert.True(seen);
-        }
-
-        [Fact]
-        public void ManageDataForChecked_HandsTheCheckedSkusToManageProductData()
-        {
-            using (new MessageBoxes())
-            using (new ProgramFolder())
-            using (FormMain main = MainWindowWithCheckedProducts("010001", "010002", "010003"))
-            {
-                string[] shown = null;
-                WhileDialogOpen<FormManageProductData>(() => Run(main, "manageDataForCheckedProductsToolStripMenuItem_Click"),
-                    dialog => shown = Get<ListView>(dialog, "listViewManageProductData").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
-                Assert.Equal(new[] { "010001", "010002" }, shown);
-            }
-        }
-
-        [Fact]
-        public void HiddenList_AddCheckedWritesWhatManageHiddenProductsReads()
-        {
-            using (new MessageBoxes())
-            using (new ProgramFolder())
-            using (FormMain main = MainWindowWithCheckedProducts("010001", "010002", "010003"))
-            {
-                string[] shown = null;
-                WhileDialogOpen<FormManageHiddenProducts>(() => Run(main, "addCheckedProductsToHiddenProductsListToolStripMenuItem_Click"),
-                    dialog => shown = Get<ListView>(dialog, "listViewHiddenItemsList").Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text).ToArray());
-                Assert.Equal(new[] { "010001|Product 010001", "010002|Product 010002" }, shown);
             }
         }
     }

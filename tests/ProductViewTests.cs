@@ -19,7 +19,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-    // P5 show a product and P10 URL list, copy URL, check/uncheck all (issue 5), through FormMain's own
+    // Showing a product, the URL list, Copy URL and Check/Uncheck All, through FormMain's own
     // handlers. The browser pane renders nothing under Mono: what the code hands it is read back by a
     // recorder put in place of the pane's engine.
     public class ProductViewTests

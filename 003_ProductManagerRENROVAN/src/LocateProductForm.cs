@@ -16,8 +16,6 @@ public partial class LocateProductForm : Form {
     #region Member Variables
 
     public static bool CloseLocateProductForm = false;
-    // The open form, or null; the main window applies a new product selection to it.
-    public static LocateProductForm OpenInstance;
     public const int ShowWindowMaximized = 3;
 
     List<string> _finalData, _combineManifestFileData;
@@ -70,7 +68,6 @@ public partial class LocateProductForm : Form {
         }
 
         CloseLocateProductForm = false;
-        OpenInstance = this;
 
         // Populate Current Group list from saved file
         if (File.Exists(AppSettings.ApplicationPath + @"\data\current group.txt")) {
@@ -120,22 +117,6 @@ public partial class LocateProductForm : Form {
     }
 
     public void ApplyProductSelection(string sku, string productName, string select) {
-        _sku = sku;
-        _productName = productName;
-        _select = select;
-
-        if (AppSettings.CurrentGroupProducts != null && AppSettings.CurrentGroupProducts.Count > 0) {
-            UpdateListViewProductGroupsProduct();
-        }
-
-        LoadProductPaths(_sku);
-    }
-
-    protected override void OnFormClosed(FormClosedEventArgs e) {
-        if (OpenInstance == this) {
-            OpenInstance = null;
-        }
-        base.OnFormClosed(e);
     }
 
     public void LoadProductPaths(string sku) {

@@ -103,8 +103,9 @@ namespace StoreServer
             for (int n = 1; n <= p.galleryImages; n++)
                 html.Append("<img src=\"https://gcdn.renrovan3d.com/gallery/" + p.id + "/" + p.id + "-" + n + ".jpg\" alt=\"\">\r\n");
             DateTime ordered = DateTime.ParseExact(p.orderedAt, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            html.Append("<p class=\"order\">Order <a href=\"/sales/order/view/order_id/" + p.orderId + "/\">#" + (100000000 + Convert.ToInt32(p.orderId)) + "</a></p>\r\n");
-            html.Append("<p class=\"date\">Purchased " + ordered.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</p>\r\n");
+            // The order link and the purchase date share one line: Restore_Int reads the date only there.
+            html.Append("<p class=\"order\">Order <a href=\"/sales/order/view/order_id/" + p.orderId + "/\">#" + (100000000 + Convert.ToInt32(p.orderId)) + "</a>, purchased "
+                + ordered.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</p>\r\n");
             html.Append("<p class=\"license\">License: " + Enc(p.license) + "</p>\r\n");
             html.Append(p.dimReady ? "<p class=\"dim\">Install Manager Ready</p>\r\n" : "<p class=\"dim\">Manual install</p>\r\n");
             if (p.type == "bundle")
@@ -158,7 +159,7 @@ namespace StoreServer
 
         // The product page: the "sku" line and canonical link (URL manager), the product-view line,
         // and between <li class="main_view"> and <!-- end main_view --> one line per field that
-        // DownloadProductDataForm reads (its markers in HelpLinks.dl.cs).
+        // DownloadProductDataForm reads (its markers in HelpLinks.cs).
         public string ProductPage(StoreProduct p)
         {
             StringBuilder html = new StringBuilder();

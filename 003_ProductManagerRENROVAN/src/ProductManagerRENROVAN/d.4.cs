@@ -44,7 +44,7 @@ namespace ProductManagerRENROVAN
             Form locateForm = null;
             foreach (Form openForm in openForms)
             {
-                if (openForm == LocateProductForm.OpenInstance)
+                if (openForm.Name == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.gVVqTTPJ7eXoLUxACQFq6KEwTBOIeGxTx7koBMCOIeGxTx7koBMAom8d7F3KvPcA)
                 {
                     flag = true;
                     locateForm = openForm;
@@ -63,8 +63,9 @@ namespace ProductManagerRENROVAN
                     {
                         var text = listViewProducts.SelectedItems[0].SubItems[1].Text;
                         var text2 = listViewProducts.SelectedItems[0].SubItems[0].Text;
-                        // The open form takes the selection and is then brought forward.
-                        LocateProductForm lVar = LocateProductForm.OpenInstance;
+                        // A throwaway instance with empty arguments is used only to call the
+                        // method. The existing open form is then brought forward separately.
+                        LocateProductForm lVar = new LocateProductForm("", "", "");
                         lVar.ApplyProductSelection(text, text2, oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.P7j94eP9UVSLCkTnXoRhM5UrTCgwZbf0WMW2GtCgwZbf0WMW2GtAZPwwbRl9ifXA);
                         // TopMost is set and then cleared after a 500 ms pause to raise the window
                         // above others without leaving it pinned on top. Thread.Sleep blocks the
@@ -84,7 +85,7 @@ namespace ProductManagerRENROVAN
                 else if (mode == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.dlO0l0uBsEcTDdlO0l0uBsEcTCXDtMLpBNhoB5CSZ62BPAN4OwOASZ62BPAN4OwA)
                 {
                     MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.m0kOuDkBHzX1EqMHUmPaChaiwCqMHUmPaChaiwCjpaoVDhOs9rbAn9SWforOikAA);
-                    var lVar2 = LocateProductForm.OpenInstance;
+                    var lVar2 = new LocateProductForm("", "", "");
                     lVar2.ApplyProductSelection(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.n9SWforOikAVFzePEScEDWKn7CvbbvIC3DGuLRCvbbvIC3DGuLRAHT5GxTnPUWSA, "", "");
                     if (locateForm.WindowState == FormWindowState.Minimized || !locateForm.TopMost)
                     {

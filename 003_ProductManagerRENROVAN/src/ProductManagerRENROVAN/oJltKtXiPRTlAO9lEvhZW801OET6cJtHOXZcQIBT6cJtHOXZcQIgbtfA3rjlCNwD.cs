@@ -56,6 +56,8 @@ namespace ProductManagerRENROVAN
         public const string b46ICbYwsY60Jb46ICbYwsY60_Yak0wNj7tXhgCUWGjnys7W4TaAUWGjnys7W4TA = "b46ICbYwsY60Jb46ICbYwsY60_Yak0wNj7tXhgCUWGjnys7W4TaAUWGjnys7W4TA";
         public const string cNzJg3HAPaWo_cNzJg3HAPaWo_dEWfRryo99vTChBpLGTqpalCMAhBpLGTqpalCA = "cNzJg3HAPaWo_cNzJg3HAPaWo_dEWfRryo99vTChBpLGTqpalCMAhBpLGTqpalCA";
         public const string eSeWw0V3TKxOFWI8r9ocs6vY1_RFnYAPStXWhwCRFnYAPStXWhwAn5IHkCo4j5sA = "eSeWw0V3TKxOFWI8r9ocs6vY1_RFnYAPStXWhwCRFnYAPStXWhwAn5IHkCo4j5sA";
+        public const string hkDc3tknCKbHJhkDc3tknCKbHAsCeKQhXbOJyvCxYM0eHibQW6DAxYM0eHibQW6A = "hkDc3tknCKbHJhkDc3tknCKbHAsCeKQhXbOJyvCxYM0eHibQW6DAxYM0eHibQW6A";
+        public const string BAVMd3OnzVgUKFLXSnHEQb3TmAFLXSnHEQb3TmCto1nK3xcNf1PAo8hU9gnTNEQA = "BAVMd3OnzVgUKFLXSnHEQb3TmAFLXSnHEQb3TmCto1nK3xcNf1PAo8hU9gnTNEQA";
         public const string iKSjVLhiXOpQEngaPKvqjFaI4AngaPKvqjFaI4CA747vkFXSZVLAkUkptJ3Xq7eA = "iKSjVLhiXOpQEngaPKvqjFaI4AngaPKvqjFaI4CA747vkFXSZVLAkUkptJ3Xq7eA";
         public const string jO3KtKj0P0H4DjO3KtKj0P0H4BuFngC6MDddXLCyCDM1KCDyCdeAyCDM1KCDyCdA = "jO3KtKj0P0H4DjO3KtKj0P0H4BuFngC6MDddXLCyCDM1KCDyCdeAyCDM1KCDyCdA";
         public const string jhYPeRsrYbWYEe0U4U0wsv9dS_e0U4U0wsv9dSCaVTSnR23qmC4AeSeWw0V3TKxA = "jhYPeRsrYbWYEe0U4U0wsv9dS_e0U4U0wsv9dSCaVTSnR23qmC4AeSeWw0V3TKxA";
