@@ -35,13 +35,43 @@ namespace Tests
             using (var form = new FormMain()) Call(form, "buttonExportSku_Click");
         }
 
-        private static string[] TicksAfterOpening(string sku)
+        // The program started on a folder at the store stand-in, with the shipped tag list and its product data folder.
+        private static ProgramFolder StoreFolder(StoreStub store)
         {
-            using (var form = new FormEditTagsAndCommentsProduct(sku))
+            var folder = new ProgramFolder(store.BaseUrl);
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(DatabaseTests).Assembly.CodeBase).LocalPath), "tags.txt"), Path.Combine(folder.Path, "tags.txt"));
+            Restart();
+            return folder;
+        }
+
+        // A new start of the program: nothing loaded, no tag list read.
+        private static void Restart()
+        {
+            User.Start();
+            Global.TagList = null;
+        }
+
+        // Edit Tags and Comments from the menu of the product's row: returns the tags ticked as it opens, and
+        // with tags to tick, ticks just those and saves.
+        private static string[] EditTags(FormMain main, string sku, params string[] tick)
+        {
+            var list = Get<ListView>(main, "listViewProducts");
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            list.Items.Cast<ListViewItem>().First(i => i.SubItems.Count > 1 && i.SubItems[1].Text == sku).Selected = true;
+            string[] ticked = null;
+            using (User.OnDialog<FormEditTagsAndCommentsProduct>(f =>
             {
-                Call(form, "frmEditTagsAndComments_Shown");
-                return Get<ListView>(form, "listViewTags").CheckedItems.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-            }
+                var tags = Get<ListView>(f, "listViewTags");
+                ticked = tags.CheckedItems.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                if (tick.Length > 0)
+                {
+                    foreach (ListViewItem item in tags.Items) item.Checked = tick.Contains(item.Text);
+                    Call(f, "buttonSaveTags_Click");
+                }
+                f.Close();
+            }, f => Get<ListView>(f, "listViewTags").Items.Count > 0))
+                Call(main, "editTagsAndCommentsToolStripMenuItem_Click");
+            return ticked;
         }
 
         [Fact]
@@ -82,24 +112,49 @@ namespace Tests
         }
 
         [Fact]
-        public void TagsSavedForAProductAreTickedWhenItsFormOpensAgain()
+        public void TagsSavedAfterGetHistoryAreTickedAfterARestartAndTheNextGetHistory()
         {
-            using (Folder())
+            using (var store = new StoreStub())
+            using (StoreFolder(store))
             using (new MessageBoxes())
             {
-                ExportSku();
-                using (var form = new FormEditTagsAndCommentsProduct("010002"))
+                using (var main = new FormMain())
                 {
-                    Call(form, "frmEditTagsAndComments_Shown");
-                    foreach (ListViewItem item in Get<ListView>(form, "listViewTags").Items)
-                    {
-                        item.Checked = item.Text == "Clothing" || item.Text == "Characters";
-                    }
-                    Call(form, "buttonSaveTags_Click");
+                    User.GetHistory(main);
+                    EditTags(main, "010001", "Lights", "Scenes");
                 }
-                Global.TagList = null;
-                Assert.Equal(new[] { "Characters", "Clothing" }, TicksAfterOpening("010002"));
-                Assert.Empty(TicksAfterOpening("010001"));
+                Restart();
+                using (var main = new FormMain())
+                {
+                    User.GetHistory(main);
+                    Assert.Equal(new[] { "Lights", "Scenes" }, EditTags(main, "010001"));
+                    Assert.Empty(EditTags(main, "010002"));
+                }
+            }
+        }
+
+        [Fact]
+        public void SearchTagsShowsTheTagsOfTheProductsThatHoldTheChosenTag()
+        {
+            using (var store = new StoreStub())
+            using (var folder = StoreFolder(store))
+            using (var boxes = new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                User.GetHistory(main);
+                EditTags(main, "010001", "Architecture", "Lights");
+                EditTags(main, "010002", "Clothing", "Props");
+                boxes.Texts.Clear();
+                using (User.OnDialog<FormSearchTags>(f =>
+                {
+                    Get<ListView>(f, "listViewSearchTags").Items.Cast<ListViewItem>().First(i => i.Text == "Lights").Checked = true;
+                    Call(f, "buttonSearchTags_Click");
+                    f.Close();
+                }, f => Get<ListView>(f, "listViewSearchTags").Items.Count > 0))
+                    Call(main, "buttonSearchTags_Click");
+                // The chosen tag, then each listed product (in name order) and the tags of those that hold it.
+                Assert.Equal(new[] { "Lights", "010003", "010005", "010001", "Architecture,Lights", "010006", "010002" }, boxes.Texts);
+                Assert.Contains("SearchTags=Lights", File.ReadAllLines(Path.Combine(folder.Path, "settings", "pms.ini")));
             }
         }
 
@@ -132,23 +187,6 @@ namespace Tests
                 Call(form, "FormSearchTags_Shown");
                 Assert.Equal("Could not access Tag List file", boxes.Texts.Single());
                 Assert.Empty(Get<ListView>(form, "listViewSearchTags").Items);
-            }
-        }
-
-        [Fact]
-        public void TagSearchSavesTheCheckedTagsAsTheSearchSetting()
-        {
-            using (var folder = Folder())
-            using (var boxes = new MessageBoxes())
-            using (var form = new FormSearchTags())
-            {
-                Call(form, "FormSearchTags_Shown");
-                var list = Get<ListView>(form, "listViewSearchTags");
-                Assert.Equal(File.ReadAllLines(Path.Combine(folder.Path, "tags.txt")), list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                list.Items.Cast<ListViewItem>().First(i => i.Text == "Props").Checked = true;
-                Call(form, "buttonSearchTags_Click");
-                Assert.Equal(new[] { "Props" }, boxes.Texts);
-                Assert.Contains("SearchTags=Props", File.ReadAllLines(Path.Combine(folder.Path, "settings", "pms.ini")));
             }
         }
 

@@ -177,6 +177,36 @@ namespace Tests
             }
         }
 
+        // Get History Data puts the saved library data into the fetched rows before it checks them: the second
+        // run offers only the product that the first run's download left out.
+        [Fact]
+        public void GetHistoryAgainOffersOnlyTheProductsWhoseDataIsStillMissing()
+        {
+            using (var store = new StoreStub())
+            using (Folder(store.BaseUrl))
+            using (new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                FormMain.responseData = "";
+                string[] first = null, second = null;
+                Func<FormListProductDataFields, ListView> rows = f => Get<ListView>(f, "listViewProductDataFields");
+                User.GetHistory(main, f =>
+                {
+                    first = rows(f).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                    rows(f).Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "010002").Checked = false;
+                    Call(f, "buttonGetDataForCheckedItems_Click");
+                });
+                User.GetHistory(main, f =>
+                {
+                    second = rows(f).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                    Call(f, "buttonCancelDataRetrieval_Click");
+                });
+                Assert.Equal(5, first.Length);
+                Assert.Equal(new[] { "010002" }, second);
+                Assert.Equal("Incomplete data: 1", Get<ToolStripStatusLabel>(main, "toolStripStatusLabelProductsIncompleteData").Text);
+            }
+        }
+
         // Download Product Data keeps each product's library data in ProdLib under the padded id; listing the
         // history puts it into the loaded rows, so only the product without library data stays incomplete.
         [Fact]

@@ -11,6 +11,7 @@ using AppSettings = pm::ProductManagerRENROVAN.AppSettings;
 using Legacy = pm::Legacy;
 using Timer = System.Windows.Forms.Timer;
 using static Tests.Reflect;
+using static Tests.User;
 
 namespace Tests
 {
@@ -20,27 +21,6 @@ namespace Tests
     public class HistoryLoginTests
     {
         private static string[] Row(string sku, string name) => new[] { sku, name, "2023-03-14", "500001", "Renrovan Studio", "n/a", "2023-03-14", "", "", "" };
-
-        // Types the e-mail and password into the login dialog and presses one of its buttons.
-        private static void Press(LoginForm form, string password, string handler)
-        {
-            Get<TextBox>(form, "textBox_InputUserName").Text = "customer@example.com";
-            Get<TextBox>(form, "textBox_InputPassword").Text = password;
-            Call(form, handler);
-        }
-
-        // Acts once on each dialog of type T that the job opens, once it is shown and ready (the user's hand on it).
-        private static Timer OnDialog<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
-        {
-            var seen = new HashSet<Form>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (ready == null || ready(f)) && seen.Add(f)).ToArray()) act(form);
-            };
-            timer.Start();
-            return timer;
-        }
 
         [Fact]
         public void LoginRefusesAWrongPasswordAndKeepsTheSessionOfAGoodOne()

@@ -161,6 +161,35 @@ namespace Tests
             }
         }
 
+        // Restore Data from Library Files on products that Get History Data downloaded: each row takes the
+        // purchase date from its library page again.
+        [Fact]
+        public void RestoreFromLibraryFilesAfterADownloadKeepsThePurchaseDate()
+        {
+            using (var store = new StoreStub())
+            using (new ProgramFolder(store.BaseUrl))
+            using (new MessageBoxes())
+            using (var main = new FormMain())
+            {
+                User.Start();
+                User.GetHistory(main, f => Call(f, "buttonGetDataForCheckedItems_Click"));
+                foreach (ListViewItem item in Get<ListView>(main, "listViewProducts").Items)
+                    item.Checked = item.SubItems[1].Text == "010001" || item.SubItems[1].Text == "010003";
+                string[] statuses = null;
+                using (User.OnDialog<FormManageProductData>(f =>
+                {
+                    foreach (ListViewItem row in Rows(f).Items) row.Checked = true;
+                    Run(f, "buttonRestoreDataFromLibraryFiles_Click");
+                    statuses = Rows(f).Items.Cast<ListViewItem>().Select(i => Statuses(f, i.Index)[0]).ToArray();
+                    f.Close();
+                }, f => Rows(f).Items.Count > 0))
+                    Call(main, "manageDataForCheckedProductsToolStripMenuItem_Click");
+                Assert.Equal(new[] { "OK", "OK" }, statuses);
+                Assert.Equal("2023-03-14  10:22:05", prodLib.ReadSingleProdLib("010001", 2));
+                Assert.Equal("2023-05-02  16:45:10", prodLib.ReadSingleProdLib("010003", 2));
+            }
+        }
+
         [Fact]
         public void ImportCopiesPageDataIntoCheckedProductsThatHaveNoProductPage()
         {

@@ -82,6 +82,59 @@ namespace Tests
         }
     }
 
+    /// <summary>The user's hand on 003's dialogs while a test runs a job through the main window.</summary>
+    public static class User
+    {
+        /// <summary>
+        /// What the main window's start reads and makes (FormMain Load): the settings file and the program's
+        /// folders; no history loaded yet and nothing hidden. The product data folder is the program's data folder.
+        /// </summary>
+        public static void Start()
+        {
+            AppSettings.LoadSettings();
+            AppSettings.InitializeFolders();
+            AppSettings.ProductDataFolder = System.IO.Path.Combine(AppSettings.ApplicationPath, "data");
+            pm::Legacy.ProductTable = null;
+            pm::ProductManagerRENROVAN.FormMain.hiddenAssetsListMap = null;
+            pm::ProductManagerRENROVAN.FormMain.responseData = "";
+        }
+
+        /// <summary>Types the e-mail and password into the login dialog and presses one of its buttons.</summary>
+        public static void Press(pm::ProductManagerRENROVAN.LoginForm form, string password, string handler)
+        {
+            Reflect.Get<TextBox>(form, "textBox_InputUserName").Text = "customer@example.com";
+            Reflect.Get<TextBox>(form, "textBox_InputPassword").Text = password;
+            Reflect.Call(form, handler);
+        }
+
+        /// <summary>Acts once on each dialog of type T that the job opens, once it is shown and ready.</summary>
+        public static System.Windows.Forms.Timer OnDialog<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
+        {
+            var seen = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (ready == null || ready(f)) && seen.Add(f)).ToArray()) act(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Get History Data with a login at the store stand-in. The offer of the products with missing data
+        /// goes to offer (without one it is cancelled); a download that it starts runs to its end and is closed.
+        /// </summary>
+        public static void GetHistory(pm::ProductManagerRENROVAN.FormMain main, Action<pm::ProductManagerRENROVAN.FormListProductDataFields> offer = null)
+        {
+            using (OnDialog<pm::ProductManagerRENROVAN.LoginForm>(f => Press(f, "store-pass-1", "buttonLogIn_Click")))
+            using (OnDialog<pm::ProductManagerRENROVAN.FormListProductDataFields>(offer ?? (f => Reflect.Call(f, "buttonCancelDataRetrieval_Click")),
+                f => Reflect.Get<ListView>(f, "listViewProductDataFields").Items.Count > 0))
+            using (OnDialog<pm::DownloadProductDataForm>(f => Reflect.Call(f, "buttonStartDownload_Click")))
+            using (OnDialog<pm::DownloadProductDataForm>(f => Reflect.Call(f, "buttonClose_Click"), f => Reflect.Get<TextBox>(f, "textBox1").Text.Contains("Finished!")))
+                Reflect.Call(main, "buttonGetHistoryData_Click");
+        }
+    }
+
     /// <summary>
     /// A program folder for 003 in a temporary folder: the files that ship beside the exe, and the
     /// program's folder setting pointed at it (under the test host, Application.StartupPath is the

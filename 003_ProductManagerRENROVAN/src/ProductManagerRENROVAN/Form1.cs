@@ -127,6 +127,10 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
+            // The fetched history rebuilds the products table, and the rows take their saved
+            // library data before they are checked for missing data.
+            UpdateProductData.UpdateFirstProduct(true);
+
             // The list is emptied first so the following check counts only products from the
             // history just fetched, not leftovers from an earlier run.
             UpdateProductData.ResetListOfProductsWithMissingData(true); // Make sure ListOfProductsWithMissingData is empty

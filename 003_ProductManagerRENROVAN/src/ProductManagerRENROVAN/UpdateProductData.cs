@@ -106,8 +106,13 @@ namespace ProductManagerRENROVAN {
         #endregion
 
         #region Product table steps of UpdateFirstProduct and PrepareNewProducts
-        // Rebuilds the products table (Main) from the loaded order history.
+        // Rebuilds the products table (Main) from the loaded order history; each product keeps
+        // the tags that Main held for it.
         private static void ResetProductsTable() {
+            foreach (string[] row in Legacy.ProductTable) {
+                string tags = prodLib.tagsToEdit(row[0]);
+                if (tags != "error") row[7] = tags;
+            }
             prodLib.emptyTableMain();
             prodLib.CreateMainTable();
         }
