@@ -183,11 +183,11 @@ namespace Tests
         public void GetHistoryAgainOffersOnlyTheProductsWhoseDataIsStillMissing()
         {
             using (var store = new StoreStub())
-            using (Folder(store.BaseUrl))
+            using (new ProgramFolder(store.BaseUrl))
             using (new MessageBoxes())
             using (var main = new FormMain())
             {
-                FormMain.responseData = "";
+                User.Start();
                 string[] first = null, second = null;
                 Func<FormListProductDataFields, ListView> rows = f => Get<ListView>(f, "listViewProductDataFields");
                 User.GetHistory(main, f =>

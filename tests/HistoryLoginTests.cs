@@ -1,6 +1,5 @@
 extern alias pm;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;

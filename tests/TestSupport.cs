@@ -87,7 +87,7 @@ namespace Tests
     {
         /// <summary>
         /// What the main window's start reads and makes (FormMain Load): the settings file and the program's
-        /// folders; no history loaded yet and nothing hidden. The product data folder is the program's data folder.
+        /// folders; no history loaded yet, nothing hidden, no download list. The product data folder is the program's data folder.
         /// </summary>
         public static void Start()
         {
@@ -97,6 +97,7 @@ namespace Tests
             pm::Legacy.ProductTable = null;
             pm::ProductManagerRENROVAN.FormMain.hiddenAssetsListMap = null;
             pm::ProductManagerRENROVAN.FormMain.responseData = "";
+            pm::ProductManagerRENROVAN.UpdateProductData.strArrayListProductsToDownload = null;
         }
 
         /// <summary>Types the e-mail and password into the login dialog and presses one of its buttons.</summary>
@@ -122,7 +123,7 @@ namespace Tests
 
         /// <summary>
         /// Get History Data with a login at the store stand-in. The offer of the products with missing data
-        /// goes to offer (without one it is cancelled); a download that it starts runs to its end and is closed.
+        /// goes to offer (without one it is cancelled); a download that it starts runs until its worker is done, and is closed.
         /// </summary>
         public static void GetHistory(pm::ProductManagerRENROVAN.FormMain main, Action<pm::ProductManagerRENROVAN.FormListProductDataFields> offer = null)
         {
@@ -130,7 +131,8 @@ namespace Tests
             using (OnDialog<pm::ProductManagerRENROVAN.FormListProductDataFields>(offer ?? (f => Reflect.Call(f, "buttonCancelDataRetrieval_Click")),
                 f => Reflect.Get<ListView>(f, "listViewProductDataFields").Items.Count > 0))
             using (OnDialog<pm::DownloadProductDataForm>(f => Reflect.Call(f, "buttonStartDownload_Click")))
-            using (OnDialog<pm::DownloadProductDataForm>(f => Reflect.Call(f, "buttonClose_Click"), f => Reflect.Get<TextBox>(f, "textBox1").Text.Contains("Finished!")))
+            using (OnDialog<pm::DownloadProductDataForm>(f => Reflect.Call(f, "buttonClose_Click"), f => Reflect.Get<TextBox>(f, "textBox1").Text != ""
+                    && !Reflect.Get<System.ComponentModel.BackgroundWorker>(f, "backgroundWorkerGetProductData").IsBusy && Reflect.Get<Button>(f, "buttonStartDownload").Enabled))
                 Reflect.Call(main, "buttonGetHistoryData_Click");
         }
     }
