@@ -145,6 +145,10 @@ namespace Tests
                 EditTags(main, "010001", "Architecture", "Lights");
                 EditTags(main, "010002", "Clothing", "Props");
                 boxes.Texts.Clear();
+                // Closed without a search: nothing is searched or shown.
+                using (User.OnDialog<FormSearchTags>(f => f.Close(), f => Get<ListView>(f, "listViewSearchTags").Items.Count > 0))
+                    Call(main, "buttonSearchTags_Click");
+                Assert.Empty(boxes.Texts);
                 using (User.OnDialog<FormSearchTags>(f =>
                 {
                     Get<ListView>(f, "listViewSearchTags").Items.Cast<ListViewItem>().First(i => i.Text == "Lights").Checked = true;

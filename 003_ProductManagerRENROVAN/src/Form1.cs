@@ -248,9 +248,6 @@ public partial class FormMain : Form
     {
         FormSearchTags frmSearchTags = new FormSearchTags();
         _ = frmSearchTags.ShowDialog();
-        // Each loaded product's tags are checked against the chosen ones.
-        fileElement.removal = ProductTagListSelected;
-        prodLib.checktags();
         // The tag selection is reset after the dialog closes, so whatever it selected does not
         // carry over to the next search.
         ProductTagListSelected = new List<string>();

@@ -68,6 +68,9 @@ namespace ProductManagerRENROVAN {
             }
             // Settings are saved only after the whole checked list is built.
             AppSettings.setSetting("SearchTags", string.Join(",", FormMain.ProductTagListSelected));
+            // Each loaded product's tags are checked against the chosen ones.
+            fileElement.removal = FormMain.ProductTagListSelected;
+            prodLib.checktags();
 
         } // buttonSearchTags_Click
 
