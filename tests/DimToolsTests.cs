@@ -184,7 +184,21 @@ namespace Tests
                     Assert.Equal(new System.Drawing.Point(120, 80), form.Location);
                     var group = Get<ListView>(form, "listViewProductGroupProducts");
                     Assert.Equal("Victorian Dress", group.Items.Cast<ListViewItem>().Single().Text);
+
+                    // removing a checked group product leaves the current product as it was
+                    group.Items[0].Checked = true;
+                    Call(form, "removeCheckedProductsToolStripMenuItem_Click");
+                    Assert.Empty(group.Items);
+                    Call(form, "AddToDIMInstallListToolStripMenuItem_Click");
+                    Assert.Equal("010001§|§Forest Cabin", AppSettings.DIMInstallList.Last());
+
+                    Call(form, "AddToGroupToolStripMenuItem_Click");
+                    Call(form, "RemoveAllToolStripMenuItem_Click");
                 }
+                // Remove All is kept for the next start
+                AppSettings.CurrentGroupProducts = null;
+                using (var form = Locate("010001", "Forest Cabin"))
+                    Assert.Empty(Get<ListView>(form, "listViewProductGroupProducts").Items);
             }
         }
 
@@ -252,14 +266,13 @@ namespace Tests
         }
 
         // The three install-manager exports in the program's data folder; rows "name","id",... with 12 fields.
-        private static void DimCsv(ProgramFolder folder, string installedHeader = null)
+        private static void DimCsv(ProgramFolder folder)
         {
             Func<string, string, string> row = (name, id) => "\"" + name + "\",\"" + id + "\",\"1\",\"guid\",\"1024\",\"2023-02-01T10:00:00Z\",\"tags\",\"500001\",\"2023-03-14T10:22:05Z\",\"\",\"\",\"\"";
             string data = Path.Combine(folder.Path, "data");
             File.WriteAllLines(Path.Combine(data, "Install Manager Ready to Download.csv"), new[] { row("Base Figure Morphs", "10003"), row("Old Free Lights", "20001") });
             File.WriteAllLines(Path.Combine(data, "Install Manager Ready to Install.csv"), new[] { row("Victorian Dress", "10002"), row("City Street", "10004") });
-            File.WriteAllLines(Path.Combine(data, "Install Manager Installed.csv"), (installedHeader == null ? new string[0] : new[] { installedHeader })
-                .Concat(new[] { row("Forest Cabin", "10001"), row("Garden Bench", "10007") }));
+            File.WriteAllLines(Path.Combine(data, "Install Manager Installed.csv"), new[] { row("Forest Cabin", "10001"), row("Garden Bench", "10007") });
         }
 
         // A purchase-history snapshot as History writes it: AES with the file's time stamp in the salt.
@@ -285,8 +298,6 @@ namespace Tests
             using (var boxes = new MessageBoxes())
             {
                 DimCsv(folder);
-                Snapshot(folder, "20240105093000", "010001|Forest Cabin|no", "010002|Victorian Dress|no", "010005|Cabin and Dress Bundle|yes", "010006|Retired Prop Set|no");
-                Snapshot(folder, "20231201120000", "010001|Forest Cabin|no", "010009|Sold Out Lamp|no");
                 using (var form = new CompareDimDataForm())
                 {
                     form.Show();
@@ -294,12 +305,18 @@ namespace Tests
                     Call(form, "buttonLoadDimData_Click");
                     var dim = Get<ListView>(form, "listViewDimData").Items.Cast<ListViewItem>();
                     Assert.Equal(new[] { "010003", "010004", "010001", "010007", "020001", "010002" }, dim.Select(i => i.SubItems[1].Text));
+                    // no history snapshot yet (the program's start makes the history folder): nothing to compare
+                    Directory.CreateDirectory(Path.Combine(folder.Path, "his"));
+                    Call(form, "buttonCompareAccountDataWithDimData_Click");
+                    Assert.Empty(Get<ListView>(form, "listViewProductsNotInDim").Items);
+                    Snapshot(folder, "20240105093000", "010001|Forest Cabin|no", "010002|Victorian Dress|no", "010005|Cabin and Dress Bundle|yes", "010006|Retired Prop Set|no");
+                    Snapshot(folder, "20231201120000", "010001|Forest Cabin|no", "010009|Sold Out Lamp|no");
                     Call(form, "buttonCompareAccountDataWithDimData_Click");
                     var missing = Get<ListView>(form, "listViewProductsNotInDim").Items.Cast<ListViewItem>();
                     Assert.Equal(new[] { "Cabin and Dress Bundle|010005|yes", "Retired Prop Set|010006|no" },
                         missing.Select(i => i.Text + "|" + i.SubItems[1].Text + "|" + i.SubItems[2].Text));
                 }
-                Assert.Equal(new[] { "DIM File Data Loaded!" }, boxes.Texts);
+                Assert.Equal(new[] { "DIM File Data Loaded!", "Please 'Get History Data' first..." }, boxes.Texts);
             }
         }
 
@@ -309,17 +326,25 @@ namespace Tests
             using (var folder = Sample())
             using (var boxes = new MessageBoxes())
             {
-                DimCsv(folder, "\"ProductName\",\"ProductId\",\"PackageId\",\"Guid\",\"PackageSize\",\"PackageDate\",\"Tags\",\"OrderId\",\"OrderDate\",\"InstallDate\",\"InstalledBy\",\"InstalledTo\"");
-                using (var form = new CompareDimDataForm())
+                string header = "\"ProductName\",\"ProductId\",\"PackageId\",\"Guid\",\"PackageSize\",\"PackageDate\",\"Tags\",\"OrderId\",\"OrderDate\",\"InstallDate\",\"InstalledBy\",\"InstalledTo\"";
+                // a header line in the installed file, and one in the ready-to-download file, are refused alike
+                foreach (var refused in new[] { Tuple.Create("Installed", "4\r\n\r\nSystem.FormatException"), Tuple.Create("Ready to Download", "System.FormatException") })
                 {
-                    form.Show();
-                    Get<CheckBox>(form, "checkBoxListDimFileDataAfterLoad").Checked = true;
-                    Call(form, "buttonLoadDimData_Click");
-                    Assert.Empty(Get<ListView>(form, "listViewDimData").Items);
-                    Call(form, "buttonCompareAccountDataWithDimData_Click");
+                    boxes.Texts.Clear();
+                    DimCsv(folder);
+                    string csv = Path.Combine(folder.Path, "data", "Install Manager " + refused.Item1 + ".csv");
+                    File.WriteAllLines(csv, new[] { header }.Concat(File.ReadAllLines(csv)));
+                    using (var form = new CompareDimDataForm())
+                    {
+                        form.Show();
+                        Get<CheckBox>(form, "checkBoxListDimFileDataAfterLoad").Checked = true;
+                        Call(form, "buttonLoadDimData_Click");
+                        Assert.Empty(Get<ListView>(form, "listViewDimData").Items);
+                        Call(form, "buttonCompareAccountDataWithDimData_Click");
+                    }
+                    Assert.StartsWith(refused.Item2, boxes.Texts[0]);
+                    Assert.Equal("Please 'Load DIM File Data' first...", boxes.Texts.Last());
                 }
-                Assert.StartsWith("4\r\n\r\nSystem.FormatException", boxes.Texts[0]);
-                Assert.Equal("Please 'Load DIM File Data' first...", boxes.Texts.Last());
             }
         }
 

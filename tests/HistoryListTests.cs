@@ -295,7 +295,7 @@ namespace Tests
         public void ProductDataSearchRecordsTheProductsWhosePageHoldsThePhrase()
         {
             using (var folder = Folder())
-            using (new MessageBoxes())
+            using (var boxes = new MessageBoxes())
             using (var form = new FormMain())
             {
                 Load(Products);
@@ -318,6 +318,7 @@ namespace Tests
 
                 Assert.Equal("000101,", File.ReadAllText(Path.Combine(folder.Path, "misc", "search.txt")));
                 Assert.True(Get<GroupBox>(form, "groupBoxSearch").Enabled);
+                Assert.Empty(boxes.Texts);
             }
         }
 

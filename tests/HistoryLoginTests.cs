@@ -39,6 +39,9 @@ namespace Tests
                 Assert.True(good.LoginOkay);
                 // The session cookie sits in the one container that the other store requests use.
                 Assert.True(CheckIfLoggedIn.IsLoggedIn(false));
+                // a check that can't reach the store is no sign-in, whatever page the last one read
+                AppSettings.StoreBaseUrl = "http://127.0.0.1:1";
+                Assert.False(CheckIfLoggedIn.IsLoggedIn(false));
             }
         }
 
@@ -58,6 +61,18 @@ namespace Tests
                 Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
                 Assert.DoesNotContain("store-pass-1", File.ReadAllText(Path.Combine(folder.Path, "login.dat")));
                 Assert.Equal("store-pass-1", Get<TextBox>(new LoginForm(), "textBox_InputPassword").Text);
+
+                // a later refusal drops the saved password again
+                boxes.Answer = DialogResult.No;
+                Press(new LoginForm(), "store-pass-1", "buttonSaveLogin_Click");
+                Assert.Equal("", Get<TextBox>(new LoginForm(), "textBox_InputPassword").Text);
+
+                // a cut-off login file opens the dialog with what it holds
+                string file = Path.Combine(folder.Path, "login.dat");
+                File.WriteAllLines(file, File.ReadAllLines(file).Take(1));
+                var cut = new LoginForm();
+                Assert.Equal("customer@example.com", Get<TextBox>(cut, "textBox_InputUserName").Text);
+                Assert.Equal("", Get<TextBox>(cut, "textBox_InputPassword").Text);
             }
         }
 

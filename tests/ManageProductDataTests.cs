@@ -96,6 +96,8 @@ namespace Tests
             {
                 Run(form, "buttonCheckStatus_Click");
                 Assert.All(Enumerable.Range(0, 3), row => Assert.All(Statuses(form, row), Assert.Empty));
+                // View Folder with no row selected shows nothing
+                Call(form, "locatToolStripMenuItem_Click");
 
                 Rows(form).Items[0].Checked = Rows(form).Items[2].Checked = true;
                 Box(form, "checkBoxSelectReadMePdf", true);
@@ -158,6 +160,16 @@ namespace Tests
                 Assert.Equal("failed - no library data folder", Statuses(form, 2)[0]);
                 Assert.Equal("010001\",\"Product 010001\",\" - n/a -\",\" - n/a -\",\"yes\",\"\",\"no", prodLib.ReadSingleProdLib("010001", -1));
                 Assert.Equal("", prodLib.ReadSingleProdLib("010002", -1));
+
+                // the page's month-first date is read the same on a day-first machine
+                string page = "[\"OK\",\"<h2 class=\\\"bold\\\">Product 010002</h2>\\n<p>Order <a href=\\\"/sales/order/view/order_id/500001/\\\">#100500001</a>, purchased 3-14-2023 10:22:05 AM</p>\"]";
+                File.WriteAllText(Path.Combine(Root, "010002", "ld", "ld.onc"), CleanHistoryFiles.EncryptAesString.AesEncryptString(page,
+                    pm::ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryptionUserVariableInput, "010002" + pm::ProductManagerRENROVAN.Properties.Settings.Default.dbUseEncryptionSkuSuffix));
+                Rows(form).Items[1].Checked = true;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                try { Run(form, "buttonRestoreDataFromLibraryFiles_Click"); }
+                finally { System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null; }
+                Assert.Equal("2023-03-14  10:22:05", prodLib.ReadSingleProdLib("010002", 2));
             }
         }
 

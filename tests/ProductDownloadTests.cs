@@ -78,6 +78,13 @@ namespace Tests
                     Assert.Contains("Forest Cabin  -  OK", results);
                     Assert.Contains("Not In Store  -  ERROR: could not access Library Data", results);
                     Assert.Contains("Finished!", results);
+
+                    // a next run that can't reach the store saves no page under its product
+                    store.Dispose();
+                    UpdateProductData.strArrayListProductsToDownload = new List<string> { "010002" + Joiner + "Victorian Dress" };
+                    Run(form, "buttonStartDownload_Click");
+                    Assert.True(Pump.Until(() => !Get<BackgroundWorker>(form, "backgroundWorkerGetProductData").IsBusy && Get<Button>(form, "buttonStartDownload").Enabled));
+                    Assert.False(File.Exists(data + "/010002/pd/pd.xnc"));
                 }
                 foreach (string file in new[] { "ld/ld.hnc", "ld/ld.onc", "ld/dazl-01.jpg", "pd/pd.xnc", "pd/renrovan-01.jpg", "pd/renrovan-03.jpg", "readme/010001.pdf", "thumb.jpg" })
                     Assert.True(File.Exists(data + "/010001/" + file), file);
@@ -190,6 +197,19 @@ namespace Tests
                 }
                 Assert.True(FormListProductDataFields.downloadOk);
                 Assert.Equal(new[] { "010001" + Joiner + "Forest Cabin" }, UpdateProductData.strArrayListProductsToDownload);
+
+                // the next offer closed with the window's close button downloads nothing; its menu
+                // puts the checked products on the manage-data list once, however often it is used
+                UpdateProductData.arrayListSkuForManageProductDataList = null;
+                using (FormListProductDataFields form = new FormListProductDataFields("MissingDataFields"))
+                {
+                    form.Show();
+                    Get<ToolStripMenuItem>(form, "addCheckedProductsToManageProductDataListToolStripMenuItem").PerformClick();
+                    Get<ToolStripMenuItem>(form, "addCheckedProductsToManageProductDataListToolStripMenuItem").PerformClick();
+                    form.Close();
+                }
+                Assert.False(FormListProductDataFields.downloadOk);
+                Assert.Equal(new[] { "\"010001\",\"Forest Cabin\"", "\"010002\",\"Victorian Dress\"" }, UpdateProductData.arrayListSkuForManageProductDataList);
             }
         }
 

@@ -223,9 +223,21 @@ namespace Tests
                     string picture = page.Split(new[] { "<img src=\"" }, StringSplitOptions.None)[1].Split('"')[0];
                     Assert.Equal(Path.GetFullPath(Path.Combine(folder, "ld", "dazl-01.jpg")), Path.GetFullPath(picture));
                     Assert.Empty(boxes.Texts);
+
+                    // a missing thumbnail is made from the page's first picture
+                    File.Move(Path.Combine(folder, "thumb.jpg"), Path.Combine(folder, "ld", "dazl-01.jpg"));
+                    Call(form, "radioButtonShowLibraryPageInfo_Click");
+                    Assert.True(File.Exists(Path.Combine(folder, "thumb.jpg")));
                 }
                 // the page decrypts under the six-digit SKU whatever form the SKU is handed in
                 Assert.Contains("Forest Cabin", LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage("10001"));
+
+                // a bundle's page holds its info box, and nothing of the page after it
+                File.WriteAllText(Path.Combine(folder, "ld", "ld.onc"), Encrypt("<h2 class=\"bold\">Cabin and Dress Bundle</h2>\r\n<p>This product is a bundle</p>\r\n"
+                    + "<div class=\"accordian\">\r\n<div class=\"info-box\">\r\n<p>This bundle includes:</p>\r\n<div class=\"clear\"></div>\r\n</div>\r\n<hr>\r\n</div>", "010001"));
+                string bundle = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage("010001");
+                Assert.Contains("This bundle includes:", bundle);
+                Assert.DoesNotContain("<hr", bundle);
             }
         }
 
@@ -297,6 +309,14 @@ namespace Tests
                     Assert.EndsWith("renrovan-02.png", Get<string>(viewer, "picture"));
                     Call(viewer, "buttonPreviousPicture_Click");
                     Assert.Equal("01", Get<Label>(viewer, "labelPictureNumber").Text);
+                }
+                // a picture whose name ends in no number has no next one: it stays shown
+                File.Copy(Path.Combine(pd, "renrovan-01.jpg"), Path.Combine(pd, "promo.jpg"));
+                using (var viewer = new FormPictureViewer(pd + "\\promo.jpg"))
+                {
+                    viewer.Show();
+                    Call(viewer, "buttonNextPicture_Click");
+                    Assert.EndsWith("promo.jpg", Get<string>(viewer, "picture"));
                 }
             }
         }

@@ -94,9 +94,9 @@ namespace CleanHistoryFiles
         {
             // step 1, calculate MD5 hash from input
             MD5 md5 = System.Security.Cryptography.MD5.Create();
-            // ASCII turns every non-ASCII character into the same replacement byte, so two strings
-            // that differ only in those characters give the same hash.
-            byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
+            // UTF-8 keeps every character, so two strings that differ only in non-ASCII
+            // characters give different hashes.
+            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             byte[] hash = md5.ComputeHash(inputBytes);
             // output as hexadecimal
             StringBuilder sb = new StringBuilder();

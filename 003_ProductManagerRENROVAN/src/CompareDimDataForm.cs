@@ -89,9 +89,19 @@ public class CompareDimDataForm : Form
         }
 
         // Read DIM Data
-        if (_csvData == null && ReadDimCsv() == "ok")
+        try
         {
-            MessageBox.Show("DIM File Data Loaded!", FormMain.ApplicationTitle);
+            if (_csvData == null && ReadDimCsv() == "ok")
+            {
+                MessageBox.Show("DIM File Data Loaded!", FormMain.ApplicationTitle);
+            }
+        }
+        catch (Exception ex)
+        {
+            // A line of the ready or staged file that does not parse drops the rows read so far,
+            // as the installed file's own catch does.
+            MessageBox.Show(ex.ToString());
+            _csvData = null;
         }
 
         // List Results
@@ -155,8 +165,8 @@ public class CompareDimDataForm : Form
                 if (j == 1)
                 {
                     // Padding makes the ID match history IDs by plain string equality in the
-                    // compare step, e.g. "1234" becomes "001234". A non-numeric value throws, and
-                    // outside the installed loop nothing catches it.
+                    // compare step, e.g. "1234" becomes "001234". A non-numeric value throws; outside
+                    // the installed loop the load button's handler catches it.
                     _csvData[csvLine][j] = string.Format("{0:000000}", Convert.ToInt32(lData[j]));
                 }
                 else if (j == 5 && !string.IsNullOrEmpty(lData[j]))
@@ -450,6 +460,13 @@ public class CompareDimDataForm : Form
                 _historyData = ProductManagerRENROVAN.History.ReadHistoryItems(s);
 
             }
+        }
+
+        // Without a history snapshot there is nothing to compare.
+        if (_historyData == null)
+        {
+            MessageBox.Show("Please 'Get History Data' first...", FormMain.ApplicationTitle);
+            return;
         }
 
         // Get differences

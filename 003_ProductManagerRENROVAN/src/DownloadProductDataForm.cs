@@ -178,6 +178,11 @@ public class DownloadProductDataForm : Form
     private void backgroundWorkerGetProductData_RunWorkerCompleted(object sender,
         RunWorkerCompletedEventArgs e)
     {
+        // An error that ended the run is shown; the dialog can start another run.
+        if (e.Error != null)
+        {
+            MessageBox.Show(e.Error.Message, FormMain.ApplicationTitle);
+        }
         buttonStartDownload.Enabled = true;
         groupBoxProductDataToDownload.Enabled = true;
         groupBoxProductDataPages.Enabled = true;
@@ -548,12 +553,17 @@ public class DownloadProductDataForm : Form
         catch (WebException ex)
         {
             // On a protocol error the result is the HttpStatusCode name, or its number when the
-            // enum has no name for it.
+            // enum has no name for it; any other failure gives its WebExceptionStatus name, so no
+            // earlier page counts as loaded.
             if (ex.Status == WebExceptionStatus.ProtocolError)
             {
                 System.Net.HttpStatusCode status = ((System.Net.HttpWebResponse)ex.Response).StatusCode;
                 string descrip = ((System.Net.HttpWebResponse)ex.Response).StatusDescription;
                 strStatus = status.ToString();
+            }
+            else
+            {
+                strStatus = ex.Status.ToString();
             }
         }
         // Returns strPageLoaded when the body was read, otherwise the status text set above.
@@ -772,6 +782,9 @@ public class DownloadProductDataForm : Form
                                     // status consumes an index and leaves a placeholder.
                                     continue;
                                 }
+                                // Without a response, such as after a timeout, the image is
+                                // skipped as well.
+                                continue;
                             }
                             long ContentLength = Rs.ContentLength;
                             // A duplicate is only an image that repeats the one saved just before

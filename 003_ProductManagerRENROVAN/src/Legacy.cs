@@ -110,9 +110,9 @@ public static class Legacy
         var contents = File.ReadAllText( SettingsFilePath );
 
         // The identifier goes into the pattern unescaped, so regex characters in it change the
-        // match. ".*" stops at a line break, and the lookahead requires a CRLF followed by another
-        // line that contains "=". A key=value line with no such line after it is left unchanged.
-        var pattern = identifier + @"=.*(?=\r\n.*=.*)"+@"(?>\r\n?)?";
+        // match. The value runs to the end of its line; the line break stays, so the next line
+        // and the last line of the file are kept and changed alike.
+        var pattern = identifier + @"=[^\r\n]*";
         // The identifier is not anchored to the start of a line, so it also matches where it
         // appears inside a longer key.
         contents = Regex.Replace(contents, pattern, identifier + "=" + data);
@@ -164,9 +164,9 @@ public static class Legacy
 
     public static void Init_temp_folder()
     {
-        // The whole text of common.js becomes the base path, including any trailing line break. If
-        // the file is missing, this throws FileNotFoundException before any folder is created.
-        TempConfigurationPath = System.IO.File.ReadAllText( AppStartUpPath + @"\Netw\common.js" );
+        // The text of common.js, without a trailing line break, becomes the base path. If the file
+        // is missing, this throws FileNotFoundException before any folder is created.
+        TempConfigurationPath = System.IO.File.ReadAllText( AppStartUpPath + @"\Netw\common.js" ).TrimEnd( '\r', '\n' );
         if (!Directory.Exists( TempConfigurationPath + @"\\Netw\temp" ))
         {
             Directory.CreateDirectory( TempConfigurationPath + @"\\Netw\temp" );

@@ -440,6 +440,11 @@ public partial class LocateProductForm : Form {
     private void ShowThumbnail(string sku) {
         // Pads to six digits, so "1234" becomes "001234". A non-numeric sku throws here.
         sku = string.Format("{0:000000}", Convert.ToInt32(sku));
+        // The previous picture is disposed, so its GDI bitmap is freed and its file unlocked.
+        if (this.pictureBoxPromoPicture.Image != null) {
+            this.pictureBoxPromoPicture.Image.Dispose();
+            this.pictureBoxPromoPicture.Image = null;
+        }
         // The picture paths get the system's separator: GDI+ opens the file itself, where Mono's
         // mapping of "\" does not reach.
 
@@ -788,6 +793,8 @@ public partial class LocateProductForm : Form {
 
     private void RemoveAllToolStripMenuItem_Click(object sender, EventArgs e) {
         AppSettings.CurrentGroupProducts = new List<string>();
+        // The emptied group is saved, so it stays empty after a restart.
+        File.WriteAllLines(AppSettings.ApplicationPath + @"\data\current group.txt", AppSettings.CurrentGroupProducts);
         this.listViewProductGroupProducts.Items.Clear();
         this.listViewListPaths.Items.Clear();
         this.pictureBoxPromoPicture.Image = Image.FromFile(AppSettings.NotFoundImagePath.Replace('\\', Path.DirectorySeparatorChar));
@@ -897,10 +904,11 @@ public partial class LocateProductForm : Form {
 
         foreach (ListViewItem lvi in this.listViewProductGroupProducts.CheckedItems)
         {
-            _sku = lvi.SubItems[1].Text;
+            // A local sku, so the current product stays as it was.
+            string sku = lvi.SubItems[1].Text;
             string productName = lvi.SubItems[0].Text;
 
-            AppSettings.CurrentGroupProducts.Remove(_sku + "\u00a7|\u00a7" + productName);
+            AppSettings.CurrentGroupProducts.Remove(sku + "\u00a7|\u00a7" + productName);
         }
 
         UpdateListViewProductGroupsProduct();

@@ -171,7 +171,7 @@ public partial class FormMain : Form
             }
             else
             {
-                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + fid);
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + System.Convert.ToInt32(fid).ToString());
             }
         }
         listViewProducts.Select();

@@ -842,14 +842,16 @@ class prodLib
                 {
                     using (var insertCommand = connection.CreateCommand())
                     {
-                        insertCommand.CommandText = "INSERT INTO Json SELECT ProductId FROM PLib (OrderDate, OrderNumber, DimReady, LicenseType)\r\n" +
-                            "                                             VALUES (@orderDate, @orderNumber, @dimReady, @licenseType)";
+                        insertCommand.CommandText = "INSERT INTO Json (ProductId, OrderDate, OrderNumber, DimReady, LicenseType)\r\n" +
+                            "                                             VALUES (@productId, @orderDate, @orderNumber, @dimReady, @licenseType)";
 
-                        // The four bound values come from columns 2 to 5 of each productInfo row.
+                        // The bound values come from column 0 (the product id) and columns 2 to 5
+                        // of each productInfo row.
                         // Everything is committed at the end, or nothing is if any row throws.
                         for (var loop = 0; loop < fileElement.productInfo.Length; loop++)
                         {
 
+                            insertCommand.Parameters.Add(new SqliteParameter("@productId", fileElement.productInfo[loop][0]));
                             insertCommand.Parameters.Add(new SqliteParameter("@orderDate", fileElement.productInfo[loop][2]));
                             insertCommand.Parameters.Add(new SqliteParameter("@orderNumber", fileElement.productInfo[loop][3]));
                             insertCommand.Parameters.Add(new SqliteParameter("@dimReady", fileElement.productInfo[loop][4]));
@@ -1058,8 +1060,8 @@ class prodLib
 
             var replaceCommand = connection.CreateCommand();
             replaceCommand.CommandText = @"
-                INSERT INTO Main SELECT (ProductName) FROM Json  
-                WHERE ProductId = ProductId
+                INSERT INTO Main (ProductId, ProductName) SELECT ProductId, ProductName FROM Json
+                WHERE ProductId NOT IN (SELECT ProductId FROM Main)
             ";
             replaceCommand.ExecuteNonQuery();
         }
@@ -1074,9 +1076,8 @@ class prodLib
             var replaceCommand = connection.CreateCommand();
             replaceCommand.CommandText = @"
               
-                REPLACE INTO Main(OrderDate, OrderNumber)
-                VALUES(@orderDate, @orderNumber)
-                WHERE ProductId = $id
+                UPDATE Main SET (OrderDate, OrderNumber) = (SELECT OrderDate, OrderNumber FROM ProdLib WHERE ProductId = Main.ProductId)
+                WHERE ProductId IN (SELECT ProductId FROM ProdLib)
                 ";
             replaceCommand.ExecuteNonQuery();
         }

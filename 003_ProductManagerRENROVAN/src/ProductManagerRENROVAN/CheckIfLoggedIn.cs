@@ -55,8 +55,8 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                // Any request or read failure is swallowed, leaving FormMain.responseData unchanged from
-                // before.
+                // Any request or read failure is swallowed; FormMain.responseData is then emptied, so
+                // no earlier page counts as signed in.
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(pageUrl);
                 webRequest.CookieContainer = Legacy.SessionCookieContainer;
 
@@ -76,6 +76,7 @@ namespace ProductManagerRENROVAN
 
             catch (Exception)
             {
+                FormMain.responseData = "";
             }
         }
     }

@@ -151,10 +151,14 @@ namespace ProductManagerRENROVAN
             string sku = "";
             try
             {
-                this.webBrowserShowAll.DocumentText = "<br><br><br><h2 style=\"text-align: center;\">Please wait...</h2>";
-                webBrowserShowAll.Refresh();
-                // The progress bar is changed through Invoke so that UpdateProgressBar runs on the
-                // form's thread.
+                // The browser, the check box and the progress bar are used through Invoke, so
+                // they are touched on the form's thread only.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    this.webBrowserShowAll.DocumentText = "<br><br><br><h2 style=\"text-align: center;\">Please wait...</h2>";
+                    webBrowserShowAll.Refresh();
+                }));
+                bool showMissing = (bool)this.Invoke(new Func<bool>(() => checkBoxShowMissing.Checked));
                 ProgressBarStyleDelegate progBarStyle = UpdateProgressBar;
                 this.Invoke(progBarStyle, new object[] { ProgressBarStyle.Marquee });
                 // Both are reset on every run, so a rerun rebuilds the grid and the count from
@@ -196,7 +200,7 @@ namespace ProductManagerRENROVAN
                                 {
                                     // With Show Missing unchecked, such products are skipped
                                     // entirely and left out of numberOfProducts.
-                                    if (checkBoxShowMissing.Checked == false)
+                                    if (showMissing == false)
                                         continue;
 
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
@@ -217,7 +221,7 @@ namespace ProductManagerRENROVAN
                                     (!Directory.Exists(path1 + @"\" + Globals.progName) == true)) &&
                                     (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true))
                                 {
-                                    if (checkBoxShowMissing.Checked == false)
+                                    if (showMissing == false)
                                         continue;
 
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
@@ -235,7 +239,7 @@ namespace ProductManagerRENROVAN
                         {
                             // A SKU without a folder on AppSettings.ProductDataFolder is treated like one with no
                             // product data.
-                            if (checkBoxShowMissing.Checked == false)
+                            if (showMissing == false)
                                 continue;
                             thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                         }
@@ -246,32 +250,35 @@ namespace ProductManagerRENROVAN
                     }
 
                 }
-                webBrowserShowAll.DocumentText = canvas;
-                // attach click event to all images
-                WebBrowserDocumentCompletedEventHandler completed = null;
-                completed = delegate (object s, WebBrowserDocumentCompletedEventArgs args)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    if (webBrowserShowAll.Document != null)
+                    webBrowserShowAll.DocumentText = canvas;
+                    // attach click event to all images
+                    WebBrowserDocumentCompletedEventHandler completed = null;
+                    completed = delegate (object s, WebBrowserDocumentCompletedEventArgs args)
                     {
-                        // Every img gets a handler that passes the element itself, so the click
-                        // knows the SKU from its id.
-                        foreach (HtmlElement img in webBrowserShowAll.Document.GetElementsByTagName("img"))
+                        if (webBrowserShowAll.Document != null)
                         {
-                            if (worker.CancellationPending == true)
+                            // Every img gets a handler that passes the element itself, so the click
+                            // knows the SKU from its id.
+                            foreach (HtmlElement img in webBrowserShowAll.Document.GetElementsByTagName("img"))
                             {
-                                e.Cancel = true;
-                                break;
-                            }
-                            else
-                            {
-                                img.AttachEventHandler("onclick", delegate (Object b, EventArgs _) { this.webBrowserShowAll_HtmlElementClick(img); });
+                                if (worker.CancellationPending == true)
+                                {
+                                    e.Cancel = true;
+                                    break;
+                                }
+                                else
+                                {
+                                    img.AttachEventHandler("onclick", delegate (Object b, EventArgs _) { this.webBrowserShowAll_HtmlElementClick(img); });
+                                }
                             }
                         }
-                    }
-                    // Detach
-                    webBrowserShowAll.DocumentCompleted -= completed;
-                };
-                this.webBrowserShowAll.DocumentCompleted += completed;
+                        // Detach
+                        webBrowserShowAll.DocumentCompleted -= completed;
+                    };
+                    this.webBrowserShowAll.DocumentCompleted += completed;
+                }));
             }
             catch (Exception x)
             {

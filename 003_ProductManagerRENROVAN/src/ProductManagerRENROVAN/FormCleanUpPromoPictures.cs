@@ -69,11 +69,12 @@ namespace ProductManagerRENROVAN
 				// throughout the run.
 				if (checkBoxCopyDeletedFilesTo.Checked)
 				{
-					// Returning here ends the run without setting Cancel, so the completion
-					// handler reports "Finished!" unless Cancel was pressed.
+					// Returning here sets Cancel, so the completion handler reports "Error..."
+					// rather than "Finished!" unless Cancel was pressed.
 					if (pathToDeletedFiles == "Not Set")
 					{
 						MessageBox.Show("Please enter path to copy deleted files too...", FormMain.ApplicationTitle);
+						e.Cancel = true;
 						return;
 					}
 
@@ -169,7 +170,7 @@ namespace ProductManagerRENROVAN
 							{
 								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
-									string extension = Path.GetExtension(imagePath);
+									string extension = Path.GetExtension(imagePath).ToLowerInvariant();
 
 									if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif")
 									{
@@ -208,7 +209,7 @@ namespace ProductManagerRENROVAN
 							{
 								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
-									string extension = Path.GetExtension(imagePath);
+									string extension = Path.GetExtension(imagePath).ToLowerInvariant();
 
 									if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif")
 									{
@@ -246,7 +247,7 @@ namespace ProductManagerRENROVAN
 							{
 								foreach (string imagePath in Directory.GetFiles(curProdPath + "\\" + AppSettings.ProductDataDownloadFolder))
 								{
-									string fileExtension = Path.GetExtension(imagePath);
+									string fileExtension = Path.GetExtension(imagePath).ToLowerInvariant();
 
 									if (fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".png" || fileExtension == ".gif")
 									{
@@ -348,6 +349,7 @@ namespace ProductManagerRENROVAN
 				});
 
 				MessageBox.Show(ex.ToString());
+				e.Cancel = true;
 			}
 		}
 
@@ -369,10 +371,16 @@ namespace ProductManagerRENROVAN
 		private void backgroundWorkerCleanUp_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			// Cancellation is read from the flag set by the Cancel button rather than from the
-			// event arguments.
+			// event arguments; a run that DoWork ended early (Cancel set without the button)
+			// keeps the error status.
 			if (isCanceled)
 			{
 				labelStatus.Text = "Canceled...";
+				labelStatus.Refresh();
+			}
+			else if (e.Cancelled)
+			{
+				labelStatus.Text = "Error...";
 				labelStatus.Refresh();
 			}
 			else

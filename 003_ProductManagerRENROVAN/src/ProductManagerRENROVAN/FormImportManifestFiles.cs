@@ -28,9 +28,13 @@ namespace ProductManagerRENROVAN
             {
                 this.DsxFiles = Directory.GetFiles(AppSettings.ManifestFilesFolder, "*.dsx", SearchOption.TopDirectoryOnly);
             }
+            else
+            {
+                this.DsxFiles = null;
+            }
 
-            // DsxFiles stays from an earlier click if the import folder has since disappeared, so
-            // the old list is imported again.
+            // DsxFiles is cleared if the import folder has since disappeared, so the list of an
+            // earlier click is not imported again.
             if (this.DsxFiles != null && !this.backgroundWorker1.IsBusy)
             {
                 this.progressBar.Maximum = this.DsxFiles.Length;
@@ -42,7 +46,7 @@ namespace ProductManagerRENROVAN
 
         private void ButtonCancelImportManifestFiles_Click(object sender, EventArgs e)
         {
-            if (this.backgroundWorker1.WorkerSupportsCancellation)
+            if (this.backgroundWorker1.WorkerSupportsCancellation && this.backgroundWorker1.IsBusy)
             {
                 this.backgroundWorker1.CancelAsync();
                 this.Cancelled = true;

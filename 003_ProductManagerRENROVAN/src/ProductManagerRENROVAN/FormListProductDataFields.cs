@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ProductManagerRENROVAN
@@ -40,6 +41,9 @@ namespace ProductManagerRENROVAN
             InitializeComponent();
 
             this.mode = mode;
+            // Each dialog starts without a choice, so one closed with the window's close button
+            // reads as no download.
+            downloadOk = false;
         }
 
         private void FormListProductDataFields_Shown(object sender, EventArgs e)
@@ -132,8 +136,7 @@ namespace ProductManagerRENROVAN
                 }
             }
 
-            // downloadOk is static, so it keeps its value between dialog instances. Each exit path
-            // that matters sets it before Close.
+            // downloadOk is static; the constructor clears it, and Download sets it before Close.
             downloadOk = true;
 
             Close();
@@ -168,8 +171,7 @@ namespace ProductManagerRENROVAN
         }
         /// <summary>
         /// This writes to productCheckedList, not lastProductsAddedToList. Entries are in quoted
-        /// form, "SKU","name". Unlike the other list, there is no duplicate check, so repeated
-        /// clicks add the same product again.
+        /// form, "SKU","name", each held once, as the main window's own handlers keep the list.
         /// </summary>
         private void contextMenuItemKeepCheckedProducts_Click(object sender, EventArgs e)
         {
@@ -183,6 +185,8 @@ namespace ProductManagerRENROVAN
             {
                 UpdateProductData.arrayListSkuForManageProductDataList.Add("\"" + itemChecked.SubItems[1].Text + "\",\"" + itemChecked.SubItems[0].Text + "\"");
             }
+
+            UpdateProductData.arrayListSkuForManageProductDataList = UpdateProductData.arrayListSkuForManageProductDataList.Distinct().ToList();
         }
 
         protected override void Dispose(bool disposing)

@@ -344,7 +344,12 @@ namespace ProductManagerRENROVAN
 
         private void locatToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
-            // This needs a selected row; with none selected, SelectedItems[0] throws.
+            // This needs a selected row; with none selected there is no folder to show.
+            if (this.listViewManageProductData.SelectedItems.Count <= 0)
+            {
+                return;
+            }
+
             string viewPath = AppSettings.ProductDataFolder + @"\" + this.listViewManageProductData.SelectedItems[0].SubItems[1].Text;
 
             string viewFolder = "";

@@ -803,9 +803,10 @@ namespace ProductManagerRENROVAN
                                                     }
                                                     catch (Exception ex)
                                                     {
-                                                        // Copy errors are shown in a dialog but are not
-                                                        // added to the status.
+                                                        // Copy errors are shown in a dialog and their
+                                                        // message is added to the status.
                                                         MessageBox.Show(ex.Message);
+                                                        l_Status = l_Status + "," + ex.Message;
                                                     }
                                                 }
                                             }

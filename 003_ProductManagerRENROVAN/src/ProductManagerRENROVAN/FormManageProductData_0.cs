@@ -160,6 +160,8 @@ namespace ProductManagerRENROVAN
 					// start the worker even when no products are checked.
 					if (checkedItems.Count == 0)
 					{
+						labelProgress.Text = "";
+						labelProgress.Refresh();
 						System.Windows.Forms.MessageBox.Show("No products checked. Please use the Product Checkboxes to select which products you want to process.", FormMain.ApplicationTitle);
 						return;
 					}

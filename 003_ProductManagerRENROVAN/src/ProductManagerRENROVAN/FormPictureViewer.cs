@@ -41,6 +41,9 @@ namespace ProductManagerRENROVAN
                 // The old image is disposed before replacing it so each step through the folder
                 // does not leak a GDI bitmap.
                 this.pictureBoxViewPicture.Image.Dispose();
+                // Cleared at once, so a message box shown by LoadBitmap never repaints the
+                // disposed bitmap.
+                this.pictureBoxViewPicture.Image = null;
             }
             this.pictureBoxViewPicture.Image = this.LoadBitmap(this.picture);
             this.updatePictureNumberLabel(); // Update the number of the picture
@@ -103,7 +106,17 @@ namespace ProductManagerRENROVAN
             string pictureFolder = System.IO.Path.GetDirectoryName(this.picture);
             // Get filename
             string filename = System.IO.Path.GetFileNameWithoutExtension(this.picture);
-            int pictureNumber = Convert.ToInt32(filename.Substring(filename.Length - 2, 2));
+            int pictureNumber;
+            // A name that does not end in a two-digit number has no next or previous picture, so
+            // the current one stays, as the label update reports it.
+            try
+            {
+                pictureNumber = Convert.ToInt32(filename.Substring(filename.Length - 2, 2));
+            }
+            catch (Exception)
+            {
+                return;
+            }
             string newFileName = "";
 
             switch (buttonClicked)

@@ -113,8 +113,18 @@ namespace ProductManagerRENROVAN
 			}
 
 			// The results keep the input order, so productSkuArray matches ProductUrlList index
-			// for index.
-			var GetProductUrlsTaskResult = await Task.WhenAll(GetProductUrlsTask);
+			// for index. A check that fails other than by a page error leaves the status unknown,
+			// so the list falls back to SKU based URLs, as without internet access.
+			string[] GetProductUrlsTaskResult;
+			try
+			{
+				GetProductUrlsTaskResult = await Task.WhenAll(GetProductUrlsTask);
+			}
+			catch (Exception)
+			{
+				offlineMode();
+				return;
+			}
 			productSkuArray = GetProductUrlsTaskResult;
 
 			listViewProductUrls.Items.Clear();
@@ -156,8 +166,8 @@ namespace ProductManagerRENROVAN
 						bool foundCanonicalUrl = false;
 
 						// After a live match, lines are read until a canonical link is found. If
-						// the page has none, ReadLine returns null at the end and Trim throws.
-						while (!foundCanonicalUrl)
+						// the page has none, reading stops at the end and the URL stays empty.
+						while (!foundCanonicalUrl && reader.Peek() >= 0)
 						{
 							line = reader.ReadLine().Trim();
 							if (line.StartsWith("<link rel=\"canonical\""))

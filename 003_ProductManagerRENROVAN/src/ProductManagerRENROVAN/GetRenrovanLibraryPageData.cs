@@ -132,10 +132,10 @@ namespace ProductManagerRENROVAN
                 if (date.Success == true)
                 {
                     ProductData.ProductItemDateEntitlementExpires = date.ToString();
-                    // The text is reparsed with the current culture's date rules and stored as
-                    // "yyyy-MM-dd  HH:mm:ss", with two spaces. If several lines match, the last
-                    // one wins.
-                    ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss");
+                    // The page's month-first US date is reparsed as en-US on any machine and
+                    // stored as "yyyy-MM-dd  HH:mm:ss", with two spaces. If several lines match,
+                    // the last one wins.
+                    ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires, AppSettings.EnUsCultureInfo).ToString("yyyy-MM-dd  HH:mm:ss");
                 }
 
                 // license

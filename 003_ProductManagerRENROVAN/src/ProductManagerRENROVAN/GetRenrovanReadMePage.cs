@@ -36,10 +36,10 @@ path_da_sku_folder + @"\" + sku + ".pdf");
             catch(WebException exception)
             {
                 // Cuts the fixed-length prefix and trailing character off the exception message to
-                // leave the status text. This only matches "(404) Not Found" when the message has
-                // the expected English wording.
+                // leave the status text. A 404 is told by the response's status code, whatever the
+                // wording of the message.
                 string errorStatus = exception.Message.Length >= 38 ? exception.Message.Substring(37, exception.Message.Length - 38) : exception.Message;
-                if(errorStatus == "(404) Not Found")
+                if((exception.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
                 {
                     File.WriteAllText((path_da_sku_folder) + @"\nr", "404 - page not found");
                 }

@@ -118,9 +118,9 @@ namespace ProductManagerRENROVAN
                 if (dateMatch.Success)
                 {
                     ProductData.ProductItemDateEntitlementExpires = dateMatch.ToString();
-                    // Parsed with the current culture, so the order of the three date fields
-                    // depends on machine settings; the last date found on the page wins.
-                    ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss");
+                    // The page writes month-first US dates, so they are parsed as en-US on any
+                    // machine; the last date found on the page wins.
+                    ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires, AppSettings.EnUsCultureInfo).ToString("yyyy-MM-dd  HH:mm:ss");
                 }
 
                 // This heading and the four lines after it are dropped from the output.
@@ -158,9 +158,9 @@ namespace ProductManagerRENROVAN
                         if (line == "<div class=\"info-box\">")
                         {
                             result += "<br>\r\n";
-                            // Lines are trimmed, so the comparison with a string ending in CRLF
-                            // never matches and copying only stops at end of input.
-                            while (reader.Peek() >= 0 && line != "<div class=\"clear\"></div>\r\n")
+                            // Lines are trimmed, so the closing clear div is matched without its
+                            // line break; copying stops after it.
+                            while (reader.Peek() >= 0 && line != "<div class=\"clear\"></div>")
                             {
                                 line = reader.ReadLine().Trim();
                                 result = result + line + "\r\n";
@@ -188,6 +188,12 @@ namespace ProductManagerRENROVAN
                 string extension = Path.GetExtension(imageMatch.ToString());
                 imageIndex++;
                 result = result.Replace(imageMatch.ToString(), "s3dcy84fvvlkk3kwhuudazl-" + string.Format("{0:00}", imageIndex) + extension);
+                // The first picture, as the download saves it in the library data folder, is the
+                // source of a missing thumbnail.
+                if (imageIndex == 1)
+                {
+                    thumbnailSourcePath = libraryDataFolder + @"\dazl-01" + extension;
+                }
             }
 
             string thumbnailPath = productFolder + @"\thumb.jpg";

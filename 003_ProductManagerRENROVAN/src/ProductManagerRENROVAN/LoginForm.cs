@@ -35,7 +35,14 @@ namespace ProductManagerRENROVAN
             }
             else
             {
-                LoadLogin();
+                // A saved login that can't be read or decrypted leaves the boxes as read so far.
+                try
+                {
+                    LoadLogin();
+                }
+                catch (Exception)
+                {
+                }
             }
 
             if (textBox_InputUserName.Text == "")
@@ -270,22 +277,29 @@ namespace ProductManagerRENROVAN
         {
             checkBox_ShowLoginData.Enabled = true;
             StreamReader sr = new StreamReader(AppSettings.ApplicationPath + HelpLinks.loginDataPath);
-            string theData = sr.ReadLine();
-            if (theData.Length > 9)
+            // The reader is closed in finally, so a cut-off or undecryptable file is not left open.
+            try
             {
-                strEncryptedUserName = theData.Substring(9, (theData.Length - 9));
-                textBox_InputUserName.Text = EncryptTripleDes.Decrypt(strEncryptedUserName, strPassPhrase);
-            }
+                string theData = sr.ReadLine();
+                if (theData.Length > 9)
+                {
+                    strEncryptedUserName = theData.Substring(9, (theData.Length - 9));
+                    textBox_InputUserName.Text = EncryptTripleDes.Decrypt(strEncryptedUserName, strPassPhrase);
+                }
 
-            theData = sr.ReadLine();
-            if (theData.Length > 9)
-            {
-                strEncryptedPassword = theData.Substring(9, (theData.Length - 9));
-                textBox_InputPassword.Text = EncryptTripleDes.Decrypt(strEncryptedPassword, strPassPhrase);
-                checkBox_ShowLoginData.Enabled = false;
+                theData = sr.ReadLine();
+                if (theData.Length > 9)
+                {
+                    strEncryptedPassword = theData.Substring(9, (theData.Length - 9));
+                    textBox_InputPassword.Text = EncryptTripleDes.Decrypt(strEncryptedPassword, strPassPhrase);
+                    checkBox_ShowLoginData.Enabled = false;
+                }
             }
-            sr.Close();
-            sr.Dispose();
+            finally
+            {
+                sr.Close();
+                sr.Dispose();
+            }
         }
 
         // when form closes
@@ -329,6 +343,8 @@ namespace ProductManagerRENROVAN
                 }
                 else
                 {
+                    // A refused save also drops a password saved or loaded before.
+                    strEncryptedPassword = "";
                     SaveLogin();
                     return;
                 }

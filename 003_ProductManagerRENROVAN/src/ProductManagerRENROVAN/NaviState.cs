@@ -10,7 +10,7 @@ namespace ProductManagerRENROVAN
             if (loadedDocument == null) return false;
 
             // An empty or missing body, as during navigation, counts as logged out.
-            if (string.IsNullOrEmpty(loadedDocument.Body.InnerHtml)) return false;
+            if (loadedDocument.Body == null || string.IsNullOrEmpty(loadedDocument.Body.InnerHtml)) return false;
 
             // The dashboard container is taken as the sign of a signed-in account page.
             if (loadedDocument.Body.InnerHtml.IndexOf("<div class=\"dashboard\">", StringComparison.OrdinalIgnoreCase) >= 0)

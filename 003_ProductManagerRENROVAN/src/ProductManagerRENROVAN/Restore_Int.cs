@@ -162,10 +162,10 @@ namespace ProductManagerRENROVAN
                         if (mw4.Success)
                         {
                             ProductData.ProductItemDateEntitlementExpires = mw4.ToString();
-                            // Reformats with the current culture's date parsing, for example
-                            // "3-7-2020 2:05:09 PM" can become "2020-03-07  14:05:09"; the two
-                            // spaces are part of the format.
-                            ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss");
+                            // Reformats the page's month-first US date, parsed as en-US on any
+                            // machine: "3-7-2020 2:05:09 PM" becomes "2020-03-07  14:05:09";
+                            // the two spaces are part of the format.
+                            ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires, AppSettings.EnUsCultureInfo).ToString("yyyy-MM-dd  HH:mm:ss");
                         }
                     }
 

@@ -98,7 +98,7 @@ namespace ProductManagerRENROVAN
                     if (match1.Success)
                     {
                         ProductData.ProductItemDateEntitlementExpires = match1.ToString();
-                        ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires).ToString("yyyy-MM-dd  HH:mm:ss"); 
+                        ProductData.ProductItemDateEntitlementExpires = Convert.ToDateTime(ProductData.ProductItemDateEntitlementExpires, AppSettings.EnUsCultureInfo).ToString("yyyy-MM-dd  HH:mm:ss"); 
                     }
                 }
 

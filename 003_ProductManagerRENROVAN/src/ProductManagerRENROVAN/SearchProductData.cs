@@ -54,12 +54,10 @@ namespace ProductManagerRENROVAN
 					}
 					Regex remvoveWhitespaceNewlineRgx = new Regex("<div class=\"c1\"(.*?)/div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 					product_wiki = remvoveWhitespaceNewlineRgx.Replace(product_wiki, "");
-					MessageBox.Show(productId + "\r\n" + product_wiki);
 
 					var matchBottom = Regex.Match(decryptString, "<div class=\"data data_for_whats_included\"(.+?)/div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 					if (matchBottom.Success)
 					{
-						MessageBox.Show(productId + "\r\n" + matchBottom.ToString());
 						product_wiki = product_wiki + "\r\n" + matchBottom.ToString();
 					}
 

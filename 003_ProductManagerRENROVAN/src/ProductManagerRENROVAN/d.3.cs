@@ -101,16 +101,16 @@ namespace ProductManagerRENROVAN
         private void buttonCheckSku_Click(object sender, EventArgs e)
         { var array = File.ReadAllLines($"{Application.StartupPath}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.jhYPeRsrYbWYEe0U4U0wsv9dS_e0U4U0wsv9dSCaVTSnR23qmC4AeSeWw0V3TKxA}");
             StreamWriter SW = new StreamWriter($"{Application.StartupPath}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.eSeWw0V3TKxOFWI8r9ocs6vY1_RFnYAPStXWhwCRFnYAPStXWhwAn5IHkCo4j5sA}");
-            // The loop stops one short of the last line, so the final line of the input file is
-            // never checked. Every checked line must have at least three comma-separated fields,
-            // or the indexing below throws.
-            for (int i = 0; i < array.Length - 1; i++)
+            // Every line of the input file is checked, the last one too. Each must have at least
+            // three comma-separated fields, or the indexing below throws.
+            // The writer is closed in finally, so a line that throws does not leave the file open.
+            try { for (int i = 0; i < array.Length; i++)
             { var array2 = array[i].Split(',');
                 // A row counts as inconsistent when any two of its first three comma-separated
                 // fields differ; only those rows are written to the output file.
                 if (array2[0] != array2[1] || array2[0] != array2[2] || array2[1] != array2[2])
-                { SW.WriteLine($"{array2[0]},{array2[1]},{array2[2]}"); } }
-            SW.Close(); }
+                { SW.WriteLine($"{array2[0]},{array2[1]},{array2[2]}"); } } }
+            finally { SW.Close(); } }
         private void backToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.GoBack(); }
         private void forwardToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.GoForward(); }
         private void refreshToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.Refresh(); }
