@@ -294,6 +294,7 @@ namespace ProductManagerRENROVAN
             DownloadProductDataForm DownloadProductData = new DownloadProductDataForm();
 
             DownloadProductData.ShowDialog(this);
+            DownloadProductData.Dispose();
         }
 
         /// <summary>

@@ -45,8 +45,9 @@ namespace ProductManagerRENROVAN
         private void buttonCleanUpPromoPictures_Click(object sender, EventArgs e)
         {
             FormCleanUpPromoPictures promoForm = new FormCleanUpPromoPictures();
-            // Modal, so this screen waits until the clean-up tool is closed.
+            // Modal, so this screen waits until the clean-up tool is closed; it is then disposed.
             promoForm.ShowDialog();
+            promoForm.Dispose();
         }
 
         private void buttonClearLogFile_Click(object sender, EventArgs e)

@@ -422,9 +422,8 @@ namespace ProductManagerRENROVAN
                 var headers = httpWebResponse.Headers;
                 var fileSize = httpWebResponse.ContentLength;
 
-                // OpenWrite does not truncate, so an existing longer file keeps its old trailing
-                // bytes.
-                using (Stream outputStream = File.OpenWrite(savePath))
+                // Create truncates, so an existing longer file keeps none of its old bytes.
+                using (Stream outputStream = File.Create(savePath))
                 {
                     using (Stream inputStream = httpWebResponse.GetResponseStream())
                     {

@@ -47,6 +47,7 @@ namespace ProductManagerRENROVAN
                 ProductManagerRENROVAN.FormListProductDataFields formListProductDataFields = new ProductManagerRENROVAN.FormListProductDataFields(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.S7BlCANIxYF1BW4pS1DCIa6xwIW4pS1DCIa6xw_dZL9mAv5AibbAZtyrdcm6OHdA);
 
                 formListProductDataFields.ShowDialog();
+                formListProductDataFields.Dispose();
 
                 // The download runs only when the dialog sets this static flag; closing the dialog
                 // otherwise leaves the catalogue as it was.
