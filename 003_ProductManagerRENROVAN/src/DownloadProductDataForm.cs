@@ -426,9 +426,9 @@ public class DownloadProductDataForm : Form
 
                     if (checkBoxRescanMissingReadmePdfs.Checked && readMeResult == HelpLinks.strPdfReadMeFound)
                     {
-                        if (File.Exists(strProductSaveFolder + HelpLinks.missingReadMeHtmlReadmeFile))
+                        if (File.Exists(strReadMePdfFile + HelpLinks.missingReadMeHtmlReadmeFile))
                         {
-                            File.Delete(strProductSaveFolder + HelpLinks.missingReadMeHtmlReadmeFile);
+                            File.Delete(strReadMePdfFile + HelpLinks.missingReadMeHtmlReadmeFile);
                         }
                         newProductPages.Add(thisSku + "::::" + thisProductName + HelpLinks.strReadMeEntrySeparator + strPDFReadMeResults);
                     }

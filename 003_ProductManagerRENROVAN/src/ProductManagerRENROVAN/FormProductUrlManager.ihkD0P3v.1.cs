@@ -122,6 +122,7 @@ namespace ProductManagerRENROVAN
 			}
 			catch (Exception)
 			{
+				listViewProductUrls.CheckBoxes = true;
 				offlineMode();
 				return;
 			}
