@@ -426,9 +426,9 @@ public class DownloadProductDataForm : Form
 
                     if (checkBoxRescanMissingReadmePdfs.Checked && readMeResult == HelpLinks.strPdfReadMeFound)
                     {
-                        if (File.Exists(strReadMePdfFile + HelpLinks.missingReadMeHtmlReadmeFile))
+                        if (File.Exists(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile))
                         {
-                            File.Delete(strReadMePdfFile + HelpLinks.missingReadMeHtmlReadmeFile);
+                            File.Delete(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile);
                         }
                         newProductPages.Add(thisSku + "::::" + thisProductName + HelpLinks.strReadMeEntrySeparator + strPDFReadMeResults);
                     }
