@@ -115,23 +115,23 @@ namespace CleanHistoryFiles
             Console.WriteLine("\r\n\r\nDeleting files with incomplete data...\r\n");
             AppendToLog("\r\n\r\nDeleting files with incomplete data...\r\n");
             // define files type extensions that we can inspect
-            List<string> listHivExt = new List<string> {
+            List<string> listHistoryExt = new List<string> {
                 "his", "prv", "old"
             };
             // Extensions are compared without the dot and in lower case, so ".HIS" also matches.
             var listHISFiles = Directory.EnumerateFiles(AppSettings.HistoryFolder, "*.*", SearchOption.TopDirectoryOnly)
-                .Where(s => listHivExt.Contains(Path.GetExtension(s).TrimStart('.').ToLowerInvariant()));
+                .Where(s => listHistoryExt.Contains(Path.GetExtension(s).TrimStart('.').ToLowerInvariant()));
             foreach (string currFile in listHISFiles)
             {
                 string fileName = Path.GetFileName(currFile);
                 Console.WriteLine("\r\nInspecting file: " + fileName);
                 AppendToLog("\r\nInspecting file: " + fileName);
-                int iCameraTotalItems;
+                int totalItems;
                 try
                 {
                     // Any failure to decrypt or parse, including a name shorter than 14
                     // characters, is treated as corruption and the file is deleted.
-                    AppSettings.DataFields = LoadSavedHistory(currFile, out iCameraTotalItems);
+                    AppSettings.DataFields = LoadSavedHistory(currFile, out totalItems);
                 }
                 catch (Exception)
                 {
@@ -144,8 +144,8 @@ namespace CleanHistoryFiles
                     continue;
                 }
 
-                Console.WriteLine("Number of products: " + iCameraTotalItems);
-                AppendToLog("Number of products: " + iCameraTotalItems);
+                Console.WriteLine("Number of products: " + totalItems);
+                AppendToLog("Number of products: " + totalItems);
 
                 // True means at least one product that is not hidden has an empty field, so the
                 // file is removed.
@@ -184,13 +184,13 @@ namespace CleanHistoryFiles
         {
             Console.WriteLine("\r\nScanning for duplicate files...\r\n");
             // define files type extensions that we can remove as duplicates
-            List<string> listHivExt = new List<string> {
+            List<string> listHistoryExt = new List<string> {
                 "his", "prv", "old"
             };
             // The same extension filter as the incomplete-data step. Files removed there no longer
             // appear here.
             var listHISFiles = Directory.EnumerateFiles(AppSettings.HistoryFolder, "*.*", SearchOption.TopDirectoryOnly)
-                .Where(s => listHivExt.Contains(Path.GetExtension(s).TrimStart('.').ToLowerInvariant()));
+                .Where(s => listHistoryExt.Contains(Path.GetExtension(s).TrimStart('.').ToLowerInvariant()));
 
             List<string> listHashes = new List<string>();
             List<string> listDuplicates = new List<string>();
@@ -317,11 +317,11 @@ namespace CleanHistoryFiles
         /// Loads the saved history.
         /// </summary>
         /// <param name="historyFile">The history file.</param>
-        /// <param name="tiOut">The ti out.</param>
+        /// <param name="itemCount">The number of products in the file.</param>
         /// <returns></returns>
-        public static string[][] LoadSavedHistory(string historyFile, out int tiOut)
+        public static string[][] LoadSavedHistory(string historyFile, out int itemCount)
         {
-            int iCameraTotalItems, iCameraDataFields;
+            int totalItems, numberOfFields;
             string fileHold = "";
             string readFile = File.ReadAllText(historyFile);
             string fileName = Path.GetFileName(historyFile);
@@ -334,16 +334,16 @@ namespace CleanHistoryFiles
             fileHold = r.ReadLine();
             // The first 11 characters of this line are skipped and the remainder must parse as the
             // item count.
-            iCameraTotalItems = Convert.ToInt32(fileHold.Substring(11, fileHold.Length - 11));
+            totalItems = Convert.ToInt32(fileHold.Substring(11, fileHold.Length - 11));
             fileHold = r.ReadLine();
             // The first 15 characters are skipped, and the remainder gives the number of columns
             // allocated per row.
-            iCameraDataFields = Convert.ToInt32(fileHold.Substring(15, fileHold.Length - 15));
+            numberOfFields = Convert.ToInt32(fileHold.Substring(15, fileHold.Length - 15));
 
-            tiOut = iCameraTotalItems;
+            itemCount = totalItems;
 
-            string[][] tArray = new string[iCameraTotalItems][];
-            for (int i = 0; i < iCameraTotalItems; i++)
+            string[][] tArray = new string[totalItems][];
+            for (int i = 0; i < totalItems; i++)
             {
                 int itemPosition = 0;
                 fileHold = r.ReadLine();
@@ -351,7 +351,7 @@ namespace CleanHistoryFiles
                 // declared column count throws, and fewer leaves trailing nulls.
                 fileHold = fileHold.Substring(1, fileHold.Length - 2);
                 string[] data = fileHold.Split(new string[] { "\",\"" }, StringSplitOptions.None);
-                tArray[i] = new string[iCameraDataFields];
+                tArray[i] = new string[numberOfFields];
                 foreach (string d in data)
                 {
                     tArray[i][itemPosition] = d;
