@@ -155,7 +155,7 @@ namespace LocateProductNetworkDs
         private void Timer_Tick(object sender, EventArgs e)
         {
             // Is file present indicating RENROVAN Studio wants something to be done?
-            if (File.Exists(Path.Combine(Application.StartupPath, "locate product.dsa")))
+            if (File.Exists(Path.Combine(Application.StartupPath, _fileToRun)))
             {
                 // The full path to the file.
                 var pathToFile = Path.Combine(Application.StartupPath, _fileToRun);
@@ -175,10 +175,10 @@ namespace LocateProductNetworkDs
                     try
                     {
                         // Is the file to run present in the program folder?
-                        if (File.Exists($@"{pathToFile}"))
+                        if (File.Exists(pathToFile))
                         {
                             // Run file.
-                            Process.Start($@"{pathToFile}");
+                            Process.Start(pathToFile);
                         }
                     }
                     catch (Exception ex)
