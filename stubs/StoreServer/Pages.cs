@@ -103,7 +103,7 @@ namespace StoreServer
             for (int n = 1; n <= p.galleryImages; n++)
                 html.Append("<img src=\"https://gcdn.renrovan3d.com/gallery/" + p.id + "/" + p.id + "-" + n + ".jpg\" alt=\"\">\r\n");
             DateTime ordered = DateTime.ParseExact(p.orderedAt, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            // The order link and the purchase date share one line: Restore_Int reads the date only there.
+            // The order link and the purchase date share one line: RestoreData reads the date only there.
             html.Append("<p class=\"order\">Order <a href=\"/sales/order/view/order_id/" + p.orderId + "/\">#" + (100000000 + Convert.ToInt32(p.orderId)) + "</a>, purchased "
                 + ordered.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</p>\r\n");
             html.Append("<p class=\"license\">License: " + Enc(p.license) + "</p>\r\n");

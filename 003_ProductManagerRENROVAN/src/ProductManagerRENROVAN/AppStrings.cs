@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // view modes and the store product address used by FormMain.SelectProduct (src/d.3.cs)
+    // view modes and the store product address used by FormMain.SelectProduct (FormMain.ProductSelection.cs)
     public static class AppStrings
     {
         public const string LibraryPageViewMode = "libraryPage";

@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // Ch in FormMain.Search (ProductManagerRENROVAN/d.2.cs); the code gives no values, so each holds its own name.
+    // Ch in FormMain.Search (FormMain.SearchAndPages.cs); the code gives no values, so each holds its own name.
     public static class Class_Helper
     {
         // SKU left out of the SKU-list search.

@@ -7,7 +7,7 @@ namespace ProductManagerRENROVAN
         // Products with an empty column 2..6, each row as "\"f0\",\"f1\",...,\"f6\""; filled by CheckForMissingDataFields.HasMissingData, listed by FormListProductDataFields.
         public static List<string> productsWithSomeData;
 
-        // Rows of the first his\*.his history file as History.ReadHistoryItems returns them; set and read by RestoreDatabase (Restore_Int.cs).
+        // Rows of the first his\*.his history file as History.ReadHistoryItems returns them; set and read by RestoreDatabase (RestoreData.cs).
         public static string[][] gBackupName;
         // Copy of those rows kept as the backup data (Restore Database from History, FormManageProductData); written by RestoreDatabase.RestoreDatabaseDatasFromBup.
         public static string[][] gBackupData;

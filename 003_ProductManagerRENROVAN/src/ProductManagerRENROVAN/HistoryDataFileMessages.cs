@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     /// <summary>
-    /// Answers of History.CreateHistorySnapshot that FormMain (Form1.cs) tells the user about.
+    /// Answers of History.CreateHistorySnapshot that FormMain (FormMain.ToolsAndOptions.cs) tells the user about.
     /// </summary>
     class HistoryDataFileMessages
     {

@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     /// <summary>
-    /// Texts of the search box, the product list and the status bar (FormMain d.cs, d.2.cs).
+    /// Texts of the search box, the product list and the status bar (FormMain.ProductList.cs, FormMain.SearchBox.cs).
     /// </summary>
     public static class I18N
     {

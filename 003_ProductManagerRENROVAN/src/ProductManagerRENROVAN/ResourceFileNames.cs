@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // offline view modes that d.cs hands to FormMain.OffLineMode
+    // offline view modes that FormMain.ProductList.cs hands to FormMain.OffLineMode
     public static class ResourceFileNames
     {
         public const string ProductInfo = "productPage";

@@ -1,7 +1,7 @@
 namespace ProductManagerRENROVAN
 {
     // Browser pages, view modes, login-page element ids and window-position file of the main
-    // window; read by FormMain (src/d.4.cs). Store addresses are built on AppSettings.StoreBaseUrl.
+    // window; read by FormMain (FormMain.BrowserView.cs). Store addresses are built on AppSettings.StoreBaseUrl.
     public static class Settings
     {
         // what DisplayDataInBrowser is handed when there is no internet data, and the page it shows instead

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ProductManagerRENROVAN
 {
     /// <summary>
-    /// Status line of the restore jobs (Restore_Int.cs). The form that runs them (FormManageProductData)
+    /// Status line of the restore jobs (RestoreData.cs). The form that runs them (FormManageProductData)
     /// hands in its progress label; the restores may run on its background worker, so the text is
     /// set through Invoke.
     /// </summary>

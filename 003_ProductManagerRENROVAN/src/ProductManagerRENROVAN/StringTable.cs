@@ -2,7 +2,7 @@ namespace ProductManagerRENROVAN
 {
     public static class StringTable
     {
-        // Values of ProgramState.Action for a full-history and a complete-library run; FormMain.GetHistoryData (forminfojsonlist.cs).
+        // Values of ProgramState.Action for a full-history and a complete-library run; FormMain.GetHistoryData (FormMain.HistoryParsing.cs).
         public const string ActionFullHistory = "ActionFullHistory";
         public const string ActionCompleteLibrary = "ActionCompleteLibrary";
         // Separator of id and name in the row shown when GetHistoryData fails; FormMain.GetHistoryData.

@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // promo pictures opened by Ctrl+Enter in the product list (src/d.3.cs):
+    // promo pictures opened by Ctrl+Enter in the product list (FormMain.ProductSelection.cs):
     // <product data root>\<sku>\pd\renrovan-0N.jpg|jpeg|png
     public static class Utilities
     {

@@ -6,7 +6,7 @@ using AngleSharp.Html.Parser;
 namespace ProductManagerRENROVAN
 {
     /// <summary>
-    /// Test buttons of the main window (Form1.cs): fetch a store page with the session cookies,
+    /// Test buttons of the main window (FormMain.ToolsAndOptions.cs): fetch a store page with the session cookies,
     /// save it, and list the links of the saved page as a table.
     /// </summary>
     class WebScraping

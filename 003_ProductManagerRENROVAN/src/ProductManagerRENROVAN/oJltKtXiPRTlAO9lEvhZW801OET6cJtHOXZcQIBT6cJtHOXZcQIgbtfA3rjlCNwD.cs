@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // The code's hidden string table; each member holds its own name. Members used by FormMain (ProductManagerRENROVAN/d.cs: GetAnyMissingProductData, LogIn) and Form1.cs.
+    // The code's hidden string table; each member holds its own name. Members used by FormMain.
     public static class oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD
     {
         public const string Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA = "Bnx3YBS7nOKBEF6S8iOc8QysUIF6S8iOc8QysU_tbrVOBULcag6AoY8BFnJL97YA";

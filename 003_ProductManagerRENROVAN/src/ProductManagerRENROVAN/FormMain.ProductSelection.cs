@@ -311,7 +311,7 @@ public partial class FormMain : Form
 	// The view a thumbnail click shows first: "productData" or "promoPictures"; set by
 	// FormBrowseProductThumbnails.
 	public static string RecentClicked;
-	// Set by the order-page button so that the next DocumentCompleted fills in the store login (d.4.cs).
+	// Set by the order-page button so that the next DocumentCompleted fills in the store login.
 	private bool hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA;
 
 	/// <summary>

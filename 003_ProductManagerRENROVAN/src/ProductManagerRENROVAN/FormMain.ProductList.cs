@@ -8,7 +8,7 @@ namespace ProductManagerRENROVAN;
 
 public partial class FormMain : Form
 {
-    // Mode of the list view: "normal", "listAll" (FormBrowseProductThumbnails) or the unregistered mode (d.4.cs); set when the list is rebuilt or searched.
+    // Mode of the list view: "normal", "listAll" (FormBrowseProductThumbnails) or the unregistered mode; set when the list is rebuilt or searched.
     public static string RecentStoreUsed;
     // Name of FormBrowseProductThumbnails, found among the open forms by UpdateListView.
     private const string Name_form_browse_product_thumbnails = "FormShowFirstPromoAll";

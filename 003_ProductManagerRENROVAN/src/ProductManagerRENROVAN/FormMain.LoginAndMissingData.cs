@@ -11,12 +11,12 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormMain : Form
     {
-        // Login state, set by LoginForm and read by LogIn (this file), Form1.cs and d.4.cs (LogIn2, DocumentCompleted):
+        // Login state, set by LoginForm and read by LogIn (this file), FormMain.History.cs and FormMain.BrowserView.cs (LogIn2, DocumentCompleted):
         // Cancel pressed in the login dialog; "log in through the browser" ticked; started from the command line.
         public static bool cancelLogin;
         public static bool loginWithBrowser;
         public static bool cmdLine;
-        // The e-mail and password as typed, empty until a login (d.4.cs shows the login dialog while
+        // The e-mail and password as typed, empty until a login (FormMain.BrowserView.cs shows the login dialog while
         // either is empty, then fills them into the store's login page).
         public static string userName = "";
         public static string password = "";
