@@ -188,7 +188,7 @@ namespace Tests
             using (new ProgramFolder())
             {
                 UpdateProductData.strArrayListProductsToDownload = null;
-                Globals.productsWithSomeData = new List<string> { "\"010001\",\"Forest Cabin\",\"\",\"\",\"\",\"n/a\",\"\"", "\"010002\",\"Victorian Dress\",\"\",\"\",\"\",\"n/a\",\"\"" };
+                Globals.productsWithMissingData = new List<string> { "\"010001\",\"Forest Cabin\",\"\",\"\",\"\",\"n/a\",\"\"", "\"010002\",\"Victorian Dress\",\"\",\"\",\"\",\"n/a\",\"\"" };
                 using (FormListProductDataFields form = new FormListProductDataFields("MissingDataFields"))
                 {
                     form.Show();

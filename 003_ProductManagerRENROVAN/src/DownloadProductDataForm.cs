@@ -90,15 +90,15 @@ public class DownloadProductDataForm : Form
                 int theCount = UpdateProductData.strArrayListProductsToDownload.Count;
                 if (theCount > 0)
                 {
-                    AppSettings.string2DimArray = new string[theCount][];
+                    AppSettings.DownloadListArray = new string[theCount][];
                     for (int i = 0; i < theCount; i++)
                     {
                         // Each entry has the form sku§|§name, as the main window's download list
                         // handlers add them. Text after a second "§|§" is dropped.
                         string[] strName = UpdateProductData.strArrayListProductsToDownload[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
-                        AppSettings.string2DimArray[i] = new string[2];
-                        AppSettings.string2DimArray[i][0] = strName[0];
-                        AppSettings.string2DimArray[i][1] = strName[1];
+                        AppSettings.DownloadListArray[i] = new string[2];
+                        AppSettings.DownloadListArray[i][0] = strName[0];
+                        AppSettings.DownloadListArray[i][1] = strName[1];
                     }
                 }
                 else
@@ -257,9 +257,9 @@ public class DownloadProductDataForm : Form
         int numOfProducts = 0;
         if (radioButtonDownloadList.Checked)
         {
-            // string2DimArray is rebuilt by the start click just before the worker starts, so it
+            // DownloadListArray is rebuilt by the start click just before the worker starts, so it
             // always matches the current list.
-            numOfProducts = AppSettings.string2DimArray.Length;
+            numOfProducts = AppSettings.DownloadListArray.Length;
         }
         else if (radioButtonDownloadAll.Checked)
         {
@@ -285,8 +285,8 @@ public class DownloadProductDataForm : Form
                 }
                 else if (radioButtonDownloadList.Checked)
                 {
-                    thisSku = AppSettings.string2DimArray[i][0];
-                    thisProductName = AppSettings.string2DimArray[i][1];
+                    thisSku = AppSettings.DownloadListArray[i][0];
+                    thisProductName = AppSettings.DownloadListArray[i][1];
                 }
                 else if (radioButtonDownloadAll.Checked)
                 {
@@ -305,7 +305,7 @@ public class DownloadProductDataForm : Form
                 }
                 else if (radioButtonDownloadList.Checked)
                 {
-                    thisSku = AppSettings.string2DimArray[i][0];
+                    thisSku = AppSettings.DownloadListArray[i][0];
                 }
                 else if (radioButtonDownloadAll.Checked)
                 {
@@ -620,7 +620,7 @@ public class DownloadProductDataForm : Form
             }
             // Too-many-requests is returned before anything is written, so no folder or marker is
             // created and the SKU is retried on the next run.
-            if (strVerifyProductPage == HelpLinks.strttpResultTooManyRequests)
+            if (strVerifyProductPage == HelpLinks.strHttpResultTooManyRequests)
             {
                 return HelpLinks.strTooManyRequests;
             }
@@ -756,7 +756,7 @@ public class DownloadProductDataForm : Form
                                     System.Net.HttpStatusCode status = ((System.Net.HttpWebResponse)error.Response).StatusCode;
                                     string descrip = ((System.Net.HttpWebResponse)error.Response).StatusDescription;
                                     strStatus = status.ToString();
-                                    if (strStatus == HelpLinks.strttpResultForbidden)
+                                    if (strStatus == HelpLinks.strHttpResultForbidden)
                                     {
                                         IgnoreDownload = true;
                                     }

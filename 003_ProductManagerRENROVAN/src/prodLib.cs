@@ -520,16 +520,16 @@ class prodLib
                             "                                                    ";
                         // All rows go in within one transaction, and a failure before Commit rolls
                         // back the whole batch. Each row needs at least seven entries.
-                        for (var loop = 0; loop < fileElement.poductInfoLibrary.Length; loop++)
+                        for (var loop = 0; loop < fileElement.productInfoLibrary.Length; loop++)
                         {
 
-                            insertCommand.Parameters.Add(new SqliteParameter("@productId", fileElement.poductInfoLibrary[loop][0]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@productName", fileElement.poductInfoLibrary[loop][1]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@orderDate", fileElement.poductInfoLibrary[loop][2]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@orderNumber", fileElement.poductInfoLibrary[loop][3]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@dimReady", fileElement.poductInfoLibrary[loop][4]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@licenseType", fileElement.poductInfoLibrary[loop][5]));
-                            insertCommand.Parameters.Add(new SqliteParameter("@bundle", fileElement.poductInfoLibrary[loop][6]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@productId", fileElement.productInfoLibrary[loop][0]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@productName", fileElement.productInfoLibrary[loop][1]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@orderDate", fileElement.productInfoLibrary[loop][2]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@orderNumber", fileElement.productInfoLibrary[loop][3]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@dimReady", fileElement.productInfoLibrary[loop][4]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@licenseType", fileElement.productInfoLibrary[loop][5]));
+                            insertCommand.Parameters.Add(new SqliteParameter("@bundle", fileElement.productInfoLibrary[loop][6]));
 
 
                             insertCommand.ExecuteNonQuery();

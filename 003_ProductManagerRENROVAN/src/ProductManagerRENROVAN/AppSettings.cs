@@ -40,7 +40,7 @@ namespace ProductManagerRENROVAN
         public static string ProductLibraryPageName = "ld";
         public static string ReadMePdfFolder = "readme";
         // Download list split into [i][0] = sku, [i][1] = name when a List-mode download starts; DownloadProductDataForm.
-        public static string[][] string2DimArray;
+        public static string[][] DownloadListArray;
         // All loaded products [i][0] = sku, [i][1] = name and their count, for the "all products" download;
         // filled by UpdateProductData.UpdateBaseProductsFile, read by DownloadProductDataForm.
         public static string[][] BaseProductsArray;
@@ -77,10 +77,10 @@ namespace ProductManagerRENROVAN
         // Base address of the store; the setting StoreBaseUrl points it (and the update server, see AtBaseAddress) elsewhere, e.g. http://127.0.0.1:PORT. Store URLs are built from it.
         public static string StoreBaseUrl = "https://www.renrovan3d.com";
         private static bool storeBaseUrlSet;
-        // Flag set by the forced product-data update button (FormMain button4_Click_1); name kept, meaning unknown.
-        public static bool DBwqSaZ4Dz91KDBwqSaZ4Dz91RvfTBoMiuPbdhAqctGyaruo8WbAqctGyaruo8WA;
-        // State of checkBoxEditLibraryPageCssMode (FormMain); name kept, meaning unknown.
-        public static bool U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA;
+        // Flag set by the forced product-data update button (FormMain button4_Click_1).
+        public static bool ProductDataUpdateForced;
+        // State of checkBoxEditLibraryPageCssMode (FormMain).
+        public static bool EditLibraryPageCssMode;
 
         /// <summary>
         /// Stores one setting and rewrites the settings file; FormMain (settings tab).

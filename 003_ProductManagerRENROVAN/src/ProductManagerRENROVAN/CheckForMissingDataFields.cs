@@ -26,7 +26,7 @@ namespace ProductManagerRENROVAN
         public static bool HasMissingData()
         {
             // A fresh list on every call, so entries from an earlier check never linger.
-            Globals.productsWithSomeData = new List<string>();
+            Globals.productsWithMissingData = new List<string>();
             for (int i = 0; i < Legacy.ProductTable.Length; i++)
             {
                 // Only columns 2 to 6 count as required; 0 and 1 are copied into the entry but
@@ -39,7 +39,7 @@ namespace ProductManagerRENROVAN
                 {
                     // Each entry is seven fields wrapped in double quotes and joined by commas;
                     // quotes inside a value are not escaped.
-                    Globals.productsWithSomeData.Add("\"" +
+                    Globals.productsWithMissingData.Add("\"" +
                         Legacy.ProductTable[i][0] + "\",\"" +
                         Legacy.ProductTable[i][1] + "\",\"" +
                         Legacy.ProductTable[i][2] + "\",\"" +
@@ -54,12 +54,12 @@ namespace ProductManagerRENROVAN
             }
 
             // Both branches store the same count, so zero is recorded when nothing is missing.
-            if (Globals.productsWithSomeData.Count > 0)
+            if (Globals.productsWithMissingData.Count > 0)
             {
-                Legacy.ProductsWithIncompleteData = Globals.productsWithSomeData.Count;
+                Legacy.ProductsWithIncompleteData = Globals.productsWithMissingData.Count;
                 return true;
             }
-            Legacy.ProductsWithIncompleteData = Globals.productsWithSomeData.Count;
+            Legacy.ProductsWithIncompleteData = Globals.productsWithMissingData.Count;
             return false;
         }
     }

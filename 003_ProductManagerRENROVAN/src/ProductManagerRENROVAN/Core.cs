@@ -8,9 +8,9 @@ namespace ProductManagerRENROVAN
         public static class RENROVANRegex
         {
             // A SKU list: digits and commas only; in a name search such a word is matched from the start of a word.
-            public const string MatchOnlyChars = @"^[0-9,]+$";
+            public const string MatchSkuList = @"^[0-9,]+$";
             // An order date: yyyy, yyyy-mm or yyyy-mm-dd.
-            public const string MatchOnlyDateWeek = @"^\d{4}(-\d{1,2}(-\d{1,2})?)?$";
+            public const string MatchOrderDate = @"^\d{4}(-\d{1,2}(-\d{1,2})?)?$";
         }
     }
 }

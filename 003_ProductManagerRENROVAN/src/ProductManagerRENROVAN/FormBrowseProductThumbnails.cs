@@ -192,10 +192,10 @@ namespace ProductManagerRENROVAN
                             }
                             else if (Properties.Settings.Default.dbUseEncryption == true)
                             {
-                                // A product counts as having no data when its progName folder is
+                                // A product counts as having no data when its pd folder is
                                 // absent or holds "np", and the library data file is absent too.
-                                if (((File.Exists(path1 + @"\" + Globals.progName + @"\np") == true) ||
-                                    (!Directory.Exists(path1 + @"\" + Globals.progName) == true)) &&
+                                if (((File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
+                                    (!Directory.Exists(path1 + @"\" + Globals.DataSubfolderName) == true)) &&
                                     (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true))
                                 {
                                     // With Show Missing unchecked, such products are skipped
@@ -206,7 +206,7 @@ namespace ProductManagerRENROVAN
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
-                                    (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xnc") == true) ||
+                                    (File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\pd.xnc") == true) ||
                                     (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true)
                                    )
                                 {
@@ -217,8 +217,8 @@ namespace ProductManagerRENROVAN
                             }
                             else if (Properties.Settings.Default.dbUseEncryption == false)
                             {
-                                if (((File.Exists(path1 + @"\" + Globals.progName + @"\np") == true) ||
-                                    (!Directory.Exists(path1 + @"\" + Globals.progName) == true)) &&
+                                if (((File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
+                                    (!Directory.Exists(path1 + @"\" + Globals.DataSubfolderName) == true)) &&
                                     (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true))
                                 {
                                     if (showMissing == false)
@@ -227,7 +227,7 @@ namespace ProductManagerRENROVAN
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
-                                    (File.Exists(path1 + @"\" + Globals.progName + @"\pd.xml") == true) ||
+                                    (File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\pd.xml") == true) ||
                                     (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true)
                                    )
                                 {

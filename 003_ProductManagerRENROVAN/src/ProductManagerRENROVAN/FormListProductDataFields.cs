@@ -53,12 +53,12 @@ namespace ProductManagerRENROVAN
 
             listViewProductDataFields.BeginUpdate();
 
-            for (int i = 0; i < Globals.productsWithSomeData.Count; i++)
+            for (int i = 0; i < Globals.productsWithMissingData.Count; i++)
             {
                 // Each entry is a quoted CSV row split on "," (quote-comma-quote), so the row
                 // needs at least 7 fields. Field 0 (SKU) keeps its leading quote and field 6 keeps
                 // its trailing quote; both are trimmed below.
-                string[] rowWithHeader = Globals.productsWithSomeData[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                string[] rowWithHeader = Globals.productsWithMissingData[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
 
                 // Column order is name then SKU, which swaps fields 0 and 1 of the stored row. The
                 // handlers below read SubItems[1] as SKU and SubItems[0] as name.
@@ -80,7 +80,7 @@ namespace ProductManagerRENROVAN
             listViewProductDataFields.EndUpdate();
 
             // Number Of Products
-            labelNumberOfProducts.Text = "Products with Incomplete Data: " + Globals.productsWithSomeData.Count.ToString();
+            labelNumberOfProducts.Text = "Products with Incomplete Data: " + Globals.productsWithMissingData.Count.ToString();
         }
         private void contextMenuItemAddCheckedProductsToManageProductDataList_Click(object sender, EventArgs e)
         {

@@ -227,7 +227,7 @@ public partial class FormMain : Form
     private void buttonBrowserViewOrderPage_Click(object sender, EventArgs e)
     {
         // Set before navigating so that DocumentCompleted runs the login check on the order page.
-        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = true;
+        orderPageLoginPending = true;
         // Setting this raises checkBoxOffLineMode_CheckedChanged before the navigation below
         // replaces whatever that handler displayed.
         checkBoxOffLineMode.Checked = true;
@@ -249,16 +249,16 @@ public partial class FormMain : Form
             }
             MessageBox.Show( "Could not convert productName to digits!", ApplicationTitle );
 
-            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+            orderPageLoginPending = false;
 
             return;
 
         }
         MessageBox.Show( "Library item not selected!", ApplicationTitle);
-        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+        orderPageLoginPending = false;
     }
 
-    private void LogIn2()
+    private void ShowLoginDialog()
     {
         LoginForm f2 = new LoginForm();
         f2.ShowDialog();
@@ -268,7 +268,7 @@ public partial class FormMain : Form
         // the logon was accepted.
         if (cancelLogin)
         {
-            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+            orderPageLoginPending = false;
             this.webBrowserMain.DocumentText = ProductManagerRENROVAN.Settings.noInternetMsg;
             return;
         }
@@ -297,7 +297,7 @@ public partial class FormMain : Form
         // When this flag is false the page has already been handled, so loading is stopped and no
         // login is tried again. It is set by the order-page button and cleared after the fields
         // are filled, after a login is detected, or when the order page cannot be opened.
-        if (!hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA)
+        if (!orderPageLoginPending)
         {
             webBrowserMain.Stop();
             return;
@@ -310,14 +310,14 @@ public partial class FormMain : Form
             // saved values are filled in directly.
             if( userName == "" || password == "")
             {
-                LogIn2();
+                ShowLoginDialog();
             }
             fillFormFields();
             clickLoginButton();
         }
         else  
         {
-            hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+            orderPageLoginPending = false;
         }
         
         webBrowserMain.Stop();
@@ -353,7 +353,7 @@ public partial class FormMain : Form
 
         // The flag is cleared only once both fields were found and filled. If either element is
         // missing, the flag stays set and the next completed page tries again.
-        hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA = false;
+        orderPageLoginPending = false;
     }
 
     private void frmMain_ResizeEnd(object sender, EventArgs e)

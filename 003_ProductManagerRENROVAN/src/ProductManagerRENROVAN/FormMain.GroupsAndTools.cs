@@ -297,12 +297,12 @@ namespace ProductManagerRENROVAN
         private void button4_Click_1(object sender, EventArgs e)
         {
             // The flag is set before the update call runs, so that call already sees it as true.
-            AppSettings.DBwqSaZ4Dz91KDBwqSaZ4Dz91RvfTBoMiuPbdhAqctGyaruo8WbAqctGyaruo8WA = true;
-            UpdateProductData.UpdateFirstProduct(true);
+            AppSettings.ProductDataUpdateForced = true;
+            UpdateProductData.UpdateAllProductData(true);
         }
         private void checkBoxEditLibraryPageCssMode_CheckedChanged(object sender, EventArgs e)
         {
-            AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA = checkBoxEditLibraryPageCssMode.Checked;
+            AppSettings.EditLibraryPageCssMode = checkBoxEditLibraryPageCssMode.Checked;
         }
         private void buttonExportSku_Click(object sender, EventArgs e)
         {

@@ -129,7 +129,7 @@ namespace ProductManagerRENROVAN
 
             // The fetched history rebuilds the products table, and the rows take their saved
             // library data before they are checked for missing data.
-            UpdateProductData.UpdateFirstProduct(true);
+            UpdateProductData.UpdateAllProductData(true);
 
             // The list is emptied first so the following check counts only products from the
             // history just fetched, not leftovers from an earlier run.

@@ -11,7 +11,7 @@ namespace ProductManagerRENROVAN
 {
     public partial class FormMain : Form
     {
-        // Login state, set by LoginForm and read by LogIn (this file), FormMain.History.cs and FormMain.BrowserView.cs (LogIn2, DocumentCompleted):
+        // Login state, set by LoginForm and read by LogIn (this file), FormMain.History.cs and FormMain.BrowserView.cs (ShowLoginDialog, DocumentCompleted):
         // Cancel pressed in the login dialog; "log in through the browser" ticked; started from the command line.
         public static bool cancelLogin;
         public static bool loginWithBrowser;
@@ -57,7 +57,7 @@ namespace ProductManagerRENROVAN
                 }
             }
 
-            ProductManagerRENROVAN.UpdateProductData.UpdateFirstProduct(false);
+            ProductManagerRENROVAN.UpdateProductData.UpdateAllProductData(false);
 
             // The field check is repeated after the refresh so the list reports what is still
             // missing, not what was missing before the download offer.
@@ -94,7 +94,7 @@ namespace ProductManagerRENROVAN
         {
             ProductManagerRENROVAN.LoginForm formLogIn = new ProductManagerRENROVAN.LoginForm();
             formLogIn.DownloadPage(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.TR7OuMtNZePjHNmnUvavNwDQAINmnUvavNwDQA_pEIo1M0BpolHAtavWVxWCRNTA);
-            formLogIn.CheckResponseForError(false);
+            formLogIn.CheckResponseForLoginToken(false);
 
             // A second login form is shown only when this first instance's check is false;
             // otherwise the method returns true without showing anything.

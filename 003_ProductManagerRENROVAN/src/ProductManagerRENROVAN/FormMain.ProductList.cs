@@ -11,7 +11,7 @@ public partial class FormMain : Form
     // Mode of the list view: "normal", "listAll" (FormBrowseProductThumbnails) or the unregistered mode; set when the list is rebuilt or searched.
     public static string RecentStoreUsed;
     // Name of FormBrowseProductThumbnails, found among the open forms by UpdateListView.
-    private const string Name_form_browse_product_thumbnails = "FormShowFirstPromoAll";
+    private const string ThumbnailsFormName = "FormShowFirstPromoAll";
 
     private void SortAllItems()
     {
@@ -165,7 +165,7 @@ public partial class FormMain : Form
 
         // An open thumbnails form is refreshed so its images follow the new list order.
         foreach (Form f in Application.OpenForms) {
-            if (f.Name == Name_form_browse_product_thumbnails)
+            if (f.Name == ThumbnailsFormName)
             {
                 FormBrowseProductThumbnails.UpdateImages();
             }

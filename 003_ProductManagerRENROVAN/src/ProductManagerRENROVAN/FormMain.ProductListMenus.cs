@@ -36,7 +36,7 @@ namespace ProductManagerRENROVAN
             {
                 UpdateProductData.blnCalledFromExcel = false;
                 UpdateProductData.arrayListSkuFromExcel = null;
-                UpdateProductData.UpdateFirstProduct(false);
+                UpdateProductData.UpdateAllProductData(false);
             }
             // Missing data is fetched before the history table reloads, so the reloaded view can
             // include it.

@@ -312,7 +312,7 @@ public partial class FormMain : Form
 	// FormBrowseProductThumbnails.
 	public static string RecentClicked;
 	// Set by the order-page button so that the next DocumentCompleted fills in the store login.
-	private bool hA3o86hYP8gQLlLjWQKWYLjT5FlLjWQKWYLjT5ANoEEj6lkZJ1MAi8svajulxtQA;
+	private bool orderPageLoginPending;
 
 	/// <summary>
 	/// Copies the store page address of the selected product to the clipboard.

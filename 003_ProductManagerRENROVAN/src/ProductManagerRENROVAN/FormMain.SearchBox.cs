@@ -39,9 +39,9 @@ public partial class FormMain : Form
         }
 
         // if searching for sku number/code, return if regex fails in
-        if (radioButtonSearchSku.Checked && !Regex.IsMatch(textBoxSearch.Text.Trim(), Core.RENROVANRegex.MatchOnlyChars, RegexOptions.IgnoreCase))
+        if (radioButtonSearchSku.Checked && !Regex.IsMatch(textBoxSearch.Text.Trim(), Core.RENROVANRegex.MatchSkuList, RegexOptions.IgnoreCase))
         {
-            MessageBox.Show(I18N.strings.Error08, ApplicationTitle);
+            MessageBox.Show(I18N.strings.SkuListExpected, ApplicationTitle);
             return;
         }
 
@@ -57,7 +57,7 @@ public partial class FormMain : Form
                 MessageBox.Show(I18N.strings.DateFormatExpected, ApplicationTitle);
                 return;
             }
-            if (!Regex.Match(month, Core.RENROVANRegex.MatchOnlyDateWeek, RegexOptions.None).Success)
+            if (!Regex.Match(month, Core.RENROVANRegex.MatchOrderDate, RegexOptions.None).Success)
             {
                 MessageBox.Show(I18N.strings.DateFormatYYYYMMDD, ApplicationTitle);
                 return;
@@ -117,7 +117,7 @@ public partial class FormMain : Form
         {
             // Product data searches run through their own path and return before the keyword
             // pattern is built or the list is refreshed here.
-            SearchProductData.searchKeyWork(str.Trim());
+            SearchProductData.searchKeyWord(str.Trim());
             groupBoxSearch.Enabled = true;
             return;
         }
@@ -198,7 +198,7 @@ public partial class FormMain : Form
                 {
                     // Words matching the character pattern get a leading space so they match at
                     // the start of a word in the spaced keyword text.
-                    if (Regex.Match(keyWords[i], Core.RENROVANRegex.MatchOnlyChars, RegexOptions.IgnoreCase).Success)
+                    if (Regex.Match(keyWords[i], Core.RENROVANRegex.MatchSkuList, RegexOptions.IgnoreCase).Success)
                     {
                         keyWords[i] = " " + keyWords[i];
                     }

@@ -5,7 +5,7 @@ namespace ProductManagerRENROVAN
     public static class Globals
     {
         // Products with an empty column 2..6, each row as "\"f0\",\"f1\",...,\"f6\""; filled by CheckForMissingDataFields.HasMissingData, listed by FormListProductDataFields.
-        public static List<string> productsWithSomeData;
+        public static List<string> productsWithMissingData;
 
         // Rows of the first his\*.his history file as History.ReadHistoryItems returns them; set and read by RestoreDatabase (RestoreData.cs).
         public static string[][] gBackupName;
@@ -20,6 +20,6 @@ namespace ProductManagerRENROVAN
         // product-page sub-folder with its separator (pd.xnc|pd.xml, renrovan-NN.*); read by OffLineMode
         public const string DataSubfolder = "pd\\";
         // the same product-page sub-folder without separator; read by FormBrowseProductThumbnails
-        public const string progName = "pd";
+        public const string DataSubfolderName = "pd";
     }
 }

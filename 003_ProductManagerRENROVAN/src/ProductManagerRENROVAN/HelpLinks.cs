@@ -87,8 +87,8 @@ namespace ProductManagerRENROVAN
         public const string strAjaxPageTitle = "ajaxPage";
         public static string strProductPageURL => AppSettings.StoreBaseUrl + "/catalog/product/view/id/";
         // HttpStatusCode names as GetPage returns them (429 has no name in the enum)
-        public const string strttpResultTooManyRequests = "429";
-        public const string strttpResultForbidden = "Forbidden";
+        public const string strHttpResultTooManyRequests = "429";
+        public const string strHttpResultForbidden = "Forbidden";
         public const string strProductPageDownloaded = "productPageDownloaded";
         public const string strProductPageWasBlank = "productPageWasBlank";
         public const string strPageNotFound = "pageNotFound";
@@ -188,11 +188,11 @@ namespace ProductManagerRENROVAN
 
         // LoginForm (buttonLogIn_Click): shown when e-mail or password is missing.
         public const string missingLoginMessage = "Please enter your e-mail and password.";
-        // LoginForm.SendLoginRequest: the login POST body is getSHToken + e-mail + getSHToken2 + password (URL-encoded).
-        public const string getSHToken = "email=";
-        public const string getSHToken2 = "&password=";
+        // LoginForm.SendLoginRequest: the login POST body is LoginEmailParameter + e-mail + LoginPasswordParameter + password (URL-encoded).
+        public const string LoginEmailParameter = "email=";
+        public const string LoginPasswordParameter = "&password=";
         // LoginForm.SendLoginRequest: the store's login POST address and its referer (AppSettings.StoreBaseUrl).
-        public static string uSHToken => AppSettings.StoreBaseUrl + "/customer/account/loginPost/";
+        public static string LoginPostUrl => AppSettings.StoreBaseUrl + "/customer/account/loginPost/";
         public static string referer => AppSettings.StoreBaseUrl + "/customer/account/login/";
         // LoginForm.SendLoginRequest: request method and content type of the login POST.
         public const string PostMethod = "POST";
@@ -200,14 +200,14 @@ namespace ProductManagerRENROVAN
         // LoginForm.SendLoginRequest: message when the request fails.
         public const string errorPrefix = "Error: ";
         public const string slowConnectionMessage = "\r\n\r\nThe connection may be slow or the store may be down, please try again.";
-        // LoginForm.CheckResponseForError: regex of a line of the signed-in account page (the same marker CheckIfLoggedIn looks for).
+        // LoginForm.CheckResponseForLoginToken: regex of a line of the signed-in account page (the same marker CheckIfLoggedIn looks for).
         public const string TextLogin = "<body class=\" customer-account-index\">";
-        // LoginForm.CheckResponseForError: the Windows chime played after a login (environment variable + path).
+        // LoginForm.CheckResponseForLoginToken: the Windows chime played after a login (environment variable + path).
         public const string SystemRoot = "SystemRoot";
         public const string ChimeSoundPath = "\\media\\chimes.wav";
         public const string SoundSystemRoot = "SystemRoot";
         public const string SoundChimePath = "\\media\\chimes.wav";
-        // LoginForm.CheckResponseForError: message when the response cannot be read.
+        // LoginForm.CheckResponseForLoginToken: message when the response cannot be read.
         public const string responseErrorPrefix = "Error reading the login response: ";
         // LoginForm.RetryLogIn: message and caption when the second attempt fails too.
         public const string loginFailedMessage = "Login failed. Please check your e-mail and password.";

@@ -7,7 +7,7 @@ namespace ProductManagerRENROVAN
     {
         public static class strings
         {
-            public const string Error08 = "Please enter one SKU number or several separated by commas.";
+            public const string SkuListExpected = "Please enter one SKU number or several separated by commas.";
             public const string DateFormatExpected = "Please enter a date of 4 to 10 characters.";
             public const string DateFormatYYYYMMDD = "Please enter the date as YYYY, YYYY-MM or YYYY-MM-DD.";
             public const string Searching = "Searching...";

@@ -221,7 +221,7 @@ namespace ProductManagerRENROVAN
             }
 
             Regex scriptStyleRegex = new Regex("(\\<script(.+?)\\</script\\>)|(\\<style(.+?)\\</style\\>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            if (AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA)
+            if (AppSettings.EditLibraryPageCssMode)
             {
                 Properties.Settings.Default.htmlCleanupReplacement = File.ReadAllText(Legacy.LibraryPageCssPath);
             }

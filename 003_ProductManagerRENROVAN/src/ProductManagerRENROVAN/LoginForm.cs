@@ -114,19 +114,19 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                string getSHToken = HelpLinks.getSHToken + AppSettings.email + HelpLinks.getSHToken2 + AppSettings.password;
-                byte[] data2 = Encoding.UTF8.GetBytes(getSHToken);
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HelpLinks.uSHToken);
+                string loginPostBody = HelpLinks.LoginEmailParameter + AppSettings.email + HelpLinks.LoginPasswordParameter + AppSettings.password;
+                byte[] postBytes = Encoding.UTF8.GetBytes(loginPostBody);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HelpLinks.LoginPostUrl);
                 request.Referer = HelpLinks.referer;
                 request.CookieContainer = Legacy.SessionCookieContainer;
                 request.Method = HelpLinks.PostMethod;
                 request.ContentType = HelpLinks.ContentType;
-                request.ContentLength = data2.Length;
+                request.ContentLength = postBytes.Length;
                 request.KeepAlive = true;
 
                 // write data to stream
                 Stream dest = request.GetRequestStream();
-                dest.Write(data2, 0, data2.Length);
+                dest.Write(postBytes, 0, postBytes.Length);
                 dest.Flush();
                 dest.Close();
 
@@ -150,7 +150,7 @@ namespace ProductManagerRENROVAN
             }
 
             // check response for login token
-            CheckResponseForError(false);
+            CheckResponseForLoginToken(false);
 
             if (!loginSucceeded)
             {
@@ -161,7 +161,7 @@ namespace ProductManagerRENROVAN
         }
 
         // put response data in a string reader and parse for login token
-        public bool CheckResponseForError(bool playSound)
+        public bool CheckResponseForLoginToken(bool playSound)
         {
             loginSucceeded = false;
 

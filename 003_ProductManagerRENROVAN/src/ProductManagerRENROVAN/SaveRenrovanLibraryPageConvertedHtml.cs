@@ -316,7 +316,7 @@ namespace ProductManagerRENROVAN
 
             // The style file is reloaded each call only when its components were found and
             // replaced; otherwise the cached style text is used.
-            if (AppSettings.U6OVkGgTpEsKBU6OVkGgTpEsKOkbTpM2bGdDTzAovZXCGlG7PmHAovZXCGlG7PmA)
+            if (AppSettings.EditLibraryPageCssMode)
             {
                 Properties.Settings.Default.htmlCleanupReplacement = File.ReadAllText(Legacy.LibraryPageCssPath);
             }

@@ -13,7 +13,7 @@ namespace ProductManagerRENROVAN
 {
 	class SearchProductData
 	{
-		public static void searchKeyWork(string searchPhrase)
+		public static void searchKeyWord(string searchPhrase)
 		{
 			for (int i = 0; i < Legacy.ProductTable.Length; i++)
 			{

@@ -50,7 +50,7 @@ namespace ProductManagerRENROVAN {
         #endregion
 
         #region Update All Product Data
-        public static void UpdateFirstProduct(bool historyDownloaded) {
+        public static void UpdateAllProductData(bool historyDownloaded) {
             #region Catches and shows Exceptions
             try {
                 if (historyDownloaded) {
@@ -105,7 +105,7 @@ namespace ProductManagerRENROVAN {
         #endregion
         #endregion
 
-        #region Product table steps of UpdateFirstProduct and PrepareNewProducts
+        #region Product table steps of UpdateAllProductData and PrepareNewProducts
         // Rebuilds the products table (Main) from the loaded order history; each product keeps
         // the tags that Main held for it.
         private static void ResetProductsTable() {
@@ -156,13 +156,13 @@ namespace ProductManagerRENROVAN {
         public static void UpdateProductDataGridView() {
         }
 
-        #region List of products with missing data (Globals.productsWithSomeData)
+        #region List of products with missing data (Globals.productsWithMissingData)
         /// <summary>
         /// Empties the list of products with missing data, and with resetCount also its count, so
         /// the next CheckForMissingDataFields.HasMissingData counts the loaded history afresh.
         /// </summary>
         public static void ResetListOfProductsWithMissingData(bool resetCount) {
-            Globals.productsWithSomeData = new List<string>();
+            Globals.productsWithMissingData = new List<string>();
             if (resetCount) {
                 Legacy.ProductsWithIncompleteData = 0;
             }
@@ -192,7 +192,7 @@ namespace ProductManagerRENROVAN {
         /// </summary>
         public static void ClearDownloadData() {
             strArrayListProductsToDownload = null;
-            AppSettings.string2DimArray = null;
+            AppSettings.DownloadListArray = null;
         }
         #endregion
     }

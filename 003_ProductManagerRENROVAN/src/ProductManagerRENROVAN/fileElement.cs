@@ -28,7 +28,7 @@ namespace ProductManagerRENROVAN
         }
 
         public static int propNum;
-        public static string[][] poductInfoLibrary;
+        public static string[][] productInfoLibrary;
         public static string[][] productInfo2;
         public static string[][] plibInfo;
         public static IEnumerable<string> removal;
