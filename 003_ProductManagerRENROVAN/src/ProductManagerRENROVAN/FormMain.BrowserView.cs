@@ -19,17 +19,17 @@ namespace ProductManagerRENROVAN;
 
 public partial class FormMain : Form
 {
-    private void DisplayDataInBrowser(string StrHtml)
+    private void DisplayDataInBrowser(string pageHtml)
     {
         offlinePicturesDone = false;
 
         // The no-data sentinel is swapped for the user-facing message before display.
-        if (StrHtml == ProductManagerRENROVAN.Settings.noInternetDataMsg)
+        if (pageHtml == ProductManagerRENROVAN.Settings.noInternetDataMsg)
         {
-            StrHtml = ProductManagerRENROVAN.Settings.noInternetMsg;
+            pageHtml = ProductManagerRENROVAN.Settings.noInternetMsg;
         }
         // Adds closing tags after the content, so callers pass HTML without its own ending.
-        webBrowserMain.DocumentText = StrHtml + "<br><br></body></html>";
+        webBrowserMain.DocumentText = pageHtml + "<br><br></body></html>";
 
         // offlinePicturesDone is reset first so the picture pass starts fresh for this document.
         AddFileIdPictures();
@@ -67,30 +67,30 @@ public partial class FormMain : Form
         }
     }
 
-    private string GetOfflineDataGroup()
+    private string GetOfflineViewMode()
     {
         // needed to display different html files in preview tab
-        string group = "", innerGroup;
+        string viewMode = "", checkedButtonName;
 
         // One radio button in the group is expected to be checked; if none is, FirstOrDefault
         // returns null and .Name throws.
-        innerGroup = groupBoxOfflineMode.Controls.OfType< RadioButton >().FirstOrDefault( n => n.Checked ).Name;
+        checkedButtonName = groupBoxOfflineMode.Controls.OfType< RadioButton >().FirstOrDefault( n => n.Checked ).Name;
 
-        if( innerGroup == ProductManagerRENROVAN.Settings.innerGroupImages)
+        if( checkedButtonName == ProductManagerRENROVAN.Settings.innerGroupImages)
         {
-            group = ProductManagerRENROVAN.Settings.imagesOfflineMode;
+            viewMode = ProductManagerRENROVAN.Settings.imagesOfflineMode;
         }
-        else if (innerGroup == ProductManagerRENROVAN.Settings.innerGroupProductInfo)
+        else if (checkedButtonName == ProductManagerRENROVAN.Settings.innerGroupProductInfo)
         {
-            group = ProductManagerRENROVAN.Settings.offLineMode;
+            viewMode = ProductManagerRENROVAN.Settings.offLineMode;
         }
-        else if (innerGroup == ProductManagerRENROVAN.Settings.innerGroupLibraryInfo)
+        else if (checkedButtonName == ProductManagerRENROVAN.Settings.innerGroupLibraryInfo)
         {
-            group = "libraryPage";
+            viewMode = ProductManagerRENROVAN.Settings.libraryPage;
         }
 
         // Returns an empty string when the checked button matches none of the known names.
-        return group;
+        return viewMode;
     }
 
     private void checkBoxOffLineMode_CheckedChanged(object sender, EventArgs e)
@@ -101,7 +101,7 @@ public partial class FormMain : Form
             string fid = ProductList[selectInd][0];
             if (checkBoxOffLineMode.Checked)
             {
-                OffLineMode(fid, GetOfflineDataGroup());
+                OffLineMode(fid, GetOfflineViewMode());
                 // The browser context menu is turned off offline and turned back on when leaving
                 // offline mode.
                 contextMenuStripWebBrowserMain.Enabled = false;
@@ -112,8 +112,7 @@ public partial class FormMain : Form
                 {
                     // Leading zeros are dropped here for the store URL, while the library URL
                     // below uses the id unchanged.
-                    string eeee = System.Convert.ToInt32(fid).ToString();
-                    webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + eeee);
+                    webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.FrontUrl + System.Convert.ToInt32(fid).ToString());
                 }
                 else if (radioButtonShowLibraryPageInfo.Checked)
                 {
@@ -234,17 +233,17 @@ public partial class FormMain : Form
         if (listViewProducts.SelectedIndices.Count > 0)
         {
             int selectInd = listViewProducts.SelectedIndices[0];
-            string productName = ProductList[selectInd][3];
-            lv = ProductList[selectInd][0];
+            string orderNumber = ProductList[selectInd][3];
+            orderPageSku = ProductList[selectInd][0];
             
-            // Takes the first run of 4 to 9 digits from the product name, e.g. "Item 00012345
+            // Takes the first run of 4 to 9 digits from the order number, e.g. "Item 00012345
             // Pack" gives "00012345", which becomes "12345" after the leading zeros are trimmed.
-            Match m = Regex.Match(productName, @"((\d){4,9})", RegexOptions.None );
+            Match m = Regex.Match(orderNumber, @"((\d){4,9})", RegexOptions.None );
             if( m.Success )
             {
                 // The URL is built from the matched digits only, with leading zeros trimmed.
-                productName = m.ToString().TrimStart( '0');
-                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DownloadUrl + productName );
+                orderNumber = m.ToString().TrimStart( '0');
+                webBrowserMain.Navigate(ProductManagerRENROVAN.Settings.DownloadUrl + orderNumber );
                 return;
             }
             MessageBox.Show( "Could not convert productName to digits!", ApplicationTitle );
@@ -260,8 +259,8 @@ public partial class FormMain : Form
 
     private void ShowLoginDialog()
     {
-        LoginForm f2 = new LoginForm();
-        f2.ShowDialog();
+        LoginForm loginForm = new LoginForm();
+        loginForm.ShowDialog();
         this.Refresh();
 
         // Checked before LogonAccepted, so the no-internet case shows its message whether or not
@@ -273,7 +272,7 @@ public partial class FormMain : Form
             return;
         }
 
-        if (!f2.LoginOkay)
+        if (!loginForm.LoginOkay)
         {
             MessageBox.Show("Logon cancelled.",  ProductManagerRENROVAN.Settings.logonTitle);
             return;
@@ -337,30 +336,30 @@ public partial class FormMain : Form
 
     private void fillFormFields()
     {
-        HtmlElement textBoxMail = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtEmailName);
-        if (textBoxMail == null)
+        HtmlElement emailField = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtEmailName);
+        if (emailField == null)
         {
             return;
         }
-        textBoxMail.InnerText = userName;
+        emailField.InnerText = userName;
 
-        HtmlElement txtPassword = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtPasswordName);
-        if (txtPassword == null)
+        HtmlElement passwordField = webBrowserMain.Document.GetElementById(ProductManagerRENROVAN.Settings.txtPasswordName);
+        if (passwordField == null)
         {
             return;
         }
-        txtPassword.InnerText = password;
+        passwordField.InnerText = password;
 
         // The flag is cleared only once both fields were found and filled. If either element is
         // missing, the flag stays set and the next completed page tries again.
         orderPageLoginPending = false;
     }
 
-    private void frmMain_ResizeEnd(object sender, EventArgs e)
+    private void formMain_ResizeEnd(object sender, EventArgs e)
     {
     }
 
-    private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+    private void formMain_FormClosing(object sender, FormClosingEventArgs e)
     {
         SaveSizeAndPosition();
 

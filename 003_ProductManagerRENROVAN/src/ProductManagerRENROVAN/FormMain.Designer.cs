@@ -536,7 +536,7 @@ public partial class FormMain
         this.textBoxSearch.Location = new System.Drawing.Point(6, 17);
         this.textBoxSearch.Name = "textBoxSearch";
         this.textBoxSearch.Size = new System.Drawing.Size(270, 20);
-        this.textBoxSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox_Search_KeyDown);
+        this.textBoxSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxSearch_KeyDown);
         // 
         // btnSearch
         // 
@@ -865,7 +865,7 @@ public partial class FormMain
         this.listViewProducts.UseCompatibleStateImageBehavior = false;
         this.listViewProducts.View = System.Windows.Forms.View.Details;
         this.listViewProducts.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewProducts_ColumnClick);
-        this.listViewProducts.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listView1_ItemSelectionChanged);
+        this.listViewProducts.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listViewProducts_ItemSelectionChanged);
         this.listViewProducts.Click += new System.EventHandler(this.listViewProducts_Click);
         this.listViewProducts.KeyUp += new System.Windows.Forms.KeyEventHandler(this.listViewProducts_KeyUp);
         // 
@@ -1572,8 +1572,8 @@ public partial class FormMain
         this.Text = "FormMain";
         this.Load += new System.EventHandler(this.formMain_Load);
         this.Shown += new System.EventHandler(this.formMain_Shown);
-        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
-        this.ResizeEnd += new System.EventHandler(this.frmMain_ResizeEnd);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formMain_FormClosing);
+        this.ResizeEnd += new System.EventHandler(this.formMain_ResizeEnd);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormMain_KeyDown);
         this.menuStripMain.ResumeLayout(false);
         this.menuStripMain.PerformLayout();

@@ -140,26 +140,26 @@ public partial class FormMain : Form
         {
             int i = listViewProducts.SelectedIndices[0];
 
-            // Field 0 is the sku, even though the variable calls it a product name; it is what the
-            // offline page lookup and the strike out check receive.
-            string productName = ProductList[i][0];
-            ReadMePdfButtonStrikeOut(productName);
+            // Field 0 is the sku; it is what the offline page lookup and the strike out check
+            // receive.
+            string sku = ProductList[i][0];
+            ReadMePdfButtonStrikeOut(sku);
 
-            string productNumber = ProductList[i][3];
-            OrderPageButtonStrikeOut(productNumber);
+            string orderNumber = ProductList[i][3];
+            OrderPageButtonStrikeOut(orderNumber);
 
 
             if (radioButtonShowProductPageInfo.Checked)
             {
-                OffLineMode(productName, ResourceFileNames.ProductInfo);
+                OffLineMode(sku, ResourceFileNames.ProductInfo);
             }
             else if (radioButtonShowImages.Checked)
             {
-                OffLineMode(productName, ResourceFileNames.MainImage);
+                OffLineMode(sku, ResourceFileNames.MainImage);
             }
             else if (radioButtonShowLibraryPageInfo.Checked)
             {
-                OffLineMode(productName, ResourceFileNames.LibraryPage);
+                OffLineMode(sku, ResourceFileNames.LibraryPage);
             }
         }
 

@@ -188,30 +188,30 @@ public partial class FormMain : Form
 				var num = listViewProducts.SelectedIndices[0];
 				// The row index in this array is taken to match the list index, and column 0 of
 				// the row is the product id.
-				var text = ProductList[num][0];
-				ReadMePdfButtonStrikeOut(text);
+				var sku = ProductList[num][0];
+				ReadMePdfButtonStrikeOut(sku);
 				// Each checked radio button triggers its own OffLineMode call with the matching
 				// view name.
 				if (checkBoxOffLineMode.Checked)
 				{
 					if (radioButtonShowProductPageInfo.Checked)
 					{
-						OffLineMode(text, "productPage");
+						OffLineMode(sku, AppStrings.ProductPageViewMode);
 					}
 
 					if (radioButtonShowLibraryPageInfo.Checked)
 					{
-						OffLineMode(text, "libraryPage");
+						OffLineMode(sku, AppStrings.LibraryPageViewMode);
 					}
 
 					if (radioButtonShowImages.Checked)
 					{
-						OffLineMode(text, "promoPictures");
+						OffLineMode(sku, AppStrings.ImagesViewMode);
 					}
 				}
 				else
 				{
-					webBrowserMain.Navigate(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + text);
+					webBrowserMain.Navigate(AppStrings.ProductUrlPrefix + sku);
 				}
 			}
 		}
@@ -253,18 +253,17 @@ public partial class FormMain : Form
 				radioButtonShowProductPageInfo_Click(null, null);
 			}
 
-			// Linear search for the array row whose column 0 equals id; num ends as that row's
+			// Linear search for the array row whose column 0 equals id; rowIndex ends as that row's
 			// index.
-			var num = 0;
-			var array = ProductList;
-			foreach (var array2 in array)
+			var rowIndex = 0;
+			foreach (var row in ProductList)
 			{
-				if (array2[0] == id)
+				if (row[0] == id)
 				{
 					break;
 				}
 
-				num++;
+				rowIndex++;
 			}
 
 			if (listViewProducts.Items.Count == 0)
@@ -288,8 +287,8 @@ public partial class FormMain : Form
 			// Clearing first leaves exactly one selected item; setting TopItem scrolls it to the
 			// top of the list.
 			listViewProducts.SelectedItems.Clear();
-			listViewProducts.Items[num].Selected = true;
-			listViewProducts.TopItem = listViewProducts.Items[num];
+			listViewProducts.Items[rowIndex].Selected = true;
+			listViewProducts.TopItem = listViewProducts.Items[rowIndex];
 			RecentStoreUsed = AppStrings.OnTopWindowMode;
 			// Switching TopMost on and then off raises the window above others without leaving it
 			// pinned on top.
@@ -303,7 +302,7 @@ public partial class FormMain : Form
 		}
 	}
 
-	private void listView1_ItemSelectionChanged(object sender,
+	private void listViewProducts_ItemSelectionChanged(object sender,
 		ListViewItemSelectionChangedEventArgs e)
 	{
 	}
@@ -324,7 +323,7 @@ public partial class FormMain : Form
 			return;
 		}
 		var id = Convert.ToInt32(ProductList[listViewProducts.SelectedIndices[0]][0]).ToString();
-		Clipboard.SetDataObject(AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + id, true, 5, 100);
+		Clipboard.SetDataObject(AppStrings.ProductUrlPrefix + id, true, 5, 100);
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ namespace ProductManagerRENROVAN;
 public partial class FormMain : Form
 {
     // enter key will invoke search
-    private void textBox_Search_KeyDown(object sender, KeyEventArgs e)
+    private void textBoxSearch_KeyDown(object sender, KeyEventArgs e)
     {
 
         // perform search if enter key is hit
@@ -46,18 +46,17 @@ public partial class FormMain : Form
         }
 
         // search date criteria
-        string str = textBoxSearch.Text;
+        string searchText = textBoxSearch.Text;
         if (radioButtonSearchOrderDate.Checked)
         {
-            string month = str;
             // Dates are accepted from 4 to 10 characters, for example "2019" up to "2019-05-31",
             // before the pattern check.
-            if (month.Length < 4 || month.Length > 10)
+            if (searchText.Length < 4 || searchText.Length > 10)
             {
                 MessageBox.Show(I18N.strings.DateFormatExpected, ApplicationTitle);
                 return;
             }
-            if (!Regex.Match(month, Core.RENROVANRegex.MatchOrderDate, RegexOptions.None).Success)
+            if (!Regex.Match(searchText, Core.RENROVANRegex.MatchOrderDate, RegexOptions.None).Success)
             {
                 MessageBox.Show(I18N.strings.DateFormatYYYYMMDD, ApplicationTitle);
                 return;
@@ -65,10 +64,10 @@ public partial class FormMain : Form
         }
 
         // search key words
-        textBoxSearchTextSave = str;
-        str = str.Trim();
+        textBoxSearchTextSave = searchText;
+        searchText = searchText.Trim();
         // A plus sign in the terms forces AND mode.
-        if (str.Contains('+'))
+        if (searchText.Contains('+'))
         {
             // if search term contains plus (+) then AND search must be used
             radioButtonSearchAnd.Checked = true;
@@ -117,26 +116,26 @@ public partial class FormMain : Form
         {
             // Product data searches run through their own path and return before the keyword
             // pattern is built or the list is refreshed here.
-            SearchProductData.searchKeyWord(str.Trim());
+            SearchProductData.searchKeyWord(searchText.Trim());
             groupBoxSearch.Enabled = true;
             return;
         }
         else
         {
-            string final;
+            string searchPattern;
 
             List<string> keyWordsList = new List<string>();
             List<string> autoOriginFormat = new List<string>();
 
-            string[] searchTermParts = str.Trim().Split(' ');
+            string[] searchTermParts = searchText.Trim().Split(' ');
 
             int arraySize = searchTermParts.Length;
 
             // A single word or an exact match search is escaped as one literal phrase.
             if (searchTermParts.Length == 1 || radioButtonSearchExactMatch.Checked)
             {
-                str = str.Trim();
-                final = Regex.Escape(str.ToLower());
+                searchText = searchText.Trim();
+                searchPattern = Regex.Escape(searchText.ToLower());
             }
             else
             {
@@ -193,7 +192,7 @@ public partial class FormMain : Form
                 }
 
                 // convert search term to Regex search pattern because 'keywords' are in the table as one long correctly spaced phrase
-                final = "";
+                searchPattern = "";
                 for (int i = 0; i < keyWordsList.Count; i++)
                 {
                     // Words matching the character pattern get a leading space so they match at
@@ -205,14 +204,14 @@ public partial class FormMain : Form
                     // Regex metacharacters are escaped by hand and each word is closed with ")".
                     // Each unescaped ")" between words then becomes one space, for example "a
                     // b" becomes " a b" once the trailing ")" is removed.
-                    final += @"" + keyWords[i].Replace("(", @"\(").Replace(")", @"\)").Replace("*", @"\*").Replace(".", @"\.").Replace("+", @"\+").Replace("^", @"\^").Replace("[", @"\[").Replace("]", @"\]").Replace("|", @"\|").Replace(I18N.strings.RegexSpecialChar, I18N.strings.RegexSpecialCharEscaped).Replace("$", @"\$").Replace("{", @"\{").Replace("}", @"\}") + ")";
+                    searchPattern += keyWords[i].Replace("(", @"\(").Replace(")", @"\)").Replace("*", @"\*").Replace(".", @"\.").Replace("+", @"\+").Replace("^", @"\^").Replace("[", @"\[").Replace("]", @"\]").Replace("|", @"\|").Replace(I18N.strings.RegexSpecialChar, I18N.strings.RegexSpecialCharEscaped).Replace("$", @"\$").Replace("{", @"\{").Replace("}", @"\}") + ")";
                 }
 
-                final = Regex.Replace(final, @" ?(?<!\\)\)(?!$) ?", " ");
-                final = Regex.Replace(final, @"\)$", "");
+                searchPattern = Regex.Replace(searchPattern, @" ?(?<!\\)\)(?!$) ?", " ");
+                searchPattern = Regex.Replace(searchPattern, @"\)$", "");
             }
 
-            Search(final, autoOriginFormat);
+            Search(searchPattern, autoOriginFormat);
         }
 
         textBoxSearch.Focus();

@@ -56,18 +56,18 @@ public partial class FormMain : Form
         }
         else
         {
-            string rv = CreateHistorySnapshot();
+            string snapshotResult = CreateHistorySnapshot();
             // Without a backup folder, a matching snapshot is still reported as created; with one,
             // the same result is reported as not created. Any other result shows no message.
             if (DataFileBackupPath == "Not Set")
             {
-                if (rv == HistoryDataFileMessages.SnapshotEquals)
+                if (snapshotResult == HistoryDataFileMessages.SnapshotEquals)
                 {
                     _ = MessageBox.Show("Snapshot created.\r\n\r\nThis Product Data File matches the last Historic Data File " +
                                         "snapshot and backup file.\r\n\r\nThe Snapshot file will not be saved to the historic folder.",
                                         ApplicationTitle);
                 }
-                else if (rv == HistoryDataFileMessages.SnapshotFileAlreadyMade)
+                else if (snapshotResult == HistoryDataFileMessages.SnapshotFileAlreadyMade)
                 {
                     _ = MessageBox.Show("Snapshot not created.\r\n\r\nA snapshot of this Product Data File has already been " +
                                         "created for today.\r\n\r\n" +
@@ -77,7 +77,7 @@ public partial class FormMain : Form
             }
             else
             {
-                if (rv == HistoryDataFileMessages.SnapshotEquals)
+                if (snapshotResult == HistoryDataFileMessages.SnapshotEquals)
                 {
                     _ = MessageBox.Show("Snapshot not created.\r\n\r\nThis Product Data File matches the last Historic " +
                                         "Data File snapshot and backup file.\r\n\r\n" +
@@ -86,7 +86,7 @@ public partial class FormMain : Form
 
                     return;
                 }
-                else if (rv == HistoryDataFileMessages.SnapshotFileAlreadyMade)
+                else if (snapshotResult == HistoryDataFileMessages.SnapshotFileAlreadyMade)
                 {
                     _ = MessageBox.Show("Snapshot not created.\r\n\r\nA snapshot of this Product Data File has already " +
                                         "been created for today.\r\n\r\n" +

@@ -61,7 +61,7 @@ public partial class FormMain : Form
     private bool _productPageDataSelected;
     private bool _selChang;
     private string html;
-    private string lv;
+    private string orderPageSku;
     private bool _loggedOut;
     /// <summary>
     /// Products checked in the list view. It is static, so other forms can read the selection.
@@ -271,7 +271,7 @@ public partial class FormMain : Form
         InitializeComponent();
         // The saved window bounds are used only when the ini file exists. GetSizeAndPosition must
         // then return at least four values, in the order x, y, width, height.
-        if (File.Exists(AppSettings.ApplicationPath + "\\settings\\fmp.ini"))
+        if (File.Exists(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
         {
             int[] sizeAndPosition = GetSizeAndPosition();
             Location = new System.Drawing.Point(sizeAndPosition[0], sizeAndPosition[1]);
