@@ -39,20 +39,19 @@ namespace ProductManagerRENROVAN
 
             // Looks the form up by Name in Application.OpenForms, so at most one instance is
             // reused and no second instance is created.
-            var flag = false;
-            FormCollection openForms = Application.OpenForms;
+            var isOpen = false;
             Form locateForm = null;
-            foreach (Form openForm in openForms)
+            foreach (Form openForm in Application.OpenForms)
             {
                 if (openForm.Name == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.gVVqTTPJ7eXoLUxACQFq6KEwTBOIeGxTx7koBMCOIeGxTx7koBMAom8d7F3KvPcA)
                 {
-                    flag = true;
+                    isOpen = true;
                     locateForm = openForm;
                     break;
                 }
             }
 
-            if (flag)
+            if (isOpen)
             {
                 if (mode == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.t5QINqTKfyXJ_t5QINqTKfyXJCmaJ1jfe7Ta5aCBXxjZET8J8rrABXxjZET8J8rA)
                 {
@@ -138,18 +137,18 @@ namespace ProductManagerRENROVAN
             // A group entry is SubItems[1] and SubItems[0] joined by the "§|§" separator. The same
             // text is built again below when adding, so a match found by this loop means the pair
             // is already stored and nothing is added twice.
-            var text = listViewProducts.SelectedItems[0].SubItems[1].Text;
-            var text2 = listViewProducts.SelectedItems[0].SubItems[0].Text;
-            var text3 = text + "§|§" + text2;
-            foreach (var text4 in AppSettings.CurrentGroupProducts)
+            var productSku = listViewProducts.SelectedItems[0].SubItems[1].Text;
+            var productName = listViewProducts.SelectedItems[0].SubItems[0].Text;
+            var groupEntry = productSku + "§|§" + productName;
+            foreach (var entry in AppSettings.CurrentGroupProducts)
             {
-                if (text4 == text3)
+                if (entry == groupEntry)
                 {
                     return;
                 }
             }
 
-            AppSettings.CurrentGroupProducts.Add(text + "§|§" + text2);
+            AppSettings.CurrentGroupProducts.Add(productSku + "§|§" + productName);
         }
 
         private void buttonEditProductGroup_Click(object sender, EventArgs e)
@@ -211,10 +210,9 @@ namespace ProductManagerRENROVAN
         private void checkAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             listViewProducts.BeginUpdate();
-            foreach (object obj in listViewProducts.Items)
+            foreach (ListViewItem listViewItem in listViewProducts.Items)
             {
-                var listViewItem5 = (ListViewItem)obj;
-                listViewItem5.Checked = true;
+                listViewItem.Checked = true;
             }
 
             listViewProducts.EndUpdate();
@@ -223,10 +221,9 @@ namespace ProductManagerRENROVAN
         private void uncheckAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             listViewProducts.BeginUpdate();
-            foreach (object obj in listViewProducts.Items)
+            foreach (ListViewItem listViewItem in listViewProducts.Items)
             {
-                var listViewItem5 = (ListViewItem)obj;
-                listViewItem5.Checked = false;
+                listViewItem.Checked = false;
             }
 
             listViewProducts.EndUpdate();
@@ -364,9 +361,8 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            var checkedItems = listViewProducts.CheckedItems;
             var text = "";
-            foreach (ListViewItem listViewItem in checkedItems)
+            foreach (ListViewItem listViewItem in listViewProducts.CheckedItems)
             {
                 text = text + listViewItem.SubItems[1].Text + ",";
             }

@@ -291,10 +291,10 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            DownloadProductDataForm DownloadProductData = new DownloadProductDataForm();
+            DownloadProductDataForm downloadForm = new DownloadProductDataForm();
 
-            DownloadProductData.ShowDialog(this);
-            DownloadProductData.Dispose();
+            downloadForm.ShowDialog(this);
+            downloadForm.Dispose();
         }
 
         /// <summary>

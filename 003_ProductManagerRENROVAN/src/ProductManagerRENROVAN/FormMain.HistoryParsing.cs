@@ -46,9 +46,9 @@ namespace ProductManagerRENROVAN
 			string line = "";
 			Configuration.Count = 0;
 			Configuration.HiddenProductCount = 0;
-			int lineCount = 0;
+			int expectedCount = 0;
 			StringReader reader = new StringReader("");
-			string linesExist = "";
+			string currentRow = "";
 			// If just testing, read Library data from test file.
 			if (checkBoxTestLibraryJsonData.Checked)
 			{
@@ -66,7 +66,7 @@ namespace ProductManagerRENROVAN
 				reader = new StringReader(_libraryJsonData);
 			}
 			// Convert the Library JS response to a usable Product collection.
-			linesExist = "";
+			currentRow = "";
 			try
 			{
 				while (reader.Peek() >= 0)
@@ -79,12 +79,12 @@ namespace ProductManagerRENROVAN
 						continue;
 					}
 					if (line.Substring(0, 22) != @"RENROVAN.History.item(") continue;
-					Match regex = Regex.Match(line.Substring(0, 45), @"(?<=x_limit:\ )(.*?)(?=,\ x)");
-					if (regex.Success)
+					Match limitMatch = Regex.Match(line.Substring(0, 45), @"(?<=x_limit:\ )(.*?)(?=,\ x)");
+					if (limitMatch.Success)
 					{
 						// Expected product count is x_limit plus the configured start offset. For
 						// example, x_limit 300 and Start 0 give 300.
-						lineCount = Convert.ToInt32(regex.ToString()) + Convert.ToInt32(AppSettings.JsonTotalRecordsOffset);
+						expectedCount = Convert.ToInt32(limitMatch.ToString()) + Convert.ToInt32(AppSettings.JsonTotalRecordsOffset);
 						if (ProgramState.Action == StringTable.ActionFullHistory)
 						{
 							// In full-history mode, Count is capped at 1000 only if it is already
@@ -96,7 +96,7 @@ namespace ProductManagerRENROVAN
 							}
 							else
 							{
-								Configuration.Count = Convert.ToInt32(lineCount);
+								Configuration.Count = expectedCount;
 							}
 						}
 						// These arrays are created again below once hidden and duplicate products
@@ -107,54 +107,54 @@ namespace ProductManagerRENROVAN
 					// The JSON array starts after a 41-character prefix plus the x_limit digits,
 					// and the last 2 characters are dropped. For example, with limit "300" it
 					// starts at 44 and its length is line.Length - 46.
-					List<Product> lp = JsonConvert.DeserializeObject<List<Product>>(line.Substring(41 + regex.ToString().Length, line.Length - (41 + regex.ToString().Length + 2)), new JsonSerializerSettings());
-					Configuration.ProductCountTotal = lp.Count;  // Save the total product count.
+					List<Product> products = JsonConvert.DeserializeObject<List<Product>>(line.Substring(41 + limitMatch.ToString().Length, line.Length - (41 + limitMatch.ToString().Length + 2)), new JsonSerializerSettings());
+					Configuration.ProductCountTotal = products.Count;  // Save the total product count.
 					var temp = new List<Product>();  // Create a temporary list.
 					// If hidden products, remove them from the main list.
 					FormManageHiddenProducts.LoadHiddenProducts();
-					foreach (var d in lp)
+					foreach (var product in products)
 					{
 						// Duplicates are matched by Product_id. The first occurrence is kept, and
 						// later ones are skipped.
-						bool exists = false;  // Check if the temporary list holds it already.
-						foreach (var ts1 in temp)
+						bool isDuplicate = false;  // Check if the temporary list holds it already.
+						foreach (var kept in temp)
 						{
-							if (d.Product_id == ts1.Product_id)
+							if (product.Product_id == kept.Product_id)
 							{
-								exists = true;
+								isDuplicate = true;
 							}
 						}
-						if (exists)
+						if (isDuplicate)
 						{
 							continue;
 						}
-						bool found = false;  // Check Hidden array for the product.
+						bool isHidden = false;  // Check Hidden array for the product.
 						if (hiddenAssetsListMap != null && hiddenAssetsListMap.Length != 0)
 						{
-							foreach (var ha in hiddenAssetsListMap)
+							foreach (var hiddenEntry in hiddenAssetsListMap)
 							{
-								if (ha[0] == d.Product_id)
+								if (hiddenEntry[0] == product.Product_id)
 								{
-									found = true;
+									isHidden = true;
 								}
 							}
-							if (found)
+							if (isHidden)
 							{
 								Configuration.HiddenProductCount += 1;
-								Logs.Write("Hidden product removed from sidebar: " + d.Product_id + "," + d.Name);
+								Logs.Write("Hidden product removed from sidebar: " + product.Product_id + "," + product.Name);
 								continue;
 							}
 						}
-						temp.Add(d);
+						temp.Add(product);
 					}
 					// Count now becomes the filtered count and replaces any cap set above. Only
 					// the 250 limit below applies after this point.
 					Configuration.Count = temp.Count;
 					// A mismatch here is only logged, because filtering is expected to shrink the
 					// count.
-					if (lineCount != Configuration.Count)
+					if (expectedCount != Configuration.Count)
 					{
-						Logs.Write("Hidden Assets count (" + (lineCount - Configuration.Count) + ") causes count to not match initial value for Product count (" + lineCount + "/" + Configuration.Count + ")");
+						Logs.Write("Hidden Assets count (" + (expectedCount - Configuration.Count) + ") causes count to not match initial value for Product count (" + expectedCount + "/" + Configuration.Count + ")");
 					}
 					// Limit Product completed at one time to 250.
 					if (ProgramState.Action == StringTable.ActionCompleteLibrary && Configuration.Count > 250)
@@ -195,7 +195,7 @@ namespace ProductManagerRENROVAN
 				for (var i = 0; i < Configuration.Count; i++)
 				{
 					Legacy.ProductTable[i] = new string[Configuration.ColumnCount];
-					linesExist = _jsonData[i, 2] + StringTable.IdNameSeparator + _jsonData[i, 7];
+					currentRow = _jsonData[i, 2] + StringTable.IdNameSeparator + _jsonData[i, 7];
 					// Convert.ToInt32 throws on a non-numeric id. The catch below then shows the
 					// id and name of the row being built.
 					Legacy.ProductTable[i][0] = string.Format(StringTable.ProductIdFormat, Convert.ToInt32(_jsonData[i, 2]));
@@ -217,7 +217,7 @@ namespace ProductManagerRENROVAN
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(linesExist + "\r\n\r\n" + ex);
+				MessageBox.Show(currentRow + "\r\n\r\n" + ex);
 				// Any parse or build error ends here with true, and the rows may be only partly
 				// filled.
 				return true;

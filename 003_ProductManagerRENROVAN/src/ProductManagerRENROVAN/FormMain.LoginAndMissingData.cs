@@ -33,7 +33,7 @@ namespace ProductManagerRENROVAN
         {
             ProductManagerRENROVAN.UpdateProductData.PrepareNewProducts();
 
-            bool b = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
+            bool hasMissingData = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
 
             // The data-field check still runs when the option is off, but its result is ignored
             // and the early return skips the dialog, the second refresh and any list-view change.
@@ -42,7 +42,7 @@ namespace ProductManagerRENROVAN
                 return oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.IUWzWpjHDNLT_IUWzWpjHDNLTIqK0KldZ4PMT5_mHgPtDj5oZhOAmHgPtDj5oZhA;
             }
 
-            if (b)
+            if (hasMissingData)
             {
                 ProductManagerRENROVAN.FormListProductDataFields formListProductDataFields = new ProductManagerRENROVAN.FormListProductDataFields(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.S7BlCANIxYF1BW4pS1DCIa6xwIW4pS1DCIa6xw_dZL9mAv5AibbAZtyrdcm6OHdA);
 
@@ -61,9 +61,9 @@ namespace ProductManagerRENROVAN
 
             // The field check is repeated after the refresh so the list reports what is still
             // missing, not what was missing before the download offer.
-            b = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
+            hasMissingData = ProductManagerRENROVAN.CheckForMissingDataFields.HasMissingData();
 
-            if (b)
+            if (hasMissingData)
             {
                 // Both outcomes replace the product list with a status message, so checkboxes are
                 // turned off and the products are cleared; the blank first item is followed by the

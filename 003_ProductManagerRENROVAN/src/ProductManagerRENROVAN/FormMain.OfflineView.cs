@@ -14,7 +14,7 @@ namespace ProductManagerRENROVAN {
         /// page (library or product, encrypted or plain), and last an HTML page built from the
         /// product data file. Each path that shows something returns early.
         /// </summary>
-        private void OffLineMode(string productSKU, string productName) {
+        private void OffLineMode(string productSKU, string viewMode) {
             StackTrace stackTrace = new StackTrace();
             // Flips _selChang on every call, and the label names the calling method taken from
             // stack frame 1. Adding a wrapper method between caller and this method would change
@@ -32,14 +32,14 @@ namespace ProductManagerRENROVAN {
             #region Off_Line_Mode
             try {
                 string dataFolderPath = "";
-                string strBodyErrors = "";
+                string bodyHtml = "";
                 bool isProdPageDataReloadRequired = false;
                 bool isProdPageDataDisplayed = false;
                 html = Texts.PageHeader;
                 if (radioButtonShowLibraryPageInfo.Checked) {
-                    productName = Texts.LibraryPage;
+                    viewMode = Texts.LibraryPage;
                 }
-                if (productName == Texts.FrontPage) {
+                if (viewMode == Texts.FrontPage) {
                     // The front page is served from images only when either data-folder marker
                     // file exists. After the image list is shown, nothing else is tried.
                     if (File.Exists(AppSettings.ProductDataFolder + Texts.FrontMarkerPath1 + productSKU + Texts.FrontMarkerSku1 + Globals.DataSubfolder + Texts.FrontMarkerFile1) || File.Exists(AppSettings.ProductDataFolder + Texts.FrontMarkerPath2 + productSKU + Texts.FrontMarkerSku2 + Globals.DataSubfolder + Texts.FrontMarkerFile2)) {
@@ -69,7 +69,7 @@ namespace ProductManagerRENROVAN {
                     // When there is no front-page data but a product page marker exists, the
                     // request continues as a product page instead of ending.
                     if (File.Exists(AppSettings.ProductDataFolder + Texts.ProductMarkerPath1 + productSKU + Texts.ProductMarkerSku1 + Globals.PageSubfolder + Texts.ProductMarkerFile1) || File.Exists(AppSettings.ProductDataFolder + Texts.ProductMarkerPath2 + productSKU + Texts.ProductMarkerSku2 + Globals.PageSubfolder + Texts.ProductMarkerFile2)) {
-                        productName = Texts.ProductPageFromFront;
+                        viewMode = Texts.ProductPageFromFront;
                     } else {
                         DisplayDataInBrowser(Texts.NoFrontPageData);
                         return;
@@ -77,7 +77,7 @@ namespace ProductManagerRENROVAN {
                 }
 
                 if (Properties.Settings.Default.dbUseEncryption) {
-                    if (productName == Texts.ProductPageEncrypted) {
+                    if (viewMode == Texts.ProductPageEncrypted) {
                         // A cached page is used only when the data file is absent. When the data
                         // file exists, the page is rebuilt from data below, and any cached page is
                         // ignored.
@@ -85,9 +85,9 @@ namespace ProductManagerRENROVAN {
                             if (Legacy.ParseMode == Texts.PageSourceLibrary1 && File.Exists(AppSettings.ProductDataFolder + Texts.EncPagePath + productSKU + Texts.EncPageSku + Globals.PageSubfolder + Texts.EncPageFile)) {
                                 labelLibFile.Text = Texts.LoadingPage;
                                 labelLibFile.Refresh();
-                                string SKU = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
-                                if (SKU != Texts.NoPage) {
-                                    string newHtml = SKU;
+                                string cachedPage = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
+                                if (cachedPage != Texts.NoPage) {
+                                    string newHtml = cachedPage;
                                     // The image token is pointed at the local page folder, so
                                     // images in the cached HTML load from disk.
                                     newHtml = newHtml.Replace(Texts.ImageToken1, AppSettings.ProductDataFolder + Texts.ImageDir1 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd1);
@@ -98,11 +98,11 @@ namespace ProductManagerRENROVAN {
                             } else if (File.Exists(AppSettings.ProductDataFolder + Texts.EncHtmlPath + productSKU + Texts.EncHtmlSku + Globals.PageSubfolder + Texts.EncHtmlFile)) {
                                 labelLibFile.Text = Texts.LoadingHtml;
                                 labelLibFile.Refresh();
-                                string SKU = File.ReadAllText(AppSettings.ProductDataFolder + Texts.EncHtmlReadPath + productSKU + Texts.EncHtmlReadSku + Globals.PageSubfolder + Texts.EncHtmlReadFile);
+                                string encryptedPage = File.ReadAllText(AppSettings.ProductDataFolder + Texts.EncHtmlReadPath + productSKU + Texts.EncHtmlReadSku + Globals.PageSubfolder + Texts.EncHtmlReadFile);
                                 // The key is the SKU followed by a shared suffix, so each product
                                 // file decrypts only with its own SKU.
                                 string decryptionKey = productSKU + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
-                                string decrypted = CleanHistoryFiles.EncryptAesString.AesDecryptString(SKU, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
+                                string decrypted = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedPage, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
                                 decrypted = decrypted.Replace(Texts.ImageToken2, AppSettings.ProductDataFolder + Texts.ImageDir2 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd2);
                                 decrypted = decrypted.Replace(Texts.RemoveToken2, "");
                                 webBrowserMain.DocumentText = decrypted;
@@ -112,13 +112,13 @@ namespace ProductManagerRENROVAN {
                             dataFolderPath = AppSettings.ProductDataFolder + Texts.DataFolderPath + productSKU + Texts.DataFolderSku + Globals.DataSubfolder;
                             isProdPageDataReloadRequired = true;
                         }
-                    } else if (productName == Texts.LibraryPageEncrypted) {
+                    } else if (viewMode == Texts.LibraryPageEncrypted) {
                         if (Legacy.ParseMode == Texts.PageSourceLibrary2 && File.Exists(AppSettings.ProductDataFolder + Texts.EncLibPagePath + productSKU + Texts.EncLibPageSku + Globals.PageSubfolder + Texts.EncLibPageFile)) {
                             labelLibFile.Text = Texts.LoadingLibPage;
                             labelLibFile.Refresh();
-                            string SKU = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
-                            if (SKU != Texts.NoLibPage) {
-                                string newHtml = SKU;
+                            string cachedPage = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
+                            if (cachedPage != Texts.NoLibPage) {
+                                string newHtml = cachedPage;
                                 newHtml = newHtml.Replace(Texts.ImageToken3, AppSettings.ProductDataFolder + Texts.ImageDir3 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd3);
                                 newHtml = newHtml.Replace(Texts.RemoveToken3, "");
                                 webBrowserMain.DocumentText = newHtml;
@@ -137,7 +137,7 @@ namespace ProductManagerRENROVAN {
                         }
                     }
                 } else if (!Properties.Settings.Default.dbUseEncryption) {
-                    if (productName == Texts.ProductPagePlain) {
+                    if (viewMode == Texts.ProductPagePlain) {
                         if (!File.Exists(AppSettings.ProductDataFolder + Texts.PlainDataPath + productSKU + Texts.PlainDataSku + Globals.DataSubfolder + Texts.PlainDataFile)) {
                             if (File.Exists(AppSettings.ProductDataFolder + Texts.PlainHtmlPath + productSKU + Texts.PlainHtmlSku + Globals.PageSubfolder + Texts.PlainHtmlFile)) {
                                 // Plain pages are navigated to as files rather than loaded as
@@ -149,13 +149,13 @@ namespace ProductManagerRENROVAN {
                         } else {
                             isProdPageDataReloadRequired = true;
                         }
-                    } else if (productName == Texts.LibraryPagePlain) {
+                    } else if (viewMode == Texts.LibraryPagePlain) {
                         if (Legacy.ParseMode == Texts.PageSourceLibrary3 && File.Exists(AppSettings.ProductDataFolder + Texts.PlainLibPagePath + productSKU + Texts.PlainLibPageSku + Globals.PageSubfolder + Texts.PlainLibPageFile)) {
                             labelLibFile.Text = Texts.LoadingPlainLibPage;
                             labelLibFile.Refresh();
-                            string dataTxtEnc = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
-                            if (dataTxtEnc != Texts.NoPlainLibPage) {
-                                string newHtml = dataTxtEnc;
+                            string cachedPage = LoadRenrovanLibraryPageData.LoadRenrovanLibraryPage(productSKU);
+                            if (cachedPage != Texts.NoPlainLibPage) {
+                                string newHtml = cachedPage;
                                 newHtml = newHtml.Replace(Texts.ImageToken5, AppSettings.ProductDataFolder + Texts.ImageDir5 + productSKU + "\\" + Globals.PageSubfolder + Texts.ImageDirEnd5);
                                 newHtml = newHtml.Replace(Texts.RemoveToken5, "");
                                 webBrowserMain.DocumentText = newHtml;
@@ -183,13 +183,13 @@ namespace ProductManagerRENROVAN {
                 if (isProdPageDataDisplayed) {
                     return;
                 }
-                if (productName == Texts.FrontPageCheck && !isProdPageDataDisplayed) {
+                if (viewMode == Texts.FrontPageCheck && !isProdPageDataDisplayed) {
                     DisplayDataInBrowser(Texts.NoFrontPageInfo);
                     return;
                 }
                 // This compares against a literal rather than a Texts constant, so it only applies
-                // when productName is exactly "productPage".
-                if (productName == "productPage" && !isProdPageDataReloadRequired) {
+                // when viewMode is exactly "productPage".
+                if (viewMode == "productPage" && !isProdPageDataReloadRequired) {
                     DisplayDataInBrowser(Texts.NoProductPageData);
                     return;
                 }
@@ -199,23 +199,23 @@ namespace ProductManagerRENROVAN {
                     DisplayDataInBrowser(Texts.NoPageData);
                     return;
                 }
-                strBodyErrors = "";
+                bodyHtml = "";
                 // Files are visited in path order, but only the one file whose name matches the
                 // current mode is processed.
                 foreach (string filename in Directory.GetFiles(AppSettings.ProductDataFolder + Texts.DataFilesPath + productSKU + "\\" + Globals.DataSubfolder).OrderBy(f => f)) {
-                    string fnShowing = new FileInfo(filename).Name;
-                    string decodedString = "";
+                    string dataFileName = new FileInfo(filename).Name;
+                    string productDataXml = "";
                     if (Properties.Settings.Default.dbUseEncryption) {
-                        if (fnShowing != Texts.EncryptedDataFile) {
+                        if (dataFileName != Texts.EncryptedDataFile) {
                             continue;
                         }
                         // The body restarts for each matching file, so only that file's content is
                         // kept.
-                        strBodyErrors = "";
+                        bodyHtml = "";
                         string encryptedString = File.ReadAllText(filename);
                         string decryptionKey = productSKU + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
                         try {
-                            decodedString = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedString, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
+                            productDataXml = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedString, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
                         } catch (Exception ef) {
                             if (ef.Message.ToLower().StartsWith("padding is invalid")) {
                                 MessageBox.Show(Texts.WrongKeyMessage, ApplicationTitle);
@@ -223,34 +223,34 @@ namespace ProductManagerRENROVAN {
                             }
                         }
                     } else {
-                        if (fnShowing != Texts.PlainDataFile) {
+                        if (dataFileName != Texts.PlainDataFile) {
                             continue;
                         }
-                        strBodyErrors = "";
-                        decodedString = File.ReadAllText(filename);
+                        bodyHtml = "";
+                        productDataXml = File.ReadAllText(filename);
                     }
 
                     // For each recognised element, a single Read moves to its text. If the element
                     // is empty, the reader lands on the end element, whose Value is "", so that
                     // field adds only its label or nothing.
-                    using (XmlReader reader = XmlReader.Create(new StringReader(decodedString))) {
+                    using (XmlReader reader = XmlReader.Create(new StringReader(productDataXml))) {
                         while (reader.Read()) {
                             if (reader.IsStartElement()) {
                                 string nodeName = reader.Name;
                                 if (nodeName == Texts.NodeProductName) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
-                                        strBodyErrors = strBodyErrors + Texts.ProductNameStart + info + Texts.ProductNameEnd;
+                                        bodyHtml = bodyHtml + Texts.ProductNameStart + info + Texts.ProductNameEnd;
                                     }
                                 } else if (nodeName == Texts.NodeSku) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
-                                        strBodyErrors = strBodyErrors + Texts.SkuLabel + info;
+                                        bodyHtml = bodyHtml + Texts.SkuLabel + info;
                                     }
                                 } else if (nodeName == Texts.NodeArtists) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
-                                        strBodyErrors = strBodyErrors + Texts.ArtistsLabel + info;
+                                        bodyHtml = bodyHtml + Texts.ArtistsLabel + info;
                                     }
                                 } else if (nodeName == Texts.NodeCompatibleFigures) {
                                     if (reader.Read()) {
@@ -258,13 +258,13 @@ namespace ProductManagerRENROVAN {
                                         // Tags are stripped from compatibility lists so they show
                                         // as plain text after the label.
                                         info = Regex.Replace(info, Texts.TagPattern1, string.Empty);
-                                        strBodyErrors = strBodyErrors + "<hr><strong>COMPATIBLE FIGURES: &nbsp;</strong>" + info;
+                                        bodyHtml = bodyHtml + "<hr><strong>COMPATIBLE FIGURES: &nbsp;</strong>" + info;
                                     }
                                 } else if (nodeName == Texts.NodeCompatibleSoftware) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
                                         info = Regex.Replace(info, Texts.TagPattern2, string.Empty);
-                                        strBodyErrors = strBodyErrors + "<hr><strong>COMPATIBLE SOFTWARE: &nbsp;</strong>" + info;
+                                        bodyHtml = bodyHtml + "<hr><strong>COMPATIBLE SOFTWARE: &nbsp;</strong>" + info;
                                     }
                                 } else if (nodeName == Texts.NodeFileFormats) {
                                     if (reader.Read()) {
@@ -272,7 +272,7 @@ namespace ProductManagerRENROVAN {
                                         // An empty field adds no heading, which avoids a bare
                                         // "FILE FORMATS" rule.
                                         if (info != "")
-                                            strBodyErrors = strBodyErrors + "<hr><strong>FILE FORMATS: &nbsp;</strong>" + info;
+                                            bodyHtml = bodyHtml + "<hr><strong>FILE FORMATS: &nbsp;</strong>" + info;
                                     }
                                 } else if (nodeName == Texts.NodeRequiredProducts) {
                                     if (reader.Read()) {
@@ -306,7 +306,7 @@ namespace ProductManagerRENROVAN {
                                                             }
                                                         }
                                                         if (!bFound) {
-                                                            newInfo = newInfo + sSeparatedData[1].Replace("<a href=\"", Texts.LinkNotOwned) + Texts.NotOwnedMark;
+                                                            newInfo = newInfo + sSeparatedData[1].Replace(Texts.LinkOld, Texts.LinkNotOwned) + Texts.NotOwnedMark;
                                                         }
                                                     }
                                                 }
@@ -318,12 +318,12 @@ namespace ProductManagerRENROVAN {
                                                     // and the outer catch reports it.
                                                     newInfo = newInfo.Substring(0, newInfo.Length - 8);
                                                 }
-                                                strBodyErrors = strBodyErrors + Texts.RequiredStart + newInfo + Texts.RequiredEnd;
+                                                bodyHtml = bodyHtml + Texts.RequiredStart + newInfo + Texts.RequiredEnd;
                                             } else {
                                                 string[] sSeparatedInfo1 = info.Split(new string[] { Texts.RequiredNameSeparator }, StringSplitOptions.None);
                                                 if (sSeparatedInfo1.Length != 0) {
                                                     foreach (string singleInfo1 in sSeparatedInfo1) {
-                                                        string cleanLine = Regex.Replace(singleInfo1, "<(.|\\n)*?>", string.Empty);
+                                                        string cleanLine = Regex.Replace(singleInfo1, Texts.TagPattern3, string.Empty);
                                                         bool bFound = false;
                                                         for (int i = 0; i < ProductList.Length; i++) {
                                                             // Names are compared case-insensitively after tags
@@ -342,7 +342,7 @@ namespace ProductManagerRENROVAN {
                                                 if (newInfo != "") {
                                                     newInfo = newInfo.Substring(0, newInfo.Length - 8);
                                                 }
-                                                strBodyErrors = strBodyErrors + "<hr><strong>REQUIRED PRODUCTS: </strong>&nbsp;" + newInfo + "<br>";
+                                                bodyHtml = bodyHtml + Texts.RequiredStart + newInfo + Texts.RequiredEnd;
                                             }
                                         }
                                     }
@@ -354,7 +354,7 @@ namespace ProductManagerRENROVAN {
                                         if (checkBoxBlockVideos.Checked) {
                                             info = Regex.Replace(info, Texts.VideoPattern, Texts.VideoReplacement);
                                         }
-                                        strBodyErrors = strBodyErrors + Texts.DescriptionLabel + info;
+                                        bodyHtml = bodyHtml + Texts.DescriptionLabel + info;
                                     }
                                 } else if (nodeName == Texts.NodeIncludedInBundle) {
                                     if (reader.Read()) {
@@ -370,9 +370,9 @@ namespace ProductManagerRENROVAN {
                                             // More than one bundle uses the plural heading, and a
                                             // single bundle uses the singular one.
                                             if (sSeparatedProducts.Length > 1) {
-                                                strBodyErrors = strBodyErrors + Texts.BundlesStart + newInfo + Texts.BundlesEnd;
+                                                bodyHtml = bodyHtml + Texts.BundlesStart + newInfo + Texts.BundlesEnd;
                                             } else {
-                                                strBodyErrors = strBodyErrors + "<hr><h3>This product is in this bundle</h3>" + newInfo + "<br>";
+                                                bodyHtml = bodyHtml + "<hr><h3>This product is in this bundle</h3>" + newInfo + "<br>";
                                             }
                                         }
                                     }
@@ -385,43 +385,43 @@ namespace ProductManagerRENROVAN {
                                             foreach (string product in sSeparatedProducts) {
                                                 newInfo = newInfo + "<a href=" + AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + product + ">" + product + Texts.BundleItemLinkEnd;
                                             }
-                                            strBodyErrors = strBodyErrors + Texts.BundleItemsLabel + newInfo;
+                                            bodyHtml = bodyHtml + Texts.BundleItemsLabel + newInfo;
                                         }
                                     }
                                 } else if (nodeName == Texts.NodeExtraInfo) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
                                         if (info != "") {
-                                            strBodyErrors = strBodyErrors + "<hr>" + info;
+                                            bodyHtml = bodyHtml + "<hr>" + info;
                                         }
                                     }
                                 } else if (nodeName == Texts.NodeDetails) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
                                         if (info != "") {
-                                            strBodyErrors = strBodyErrors + Texts.DetailsLabel + info;
+                                            bodyHtml = bodyHtml + Texts.DetailsLabel + info;
                                         }
                                     }
                                 } else if (nodeName == Texts.NodeArtistLinks) {
                                     if (reader.Read()) {
                                         string info = reader.Value.Trim();
                                         if (info != "") {
-                                            string errorDescription = "";
-                                            string decodRaux = Regex.Replace(info, Texts.TagPattern3, string.Empty);
+                                            string entryLinks = "";
+                                            string plainInfo = Regex.Replace(info, Texts.TagPattern3, string.Empty);
                                             // Comma-separated artist text becomes one link per
                                             // name. Text without a comma is shown as a single
                                             // artist with its original markup.
-                                            if (decodRaux.Contains(",")) {
-                                                string[] prodList = decodRaux.Split(new char[] { ',' });
-                                                if (prodList.Length != 0) {
-                                                    foreach (string prodInfoRaux in prodList) {
-                                                        string decodR1 = prodInfoRaux.Replace(",", "");
-                                                        errorDescription = errorDescription + Texts.ArtistLinkStart + decodR1 + ">" + decodR1 + Texts.ArtistLinkEnd;
+                                            if (plainInfo.Contains(",")) {
+                                                string[] entries = plainInfo.Split(new char[] { ',' });
+                                                if (entries.Length != 0) {
+                                                    foreach (string entry in entries) {
+                                                        string entryText = entry.Replace(",", "");
+                                                        entryLinks = entryLinks + Texts.ArtistLinkStart + entryText + ">" + entryText + Texts.ArtistLinkEnd;
                                                     }
-                                                    strBodyErrors = strBodyErrors + Texts.ArtistsListStart + errorDescription + Texts.ArtistsListEnd;
+                                                    bodyHtml = bodyHtml + Texts.ArtistsListStart + entryLinks + Texts.ArtistsListEnd;
                                                 }
                                             } else {
-                                                strBodyErrors = strBodyErrors + Texts.SingleArtistStart + info + Texts.SingleArtistEnd;
+                                                bodyHtml = bodyHtml + Texts.SingleArtistStart + info + Texts.SingleArtistEnd;
                                             }
                                         }
                                     }
@@ -431,21 +431,21 @@ namespace ProductManagerRENROVAN {
                     }
 
                     // The footer is appended once for each processed data file.
-                    strBodyErrors = strBodyErrors + Texts.PageFooter;
+                    bodyHtml = bodyHtml + Texts.PageFooter;
 
-                    strBodyErrors = Regex.Replace(strBodyErrors, "<a href=\\\"(/|(?!http))", "<a href=\"" + AppSettings.StoreBaseUrl + "/");
+                    bodyHtml = Regex.Replace(bodyHtml, "<a href=\\\"(/|(?!http))", "<a href=\"" + AppSettings.StoreBaseUrl + "/");
 
                     // Protocol-relative YouTube addresses get an explicit https scheme only when
                     // no full YouTube URL matched. If any full URL matched, they are left as they
                     // are.
-                    if (!Regex.Match(strBodyErrors, "(https?:\\/\\/)(?:www\\.)?youtu\\.?be(?:\\.com)?\\/?.*(?:watch|embed)?(?:.*v=|v\\/|\\/)([\\w\\-_]+)\\&?", RegexOptions.IgnoreCase).Success) {
-                        strBodyErrors = Regex.Replace(strBodyErrors, "//?www.youtube.com/", "https://www.youtube.com/");
+                    if (!Regex.Match(bodyHtml, "(https?:\\/\\/)(?:www\\.)?youtu\\.?be(?:\\.com)?\\/?.*(?:watch|embed)?(?:.*v=|v\\/|\\/)([\\w\\-_]+)\\&?", RegexOptions.IgnoreCase).Success) {
+                        bodyHtml = Regex.Replace(bodyHtml, "//?www.youtube.com/", "https://www.youtube.com/");
                     }
 
                     // The built body replaces the page only in product-info mode. Otherwise just
                     // the header collected earlier is displayed.
                     if (radioButtonShowProductPageInfo.Checked) {
-                        html = "<html><head><meta http-equiv=\"cache-control\" content=\"no-cache\"><style type=\"text/css\">hr{border: none; height: 1px; color: #cccccc;background-color: #cccccc;}</style></head><body style=\"background-color: #ffffff; color: #333366; font-family: Verdana, Geneva, sans-serif; font-size: 13px;\"><br>" + strBodyErrors;
+                        html = "<html><head><meta http-equiv=\"cache-control\" content=\"no-cache\"><style type=\"text/css\">hr{border: none; height: 1px; color: #cccccc;background-color: #cccccc;}</style></head><body style=\"background-color: #ffffff; color: #333366; font-family: Verdana, Geneva, sans-serif; font-size: 13px;\"><br>" + bodyHtml;
                     }
                 }
                 DisplayDataInBrowser(html);

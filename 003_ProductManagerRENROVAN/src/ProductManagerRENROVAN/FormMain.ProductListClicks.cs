@@ -51,9 +51,9 @@ namespace ProductManagerRENROVAN
                 // At most one of the three radio buttons is expected to be checked, so each branch
                 // triggers at most one load.
                 if (checkBoxOffLineMode.Checked)
-                { if (radioButtonShowProductPageInfo.Checked) OffLineMode(productNum, "productPage");
-                    if (radioButtonShowLibraryPageInfo.Checked) OffLineMode(productNum, "libraryPage");
-                    if (radioButtonShowImages.Checked) OffLineMode(productNum, "promoPictures");
+                { if (radioButtonShowProductPageInfo.Checked) OffLineMode(productNum, Settings.offLineMode);
+                    if (radioButtonShowLibraryPageInfo.Checked) OffLineMode(productNum, Settings.libraryPage);
+                    if (radioButtonShowImages.Checked) OffLineMode(productNum, Settings.imagesOfflineMode);
                 }
                 else if (!checkBoxOffLineMode.Checked)
                 { string id = Convert.ToInt32(productNum).ToString();
@@ -76,8 +76,8 @@ namespace ProductManagerRENROVAN
             webBrowserMain.DocumentCompleted += Completed;
         }
         private void OnClickPromos(HtmlElement element)
-        { FormPictureViewer fpv = new FormPictureViewer(element.GetAttribute("id"));
-            fpv.ShowDialog();
+        { FormPictureViewer pictureViewer = new FormPictureViewer(element.GetAttribute("id"));
+            pictureViewer.ShowDialog();
         }
         private void buttonShowFirstPromoAll_Click(object sender, EventArgs e)
         { if (ProductList == null || ProductList.Length == 0) return;
@@ -94,8 +94,8 @@ namespace ProductManagerRENROVAN
                 // Offline mode is switched on before the thumbnail browser opens, and it stays on
                 // after the browser closes.
                 checkBoxOffLineMode.Checked = true; 
-                FormBrowseProductThumbnails FBPT = new FormBrowseProductThumbnails(this); 
-                FBPT.Show(); }
+                FormBrowseProductThumbnails thumbnailBrowser = new FormBrowseProductThumbnails(this); 
+                thumbnailBrowser.Show(); }
             catch (Exception ex) { MessageBox.Show(oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.rP9ewEYreSRLDrP9ewEYreSRL_Lshz21Z2SPqTCRDJ2UeO2KTHtARDJ2UeO2KTHA + ex); } }
         private void buttonCheckLogin_Click(object sender, EventArgs e) { MessageBox.Show(CheckIfLoggedIn.IsLoggedIn(false).ToString()); }
         private void buttonCheckSku_Click(object sender, EventArgs e)
@@ -105,11 +105,11 @@ namespace ProductManagerRENROVAN
             // three comma-separated fields, or the indexing below throws.
             // The writer is closed in finally, so a line that throws does not leave the file open.
             try { for (int i = 0; i < array.Length; i++)
-            { var array2 = array[i].Split(',');
+            { var fields = array[i].Split(',');
                 // A row counts as inconsistent when any two of its first three comma-separated
                 // fields differ; only those rows are written to the output file.
-                if (array2[0] != array2[1] || array2[0] != array2[2] || array2[1] != array2[2])
-                { SW.WriteLine($"{array2[0]},{array2[1]},{array2[2]}"); } } }
+                if (fields[0] != fields[1] || fields[0] != fields[2] || fields[1] != fields[2])
+                { SW.WriteLine($"{fields[0]},{fields[1]},{fields[2]}"); } } }
             finally { SW.Close(); } }
         private void backToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.GoBack(); }
         private void forwardToolStripMenuItem_Click(object sender, EventArgs e) { webBrowserMain.GoForward(); }
@@ -131,8 +131,8 @@ namespace ProductManagerRENROVAN
             { if (AppSettings.ManifestFilesFolder == oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.U0aNqwcBYY5lBYLmTzYnBE6s2BYLmTzYnBE6s2CbpjQ5LJzR5SJAX9dVRY8ApImA) { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.X9dVRY8ApImcChesDgLsCwHnFBmbTuWwiCZTR8CmbTuWwiCZTR8ATSwFkkZA0SrA}", ApplicationTitle); return; }
                 if (!Directory.Exists(AppSettings.ManifestFilesFolder))
                 { MessageBox.Show($"{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.jO3KtKj0P0H4DjO3KtKj0P0H4BuFngC6MDddXLCyCDM1KCDyCdeAyCDM1KCDyCdA}{AppSettings.ManifestFilesFolder}{oJltKtXiPRTlAO9lEvhZW801OET6cJtHOXZcQIBT6cJtHOXZcQIgbtfA3rjlCNwD.D2e4n6v0mQBIEHANndjl1AMxCBHANndjl1AMxCCrUU6eWWECxXqAnoYCQ5gEcYhA}", ApplicationTitle); return; } }
-            // Nothing happens when no product is selected. Subitem 0 is read as the SKU and
-            // subitem 1 as the label.
+            // Nothing happens when no product is selected. Subitem 1 is the SKU (held in productLabel)
+            // and subitem 0 the product name (held in productSku).
             if (listViewProducts.SelectedIndices.Count <= 0) return;
             var productLabel = listViewProducts.SelectedItems[0].SubItems[1].Text;
             var productSku = listViewProducts.SelectedItems[0].SubItems[0].Text;

@@ -334,11 +334,10 @@ namespace ProductManagerRENROVAN
             {
                 string strProductSku = itemChecked.SubItems[1].Text;
                 string strProductName = itemChecked.SubItems[0].Text;
-                string strSearchTermPk0 = "hidden";
 
                 // Each hidden entry has the form of a settings\hidden.txt line, "SKU","name","hidden",
                 // e.g. "\"123\",\"Chair\",\"hidden\"".
-                hiddenAssetsList.Add("\"" + strProductSku + "\",\"" + strProductName + "\",\"" + strSearchTermPk0 + "\"");
+                hiddenAssetsList.Add("\"" + strProductSku + "\",\"" + strProductName + "\",\"hidden\"");
             }
 
             FormManageHiddenProducts formManageHiddenProducts = new FormManageHiddenProducts();

@@ -207,17 +207,17 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                var objrequest = (HttpWebRequest)WebRequest.Create(pageUrl);
+                var request = (HttpWebRequest)WebRequest.Create(pageUrl);
                 // The shared cookie container sends stored session cookies and keeps any cookies
                 // the server sets.
-                objrequest.CookieContainer = Legacy.SessionCookieContainer;
+                request.CookieContainer = Legacy.SessionCookieContainer;
                 // GetResponse throws on error status codes. The catch then shows the exception,
                 // and _libraryJsonData keeps its previous content.
-                using (var objeResponse = (HttpWebResponse)objrequest.GetResponse())
-                if (objrequest.HaveResponse)
+                using (var response = request.GetResponse())
+                if (request.HaveResponse)
                 {
-                    var sr = new StreamReader(objeResponse.GetResponseStream(), UTF8);
-                    _libraryJsonData = sr.ReadToEnd();
+                    var reader = new StreamReader(response.GetResponseStream(), UTF8);
+                    _libraryJsonData = reader.ReadToEnd();
                 }
             }
             catch (Exception e)
@@ -229,26 +229,26 @@ namespace ProductManagerRENROVAN
 
         /// <summary>
         /// Returns true only if some line of the last fetched page, after trimming, equals
-        /// checkOnhead exactly.
+        /// expectedLine exactly.
         /// </summary>
-        private bool CheckIfCorrectPage(string checkOnhead)
+        private bool CheckIfCorrectPage(string expectedLine)
         {
-            var readAllLines = new StringReader(_libraryJsonData);
-            while (readAllLines.Peek() >= 0)
+            var pageReader = new StringReader(_libraryJsonData);
+            while (pageReader.Peek() >= 0)
             {
-                if (readAllLines.ReadLine().Trim() == checkOnhead)
+                if (pageReader.ReadLine().Trim() == expectedLine)
                 {
-                    readAllLines.Close();
+                    pageReader.Close();
                     return true;
                 }
             }
 
-            readAllLines.Close();
+            pageReader.Close();
             return false;
         }
 
 
-        private void FormMain_KeyDown(object senderq, KeyEventArgs e)
+        private void FormMain_KeyDown(object sender, KeyEventArgs e)
         {
             // Ctrl+F12 toggles whether the hidden menu item is visible.
             if (e.KeyCode == Keys.F12 && e.Control)

@@ -278,9 +278,9 @@ namespace ProductManagerRENROVAN
             if (Legacy.ProductSkuListString != "")
                 Legacy.ProductSkuListString = Legacy.ProductSkuListString + ",";
 
-            foreach (ListViewItem kvpairm in listViewProducts.CheckedItems)
+            foreach (ListViewItem item in listViewProducts.CheckedItems)
             {
-                string ProductSku = kvpairm.SubItems[1].Text;
+                string ProductSku = item.SubItems[1].Text;
 
                 if (!Legacy.ProductSkuListString.Split(',').Contains(ProductSku))
                 {
@@ -308,15 +308,13 @@ namespace ProductManagerRENROVAN
                 Legacy.ProductUrlList = new List<string>();
             }
 
-            ListView.CheckedListViewItemCollection infoteks = listViewProducts.CheckedItems;
-
             listViewProducts.BeginUpdate();
-            foreach (ListViewItem kvpairm in infoteks)
+            foreach (ListViewItem item in listViewProducts.CheckedItems)
             {
                 // Each entry is stored as a quoted pair of item text and SKU, for example
                 // "Name","123". Entries are appended on every call without comparing them to
                 // earlier ones.
-                Legacy.ProductUrlList.Add("\"" + kvpairm.Text + "\",\"" + kvpairm.SubItems[1].Text + "\"");
+                Legacy.ProductUrlList.Add("\"" + item.Text + "\",\"" + item.SubItems[1].Text + "\"");
             }
             listViewProducts.EndUpdate();
         }
@@ -334,7 +332,7 @@ namespace ProductManagerRENROVAN
         private int[] GetSizeAndPosition()
         {
             int[] location = new int[4];
-            string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\fmp.ini");
+            string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + Settings.windowLxyWhTxtFile);
             for (int i = 0; i < 4; i++)
             {
                 location[i] = Convert.ToInt32(lines[i].Substring(lines[i].IndexOf('=') + 1));
