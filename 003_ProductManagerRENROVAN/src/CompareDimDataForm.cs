@@ -48,7 +48,7 @@ public class CompareDimDataForm : Form
     private ListView listViewProductsNotInDim;
     private ColumnHeader colLibProductName;
     private ColumnHeader colLibProductId;
-    private ColumnHeader coluLibBundle;
+    private ColumnHeader colLibBundle;
     private CheckBox checkBoxListDimFileDataAfterLoad;
     private CheckBox checkBoxIncludeBundles;
     private ContextMenuStrip contextMenuStripListViewProductsNotInDim;
@@ -145,8 +145,8 @@ public class CompareDimDataForm : Form
         string[] linesInstalled = File.ReadAllLines(fileInstalled);
 
         // Every line becomes exactly one row, so csvLine ends equal to this count.
-        int linesData = linesReady.Length + linesStaged.Length + linesInstalled.Length;
-        _csvData = new string[linesData][];
+        int totalLines = linesReady.Length + linesStaged.Length + linesInstalled.Length;
+        _csvData = new string[totalLines][];
 
         int csvLine = 0;
 
@@ -301,7 +301,7 @@ public class CompareDimDataForm : Form
     /// Rebuilding the list drops any check marks, so sorting or toggling the bundle filter clears
     /// what was checked.
     /// </summary>
-    private void UpdateListViewLibraryData()
+    private void UpdateListViewProductsNotInDim()
     {
         // update listview, make zero here
         listViewProductsNotInDim.Items.Clear();
@@ -322,7 +322,7 @@ public class CompareDimDataForm : Form
         listViewProductsNotInDim.EndUpdate();
     }
 
-    private void listViewDimDataDim_ColumnClick(object sender, ColumnClickEventArgs e)
+    private void listViewDimData_ColumnClick(object sender, ColumnClickEventArgs e)
     {
         int comparer = 0;
 
@@ -397,7 +397,7 @@ public class CompareDimDataForm : Form
         UpdateListViewDimData();
     }
 
-    private void listViewLibraryData_ColumnClick(object sender, ColumnClickEventArgs e)
+    private void listViewProductsNotInDim_ColumnClick(object sender, ColumnClickEventArgs e)
     {
         int comparer = 0;
 
@@ -429,7 +429,7 @@ public class CompareDimDataForm : Form
         // Always ascending, as with the DIM list.
         Array.Sort(_diff, delegate (string[] x, string[] y) { return x[comparer].CompareTo(y[comparer]); }); // string sort
 
-        UpdateListViewLibraryData();
+        UpdateListViewProductsNotInDim();
     }
 
     private void buttonCompareAccountDataWithDimData_Click(object sender, EventArgs e)
@@ -447,17 +447,16 @@ public class CompareDimDataForm : Form
         tabControlManageFileData.Refresh();
 
         // Get product versions
-        string[] aFiles = Directory.GetFiles(AppSettings.ApplicationPath + "\\his");
+        string[] historyFiles = Directory.GetFiles(AppSettings.ApplicationPath + "\\his");
         // Sorted by name (yyyyMMddHHmmss), so the last one is the newest.
-        Array.Sort(aFiles, StringComparer.Ordinal);
+        Array.Sort(historyFiles, StringComparer.Ordinal);
         // Each .his file replaces _historyData, so only the last one read is compared.
-        foreach (var file in aFiles)
+        foreach (var file in historyFiles)
         {
             if (file.EndsWith(".his"))
             {
 
-                string s = file;
-                _historyData = ProductManagerRENROVAN.History.ReadHistoryItems(s);
+                _historyData = ProductManagerRENROVAN.History.ReadHistoryItems(file);
 
             }
         }
@@ -472,7 +471,6 @@ public class CompareDimDataForm : Form
         // Get differences
 
         var output = new List<string>();
-        int uniqueItems = 0;
         // Nested scan costs history rows times DIM rows comparisons.
         for (int i = 0; i < _historyData.Length; i++)
         {
@@ -494,7 +492,6 @@ public class CompareDimDataForm : Form
             {
                 // An ID that appears more than once in the history is added once per occurrence.
                 output.Add(_historyData[i][0]);
-                uniqueItems += 1;
             }
 
         }
@@ -521,7 +518,7 @@ public class CompareDimDataForm : Form
 
         Array.Sort(_diff, delegate (string[] x, string[] y) { return x[0].CompareTo(y[0]); });
 
-        UpdateListViewLibraryData();
+        UpdateListViewProductsNotInDim();
 
     }
 
@@ -532,7 +529,7 @@ public class CompareDimDataForm : Form
         if (_diff != null)
         {
             tabControlManageFileData.SelectedIndex = 1;
-            UpdateListViewLibraryData();
+            UpdateListViewProductsNotInDim();
         }
     }
 
@@ -626,7 +623,7 @@ public class CompareDimDataForm : Form
         this.listViewProductsNotInDim = new ListView();
         this.colLibProductName = new ColumnHeader();
         this.colLibProductId = new ColumnHeader();
-        this.coluLibBundle = new ColumnHeader();
+        this.colLibBundle = new ColumnHeader();
         this.contextMenuStripListViewProductsNotInDim = new ContextMenuStrip(this.components);
         this.checkedProductsToCSVToolStripMenuItem = new ToolStripMenuItem();
         this.checkAllToolStripMenuItem = new ToolStripMenuItem();
@@ -667,7 +664,7 @@ public class CompareDimDataForm : Form
         this.listViewDimData.TabIndex = 0;
         this.listViewDimData.UseCompatibleStateImageBehavior = false;
         this.listViewDimData.View = View.Details;
-        this.listViewDimData.ColumnClick += new ColumnClickEventHandler(this.listViewDimDataDim_ColumnClick);
+        this.listViewDimData.ColumnClick += new ColumnClickEventHandler(this.listViewDimData_ColumnClick);
         // 
         // colProductName
         // 
@@ -800,7 +797,7 @@ public class CompareDimDataForm : Form
         this.listViewProductsNotInDim.Columns.AddRange(new ColumnHeader[] {
             this.colLibProductName,
             this.colLibProductId,
-            this.coluLibBundle});
+            this.colLibBundle});
         this.listViewProductsNotInDim.ContextMenuStrip = this.contextMenuStripListViewProductsNotInDim;
         this.listViewProductsNotInDim.Dock = DockStyle.Fill;
         this.listViewProductsNotInDim.FullRowSelect = true;
@@ -811,7 +808,7 @@ public class CompareDimDataForm : Form
         this.listViewProductsNotInDim.TabIndex = 0;
         this.listViewProductsNotInDim.UseCompatibleStateImageBehavior = false;
         this.listViewProductsNotInDim.View = View.Details;
-        this.listViewProductsNotInDim.ColumnClick += new ColumnClickEventHandler(this.listViewLibraryData_ColumnClick);
+        this.listViewProductsNotInDim.ColumnClick += new ColumnClickEventHandler(this.listViewProductsNotInDim_ColumnClick);
         // 
         // colLibProductName
         // 
@@ -823,9 +820,9 @@ public class CompareDimDataForm : Form
         this.colLibProductId.Text = "Product ID";
         this.colLibProductId.Width = 70;
         // 
-        // coluLibBundle
+        // colLibBundle
         // 
-        this.coluLibBundle.Text = "Bundle";
+        this.colLibBundle.Text = "Bundle";
         // 
         // contextMenuStripListViewProductsNotInDim
         // 

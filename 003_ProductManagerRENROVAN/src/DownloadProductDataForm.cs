@@ -61,7 +61,7 @@ public class DownloadProductDataForm : Form
         InitializeComponent();
     }
 
-    private void formDownloadProductData_Load(object sender, EventArgs e)
+    private void DownloadProductDataForm_Load(object sender, EventArgs e)
     {
         // 20 seconds keeps long tooltips visible, replacing the designer's 5000 ms.
         toolTip1.AutoPopDelay = 20000;
@@ -95,10 +95,10 @@ public class DownloadProductDataForm : Form
                     {
                         // Each entry has the form sku§|§name, as the main window's download list
                         // handlers add them. Text after a second "§|§" is dropped.
-                        string[] strName = UpdateProductData.strArrayListProductsToDownload[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
+                        string[] entryParts = UpdateProductData.strArrayListProductsToDownload[i].Split(new string[] { "§|§" }, StringSplitOptions.None);
                         AppSettings.DownloadListArray[i] = new string[2];
-                        AppSettings.DownloadListArray[i][0] = strName[0];
-                        AppSettings.DownloadListArray[i][1] = strName[1];
+                        AppSettings.DownloadListArray[i][0] = entryParts[0];
+                        AppSettings.DownloadListArray[i][1] = entryParts[1];
                     }
                 }
                 else
@@ -212,11 +212,11 @@ public class DownloadProductDataForm : Form
         // mode. The worker relies on this by passing nulls or empty strings for plain messages.
         if (!string.IsNullOrEmpty(productname) || !string.IsNullOrEmpty(sku))
         {
-            if (mode == "newline")
+            if (mode == HelpLinks.strNewline)
             {
                 textBox1.AppendText(text + sku + "  -  " + productname);
             }
-            else if (mode == "badsku")
+            else if (mode == HelpLinks.strBadSKU)
             {
                 textBox1.AppendText(text);
             }
@@ -321,11 +321,11 @@ public class DownloadProductDataForm : Form
                 continue;
             }
             string strProductSaveFolder = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strProductDataFolder + AppSettings.ProductDataDownloadFolder;
-            string strLibraryPageFile = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strLibraryFolder + AppSettings.ProductLibraryPageName;
-            string strReadMePdfFile = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strReadMeFolder + AppSettings.ReadMePdfFolder;
+            string strLibraryFolder = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strLibraryFolder + AppSettings.ProductLibraryPageName;
+            string strReadMeFolder = AppSettings.ProductDataFolder + HelpLinks.strSkuFolderPrefix + thisSku + HelpLinks.strReadMeFolder + AppSettings.ReadMePdfFolder;
 
             //3-- Get Library Page Data
-            if (checkBoxGetLibraryPages.Checked && !checkBoxLoadProductPageFromFile.Checked && !File.Exists(strLibraryPageFile + HelpLinks.strLibraryPageFile) && !File.Exists(strLibraryPageFile + HelpLinks.strLibraryPageNoBlankFile))
+            if (checkBoxGetLibraryPages.Checked && !checkBoxLoadProductPageFromFile.Checked && !File.Exists(strLibraryFolder + HelpLinks.strLibraryPageFile) && !File.Exists(strLibraryFolder + HelpLinks.strLibraryPageNoBlankFile))
             {
                 this.Invoke(d, new object[] { HelpLinks.strNewline, "Getting Library Page for: ", thisSku, thisProductName, null });
                 string strCurrLib = ProductManagerRENROVAN.GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData(thisSku, HelpLinks.strPartialProductNameSearch);
@@ -382,7 +382,7 @@ public class DownloadProductDataForm : Form
                     {
                         // Same "0" placeholders as above: only the status is appended to the
                         // current line.
-                        this.Invoke(d, new object[] { "append", "", "0", "0", strStatus });
+                        this.Invoke(d, new object[] { HelpLinks.strAppend, "", "0", "0", strStatus });
                     }
 
                     AppendToDownloadLog(HelpLinks.strLogPrefix + thisSku + HelpLinks.strLogNameSeparator + thisProductName + HelpLinks.strLogStatusSeparator + strStatus + HelpLinks.strLogLineEnd);
@@ -403,9 +403,9 @@ public class DownloadProductDataForm : Form
             }
 
             //5-- Get PDF ReadMe Files
-            if (checkBoxGetReadMePdf.Checked && !File.Exists(strReadMePdfFile + HelpLinks.strReadMePdfPrefix + thisSku + HelpLinks.strReadMePdfExtension))
+            if (checkBoxGetReadMePdf.Checked && !File.Exists(strReadMeFolder + HelpLinks.strReadMePdfPrefix + thisSku + HelpLinks.strReadMePdfExtension))
             {
-                if (!File.Exists(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile) || checkBoxRescanMissingReadmePdfs.Checked)
+                if (!File.Exists(strReadMeFolder + HelpLinks.strReadMeNoPdfFile) || checkBoxRescanMissingReadmePdfs.Checked)
                 {
                     this.Invoke(d, new object[] { HelpLinks.strNewline, "Downloading ReadMe PDF for:              ", thisSku, thisProductName, null });
 
@@ -414,21 +414,20 @@ public class DownloadProductDataForm : Form
                     {
                         strPDFReadMeResults = HelpLinks.strReadMeNotAvailable;
                     }
-                    string readMeResult = strPDFReadMeResults;
                     if (checkBoxRescanMissingReadmePdfs.Checked)
                     {
                         this.Invoke(d, new object[] { HelpLinks.strAppend, HelpLinks.strNewReadMeDownloaded, thisSku, thisProductName, strPDFReadMeResults });
                     }
                     else
                     {
-                        this.Invoke(d, new object[] { "append", "", "0", "0", strPDFReadMeResults }); //Because it's a separate update
+                        this.Invoke(d, new object[] { HelpLinks.strAppend, "", "0", "0", strPDFReadMeResults }); //Because it's a separate update
                     }
 
-                    if (checkBoxRescanMissingReadmePdfs.Checked && readMeResult == HelpLinks.strPdfReadMeFound)
+                    if (checkBoxRescanMissingReadmePdfs.Checked && strPDFReadMeResults == HelpLinks.strPdfReadMeFound)
                     {
-                        if (File.Exists(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile))
+                        if (File.Exists(strReadMeFolder + HelpLinks.strReadMeNoPdfFile))
                         {
-                            File.Delete(strReadMePdfFile + HelpLinks.strReadMeNoPdfFile);
+                            File.Delete(strReadMeFolder + HelpLinks.strReadMeNoPdfFile);
                         }
                         newProductPages.Add(thisSku + "::::" + thisProductName + HelpLinks.strReadMeEntrySeparator + strPDFReadMeResults);
                     }
@@ -460,7 +459,7 @@ public class DownloadProductDataForm : Form
                         string[] temp = item.Split(new string[] { "::::" }, StringSplitOptions.None);
                         // temp[0] is the SKU and temp[1] is the name with its status suffix. The
                         // "\r\n" ends each line, because "newline" mode adds none.
-                        this.Invoke(d, new object[] { "newline", "", temp[0], temp[1] + "\r\n", "" });
+                        this.Invoke(d, new object[] { HelpLinks.strNewline, "", temp[0], temp[1] + "\r\n", "" });
                     }
                 }
                 else
@@ -484,7 +483,7 @@ public class DownloadProductDataForm : Form
                     foreach (string item in newProductPages)
                     {
                         string[] temp = item.Split(new string[] { "::::" }, StringSplitOptions.None);
-                        this.Invoke(d, new object[] { "newline", "", temp[0], temp[1] + "\r\n", "" });
+                        this.Invoke(d, new object[] { HelpLinks.strNewline, "", temp[0], temp[1] + "\r\n", "" });
                     }
                 }
                 else
@@ -558,7 +557,6 @@ public class DownloadProductDataForm : Form
             if (ex.Status == WebExceptionStatus.ProtocolError)
             {
                 System.Net.HttpStatusCode status = ((System.Net.HttpWebResponse)ex.Response).StatusCode;
-                string descrip = ((System.Net.HttpWebResponse)ex.Response).StatusDescription;
                 strStatus = status.ToString();
             }
             else
@@ -631,7 +629,7 @@ public class DownloadProductDataForm : Form
                 // only compares trimmed lines of exactly that length.
                 if (!CheckIfProductPage(HelpLinks.strProductPageFoundText, 26))
                 {
-                    return "pageNotFound";
+                    return HelpLinks.strPageNotFound;
                 }
                 //If folder for this item isn't there, then create it
                 if (!System.IO.Directory.Exists(strProductSaveFolder))
@@ -742,19 +740,18 @@ public class DownloadProductDataForm : Form
                             string filename = Path.GetFileName(strMatch);
                             string thisExtension = Path.GetExtension(strMatch);
                             bool IgnoreDownload = false;
-                            HttpWebRequest Rq = (HttpWebRequest)WebRequest.Create(AppSettings.AtBaseAddress(strMatch));
-                            Rq.KeepAlive = true;
-                            HttpWebResponse Rs = null;
+                            HttpWebRequest imageRequest = (HttpWebRequest)WebRequest.Create(AppSettings.AtBaseAddress(strMatch));
+                            imageRequest.KeepAlive = true;
+                            HttpWebResponse imageResponse = null;
                             try
                             {
-                                Rs = (HttpWebResponse)Rq.GetResponse();
+                                imageResponse = (HttpWebResponse)imageRequest.GetResponse();
                             }
                             catch (WebException error)
                             {
                                 if (error.Status == WebExceptionStatus.ProtocolError)
                                 {
                                     System.Net.HttpStatusCode status = ((System.Net.HttpWebResponse)error.Response).StatusCode;
-                                    string descrip = ((System.Net.HttpWebResponse)error.Response).StatusDescription;
                                     strStatus = status.ToString();
                                     if (strStatus == HelpLinks.strHttpResultForbidden)
                                     {
@@ -786,14 +783,14 @@ public class DownloadProductDataForm : Form
                                 // skipped as well.
                                 continue;
                             }
-                            long ContentLength = Rs.ContentLength;
+                            long ContentLength = imageResponse.ContentLength;
                             // A duplicate is only an image that repeats the one saved just before
                             // it, by file name and Content-Length. ContentLength is -1 when the
                             // header is absent, so two headerless responses with the same name
                             // also count as duplicates.
                             if (filename == strLastFile && ContentLength == lastContentLength)
                             {
-                                Rs.Close();
+                                imageResponse.Close();
                                 continue; //it's a duplicate image to the one downloaded before, so skip
                             }
                             else
@@ -801,13 +798,13 @@ public class DownloadProductDataForm : Form
                                 strLastFile = filename;
                                 lastContentLength = ContentLength;
                                 imageIndex++;
-                                string strForbiddenIndexNoCount = String.Format(@"{0:00}", imageIndex);
-                                string newFilename = HelpLinks.strPromoFileName + strForbiddenIndexNoCount + thisExtension;
+                                string strImageIndex = String.Format(@"{0:00}", imageIndex);
+                                string newFilename = HelpLinks.strPromoFileName + strImageIndex + thisExtension;
                                 //Save file in productData folder
                                 string strPromoFile = strProductSaveFolder + HelpLinks.strPromoFileSeparator + newFilename;
                                 using (Stream file = File.Create(strPromoFile))
                                 {
-                                    using (Stream responseStream = Rs.GetResponseStream())
+                                    using (Stream responseStream = imageResponse.GetResponseStream())
                                     {
                                         byte[] buffer = new byte[8 * 1024];
                                         int len;
@@ -819,16 +816,16 @@ public class DownloadProductDataForm : Form
                                         file.Close();
                                     }
                                 }
-                                Rs.Close();
+                                imageResponse.Close();
                                 // The thumbnail is built only for the first numbered image. The
                                 // thumbnail call is part of the condition, so the temp copy below
                                 // runs only when its result starts with strThumbnailCreated.
-                                if (strForbiddenIndexNoCount == HelpLinks.strFirstImageIndex && System.IO.File.Exists(strPromoFile) && ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(strPromoFile, AppSettings.ProductDataFolder + HelpLinks.strThumbnailFolderPrefix + thisSku + HelpLinks.strPromoThumbnailFile).StartsWith(HelpLinks.strThumbnailCreated))
+                                if (strImageIndex == HelpLinks.strFirstImageIndex && System.IO.File.Exists(strPromoFile) && ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(strPromoFile, AppSettings.ProductDataFolder + HelpLinks.strThumbnailFolderPrefix + thisSku + HelpLinks.strPromoThumbnailFile).StartsWith(HelpLinks.strThumbnailCreated))
                                 {
                                     //Copy the temporary promo image to the save folder
                                     try
                                     {
-                                        System.IO.File.Copy(AppSettings.ApplicationPath + HelpLinks.strTempPromoFile, strProductSaveFolder + HelpLinks.strTempPromoCopyName + strForbiddenIndexNoCount + thisExtension, true);
+                                        System.IO.File.Copy(AppSettings.ApplicationPath + HelpLinks.strTempPromoFile, strProductSaveFolder + HelpLinks.strTempPromoCopyName + strImageIndex + thisExtension, true);
                                         ProductManagerRENROVAN.CreateThumbnailImage.CreateThumbnailImageByFile(AppSettings.ApplicationPath + HelpLinks.strTempPromoFile, AppSettings.ProductDataFolder + "\\" + thisSku + HelpLinks.strTempPromoThumbnailFile);
                                     }
                                     catch (System.Exception)
@@ -1398,7 +1395,7 @@ public class DownloadProductDataForm : Form
                 // Any other GetPage result, including an HTTP status name, is reported as a blank
                 // page, which makes DoWork write the blank marker.
                 strResult = HelpLinks.strProductPageWasBlank;
-                WriteErrorLog(thisSku + "," + thisProductName + "," + strVerifyProductPage);
+                WriteErrorLog(thisSku + HelpLinks.strErrorLogSeparator + thisProductName + HelpLinks.strErrorLogSeparator + strVerifyProductPage);
             }
             return strResult;
         }
@@ -1446,9 +1443,8 @@ public class DownloadProductDataForm : Form
 
     public static string removeInvalidXmlChars(string text)
     {
-        string strPattern = HelpLinks.strInvalidXmlCharsPattern;
         // text must not be null, or Regex.Replace throws.
-        return Regex.Replace(text, strPattern, "");
+        return Regex.Replace(text, HelpLinks.strInvalidXmlCharsPattern, "");
     }
 
     private void buttonClose_Click(object sender, EventArgs e)
@@ -1456,7 +1452,7 @@ public class DownloadProductDataForm : Form
         Close();
     }
 
-    private void frmManageProductData_FormClosing(object sender, FormClosingEventArgs e)
+    private void DownloadProductDataForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         // Closing is refused while the worker runs, because it still calls Invoke on this form.
         if (backgroundWorkerGetProductData.IsBusy)
@@ -1942,8 +1938,8 @@ public class DownloadProductDataForm : Form
         this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = HelpLinks.DownloadProductDataFormText;
-        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmManageProductData_FormClosing);
-        this.Load += new System.EventHandler(this.formDownloadProductData_Load);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DownloadProductDataForm_FormClosing);
+        this.Load += new System.EventHandler(this.DownloadProductDataForm_Load);
         ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPromoPictureLimit)).EndInit();
         this.groupBoxLibraryDataPages.ResumeLayout(false);
         this.groupBoxLibraryDataPages.PerformLayout();

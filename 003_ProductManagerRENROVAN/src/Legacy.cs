@@ -60,9 +60,9 @@ public static class Legacy
 
     public static void init_files()
     {
-        if (!Directory.Exists( NetworkaDbPath ))
+        if (!Directory.Exists( NetworkDbPath ))
         {
-            Directory.CreateDirectory( NetworkaDbPath );
+            Directory.CreateDirectory( NetworkDbPath );
         }
         if (!Directory.Exists( LocalIntelliSettingsFilePath ))
         {
@@ -182,7 +182,7 @@ public static class Legacy
     /// after the fields it is built from; moving one above its source would build it from null.
     /// </summary>
     public static string AppStartUpPath => AppSettings.ApplicationPath;
-    public static string NetworkaDbPath = AppStartUpPath + @"\settings\db";
+    public static string NetworkDbPath = AppStartUpPath + @"\settings\db";
     public static string LocalIntelliSettingsFilePath = AppStartUpPath + @"\settings\settings.ini";
     public static string NetwPath = AppStartUpPath + @"\db";
     public static string LocationsFolderFileServerPath = AppStartUpPath + "\\db\\locations\\";

@@ -41,8 +41,7 @@ public partial class LocateProductForm : Form {
         this.InitializeComponent();
 
         if (File.Exists(AppSettings.ApplicationPath + "\\settings\\flpp.ini")) {
-            int[] location = new int[4];
-            location = GetSizeAndPosition();
+            int[] location = GetSizeAndPosition();
 
             this.Location = new Point(location[0], location[1]);
             this.Width = location[2];
@@ -74,10 +73,10 @@ public partial class LocateProductForm : Form {
             // The group is read from disk only while the shared list is null. An empty file leaves
             // it null.
             if (AppSettings.CurrentGroupProducts == null) {
-                string[] ioFile = File.ReadAllLines(AppSettings.ApplicationPath + @"\data\current group.txt");
+                string[] groupLines = File.ReadAllLines(AppSettings.ApplicationPath + @"\data\current group.txt");
                 
-                if (ioFile.Length != 0) {
-                    AppSettings.CurrentGroupProducts = new List<string>(ioFile);
+                if (groupLines.Length != 0) {
+                    AppSettings.CurrentGroupProducts = new List<string>(groupLines);
                 }
             }
         }
@@ -258,9 +257,9 @@ public partial class LocateProductForm : Form {
                         string[] pathParts = path.Split('/');
                         // The match is unanchored and case-insensitive, so a first section that
                         // merely contains one of these words also counts as a RENROVAN Studio path.
-                        Match ManifestDsMatch = Regex.Match(pathParts[0], "AniBlocks|Animals|Camera Presets|Environments|Figures|Light Presets|Lights|People|Presets|Props|Render Presets|Scene Builder|Scenes|Scripts|Shader Presets|Shaders|Vehicles", RegexOptions.IgnoreCase);
+                        Match renrovanFolderMatch = Regex.Match(pathParts[0], "AniBlocks|Animals|Camera Presets|Environments|Figures|Light Presets|Lights|People|Presets|Props|Render Presets|Scene Builder|Scenes|Scripts|Shader Presets|Shaders|Vehicles", RegexOptions.IgnoreCase);
 
-                        if (ManifestDsMatch.Success) {
+                        if (renrovanFolderMatch.Success) {
                             if (pathParts.Length < _shortestPath) {
                                 _shortestPath = pathParts.Length;
                             }
@@ -272,9 +271,9 @@ public partial class LocateProductForm : Form {
                         }
                         // Poser
                         else if (Regex.Match(path, @"Runtime/Libraries/", RegexOptions.IgnoreCase).Success) {
-                            Match ManifestPsMatch = Regex.Match(path, "Runtime/Libraries/(Camera|Character|Face|Hair|Hand|Light|Materials|Pose|Props|Scene)", RegexOptions.IgnoreCase);
+                            Match poserFolderMatch = Regex.Match(path, "Runtime/Libraries/(Camera|Character|Face|Hair|Hand|Light|Materials|Pose|Props|Scene)", RegexOptions.IgnoreCase);
 
-                            if (ManifestPsMatch.Success) {
+                            if (poserFolderMatch.Success) {
                                 // The Libraries match guarantees the path is longer than 18
                                 // characters, so this Substring cannot throw.
                                 // "Runtime/Libraries/Pose/Foo" becomes "Pose/Foo", two sections.
@@ -335,10 +334,10 @@ public partial class LocateProductForm : Form {
         // The first Distinct drops entries repeated across manifest files. The second Distinct on
         // the result is needed because cutting paths short makes different paths equal:
         // "People/A/B" and "People/A/C" at level 2 both give "People/A".
-        List<string> _combinedManifestFileData = _combineManifestFileData.Distinct().ToList();
+        List<string> distinctEntries = _combineManifestFileData.Distinct().ToList();
         List<string> tempDataToDisplay = new List<string>();
 
-        foreach (string combinedManifestFileData in _combinedManifestFileData) {
+        foreach (string combinedManifestFileData in distinctEntries) {
             string[] combinedManifestFileDataParts = combinedManifestFileData.Split('|');
             string currentType = combinedManifestFileDataParts[1];
             string[] combinedManifestFileDataPathParts = combinedManifestFileDataParts[0].Split('/');
@@ -462,9 +461,9 @@ public partial class LocateProductForm : Form {
             ReducePaths("");
         }
     }
-    private void RenrovanStudioPath(string renrovanPathExe) {
+    private void RenrovanStudioPath(string renrovanPath) {
         string contents = File.ReadAllText(AppSettings.ApplicationPath + @"\bin\ds.dsa");
-        string replacement = @"})( """ + renrovanPathExe + @""" );";
+        string replacement = @"})( """ + renrovanPath + @""" );";
 
         // The script is read from and written back to the same file. The replacement must keep the
         // })( "..." ); form, or the next call finds nothing to replace. The pattern only matches
@@ -549,8 +548,8 @@ public partial class LocateProductForm : Form {
                 }
             }
 
-            string renrovanPathExe = this.listViewListPaths.SelectedItems[0].SubItems[0].Text;
-            this.RenrovanStudioPath(renrovanPathExe);
+            string renrovanPath = this.listViewListPaths.SelectedItems[0].SubItems[0].Text;
+            this.RenrovanStudioPath(renrovanPath);
         }
     }
 
@@ -568,8 +567,8 @@ public partial class LocateProductForm : Form {
                 }
             }
 
-            string poserPathExe = this.listViewListPaths.SelectedItems[0].SubItems[0].Text;
-            this.PoserPath(poserPathExe);
+            string poserPath = this.listViewListPaths.SelectedItems[0].SubItems[0].Text;
+            this.PoserPath(poserPath);
         }
     }
 
@@ -696,8 +695,8 @@ public partial class LocateProductForm : Form {
             AppSettings.CurrentGroupProducts = new List<string>();
         }
 
-        foreach (var cgp in AppSettings.CurrentGroupProducts) {
-            if (cgp == addToGroup) {
+        foreach (var groupEntry in AppSettings.CurrentGroupProducts) {
+            if (groupEntry == addToGroup) {
                 return;
             }
         }
@@ -1005,10 +1004,8 @@ public partial class LocateProductForm : Form {
             }
         }
         else {
-            IntPtr intPtr = IntPtr.Zero;
-            intPtr = p[0].MainWindowHandle;
-            // 3 equals ShowWindowMaximized.
-            LocateProductForm.ShowWindowAsync(new HandleRef(null, intPtr), 3);
+            IntPtr intPtr = p[0].MainWindowHandle;
+            LocateProductForm.ShowWindowAsync(new HandleRef(null, intPtr), ShowWindowMaximized);
             LocateProductForm.SetForegroundWindow(p[0].MainWindowHandle);
         }
     }

@@ -43,7 +43,7 @@ public class UpdatesForm : Form
 
 
     public static void CheckForUpdates(
-        string select)
+        string checkMode)
     {
         updateServer1 = AppSettings.AtBaseAddress(updateServer1);
         updateServer2 = AppSettings.AtBaseAddress(updateServer2);
@@ -125,7 +125,7 @@ public class UpdatesForm : Form
                     string[] words = strLine.Split(' ');
                     string strFileVersion = words[3].Trim().Substring(1, words[3].Trim().Length - 1);
                     strVersion = strVersion.Substring(1, strVersion.Length - 1);
-                    int intVersion = Convert.ToInt32(strFileVersion) - Convert.ToInt32(strVersion);
+                    int versionDifference = Convert.ToInt32(strFileVersion) - Convert.ToInt32(strVersion);
                     LatestZipFileName = words[4].Trim();
                     InstallerFileName = words[6].Trim();
                     ZipFileSize =
@@ -133,7 +133,7 @@ public class UpdatesForm : Form
                     InstallerFileSize =
                         Convert.ToInt64(words[7].Trim());
 
-                    if (intVersion >= 1)
+                    if (versionDifference >= 1)
                     {
                         objReader.Close();
                         UpdatesForm f = new UpdatesForm();
@@ -141,7 +141,7 @@ public class UpdatesForm : Form
                         break;
                     }
 
-                    if (select == "manual")
+                    if (checkMode == "manual")
                     {
                         MessageBox.Show("You're using the latest version...",
                             FormMain.ApplicationTitle);

@@ -277,10 +277,10 @@ class prodLib
     //insert all from productInfo into SQLite table
     {
         // These three hold the row that was being processed, so the error message can say which
-        // input row failed. The variable tags holds column 1 of that row.
+        // input row failed. productName holds column 1 of that row.
         int row = 0;
         string productid = "";
-        string tags = "";
+        string productName = "";
         try
         {
             using (var connection = new SqliteConnection(connectionString))
@@ -301,7 +301,7 @@ class prodLib
                         for (var loop = 0; loop < fileElement.productInfo.Length; loop++)
                         {
                             productid = fileElement.productInfo[loop][0];
-                            tags = fileElement.productInfo[loop][1];
+                            productName = fileElement.productInfo[loop][1];
                             row = loop;
                             insertCommand.Parameters.Add(new SqliteParameter("@productId", fileElement.productInfo[loop][0]));
                             insertCommand.Parameters.Add(new SqliteParameter("@productName", fileElement.productInfo[loop][1]));
@@ -337,7 +337,7 @@ class prodLib
         {
             // The message shows the failing row index, the ProductId, column 1 of that row, and
             // then the full exception.
-            MessageBox.Show(row+"\r\n" + productid + "\r\n" + tags + "\r\n\r\n" + e.ToString());
+            MessageBox.Show(row+"\r\n" + productid + "\r\n" + productName + "\r\n\r\n" + e.ToString());
         }
 
 
@@ -357,13 +357,13 @@ class prodLib
         {
             connection.Open();
 
-            using (var someCommand = connection.CreateCommand())
+            using (var deleteCommand = connection.CreateCommand())
             {
-                someCommand.CommandText =
+                deleteCommand.CommandText =
                "DELETE FROM ProdLib WHERE ProductId IN\r\n" +
               "(SELECT Prodlib.ProductId FROM Prodlib LEFT JOIN Main ON ProdLib.ProductId=Main.ProductId WHERE Main.ProductId IS NULL);\r\n" +
             "";
-                someCommand.ExecuteNonQuery();
+                deleteCommand.ExecuteNonQuery();
             }
 
             connection.Close();
@@ -473,17 +473,17 @@ class prodLib
                     {
                         selectCommand.CommandText = "SELECT * FROM Main";
                         var reader = selectCommand.ExecuteReader();
-                        var carousel = 0;
+                        var rowIndex = 0;
                         while (reader.Read())
                         {
                             // Only the first propNum columns of each row are read, so propNum must
                             // not exceed the number of columns in Main.
-                            fileElement.productInfo[carousel] = new string[fileElement.propNum];
+                            fileElement.productInfo[rowIndex] = new string[fileElement.propNum];
                             for (int prop = 0; prop < fileElement.propNum; prop++)
                             {
-                                fileElement.productInfo[carousel][prop] = reader.GetString(prop);
+                                fileElement.productInfo[rowIndex][prop] = reader.GetString(prop);
                             }
-                            carousel++;
+                            rowIndex++;
                         }
                     }
 
@@ -564,14 +564,14 @@ class prodLib
             {
                 connection.Open();
 
-                using (var someCommand = connection.CreateCommand())
+                using (var updateCommand = connection.CreateCommand())
                 {
-                    someCommand.CommandText =
+                    updateCommand.CommandText =
                          "UPDATE ProdLib\r\n" +
                         "                                           SET OrderDate = REPLACE(OrderDate, 'n/a', ' - n/a -')\r\n" +
                         "                                           -- SET OrderNumber = REPLACE(OrderNumber, 'n/a', ' - n/a -')\r\n" +
                         "                                            ";
-                    someCommand.ExecuteNonQuery();
+                    updateCommand.ExecuteNonQuery();
                 }
 
                 connection.Close();
@@ -695,8 +695,7 @@ class prodLib
                 {
 
                     // Only the first matching row is returned.
-                    string result = reader.GetString(0);
-                    return result;
+                    return reader.GetString(0);
 
                 }
             }
@@ -969,18 +968,18 @@ class prodLib
 
                         var reader = selectCommand.ExecuteReader();
 
-                        var carousel = 0;
+                        var rowIndex = 0;
 
                         while (reader.Read())
                         {
                             // Seven columns are read per row, so Json needs at least that many.
-                            fileElement.productInfo[carousel] = new string[7];
+                            fileElement.productInfo[rowIndex] = new string[7];
 
                             for (int prop = 0; prop < 7; prop++)
                             {
-                                fileElement.productInfo[carousel][prop] = reader.GetString(prop);
+                                fileElement.productInfo[rowIndex][prop] = reader.GetString(prop);
                             }
-                            carousel++;
+                            rowIndex++;
 
                         }
                     }
@@ -1024,18 +1023,18 @@ class prodLib
 
                         var reader = selectCommand.ExecuteReader();
 
-                        var carousel = 0;
+                        var rowIndex = 0;
 
                         while (reader.Read())
                         {
                             // Six columns are read per row, so PLib needs at least that many.
-                            fileElement.plibInfo[carousel] = new string[6];
+                            fileElement.plibInfo[rowIndex] = new string[6];
 
                             for (int prop = 0; prop < 6; prop++)
                             {
-                                fileElement.plibInfo[carousel][prop] = reader.GetString(prop);
+                                fileElement.plibInfo[rowIndex][prop] = reader.GetString(prop);
                             }
-                            carousel++;
+                            rowIndex++;
 
                         }
                     }
