@@ -22,7 +22,7 @@ namespace ProductManagerRENROVAN
         static bool updateAfterSync = false;
         public static Boolean Selected;
         bool closeAfterUpdate = false;
-        string showWhat = "productPage";
+        string viewMode = AppStrings.ProductPageViewMode;
         string selectedProduct = "";
 
         public FormBrowseProductThumbnails(FormMain form)
@@ -43,11 +43,10 @@ namespace ProductManagerRENROVAN
             // "Name=value". A missing or malformed file throws here, inside the constructor.
             if (File.Exists(AppSettings.ApplicationPath + "\\settings\\fblpp.ini"))
             {
-                int[] x = new int[4];
-                x = ReadWindowPositionSize();
-                this.Location = new Point(x[0], x[1]);
-                this.Width = x[2];
-                this.Height = x[3];
+                int[] windowBounds = ReadWindowPositionSize();
+                this.Location = new Point(windowBounds[0], windowBounds[1]);
+                this.Width = windowBounds[2];
+                this.Height = windowBounds[3];
             }
             else
             {
@@ -57,7 +56,7 @@ namespace ProductManagerRENROVAN
         }
 
         // catch resizing event
-        private void FormShowFirstPromoAll_ResizeEnd(object sender, EventArgs e)
+        private void FormBrowseProductThumbnails_ResizeEnd(object sender, EventArgs e)
         {
             UpdateWindowPositionSize();
         }
@@ -176,27 +175,27 @@ namespace ProductManagerRENROVAN
                     {
                         // Column 0 is the SKU, used as the folder name and as the img id. Column 1
                         // is used as the tooltip.
-                        string sku1 = FormMain.ProductList[i][0];
-                        string published = FormMain.ProductList[i][1];
-                        string path1 = AppSettings.ProductDataFolder + @"\" + sku1;
-                        sku = sku1;
+                        string productSku = FormMain.ProductList[i][0];
+                        string productName = FormMain.ProductList[i][1];
+                        string productFolder = AppSettings.ProductDataFolder + @"\" + productSku;
+                        sku = productSku;
                         // Get image data
                         string thumbnail = "";
                         string background = "solid black";
-                        if (Directory.Exists(path1) == true)
+                        if (Directory.Exists(productFolder) == true)
                         {
-                            if (File.Exists(path1 + @"\thumb.jpg"))
+                            if (File.Exists(productFolder + HelpLinks.strPromoThumbnailFile))
                             {
-                                thumbnail = path1 + @"\thumb.jpg";
-                                Globals.ThumbsToShow.Add(sku1);
+                                thumbnail = productFolder + HelpLinks.strPromoThumbnailFile;
+                                Globals.ThumbsToShow.Add(productSku);
                             }
                             else if (Properties.Settings.Default.dbUseEncryption == true)
                             {
                                 // A product counts as having no data when its pd folder is
                                 // absent or holds "np", and the library data file is absent too.
-                                if (((File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
-                                    (!Directory.Exists(path1 + @"\" + Globals.DataSubfolderName) == true)) &&
-                                    (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true))
+                                if (((File.Exists(productFolder + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
+                                    (!Directory.Exists(productFolder + @"\" + Globals.DataSubfolderName) == true)) &&
+                                    (!File.Exists(productFolder + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true))
                                 {
                                     // With Show Missing unchecked, such products are skipped
                                     // entirely and left out of numberOfProducts.
@@ -206,20 +205,20 @@ namespace ProductManagerRENROVAN
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
-                                    (File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\pd.xnc") == true) ||
-                                    (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true)
+                                    (File.Exists(productFolder + @"\" + Globals.DataSubfolderName + @"\pd.xnc") == true) ||
+                                    (File.Exists(productFolder + @"\" + Globals.PageSubfolder + @"\ld.hnc") == true)
                                    )
                                 {
                                     // When no rule matches, thumbnail stays "" and an img with an
                                     // empty src is still added and counted.
-                                    thumbnail = AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg";
+                                    thumbnail = AppSettings.NotFoundImagePath;
                                 }
                             }
                             else if (Properties.Settings.Default.dbUseEncryption == false)
                             {
-                                if (((File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
-                                    (!Directory.Exists(path1 + @"\" + Globals.DataSubfolderName) == true)) &&
-                                    (!File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true))
+                                if (((File.Exists(productFolder + @"\" + Globals.DataSubfolderName + @"\np") == true) ||
+                                    (!Directory.Exists(productFolder + @"\" + Globals.DataSubfolderName) == true)) &&
+                                    (!File.Exists(productFolder + @"\" + Globals.PageSubfolder + @"\ld.htm") == true))
                                 {
                                     if (showMissing == false)
                                         continue;
@@ -227,11 +226,11 @@ namespace ProductManagerRENROVAN
                                     thumbnail = AppSettings.ApplicationPath + @"\img\no_product_data.jpg";
                                 }
                                 else if (
-                                    (File.Exists(path1 + @"\" + Globals.DataSubfolderName + @"\pd.xml") == true) ||
-                                    (File.Exists(path1 + @"\" + Globals.PageSubfolder + @"\ld.htm") == true)
+                                    (File.Exists(productFolder + @"\" + Globals.DataSubfolderName + @"\pd.xml") == true) ||
+                                    (File.Exists(productFolder + @"\" + Globals.PageSubfolder + @"\ld.htm") == true)
                                    )
                                 {
-                                    thumbnail = AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg";
+                                    thumbnail = AppSettings.NotFoundImagePath;
                                 }
                             }
                         }
@@ -245,7 +244,7 @@ namespace ProductManagerRENROVAN
                         }
 
                         // Compose all
-                        canvas += buildImageTag(thumbnail, sku1, published, background);
+                        canvas += buildImageTag(thumbnail, productSku, productName, background);
                         ++numberOfProducts;
                     }
 
@@ -310,20 +309,20 @@ namespace ProductManagerRENROVAN
             if (checkBoxDisableSync.Checked == true)
                 return;
 
-            string prod = e.GetAttribute("id");
+            string sku = e.GetAttribute("id");
             // A second click on the same product toggles between its page and its promo pictures.
             // A click on a different product starts from the radio-button preference in
             // FormMain.RecentClicked.
-            if (selectedProduct == prod)
+            if (selectedProduct == sku)
             {
-                switch (showWhat)
+                switch (viewMode)
                 {
-                    case "productPage":
-                        showWhat = "promoPictures";
+                    case AppStrings.ProductPageViewMode:
+                        viewMode = AppStrings.ImagesViewMode;
                         break;
 
-                    case "promoPictures":
-                        showWhat = "productPage";
+                    case AppStrings.ImagesViewMode:
+                        viewMode = AppStrings.ProductPageViewMode;
                         break;
                     default:
                         break;
@@ -332,18 +331,18 @@ namespace ProductManagerRENROVAN
             else
             {
                 if (FormMain.RecentClicked == "productData")
-                    showWhat = "productPage";
+                    viewMode = AppStrings.ProductPageViewMode;
                 else
-                    showWhat = "promoPictures";
+                    viewMode = AppStrings.ImagesViewMode;
 
-                selectedProduct = prod;
+                selectedProduct = sku;
             }
 
             // RecentStoreUsed marks the main window's view as coming from this grid. Closing the
             // window sets it back to "normal".
             FormMain.RecentStoreUsed = "listAll";
             if (parent != null)
-                parent.SelectProduct(prod, showWhat);
+                parent.SelectProduct(sku, viewMode);
         }
 
         public static void UpdateImages()
@@ -394,7 +393,7 @@ namespace ProductManagerRENROVAN
             progressBarFirstPromoAll.Visible = false;
         }
 
-        private void PromoAll_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonShowProductDataFirst_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonShowProductDataFirst.Checked == true)
             {
@@ -407,7 +406,7 @@ namespace ProductManagerRENROVAN
             }
         }
 
-        private void FormShowFirstPromoAll_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormBrowseProductThumbnails_FormClosing(object sender, FormClosingEventArgs e)
         {
             FormMain.RecentStoreUsed = "normal";
             if (backgroundWorker1.IsBusy)
@@ -556,7 +555,7 @@ namespace ProductManagerRENROVAN
             this.radioButtonShowProductDataFirst.TabStop = true;
             this.radioButtonShowProductDataFirst.Text = "Show Data First";
             this.radioButtonShowProductDataFirst.UseVisualStyleBackColor = true;
-            this.radioButtonShowProductDataFirst.CheckedChanged += new System.EventHandler(this.PromoAll_CheckedChanged);
+            this.radioButtonShowProductDataFirst.CheckedChanged += new System.EventHandler(this.radioButtonShowProductDataFirst_CheckedChanged);
             // 
             // radioButtonShowPromosFirst
             // 
@@ -621,9 +620,9 @@ namespace ProductManagerRENROVAN
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Browse Listed Products";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormShowFirstPromoAll_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormBrowseProductThumbnails_FormClosing);
             this.Shown += new System.EventHandler(this.FormBrowseProductThumbnails_Shown);
-            this.ResizeEnd += new System.EventHandler(this.FormShowFirstPromoAll_ResizeEnd);
+            this.ResizeEnd += new System.EventHandler(this.FormBrowseProductThumbnails_ResizeEnd);
             this.contextMenuStripWebBrowserShowAll.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

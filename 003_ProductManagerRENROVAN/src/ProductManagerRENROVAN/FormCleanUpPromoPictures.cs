@@ -95,7 +95,7 @@ namespace ProductManagerRENROVAN
 
 				BackgroundWorker worker = sender as BackgroundWorker;
 
-				int processedFilesCounter = 0;
+				int processedProductsCount = 0;
 				// Product folders are listed once per run; each selected product is then matched
 				// against this list by its ID.
 				string[] productFolders = Directory.GetDirectories(AppSettings.ProductDataFolder, "*", SearchOption.TopDirectoryOnly);
@@ -117,8 +117,8 @@ namespace ProductManagerRENROVAN
 					}
 
 					// Check if current content is registered as product
-					string cl2 = "";
-					string firstLink = "";
+					string productSku = "";
+					string productName = "";
 					string currentProductContentFolderPath = "";
 					bool productFound = false;
 
@@ -131,17 +131,17 @@ namespace ProductManagerRENROVAN
 						Regex containsOnlyNumbers = new Regex(@"^[0-9]+$");
 						if (containsOnlyNumbers.Match(currentProductContentFolderPath).Success)
 						{
-							// split the product entry into product ID and link
-							string[] productLinks = p.Split(new[] { "\",\"" }, System.StringSplitOptions.None);
-							// Each entry has the form "id","link": splitting on "," leaves a
-							// leading quote on the ID and a trailing quote on the link, which
+							// split the product entry into product ID and name
+							string[] entryFields = p.Split(new[] { "\",\"" }, System.StringSplitOptions.None);
+							// Each entry has the form "id","name": splitting on "," leaves a
+							// leading quote on the ID and a trailing quote on the name, which
 							// these substrings strip. An entry without the separator makes
-							// productLinks[1] throw, which ends the whole run in the outer catch.
-							cl2 = productLinks[0].Substring(1, productLinks[0].Length - 1);
-							firstLink = productLinks[1].Substring(0, productLinks[1].Length - 1);
+							// entryFields[1] throw, which ends the whole run in the outer catch.
+							productSku = entryFields[0].Substring(1, entryFields[0].Length - 1);
+							productName = entryFields[1].Substring(0, entryFields[1].Length - 1);
 
 							// check if productIDs match
-							if (cl2 == currentProductContentFolderPath)
+							if (productSku == currentProductContentFolderPath)
 							{
 								productFound = true;
 								break;
@@ -332,12 +332,12 @@ namespace ProductManagerRENROVAN
 
 						// Progress is reported only for products whose folder was found, so the
 						// count can end below the maximum of the progress bar.
-						processedFilesCounter += 1;
+						processedProductsCount += 1;
 						// The state is joined with commas and split again on commas in
-						// ProgressChanged; a comma inside the ID or link would shift the shown
+						// ProgressChanged; a comma inside the ID or name would shift the shown
 						// fields.
-						string userProgress = totalProducts.ToString() + "," + cl2 + "," + firstLink;
-						worker.ReportProgress(processedFilesCounter, userProgress);
+						string userProgress = totalProducts.ToString() + "," + productSku + "," + productName;
+						worker.ReportProgress(processedProductsCount, userProgress);
 					}
 				}
 			}
@@ -503,7 +503,7 @@ namespace ProductManagerRENROVAN
 			// form's controls.
 			if (backgroundWorkerCleanUp.IsBusy)
 			{
-				MessageBox.Show("Please complete or cancel current process before closing this window.\r\n\r\nIf you Cancel, please wait with closing until status changes to \"Canceled...\".", "Product Manager for RENROVAN3D");
+				MessageBox.Show("Please complete or cancel current process before closing this window.\r\n\r\nIf you Cancel, please wait with closing until status changes to \"Canceled...\".", FormMain.ApplicationTitle);
 				e.Cancel = true;
 			}
 		}

@@ -18,10 +18,10 @@ namespace ProductManagerRENROVAN
             // A second import cannot start while any worker run is active; the click is ignored.
             if (!backgroundWorker.IsBusy)
             {
-                string txt_importRootPath;
+                string importRootPath;
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txt_importRootPath = folderBrowserDialog.SelectedPath;
+                    importRootPath = folderBrowserDialog.SelectedPath;
                 }
                 else
                 {
@@ -30,9 +30,9 @@ namespace ProductManagerRENROVAN
 
                 // A path picked in the dialog can still fail here, for example when it has become
                 // unreachable since it was chosen.
-                if (!Directory.Exists(txt_importRootPath))
+                if (!Directory.Exists(importRootPath))
                 {
-                    MessageBox.Show("Could not access folder: " + txt_importRootPath, FormMain.ApplicationTitle);
+                    MessageBox.Show("Could not access folder: " + importRootPath, FormMain.ApplicationTitle);
                     return;
                 }
 
@@ -43,15 +43,15 @@ namespace ProductManagerRENROVAN
                 labelProgress.Refresh();
 
                 // Get an array of subfolders in import folder
-                importFolderPaths = Directory.GetDirectories(txt_importRootPath, "*", SearchOption.TopDirectoryOnly);
+                importFolderPaths = Directory.GetDirectories(importRootPath, "*", SearchOption.TopDirectoryOnly);
 
                 // Get a list of selected products
                 selectedProductIds = new List<string>();
-                // SubItems[1] holds the product name that identifies each checked row; an empty
+                // SubItems[1] holds the SKU that identifies each checked row; an empty
                 // selection gives an empty list.
-                foreach (ListViewItem listView in listViewManageProductData.CheckedItems)
+                foreach (ListViewItem item in listViewManageProductData.CheckedItems)
                 {
-                    selectedProductIds.Add(listView.SubItems[1].Text);
+                    selectedProductIds.Add(item.SubItems[1].Text);
                 }
 
                 currentAction = "importProductData";
@@ -328,17 +328,17 @@ namespace ProductManagerRENROVAN
 
         private void checkAllToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
-            foreach (ListViewItem listView in this.listViewManageProductData.Items)
+            foreach (ListViewItem item in this.listViewManageProductData.Items)
             {
-                listView.Checked = true;
+                item.Checked = true;
             }
         }
 
         private void uncheckAllToolStripMenuItem_Click(object Sender, EventArgs EventArguments)
         {
-            foreach (ListViewItem listView in this.listViewManageProductData.Items)
+            foreach (ListViewItem item in this.listViewManageProductData.Items)
             {
-                listView.Checked = false;
+                item.Checked = false;
             }
         }
 

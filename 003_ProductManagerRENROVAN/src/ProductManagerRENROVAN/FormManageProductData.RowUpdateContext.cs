@@ -10,7 +10,7 @@ namespace ProductManagerRENROVAN
         {
             public FormManageProductData form;
             public int itemIndex;
-            public bool success;
+            public bool keepChecked;
             public string[] values;
 
             /// <summary>
@@ -23,7 +23,7 @@ namespace ProductManagerRENROVAN
                 {
                     item.SubItems[i + 1].Text = values[i];
                 }
-                item.Checked = success;
+                item.Checked = keepChecked;
             }
 
             /// <summary>
@@ -46,7 +46,7 @@ namespace ProductManagerRENROVAN
             {
                 System.Windows.Forms.ListViewItem item = form.listViewManageProductData.Items[itemIndex];
                 item.SubItems[2].Text = string.Join(",", values, 1, values.Length - 1);
-                item.Checked = success;
+                item.Checked = keepChecked;
             }
         }
     }

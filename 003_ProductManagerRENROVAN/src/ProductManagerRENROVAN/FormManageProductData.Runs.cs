@@ -47,12 +47,12 @@ namespace ProductManagerRENROVAN
 		/// <summary>
 		/// values is a comma-separated list of cell texts for the row at itemIndex.
 		/// </summary>
-		private void UpdateProductRow(int itemIndex, bool success, string values)
+		private void UpdateProductRow(int itemIndex, bool keepChecked, string values)
 		{
 			FormManageProductData.RowUpdateContext context = new FormManageProductData.RowUpdateContext();
 			context.form = this;
 			context.itemIndex = itemIndex;
-			context.success = success;
+			context.keepChecked = keepChecked;
 			// The values string is split on commas only. A value that itself contains a comma
 			// would be split into two columns.
 			context.values = values.Split(new char[]{','});

@@ -180,7 +180,7 @@ namespace ProductManagerRENROVAN
                     if (skipProduct)
                     {
                         // This continue skips everything below, including WriteLog,
-                        // UpdateStatusRow and ReportProgress for this row.
+                        // UpdateProductRow and ReportProgress for this row.
                         continue;
                     }
 
@@ -721,7 +721,7 @@ namespace ProductManagerRENROVAN
 
                         System.Threading.Thread.Sleep(100);
 
-                        // RestoreProduct reports success with the exact string "OK". Any other
+                        // RestoreLibraryPageData reports success with the exact string "OK". Any other
                         // value is treated as an error text and copied into the status.
                         if (errorMessage != "OK")
                         {
@@ -758,8 +758,8 @@ namespace ProductManagerRENROVAN
                                         bool isNumeric = int.TryParse(folderName, out n);
                                         if (isNumeric == true)
                                         {
-                                            string folderSubFolders = importFolderPaths[i] + "\\pd"; //source
-                                            string pathSubFolders = productPath + "\\pd"; //destination
+                                            string sourcePdFolder = importFolderPaths[i] + "\\pd";
+                                            string targetPdFolder = productPath + "\\pd";
 
 
 
@@ -767,7 +767,7 @@ namespace ProductManagerRENROVAN
                                             {
                                                 // A source pd that holds only np has no page data to
                                                 // copy.
-                                                if ((File.Exists(folderSubFolders + "\\np")) && (Directory.GetFileSystemEntries(folderSubFolders).Length == 1))
+                                                if ((File.Exists(sourcePdFolder + "\\np")) && (Directory.GetFileSystemEntries(sourcePdFolder).Length == 1))
                                                 {
                                                     l_Status = l_Status + ",no product page data available";
                                                 }
@@ -775,22 +775,22 @@ namespace ProductManagerRENROVAN
                                                 {
                                                     try
                                                     {
-                                                        if (Directory.Exists(folderSubFolders))
+                                                        if (Directory.Exists(sourcePdFolder))
                                                         {
-                                                            foreach (string newPath in Directory.GetFiles(folderSubFolders))
+                                                            foreach (string sourceFile in Directory.GetFiles(sourcePdFolder))
                                                             {
-                                                                string fileName = Path.GetFileName(newPath);
-                                                                string destinationPath = Path.Combine(pathSubFolders, fileName);
+                                                                string fileName = Path.GetFileName(sourceFile);
+                                                                string destinationPath = Path.Combine(targetPdFolder, fileName);
 
                                                                 // Existing files with the same name are overwritten.
-                                                                File.Copy(newPath, destinationPath, true);
+                                                                File.Copy(sourceFile, destinationPath, true);
                                                             }
 
                                                             // np is removed after the copy, because the copy may
                                                             // also have brought one over from the source.
-                                                            if (File.Exists(pathSubFolders + @"\np"))
+                                                            if (File.Exists(targetPdFolder + @"\np"))
                                                             {
-                                                                File.Delete(pathSubFolders + @"\np"); //Remove np file
+                                                                File.Delete(targetPdFolder + @"\np"); //Remove np file
                                                             }
 
                                                             l_Status = l_Status + ",updated";

@@ -14,8 +14,7 @@ namespace ProductManagerRENROVAN
 		}
 		/// <summary>
 		/// The column order here fixes the subitem indexes the code reads: 0 name, 1 SKU, 2 URL, 3
-		/// status. The header text does not match the field names, as productUrls holds "SKU" and
-		/// productSku holds "Product Page".
+		/// status.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -24,9 +23,9 @@ namespace ProductManagerRENROVAN
 			this.buttonClose = new global::System.Windows.Forms.Button();
 			this.listViewProductUrls = new global::System.Windows.Forms.ListView();
 			this.productNames = new global::System.Windows.Forms.ColumnHeader();
-			this.productUrls = new global::System.Windows.Forms.ColumnHeader();
-			this.url = new global::System.Windows.Forms.ColumnHeader();
-			this.productSku = new global::System.Windows.Forms.ColumnHeader();
+			this.columnHeaderSku = new global::System.Windows.Forms.ColumnHeader();
+			this.columnHeaderUrl = new global::System.Windows.Forms.ColumnHeader();
+			this.columnHeaderProductPageStatus = new global::System.Windows.Forms.ColumnHeader();
 			this.contextMenuStripCopyProductUrls = new global::System.Windows.Forms.ContextMenuStrip(this.components);
 			this.checkAllToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.uncheckAllToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -86,9 +85,9 @@ namespace ProductManagerRENROVAN
 			this.listViewProductUrls.CheckBoxes = true;
 			this.listViewProductUrls.Columns.AddRange(new global::System.Windows.Forms.ColumnHeader[] {
 										this.productNames,
-										this.productUrls,
-										this.url,
-										this.productSku});
+										this.columnHeaderSku,
+										this.columnHeaderUrl,
+										this.columnHeaderProductPageStatus});
 			this.listViewProductUrls.ContextMenuStrip = this.contextMenuStripCopyProductUrls;
 			this.listViewProductUrls.Dock = global::System.Windows.Forms.DockStyle.Fill;
 			this.listViewProductUrls.FullRowSelect = true;
@@ -107,19 +106,19 @@ namespace ProductManagerRENROVAN
 			this.productNames.Text = "Product Name";
 			this.productNames.Width = 320;
 			// 
-			// productUrls
+			// columnHeaderSku
 			// 
-			this.productUrls.Text = "SKU";
+			this.columnHeaderSku.Text = "SKU";
 			// 
-			// url
+			// columnHeaderUrl
 			// 
-			this.url.Text = "URL";
-			this.url.Width = 360;
+			this.columnHeaderUrl.Text = "URL";
+			this.columnHeaderUrl.Width = 360;
 			// 
-			// productSku
+			// columnHeaderProductPageStatus
 			// 
-			this.productSku.Text = "Product Page";
-			this.productSku.Width = 90;
+			this.columnHeaderProductPageStatus.Text = "Product Page";
+			this.columnHeaderProductPageStatus.Width = 90;
 			// 
 			// contextMenuStripCopyProductUrls
 			// 
@@ -231,7 +230,7 @@ namespace ProductManagerRENROVAN
 			this.checkBoxIncludeSku.TabIndex = 1;
 			this.checkBoxIncludeSku.Text = "Include SKU";
 			this.checkBoxIncludeSku.UseVisualStyleBackColor = true;
-			this.checkBoxIncludeSku.CheckedChanged += new global::System.EventHandler(this.checkBoxIncludeMGDPNumberForMakeTemplate_CheckedChanged);
+			this.checkBoxIncludeSku.CheckedChanged += new global::System.EventHandler(this.checkBoxIncludeSku_CheckedChanged);
 			// 
 			// checkBoxIncludeUrl
 			// 
@@ -356,7 +355,7 @@ namespace ProductManagerRENROVAN
 		/// <summary>
 		/// Header of column 1, the SKU column, despite its name.
 		/// </summary>
-		private global::System.Windows.Forms.ColumnHeader productUrls;
+		private global::System.Windows.Forms.ColumnHeader columnHeaderSku;
 		private global::System.Windows.Forms.PictureBox pictureBoxThumbNail;
 		private global::System.Windows.Forms.ContextMenuStrip contextMenuStripCopyProductUrls;
 		private global::System.Windows.Forms.ToolStripMenuItem checkAllToolStripMenuItem;
@@ -366,10 +365,10 @@ namespace ProductManagerRENROVAN
 		/// <summary>
 		/// Header of column 3, the product page status column.
 		/// </summary>
-		private global::System.Windows.Forms.ColumnHeader productSku;
+		private global::System.Windows.Forms.ColumnHeader columnHeaderProductPageStatus;
 		private global::System.Windows.Forms.ToolStripMenuItem removeAllNotActiveToolStripMenuItem;
 		private global::System.Windows.Forms.ToolStripMenuItem reloadToolStripMenuItem;
-		private global::System.Windows.Forms.ColumnHeader url;
+		private global::System.Windows.Forms.ColumnHeader columnHeaderUrl;
 		private global::System.Windows.Forms.RadioButton radioButtonSkuBasedUrl;
 		private global::System.Windows.Forms.RadioButton radioButtonCanonicalUrl;
 		private global::System.Windows.Forms.CheckBox checkBoxIncludeProductName;

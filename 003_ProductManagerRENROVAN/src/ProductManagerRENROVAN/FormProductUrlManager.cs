@@ -12,7 +12,7 @@ namespace ProductManagerRENROVAN
 	public partial class FormProductUrlManager : Form
 	{
 		bool checkProductPagesOnStart;
-		string[] productSkuArray;
+		string[] pageStatusRows;
 		bool internetAccess;
 		string urlListStr;
 		bool listViewItemAdded;
@@ -74,7 +74,7 @@ namespace ProductManagerRENROVAN
 				// last, which these Substring calls strip.
 				string product = col[0].Substring(1, col[0].Length - 1); // begins with "\"" so strip first char "\""
 				string sku = col[1].Substring(0, col[1].Length - 1); // ends with "\"" so strip last char "\""
-				string url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku;
+				string url = AppStrings.ProductUrlPrefix + sku;
 				string productPageStatus;
 
 				if (checkProductPagesOnStart)
@@ -103,22 +103,22 @@ namespace ProductManagerRENROVAN
 			listViewProductUrls.Items.Add("");
 			listViewProductUrls.Items.Add("Checking Product Page status...");
 
-			var GetProductUrlsTask = new List<Task<string>>();
+			var pageStatusTasks = new List<Task<string>>();
 
 			foreach (string product in Legacy.ProductUrlList)
 			{
 				// One request runs per product, all in parallel. A page that cannot be fetched
 				// (for example a missing one) gives an "Inactive" row.
-				GetProductUrlsTask.Add(Task.Run(() => getProductPageStatus(product)));
+				pageStatusTasks.Add(Task.Run(() => getProductPageStatus(product)));
 			}
 
-			// The results keep the input order, so productSkuArray matches ProductUrlList index
+			// The results keep the input order, so pageStatusRows matches ProductUrlList index
 			// for index. A check that fails other than by a page error leaves the status unknown,
 			// so the list falls back to SKU based URLs, as without internet access.
-			string[] GetProductUrlsTaskResult;
+			string[] pageStatusResults;
 			try
 			{
-				GetProductUrlsTaskResult = await Task.WhenAll(GetProductUrlsTask);
+				pageStatusResults = await Task.WhenAll(pageStatusTasks);
 			}
 			catch (Exception)
 			{
@@ -126,12 +126,12 @@ namespace ProductManagerRENROVAN
 				offlineMode();
 				return;
 			}
-			productSkuArray = GetProductUrlsTaskResult;
+			pageStatusRows = pageStatusResults;
 
 			listViewProductUrls.Items.Clear();
 			listViewProductUrls.CheckBoxes = true;
 
-			fillListViewProductUrls(productSkuArray);
+			fillListViewProductUrls(pageStatusRows);
 		}
 
 		private string getProductPageStatus(string product)
@@ -139,7 +139,7 @@ namespace ProductManagerRENROVAN
 			string[] col = product.Split(new string[] { "\",\"" }, StringSplitOptions.None);
 			string productName = col[0].Substring(1, col[0].Length - 1);
 			string productSku = col[1].Substring(0, col[1].Length - 1);
-			string url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + productSku;
+			string url = AppStrings.ProductUrlPrefix + productSku;
 
 			WebClient client = new WebClient();
 
@@ -194,9 +194,9 @@ namespace ProductManagerRENROVAN
 		}
 
 		// Take entire list and add it with its Product Page Status to the list view
-		private void fillListViewProductUrls(string[] SortedProductUrlsArray)
+		private void fillListViewProductUrls(string[] rows)
 		{
-			foreach (string s in SortedProductUrlsArray)
+			foreach (string s in rows)
 			{
 				string[] col = s.Split(new string[] { "\",\"" }, StringSplitOptions.None);
 				string productName = col[0].Substring(1, col[0].Length - 1); // begins with "\"" so strip first char "\""
@@ -205,9 +205,9 @@ namespace ProductManagerRENROVAN
 				string sku = col[1];
 				string url;
 				if (radioButtonCanonicalUrl.Checked)
-					url = col[2].Substring(0, col[2].Length);
+					url = col[2];
 				else
-					url = AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku; // url with sku last
+					url = AppStrings.ProductUrlPrefix + sku; // url with sku last
 				string productPageStatus = col[3].Substring(0, col[3].Length - 1); // ends with "\"" so strip last char "\""
 				addToListViewProductUrl(productName, sku, url, productPageStatus);
 			}
@@ -270,28 +270,28 @@ namespace ProductManagerRENROVAN
 			{
 				if (lvi.Checked)
 				{
-					string url = "";
+					string outputLine = "";
 					if (checkBoxIncludeProductName.Checked)
 					{
-						url = lvi.Text;
+						outputLine = lvi.Text;
 					}
 					if (checkBoxIncludeSku.Checked)
 					{
-						url = url + textBoxDelimiter_LastValue + lvi.SubItems[1].Text;
+						outputLine = outputLine + textBoxDelimiter_LastValue + lvi.SubItems[1].Text;
 					}
 					if (checkBoxIncludeUrl.Checked)
 					{
-						url = url + textBoxDelimiter_LastValue + lvi.SubItems[2].Text;
+						outputLine = outputLine + textBoxDelimiter_LastValue + lvi.SubItems[2].Text;
 					}
 					// When the name is excluded, each line starts with a delimiter; it is removed
 					// here. Example: delimiter " - ", SKU and URL give " - 123 - url", which
 					// becomes "123 - url".
-					if (url.StartsWith(textBoxDelimiter_LastValue))
+					if (outputLine.StartsWith(textBoxDelimiter_LastValue))
 					{
-						urlListStr = urlListStr + url.Substring(textBoxDelimiter_LastValue.Length, url.Length - textBoxDelimiter_LastValue.Length) + "\r\n";
+						urlListStr = urlListStr + outputLine.Substring(textBoxDelimiter_LastValue.Length, outputLine.Length - textBoxDelimiter_LastValue.Length) + "\r\n";
 					}
 					else
-						urlListStr = urlListStr + url + "\r\n";
+						urlListStr = urlListStr + outputLine + "\r\n";
 				}
 			}
 			richTextBoxShowOutput.Text = urlListStr;
@@ -331,17 +331,17 @@ namespace ProductManagerRENROVAN
 		{
 			// Library folders use six-digit SKUs, e.g. "123" becomes "000123". A non-numeric SKU
 			// throws, and the caller shows the exception.
-			sku = String.Format("{0:000000}", Convert.ToInt32(sku));
+			sku = String.Format(HelpLinks.strSkuFormat, Convert.ToInt32(sku));
 
-			if (File.Exists(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg"))
+			if (File.Exists(AppSettings.ProductDataFolder + "\\" + sku + HelpLinks.strPromoThumbnailFile))
 			{
 				// The open stream keeps the file locked while the image is in use; a stream opens
 				// paths built with "\\" wherever File does.
-				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.ProductDataFolder + "\\" + sku + "\\thumb.jpg"));
+				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.ProductDataFolder + "\\" + sku + HelpLinks.strPromoThumbnailFile));
 				pictureBoxThumbNail.Refresh();
 			}
 			else
-				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.ApplicationPath + @"\img\thumbnail_missing.jpg"));
+				pictureBoxThumbNail.Image = Image.FromStream(File.OpenRead(AppSettings.NotFoundImagePath));
 		}
 
 		private void listViewProductUrls_SelectedIndexChanged(object sender, EventArgs e)
@@ -360,8 +360,8 @@ namespace ProductManagerRENROVAN
 
 			try
 			{
-				string imageName = listViewProductUrls.SelectedItems[0].SubItems[1].Text;
-				pictureBoxThumbNail_setImage(imageName);
+				string sku = listViewProductUrls.SelectedItems[0].SubItems[1].Text;
+				pictureBoxThumbNail_setImage(sku);
 			}
 			catch (Exception ex)
 			{
@@ -393,23 +393,23 @@ namespace ProductManagerRENROVAN
 			if (listViewProductUrls.Items.Count <= 0)
 				return;
 
-			bool check;
+			bool removedAny;
 			// The pass repeats because removing at index i shifts the next item into i, and the
 			// for loop then skips it. The loop ends after a pass that removes nothing.
 			do
 			{ // Loop to ensure removal of all 'Inactive' items
-				check = false;
+				removedAny = false;
 				listViewProductUrls.BeginUpdate();
 				for (int i = 0; i < listViewProductUrls.Items.Count; ++i)
 				{
 					if (listViewProductUrls.Items[i].SubItems[3].Text == "Inactive")
 					{
 						listViewProductUrls.Items[i].Remove();
-						check = true;
+						removedAny = true;
 					}
 				}
 				listViewProductUrls.EndUpdate();
-			} while (check == true);
+			} while (removedAny == true);
 
 			if (listViewProductUrls.Items.Count <= 0)
 			{ // no items left
@@ -434,22 +434,22 @@ namespace ProductManagerRENROVAN
 		private void radioButtonSkuBasedUrl_CheckedChanged(object sender, EventArgs e)
 		{
 			// The radio buttons are disabled in offline mode and during checks, so this returns
-			// early then; productSkuArray is only filled after a check.
+			// early then; pageStatusRows is only filled after a check.
 			if (!radioButtonCanonicalUrl.Enabled)
 				return;
 
 			foreach (ListViewItem lvi in listViewProductUrls.Items)
 			{
 				string sku = lvi.SubItems[1].Text;
-				for (int i = 0; i < productSkuArray.Length; i++)
+				for (int i = 0; i < pageStatusRows.Length; i++)
 				{
-					string[] colArray = productSkuArray[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
+					string[] colArray = pageStatusRows[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
 					// The SKU from the list is matched to the stored result, which provides the
 					// canonical URL for colArray[2].
 					if (sku == colArray[1])
 					{
 						if (radioButtonSkuBasedUrl.Checked)
-							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, AppSettings.StoreBaseUrl + "/catalog/product/view/id/" + sku);
+							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, AppStrings.ProductUrlPrefix + sku);
 						else
 							lvi.SubItems[2].Text = lvi.SubItems[2].Text.Replace(lvi.SubItems[2].Text, colArray[2]);
 					}
@@ -469,7 +469,7 @@ namespace ProductManagerRENROVAN
 			richTextBoxShowOutput_Load();
 		}
 
-		private void checkBoxIncludeMGDPNumberForMakeTemplate_CheckedChanged(object sender, EventArgs e)
+		private void checkBoxIncludeSku_CheckedChanged(object sender, EventArgs e)
 		{
 			richTextBoxShowOutput_Load();
 		}

@@ -31,7 +31,7 @@ namespace ProductManagerRENROVAN
             bool vItIsABundle;
             bool vbflg;
 
-            string wf;
+            string libraryFolder;
 
             vTitleFound = false;
             vItIsABundle = false;
@@ -39,37 +39,37 @@ namespace ProductManagerRENROVAN
 
             // Pads the numeric SKU to six digits, for example "1234" becomes "001234", so it
             // matches the folder naming; a non-numeric SKU throws here.
-            ProductData.ProductItemSku = string.Format("{0:000000}", Convert.ToInt32(sku));
+            ProductData.ProductItemSku = string.Format(HelpLinks.strSkuFormat, Convert.ToInt32(sku));
 
             // The library data sits in the product folder's library sub-folder, where the download
             // saves it.
-            wf = AppSettings.ProductDataFolder + "\\" + ProductData.ProductItemSku + "\\" + AppSettings.ProductLibraryPageName;
+            libraryFolder = AppSettings.ProductDataFolder + "\\" + ProductData.ProductItemSku + "\\" + AppSettings.ProductLibraryPageName;
 
-            string div_h2 = "";
+            string pageSource = "";
 
-            if (Directory.Exists(wf))
+            if (Directory.Exists(libraryFolder))
             {
                 if (Properties.Settings.Default.dbUseEncryption)
                 {
-                    if (!File.Exists(wf + "\\" + "ld.onc"))
+                    if (!File.Exists(libraryFolder + "\\" + "ld.onc"))
                     {
                         return "could not find file 'ld.onc'";
                     }
 
-                    string weq = File.ReadAllText(wf + "\\" + "ld.onc");
+                    string encryptedPage = File.ReadAllText(libraryFolder + "\\" + "ld.onc");
                     // The decryption key is the padded SKU joined to the content key, so each
                     // product's file only decrypts under its own SKU.
-                    string ky = ProductData.ProductItemSku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+                    string decryptionKey = ProductData.ProductItemSku + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
 
-                    div_h2 = CleanHistoryFiles.EncryptAesString.AesDecryptString(weq, Properties.Settings.Default.dbUseEncryptionUserVariableInput, ky);
+                    pageSource = CleanHistoryFiles.EncryptAesString.AesDecryptString(encryptedPage, Properties.Settings.Default.dbUseEncryptionUserVariableInput, decryptionKey);
                 }
                 else if (!Properties.Settings.Default.dbUseEncryption)
                 {
-                    if (!File.Exists(wf + "\\" + "ld.ori"))
+                    if (!File.Exists(libraryFolder + "\\" + "ld.ori"))
                     {
                         return "could not find file 'ld.ori'";
                     }
-                    div_h2 = File.ReadAllText(wf + "\\" + "ld.ori");
+                    pageSource = File.ReadAllText(libraryFolder + "\\" + "ld.ori");
                 }
             }
             else
@@ -78,29 +78,28 @@ namespace ProductManagerRENROVAN
             }
 
             // An empty result covers both an empty file and a decryption that returned nothing.
-            if (div_h2 == "")
+            if (pageSource == "")
             {
                 return "could not get library page source";
             }
 
             // Drops the first 7 and last 2 characters of the stored page text, which assumes a
             // fixed wrapper around the markup; input shorter than 9 characters throws here.
-            div_h2 = div_h2.Substring(7, div_h2.Length - 9);
+            pageSource = pageSource.Substring(7, pageSource.Length - 9);
 
-            string aString = "";
-            string jetorg;
+            string pageHtml;
             string odpt;
 
             // Undoes JSON-style escaping so the text reads as real HTML lines: escaped line breaks
             // become real ones, tabs are dropped, and the encoded angle brackets, ampersand and
             // apostrophe are restored.
-            jetorg = div_h2.Replace(@"\r", "\r").Replace(@"\n", "\n").Replace(@"\t", "").Replace(@"\/", "/").Replace("\\\"", "\"").Replace(@"\u003c", "<").Replace(@"\u003e", ">").Replace(@"\u0026", "&").Replace(@"\u2019", "'");
+            pageHtml = pageSource.Replace(@"\r", "\r").Replace(@"\n", "\n").Replace(@"\t", "").Replace(@"\/", "/").Replace("\\\"", "\"").Replace(@"\u003c", "<").Replace(@"\u003e", ">").Replace(@"\u0026", "&").Replace(@"\u2019", "'");
 
             odpt = "";
             // A first full pass only finds the bundle marker, because the second pass picks its
             // accordion branch from vItIsABundle and needs the answer before it reaches the
             // accordion.
-            using (StringReader reader = new StringReader(jetorg))
+            using (StringReader reader = new StringReader(pageHtml))
             {
                 while (reader.Peek() >= 0)
                 {
@@ -117,14 +116,11 @@ namespace ProductManagerRENROVAN
             }
 
             string odcb;
-            string odcc;
-            bool forname;
 
             odcb = "";
-            using (StringReader reader = new StringReader(jetorg))
+            using (StringReader reader = new StringReader(pageHtml))
             {
                 odpt = "";
-                forname = false;
 
                 while (reader.Peek() >= 0)
                 {
@@ -259,7 +255,6 @@ namespace ProductManagerRENROVAN
                                     }
                                 }
 
-                                forname = true;
                                 odcb = odcb + "<br><br>" + "\r\n";
                             }
                         }
@@ -315,8 +310,6 @@ namespace ProductManagerRENROVAN
                                         }
                                     }
                                 }
-
-                                forname = true;
                             }
                         }
 
@@ -349,17 +342,15 @@ namespace ProductManagerRENROVAN
             // close and body open before pretty-printing.
             odcb = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n" + "<title></title>" + "\r\n" + "<meta http-equiv=" + '"' + "content-type" + '"' + " content=" + '"' + "text/html; charset=utf-8" + '"' + ">\r\n" + 
                 odcb + "\r\n</body>\r\n</html>";
-            var htmlParser1 = new HtmlParser();
+            var htmlParser = new HtmlParser();
 
-            IHtmlDocument hdoc3 = htmlParser1.ParseDocument(odcb);
+            IHtmlDocument document = htmlParser.ParseDocument(odcb);
 
             using (StringWriter sw = new StringWriter())
             {
-                hdoc3.ToHtml(sw, new PrettyMarkupFormatter());
+                document.ToHtml(sw, new PrettyMarkupFormatter());
                 odcb = sw.ToString();
             }
-
-            Regex rx5 = new Regex(@"(\<script(.+?)\</script\>)|(\<style(.+?)\</style\>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             // The restored fields replace the product's row in the library table.
             RemoveExistingProductFromDB2.RemoveExistingProductFromDB2_Run();
@@ -469,20 +460,18 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                var filePaths1 = Directory.GetFiles(AppSettings.ApplicationPath + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+                var historyFiles = Directory.GetFiles(GlobalVariables.HistoryFolderPath, "*.his", SearchOption.TopDirectoryOnly);
 
-                if (filePaths1.Length == 0)
+                if (historyFiles.Length == 0)
                 {
                     return "noHistoryFile";
                 }
 
-                Globals.gBackupName = History.ReadHistoryItems(filePaths1[0]);
+                Globals.gBackupName = History.ReadHistoryItems(historyFiles[0]);
 
                 Statusbar.StatusbarBackupDataLoaded();
 
-                int iv = 0;
-
-                iv = Globals.gBackupName.Length;
+                int iv = Globals.gBackupName.Length;
 
                 // Copies row references into a new outer array, so both globals share the same row
                 // arrays.
@@ -510,20 +499,18 @@ namespace ProductManagerRENROVAN
         {
             try
             {
-                var filePaths1 = Directory.GetFiles(AppSettings.ApplicationPath + "\\his", "*.his", SearchOption.TopDirectoryOnly);
+                var historyFiles = Directory.GetFiles(GlobalVariables.HistoryFolderPath, "*.his", SearchOption.TopDirectoryOnly);
 
-                if (filePaths1.Length == 0)
+                if (historyFiles.Length == 0)
                 {
                     return "noHistoryFile";
                 }
 
-                Globals.gBackupName = History.ReadHistoryItems(filePaths1[0]);
+                Globals.gBackupName = History.ReadHistoryItems(historyFiles[0]);
 
                 Statusbar.StatusbarHistoryDataLoaded();
 
-                int iv = 0;
-
-                iv = Globals.gBackupName.Length;
+                int iv = Globals.gBackupName.Length;
 
                 fileElement.productInfo = new string[iv][];
 
