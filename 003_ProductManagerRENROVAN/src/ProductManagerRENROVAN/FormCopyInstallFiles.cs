@@ -12,8 +12,8 @@ namespace ProductManagerRENROVAN
     {
         private int fileCount = 0;
         private ListView.CheckedListViewItemCollection checkedItems;
-        private string[] tmpFilePaths;
-        private List<string> tmpItemList = new List<string>();
+        private string[] sourceFilePaths;
+        private List<string> checkedProductIds = new List<string>();
         private string sourceFolder = "";
         private string destinationFolder = "";
 
@@ -130,21 +130,21 @@ namespace ProductManagerRENROVAN
 
             // The checked IDs are copied into a plain list here on the UI thread, so the worker
             // does not read the ListView itself.
-            this.tmpItemList = new List<string>();
+            this.checkedProductIds = new List<string>();
 
             checkedItems = this.listViewInstallFiles.CheckedItems;
 
             // Only the top level of the source folder is scanned, and every file counts toward the
             // total, whether or not it belongs to a checked product.
-            this.tmpFilePaths = Directory.GetFiles(this.sourceFolder, "*.*", SearchOption.TopDirectoryOnly);
-            fileCount = this.tmpFilePaths.Length;
+            this.sourceFilePaths = Directory.GetFiles(this.sourceFolder, "*.*", SearchOption.TopDirectoryOnly);
+            fileCount = this.sourceFilePaths.Length;
 
             progressBarProgress.Maximum = fileCount;
             labelCountFiles.Text = "";
 
             foreach (ListViewItem lvi in checkedItems)
             {
-                this.tmpItemList.Add(lvi.SubItems[1].Text);
+                this.checkedProductIds.Add(lvi.SubItems[1].Text);
             }
 
             if (!backgroundWorkerCopyFiles.IsBusy)
@@ -159,7 +159,7 @@ namespace ProductManagerRENROVAN
 
             int count = 0;
 
-            foreach (var currentFile in tmpFilePaths)
+            foreach (var currentFile in sourceFilePaths)
             {
                 // Short pause per file before the cancellation check; cancellation is only noticed
                 // between files, never during a File.Copy.
@@ -210,8 +210,7 @@ namespace ProductManagerRENROVAN
                 }
                 else if (checkBoxExcludeDsx.Checked) // .dsx files
                 {
-                    var fExt = Path.GetExtension(currentFile);
-                    if (fExt.ToLower() == ".dsx")
+                    if (Path.GetExtension(currentFile).ToLower() == ".dsx")
                     {
                         worker.ReportProgress(count);
                         count++;
@@ -221,7 +220,7 @@ namespace ProductManagerRENROVAN
 
                 // A source file is copied once per matching checked ID; with duplicate IDs in the
                 // list the second copy finds the file already present.
-                foreach (string item in tmpItemList)
+                foreach (string item in checkedProductIds)
                 {
                     string fName = Path.GetFileName(currentFile);
                     if (fName.Length < 10)
@@ -267,8 +266,6 @@ namespace ProductManagerRENROVAN
                 worker.ReportProgress(count);
                 count++;
             }
-
-            return;
         }
 
         private void backgroundWorkerCopyFiles_ProgressChanged(object sender, ProgressChangedEventArgs e)

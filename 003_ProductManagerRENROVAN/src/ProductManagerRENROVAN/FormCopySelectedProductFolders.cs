@@ -22,10 +22,10 @@ namespace ProductManagerRENROVAN
         private void buttonCopy_Click(object sender, EventArgs e)
         {
 
-            string sourceBaseBath = textBoxSourceFolder.Text.Trim();
-            string destinationBaseBath = textBoxDestinationFolder.Text.Trim();
+            string sourceBasePath = textBoxSourceFolder.Text.Trim();
+            string destinationBasePath = textBoxDestinationFolder.Text.Trim();
             // Only top-level folders are scanned; nested numbered folders are never considered.
-            foreach (string folderFullpath in System.IO.Directory.GetDirectories(sourceBaseBath, "*", SearchOption.TopDirectoryOnly))
+            foreach (string folderFullpath in System.IO.Directory.GetDirectories(sourceBasePath, "*", SearchOption.TopDirectoryOnly))
             {
                 string currentFolderName = System.IO.Path.GetFileName(folderFullpath.TrimEnd(System.IO.Path.DirectorySeparatorChar));
 
@@ -43,10 +43,10 @@ namespace ProductManagerRENROVAN
                         {
                             // An existing destination folder counts as already copied and is left
                             // untouched, even if it is incomplete.
-                            if (Directory.Exists(destinationBaseBath + @"\" + currentFolderName))
+                            if (Directory.Exists(destinationBasePath + @"\" + currentFolderName))
                                 break;
                             System.IO.DirectoryInfo sourceSubDir = new System.IO.DirectoryInfo(folderFullpath);
-                            System.IO.DirectoryInfo destinationSubDir = new System.IO.DirectoryInfo(destinationBaseBath + @"\" + currentFolderName);
+                            System.IO.DirectoryInfo destinationSubDir = new System.IO.DirectoryInfo(destinationBasePath + @"\" + currentFolderName);
                             destinationSubDir.Create();
                             DirectoryCopy(sourceSubDir, destinationSubDir);
 

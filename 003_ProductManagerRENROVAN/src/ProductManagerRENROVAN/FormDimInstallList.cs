@@ -49,17 +49,17 @@ namespace ProductManagerRENROVAN
                 str = str + strProdId + ",";
             }
             // This drops the trailing comma. For IDs 00123 and 0456 the result is "sku::123,456".
-            string replacement = str.Substring(0, str.Length - 1);
-            if (string.IsNullOrEmpty(replacement))
+            string dimSearchExpression = str.Substring(0, str.Length - 1);
+            if (string.IsNullOrEmpty(dimSearchExpression))
                 return;
             try
             {
                 // copy: true keeps the text on the clipboard after this program exits. The retries
                 // (3 tries, 100 ms apart) cover the clipboard being briefly held by another
                 // process.
-                Clipboard.SetDataObject( replacement, copy: true, retryTimes: 3, retryDelay: 100 );
+                Clipboard.SetDataObject( dimSearchExpression, copy: true, retryTimes: 3, retryDelay: 100 );
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ApplicationTitle);
             }
@@ -78,14 +78,14 @@ namespace ProductManagerRENROVAN
                     string strProdId = productString.Split(new string[1] { "§|§" }, StringSplitOptions.None)[0].TrimStart('0');
                     str = str + strProdId + ",";
                 }
-                string replacement = str.Substring(0, str.Length - 1);
-                if (!string.IsNullOrEmpty(replacement))
+                string dimSearchExpression = str.Substring(0, str.Length - 1);
+                if (!string.IsNullOrEmpty(dimSearchExpression))
                 {
                     try
                     {
-                        Clipboard.SetDataObject( replacement, copy: true, retryTimes: 3, retryDelay: 100 );
+                        Clipboard.SetDataObject( dimSearchExpression, copy: true, retryTimes: 3, retryDelay: 100 );
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("Copy to Clipboard failed - please try again...", FormMain.ApplicationTitle);
                         // Returning here means DIM is not started unless the search expression

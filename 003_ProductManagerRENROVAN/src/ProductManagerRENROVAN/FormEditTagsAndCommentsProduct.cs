@@ -58,16 +58,16 @@ namespace ProductManagerRENROVAN
         }
 
         //----------------------------------------------------------------------------
-        private void PopulateTags(string[] myTags)
+        private void PopulateTags(string[] productTags)
         {
             // Stops the list from redrawing while every tag is added.
             listViewTags.BeginUpdate();
             foreach (string s in Global.TagList)
             {
                 ListViewItem lvi = listViewTags.Items.Add(s);
-                if (myTags != null)
+                if (productTags != null)
                 {
-                    foreach (string t in myTags)
+                    foreach (string t in productTags)
                     {
                         // Tags must match exactly, with case, to be ticked. For example, "Hair"
                         // does not tick "hair".

@@ -129,7 +129,7 @@ namespace ProductManagerRENROVAN
             this.buttonClose.TabIndex = 9;
             this.buttonClose.Text = "Close";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.CloseForm_Click);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
 
             // FormImportDimData
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -150,7 +150,7 @@ namespace ProductManagerRENROVAN
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Import Manifest Files";
             this.Shown += new System.EventHandler(this.FormImportManifestFiles_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormPleaseWaitText_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormImportManifestFiles_FormClosing);
             this.groupBoxIfFileExists.ResumeLayout(false);
             this.groupBoxIfFileExists.PerformLayout();
             this.ResumeLayout(false);

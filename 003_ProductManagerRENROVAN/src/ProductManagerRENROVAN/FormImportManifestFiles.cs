@@ -71,17 +71,17 @@ namespace ProductManagerRENROVAN
 
                 string filename = Path.GetFileName(file);
                 // Only names of at least 13 characters parse; a shorter name makes Substring
-                // throw, and that exception ends the whole run. The extension here is taken at
+                // throw, and that exception ends the whole run. The part number (e.g. "01") is taken at
                 // characters 11-12, which overlaps the end of articleId (characters 2-12).
                 string articleId = filename.Substring(2, 11);
-                string ext = filename.Substring(11, 2);
+                string partNumber = filename.Substring(11, 2);
                 // id is characters 4-9 of the file name and names the per-product folder, so two
                 // files sharing those six characters land in the same folder.
                 string id = articleId.Substring(2, 6);
 
                 string newParentDir = AppSettings.ProductDataFolder + @"\" + id;
                 string manifestDir = newParentDir + @"\mf";
-                string newFile = manifestDir + @"\" + ext;
+                string newFile = manifestDir + @"\" + partNumber;
 
                 // The radio button is read from the worker thread; only Skip is tested, so
                 // Overwrite means "copy regardless".
@@ -124,7 +124,7 @@ namespace ProductManagerRENROVAN
         {
             // Read the flag set by the Cancel button, not e.Cancelled, so a cancel clicked after
             // the last file still shows as canceled.
-            if (this.Cancelled == true)
+            if (this.Cancelled)
             {
                 this.labelStatus.Text = "Import canceled...";
                 this.labelStatus.Refresh();
@@ -144,7 +144,7 @@ namespace ProductManagerRENROVAN
             this.Cancelled = false;
         }
 
-        private void FormPleaseWaitText_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormImportManifestFiles_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing mid-run is refused because the worker keeps touching this form's controls.
             if (this.backgroundWorker1.IsBusy)
@@ -154,7 +154,7 @@ namespace ProductManagerRENROVAN
             }
         }
 
-        private void CloseForm_Click(object sender, EventArgs e)
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -82,7 +82,7 @@ namespace ProductManagerRENROVAN
             // Number Of Products
             labelNumberOfProducts.Text = "Products with Incomplete Data: " + Globals.productsWithMissingData.Count.ToString();
         }
-        private void contextMenuItemAddCheckedProductsToManageProductDataList_Click(object sender, EventArgs e)
+        private void contextMenuItemAddCheckedProductsToDownloadList_Click(object sender, EventArgs e)
         {
             if (listViewProductDataFields.CheckedItems.Count <= 0)
             {
@@ -90,7 +90,7 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            // If 'lastProductsAddedToList' is null, create it
+            // If 'strArrayListProductsToDownload' is null, create it
             if (UpdateProductData.strArrayListProductsToDownload == null)
             {
                 UpdateProductData.strArrayListProductsToDownload = new List<string>();
@@ -120,7 +120,7 @@ namespace ProductManagerRENROVAN
                 return;
             }
 
-            // If 'lastProductsAddedToList' is null, create it
+            // If 'strArrayListProductsToDownload' is null, create it
             if (UpdateProductData.strArrayListProductsToDownload == null)
             {
                 UpdateProductData.strArrayListProductsToDownload = new List<string>();
@@ -170,12 +170,12 @@ namespace ProductManagerRENROVAN
             listViewProductDataFields.EndUpdate();
         }
         /// <summary>
-        /// This writes to productCheckedList, not lastProductsAddedToList. Entries are in quoted
+        /// This writes to arrayListSkuForManageProductDataList. Entries are in quoted
         /// form, "SKU","name", each held once, as the main window's own handlers keep the list.
         /// </summary>
-        private void contextMenuItemKeepCheckedProducts_Click(object sender, EventArgs e)
+        private void contextMenuItemAddCheckedProductsToManageProductDataList_Click(object sender, EventArgs e)
         {
-            // If 'productCheckedList' is null, create it
+            // If 'arrayListSkuForManageProductDataList' is null, create it
             if (UpdateProductData.arrayListSkuForManageProductDataList == null)
             {
                 UpdateProductData.arrayListSkuForManageProductDataList = new List<string>();
@@ -314,7 +314,7 @@ namespace ProductManagerRENROVAN
             this.addCheckedProductsToManageProductDataListToolStripMenuItem.Name = "addCheckedProductsToManageProductDataListToolStripMenuItem";
             this.addCheckedProductsToManageProductDataListToolStripMenuItem.Size = new Size(354, 22);
             this.addCheckedProductsToManageProductDataListToolStripMenuItem.Text = "Add Checked Products to 'Manage Product Data' List";
-            this.addCheckedProductsToManageProductDataListToolStripMenuItem.Click += new EventHandler(this.contextMenuItemKeepCheckedProducts_Click);
+            this.addCheckedProductsToManageProductDataListToolStripMenuItem.Click += new EventHandler(this.contextMenuItemAddCheckedProductsToManageProductDataList_Click);
             // 
             // buttonDownload
             // 

@@ -9,14 +9,14 @@ namespace ProductManagerRENROVAN
 {
     public class FormManageHiddenProducts : Form
     {
-        private bool uSaved = false;
+        private bool changesSaved = false;
         private bool _unsavedChanges = false;
         private string initialized = "no";
         private System.ComponentModel.IContainer components = null;
         private ListView listViewHiddenItemsList;
-        private ColumnHeader ProductID;
-        private ColumnHeader ProductName;
-        private ColumnHeader Status;
+        private ColumnHeader columnHeaderProductId;
+        private ColumnHeader columnHeaderProductName;
+        private ColumnHeader columnHeaderStatus;
         private Button buttonClose;
         private Button buttonSaveChanges;
         private ContextMenuStrip contextMenuStripProductIgnoreList;
@@ -38,7 +38,7 @@ namespace ProductManagerRENROVAN
         }
         private void CreateHiddenItemsList()
         {
-            uSaved = false;
+            changesSaved = false;
             if (File.Exists(AppSettings.ApplicationPath + "\\settings\\hidden.txt"))
             {
                 string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + "\\settings\\hidden.txt");
@@ -87,7 +87,7 @@ namespace ProductManagerRENROVAN
                 addItemsToListView();
             }
         }
-        private void updateInfoFiles()
+        private void SaveHiddenProductsFile()
         {
             MainWindow.hiddenAssetsList.Clear();
             ListView.CheckedListViewItemCollection checkedItems = listViewHiddenItemsList.CheckedItems;
@@ -111,7 +111,7 @@ namespace ProductManagerRENROVAN
             addItemsToListView();
             buttonSaveChanges.Enabled = false;
             _unsavedChanges = false;
-            uSaved = true;
+            changesSaved = true;
         }
         private void addItemsToListView()
         {
@@ -152,7 +152,7 @@ namespace ProductManagerRENROVAN
         }
         private void buttonSaveChanges_Click(object sender, EventArgs e)
         {
-            updateInfoFiles();
+            SaveHiddenProductsFile();
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace ProductManagerRENROVAN
                     FormMain.ApplicationTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) != DialogResult.Yes) { e.Cancel = true; }
             }
-            if (uSaved)
+            if (changesSaved)
             {
                 MessageBox.Show("Changes to the Hidden Items List will first take effect after a History Download...", FormMain.ApplicationTitle);
             }
@@ -239,9 +239,9 @@ namespace ProductManagerRENROVAN
         {
             this.components = new System.ComponentModel.Container();
             this.listViewHiddenItemsList = new System.Windows.Forms.ListView();
-            this.ProductID = new System.Windows.Forms.ColumnHeader();
-            this.ProductName = new System.Windows.Forms.ColumnHeader();
-            this.Status = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderProductId = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderProductName = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderStatus = new System.Windows.Forms.ColumnHeader();
             this.contextMenuStripProductIgnoreList = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.checkAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uncheckAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -258,9 +258,9 @@ namespace ProductManagerRENROVAN
             this.listViewHiddenItemsList.BackColor = System.Drawing.Color.LightSteelBlue;
             this.listViewHiddenItemsList.CheckBoxes = true;
             this.listViewHiddenItemsList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.ProductID,
-            this.ProductName,
-            this.Status});
+            this.columnHeaderProductId,
+            this.columnHeaderProductName,
+            this.columnHeaderStatus});
             this.listViewHiddenItemsList.ContextMenuStrip = this.contextMenuStripProductIgnoreList;
             this.listViewHiddenItemsList.FullRowSelect = true;
             this.listViewHiddenItemsList.HideSelection = false;
@@ -272,19 +272,19 @@ namespace ProductManagerRENROVAN
             this.listViewHiddenItemsList.View = System.Windows.Forms.View.Details;
             this.listViewHiddenItemsList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.listViewHiddenItemsList_ItemCheck);
             // 
-            // ProductID
+            // columnHeaderProductId
             // 
-            this.ProductID.Text = "Product ID";
-            this.ProductID.Width = 70;
+            this.columnHeaderProductId.Text = "Product ID";
+            this.columnHeaderProductId.Width = 70;
             // 
-            // ProductName
+            // columnHeaderProductName
             // 
-            this.ProductName.Text = "Product Name";
-            this.ProductName.Width = 460;
+            this.columnHeaderProductName.Text = "Product Name";
+            this.columnHeaderProductName.Width = 460;
             // 
-            // Status
+            // columnHeaderStatus
             // 
-            this.Status.Text = "Status";
+            this.columnHeaderStatus.Text = "Status";
             // 
             // contextMenuStripProductIgnoreList
             // 

@@ -28,7 +28,7 @@ namespace ProductManagerRENROVAN
             this.picture = picture;
         }
 
-        private void Form_Load(object sender, EventArgs e)
+        private void FormPictureViewer_Load(object sender, EventArgs e)
         {
             this.loadImage();
         }
@@ -130,7 +130,7 @@ namespace ProductManagerRENROVAN
                 case "previous":
                     // Stepping below 1 yields "renrovan--1" or "renrovan-00", which normally do not exist,
                     // so nothing changes.
-                    newFileName = pictureFolder + @"\renrovan-" + String.Format("{0:00}", pictureNumber - 1); ;
+                    newFileName = pictureFolder + @"\renrovan-" + String.Format("{0:00}", pictureNumber - 1);
                     break;
 
                 default:
@@ -328,7 +328,7 @@ namespace ProductManagerRENROVAN
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Picture Viewer";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Form_Load);
+            this.Load += new System.EventHandler(this.FormPictureViewer_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxViewPicture)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -44,7 +44,7 @@ namespace ProductManagerRENROVAN
         {
             labelTitle.Text = FormMain.startWork.ToString();
 
-            if (FormMain.startWork == false)
+            if (!FormMain.startWork)
             {
                 timerContinuousProgressBar.Stop();
                 this.Close();

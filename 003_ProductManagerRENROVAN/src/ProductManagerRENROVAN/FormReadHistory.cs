@@ -16,7 +16,7 @@ namespace ProductManagerRENROVAN
 		{
 			InitializeComponent();
 		}
-		private void FormProductManagerRENROVANHistory_Load(object sender, EventArgs e)
+		private void FormReadHistory_Load(object sender, EventArgs e)
 		{
 			var allowed = new List<string>() {"his", "prv", "old"};
 			// Extension is matched without its dot and lowercased, so "A.HIS" and "a.his" both
@@ -103,7 +103,7 @@ namespace ProductManagerRENROVAN
 			this.Name = "FormReadHistory";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Inspect History Files";
-			this.Load += new System.EventHandler(this.FormProductManagerRENROVANHistory_Load);
+			this.Load += new System.EventHandler(this.FormReadHistory_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

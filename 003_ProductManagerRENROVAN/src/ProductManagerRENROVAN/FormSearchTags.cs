@@ -41,15 +41,15 @@ namespace ProductManagerRENROVAN {
         private void showTags() {
             // BeginUpdate/EndUpdate stop the list redrawing once per added tag.
             listViewSearchTags.BeginUpdate();
-            foreach (string l in Global.TagList) {
-                listViewSearchTags.Items.Add(l);
+            foreach (string tag in Global.TagList) {
+                listViewSearchTags.Items.Add(tag);
             }
             listViewSearchTags.EndUpdate();
         } // showTags
 
         private void buttonSearchTags_Click(object sender, EventArgs e) {
-            System.Windows.Forms.ListView.CheckedListViewItemCollection coll = listViewSearchTags.CheckedItems;
-            if (coll.Count<=0) {
+            System.Windows.Forms.ListView.CheckedListViewItemCollection checkedItems = listViewSearchTags.CheckedItems;
+            if (checkedItems.Count<=0) {
                 MessageBox.Show("No items checked");
                 return;
             }
@@ -60,10 +60,10 @@ namespace ProductManagerRENROVAN {
             FormMain.ProductTagListSelected = new System.Collections.Generic.List<string>();
             UpdateProductData.strArrayListProductsToDownload = new System.Collections.Generic.List<string>();
 
-            for (int i=0;i<coll.Count;i++) {
+            for (int i=0;i<checkedItems.Count;i++) {
                 // Checked items are read through their Index into Items, keeping the checked
                 // order.
-                FormMain.ProductTagListSelected.Add(listViewSearchTags.Items[coll[i].Index].SubItems[0].Text);
+                FormMain.ProductTagListSelected.Add(listViewSearchTags.Items[checkedItems[i].Index].SubItems[0].Text);
                 MessageBox.Show(FormMain.ProductTagListSelected[i]);
             }
             // Settings are saved only after the whole checked list is built.

@@ -27,14 +27,14 @@ namespace ProductManagerRENROVAN {
         private void buttonPicRegexTest_Click(object sender, EventArgs e) {
             // ReadAllLines throws if the log file or folder is absent; there is no catch around
             // it.
-            string [] fr = File.ReadAllLines(AppSettings.ApplicationPath + "\\logs\\dl.txt");
-            for (int c = 0; c < fr.Length; c++) {
-                MessageBox.Show(fr[c] + "\r\n" + fr[c].Length.ToString());
+            string [] logLines = File.ReadAllLines(AppSettings.ApplicationPath + "\\logs\\dl.txt");
+            for (int c = 0; c < logLines.Length; c++) {
+                MessageBox.Show(logLines[c] + "\r\n" + logLines[c].Length.ToString());
                 try {
                     // Drops the first 20 characters and the last one, e.g. a 30-character line
                     // gives characters 20 to 28. Lines shorter than 21 characters throw and the
                     // exception is shown instead.
-                    MessageBox.Show(fr[c].Substring(20, fr[c].Length - 21));
+                    MessageBox.Show(logLines[c].Substring(20, logLines[c].Length - 21));
                 } catch (Exception ex) {
                     MessageBox.Show(ex.ToString());
                 }

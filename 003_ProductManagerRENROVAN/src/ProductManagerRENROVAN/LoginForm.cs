@@ -29,7 +29,7 @@ namespace ProductManagerRENROVAN
             textBox_InputPassword.UseSystemPasswordChar = true;
             FormMain.cancelLogin = false;
 
-            if (!System.IO.File.Exists(AppSettings.ApplicationPath + "\\login.dat"))
+            if (!System.IO.File.Exists(AppSettings.ApplicationPath + HelpLinks.loginDataFile))
             {
                 SaveLogin();
             }
@@ -125,14 +125,14 @@ namespace ProductManagerRENROVAN
                 request.KeepAlive = true;
 
                 // write data to stream
-                Stream dest = request.GetRequestStream();
-                dest.Write(postBytes, 0, postBytes.Length);
-                dest.Flush();
-                dest.Close();
+                Stream requestStream = request.GetRequestStream();
+                requestStream.Write(postBytes, 0, postBytes.Length);
+                requestStream.Flush();
+                requestStream.Close();
 
                 // read response from site
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                if (request.HaveResponse == true && response != null)
+                if (request.HaveResponse && response != null)
                 {
                     using (Stream receiveStream = response.GetResponseStream())
                     { // Pipes the stream to a higher level stream reader with the required encoding format. 
@@ -180,8 +180,8 @@ namespace ProductManagerRENROVAN
                         if ((playSound && File.Exists(Environment.GetEnvironmentVariable(HelpLinks.SystemRoot) + HelpLinks.ChimeSoundPath)))
                         {
                             // play chime sound
-                            var _myMP3Player = new SoundPlayer(Environment.GetEnvironmentVariable(HelpLinks.SoundSystemRoot) + HelpLinks.SoundChimePath);
-                            _myMP3Player.Play();
+                            var chimePlayer = new SoundPlayer(Environment.GetEnvironmentVariable(HelpLinks.SoundSystemRoot) + HelpLinks.SoundChimePath);
+                            chimePlayer.Play();
                         }
                         return loginSucceeded;
                     }
@@ -205,7 +205,7 @@ namespace ProductManagerRENROVAN
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pageUrl);
                 request.CookieContainer = Legacy.SessionCookieContainer;
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                if (request.HaveResponse == true && response != null)
+                if (request.HaveResponse && response != null)
                 {
                     using (Stream receiveStream = response.GetResponseStream())
                     { // Pipes the stream to a higher level stream reader with the required encoding format. 
@@ -280,17 +280,17 @@ namespace ProductManagerRENROVAN
             // The reader is closed in finally, so a cut-off or undecryptable file is not left open.
             try
             {
-                string theData = sr.ReadLine();
-                if (theData.Length > 9)
+                string line = sr.ReadLine();
+                if (line.Length > 9)
                 {
-                    strEncryptedUserName = theData.Substring(9, (theData.Length - 9));
+                    strEncryptedUserName = line.Substring(9, (line.Length - 9));
                     textBox_InputUserName.Text = EncryptTripleDes.Decrypt(strEncryptedUserName, strPassPhrase);
                 }
 
-                theData = sr.ReadLine();
-                if (theData.Length > 9)
+                line = sr.ReadLine();
+                if (line.Length > 9)
                 {
-                    strEncryptedPassword = theData.Substring(9, (theData.Length - 9));
+                    strEncryptedPassword = line.Substring(9, (line.Length - 9));
                     textBox_InputPassword.Text = EncryptTripleDes.Decrypt(strEncryptedPassword, strPassPhrase);
                     checkBox_ShowLoginData.Enabled = false;
                 }
@@ -303,7 +303,7 @@ namespace ProductManagerRENROVAN
         }
 
         // when form closes
-        private void frmLogIn_FormClosing(object sender, FormClosingEventArgs e)
+        private void LoginForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DisposeObjects();
         }
@@ -510,7 +510,7 @@ namespace ProductManagerRENROVAN
             this.SizeGripStyle = SizeGripStyle.Hide;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = HelpLinks.loginFormTitle;
-            this.FormClosing += new FormClosingEventHandler(this.frmLogIn_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.LoginForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
