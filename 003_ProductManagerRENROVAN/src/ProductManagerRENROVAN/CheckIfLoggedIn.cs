@@ -17,7 +17,7 @@ namespace ProductManagerRENROVAN
     {
         public static bool IsLoggedIn(bool playSound)
         {
-            bool niceOne = false;
+            bool loggedIn = false;
 
             LoadPage(AppSettings.StoreBaseUrl + "/customer/account/login");
 
@@ -27,28 +27,28 @@ namespace ProductManagerRENROVAN
             {
                 // The match is per line, so the body tag with this exact class attribute must sit
                 // on one line of the page.
-                if (Regex.Match(str, "<body class=\" customer-account-index\">", RegexOptions.IgnoreCase).Success)
+                if (Regex.Match(str, HelpLinks.TextLogin, RegexOptions.IgnoreCase).Success)
                 {
-                    niceOne = true;
+                    loggedIn = true;
 
                     reader.Close();
                     reader.Dispose();
 
                     // The chime plays only when asked for and the Windows chimes file exists under
                     // SystemRoot.
-                    if (playSound && File.Exists(Environment.GetEnvironmentVariable("SystemRoot") + "\\media\\chimes.wav"))
+                    if (playSound && File.Exists(Environment.GetEnvironmentVariable(HelpLinks.SystemRoot) + HelpLinks.ChimeSoundPath))
                     {
-                        SoundPlayer simpleSound = new SoundPlayer(Environment.GetEnvironmentVariable("SystemRoot") + "\\media\\chimes.wav");
+                        SoundPlayer simpleSound = new SoundPlayer(Environment.GetEnvironmentVariable(HelpLinks.SoundSystemRoot) + HelpLinks.SoundChimePath);
                         simpleSound.Play();
                     }
 
-                    return niceOne;
+                    return loggedIn;
                 }
             }
 
             reader.Close();
 
-            return niceOne;
+            return loggedIn;
         }
 
         public static void LoadPage(string pageUrl)

@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // Ch in FormMain.Search (FormMain.SearchAndPages.cs); the code gives no values, so each holds its own name.
+    // Read as Ch in FormMain.Search (FormMain.SearchAndPages.cs); each constant's value is its own name.
     public static class Class_Helper
     {
         // SKU left out of the SKU-list search.

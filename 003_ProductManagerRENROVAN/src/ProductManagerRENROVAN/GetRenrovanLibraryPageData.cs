@@ -40,11 +40,9 @@ namespace ProductManagerRENROVAN
 
             string dirProducts = AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\" + AppSettings.ProductLibraryPageName;
 
-            bool pathExists = System.IO.Directory.Exists(dirProducts);
-
             // The helper returns "GetPageError" on failure, never an empty string, so a failed
             // request is caught by the "[\"OK\"" prefix check below rather than this one.
-            string webgetRenrovanLibraryPageDatajson = GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData_GetPageContent(AppSettings.StoreBaseUrl + "/downloader/customer/ajaxfiles/prod/" + sku); ;
+            string webgetRenrovanLibraryPageDatajson = GetRenrovanLibraryPageData.GetAndSaveRenrovanLibraryPageData_GetPageContent(AppSettings.StoreBaseUrl + "/downloader/customer/ajaxfiles/prod/" + sku);
             if (webgetRenrovanLibraryPageDatajson == "")
             {
                 return "ERROR: could not access Library Data (1)...";
@@ -333,8 +331,6 @@ namespace ProductManagerRENROVAN
             // extract images from downloaded page => save in "productDir" on local storage
             MatchCollection mGalleryImages = Regex.Matches(tmpWebgetRenrovanLibraryPageDatajson, @"https://gcdn\.renrovan3d\.com/.*?/[0-9]+/.*?(\.jpg\.jpg|\.jpg|\.jpeg|\.png)");
 
-            int mGalleryImagesCnt = mGalleryImages.Count;
-
             // create product license full path in first run only
             if (System.IO.Directory.Exists(dirProducts) == false)
             {
@@ -371,11 +367,11 @@ namespace ProductManagerRENROVAN
             }
 
             // create thumbnail from the main image
-            if (File.Exists(AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg") == false)
+            if (File.Exists(AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + HelpLinks.strPromoThumbnailFile) == false)
             {
                 if (File.Exists(mainImage) == true)
                 {
-                    CreateThumbnailImage.CreateThumbnailImageByFile(mainImage, AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + @"\thumb.jpg");
+                    CreateThumbnailImage.CreateThumbnailImageByFile(mainImage, AppSettings.ProductDataFolder + @"\" + String.Format("{0:000000}", Convert.ToInt32(sku)) + HelpLinks.strPromoThumbnailFile);
                 }
             }
 
@@ -520,46 +516,36 @@ namespace ProductManagerRENROVAN
         /// Returns "ok" or the HTTP status name, e.g. "NotFound". Non-protocol WebExceptions also
         /// leave "ok", and other exceptions propagate to the caller.
         /// </summary>
-        private static string DownloadWebFile_Product(string sUrl2, string sPath2, string sku)
+        private static string DownloadWebFile_Product(string url, string filePath, string sku)
         {
             String downloadResult = "ok";
-            string fullURL = sUrl2;
-
-            // use the cookies of the logged in session
-            CookieContainer cookies = (CookieContainer)Legacy.SessionCookieContainer;
 
             try
             {
                 // we set up a http-request for the *next* file to download
-                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(fullURL);
-                webRequest.CookieContainer = cookies;
+                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
+                // use the cookies of the logged in session
+                webRequest.CookieContainer = Legacy.SessionCookieContainer;
                 webRequest.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; Trident/7.0; rv:11.0) like Gecko";  // IE 11.0
 
                 // Enable keepalive
                 webRequest.KeepAlive = true;
 
-                // response init var
-                HttpWebResponse response = null;
-
-                response = (HttpWebResponse)webRequest.GetResponse();
-                WebHeaderCollection header = response.Headers;
-
-                // response data is in here
-                var contentLength = response.ContentLength;
+                HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
 
                 // File that will be saved
-                using (Stream input = File.Create(sPath2))
+                using (Stream fileStream = File.Create(filePath))
                 {
-                    using (Stream output = response.GetResponseStream())
+                    using (Stream responseStream = response.GetResponseStream())
                     {
                         byte[] buffer = new byte[8192];
                         int bytesRead;
-                        while ((bytesRead = output.Read(buffer, 0, buffer.Length)) > 0)
+                        while ((bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            input.Write(buffer, 0, bytesRead);
+                            fileStream.Write(buffer, 0, bytesRead);
                         }
-                        output.Close();
-                        input.Close();
+                        responseStream.Close();
+                        fileStream.Close();
                     }
                 }
 
@@ -569,11 +555,7 @@ namespace ProductManagerRENROVAN
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
-                    var response1 = ((HttpWebResponse)ex.Response);
-                    var statusCode = response1.StatusCode;
-                    var statusdescription = response1.StatusDescription;
-
-                    downloadResult = statusCode.ToString();
+                    downloadResult = ((HttpWebResponse)ex.Response).StatusCode.ToString();
                 }
             }
 

@@ -15,22 +15,22 @@ namespace ProductManagerRENROVAN
             // create the folder holding the PDF files
             //
 
-            string path_da_sku_folder = AppSettings.ProductDataFolder + @"\" + sku + @"\" + AppSettings.ReadMePdfFolder;
+            string readMeFolder = AppSettings.ProductDataFolder + @"\" + sku + @"\" + AppSettings.ReadMePdfFolder;
 
-            if (Directory.Exists(path_da_sku_folder) == false)  // Check if directory exists - No -> create it including subdirectories //  path is Local directory to search
+            if (Directory.Exists(readMeFolder) == false)  // Check if directory exists - No -> create it including subdirectories //  path is Local directory to search
             {
-                System.IO.Directory.CreateDirectory(path_da_sku_folder);
+                System.IO.Directory.CreateDirectory(readMeFolder);
             }
 
             // The remote read-me address uses the number without leading zeros, while local paths
             // keep it as given.
-            string sSKU2 = sku.TrimStart(new char[] { '0' });
+            string skuWithoutLeadingZeros = sku.TrimStart(new char[] { '0' });
             WebClient webClient = new WebClient();
 
             try
             {
-                webClient.DownloadFile(Settings.DocsUrl + sSKU2 + "/start?do=export_pdf",
-path_da_sku_folder + @"\" + sku + ".pdf");
+                webClient.DownloadFile(Settings.DocsUrl + skuWithoutLeadingZeros + "/start?do=export_pdf",
+readMeFolder + @"\" + sku + ".pdf");
 
             }
             catch(WebException exception)
@@ -41,12 +41,12 @@ path_da_sku_folder + @"\" + sku + ".pdf");
                 string errorStatus = exception.Message.Length >= 38 ? exception.Message.Substring(37, exception.Message.Length - 38) : exception.Message;
                 if((exception.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
                 {
-                    File.WriteAllText((path_da_sku_folder) + @"\nr", "404 - page not found");
+                    File.WriteAllText(readMeFolder + HelpLinks.strReadMeNoPdfFile, "404 - page not found");
                 }
                 return errorStatus;
             }
 
-            return "OK";
+            return HelpLinks.strPdfReadMeFound;
         }
     }
 }

@@ -1,9 +1,11 @@
 namespace ProductManagerRENROVAN
 {
-    // Constants of DownloadProductDataForm (its only reader): WriteTextbox modes, status texts,
-    // file names under a product folder <AppSettings.ProductDataFolder>\<sku>\ (pd\ product page
+    // Constants of DownloadProductDataForm and the library-page, read-me and thumbnail classes it
+    // calls: WriteTextbox modes, status texts, file names under a product folder
+    // <AppSettings.ProductDataFolder>\<sku>\ (pd\ product page
     // data and promo pictures, ld\ library page, readme\ read-me PDF), product-page line markers
-    // whose lengths the parser fixes, and store URLs built on AppSettings.StoreBaseUrl.
+    // whose lengths the parser fixes, and store URLs built on AppSettings.StoreBaseUrl; then those of
+    // LoginForm and CheckIfLoggedIn, and the online help address (FormMain).
     public static class HelpLinks
     {
         // WriteTextbox modes ("cancel" is the fourth); "append" adds "  -  status" to the current line
@@ -200,9 +202,9 @@ namespace ProductManagerRENROVAN
         // LoginForm.SendLoginRequest: message when the request fails.
         public const string errorPrefix = "Error: ";
         public const string slowConnectionMessage = "\r\n\r\nThe connection may be slow or the store may be down, please try again.";
-        // LoginForm.CheckResponseForLoginToken: regex of a line of the signed-in account page (the same marker CheckIfLoggedIn looks for).
+        // LoginForm.CheckResponseForLoginToken and CheckIfLoggedIn.IsLoggedIn: regex of a line of the signed-in account page.
         public const string TextLogin = "<body class=\" customer-account-index\">";
-        // LoginForm.CheckResponseForLoginToken: the Windows chime played after a login (environment variable + path).
+        // LoginForm.CheckResponseForLoginToken and CheckIfLoggedIn.IsLoggedIn: the Windows chime played after a login (environment variable + path).
         public const string SystemRoot = "SystemRoot";
         public const string ChimeSoundPath = "\\media\\chimes.wav";
         public const string SoundSystemRoot = "SystemRoot";

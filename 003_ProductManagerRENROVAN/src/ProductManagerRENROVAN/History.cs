@@ -27,25 +27,25 @@ namespace ProductManagerRENROVAN
                 string[] filesInDir = Directory.GetFiles(destFolder, "*.his", SearchOption.AllDirectories);
                 if (filesInDir.Length>1)
                 {
-                    string[][] str = new string[filesInDir.Length][];
+                    string[][] snapshots = new string[filesInDir.Length][];
                     for (int i = 0; i < filesInDir.Length; i++)
                     {
-                        str[i] = new string[2];
+                        snapshots[i] = new string[2];
                         var fullFilePath = Path.GetFullPath(filesInDir[i]);
                         var onlyfileName = Path.GetFileNameWithoutExtension(fullFilePath);
-                        str[i][0] = fullFilePath;
-                        str[i][1] = onlyfileName;
+                        snapshots[i][0] = fullFilePath;
+                        snapshots[i][1] = onlyfileName;
                     }
                     // File names are timestamps, so ordinal text order is chronological; after
                     // sorting, the last entry is the newest snapshot.
-                    Array.Sort(str, (x, y) => x[1].CompareTo(y[1]));
+                    Array.Sort(snapshots, (x, y) => x[1].CompareTo(y[1]));
                     // Every snapshot but the newest is retired to .old, so at most one .his file
                     // stays current.
-                    for (int j = 0; j < str.Length - 1; j++)
+                    for (int j = 0; j < snapshots.Length - 1; j++)
                     {
-                        File.Move(str[j][0], str[j][0].Replace(".his", ".old"));
+                        File.Move(snapshots[j][0], snapshots[j][0].Replace(".his", ".old"));
                     }
-                    historyFilePath = str[str.Length - 1][0];
+                    historyFilePath = snapshots[snapshots.Length - 1][0];
                 }
                 if (filesInDir.Length==1)
                 {
@@ -60,33 +60,33 @@ namespace ProductManagerRENROVAN
                     // yyyyMMddHHmmss stamp used when the file was written; renaming a snapshot to
                     // a different stamp makes it undecryptable, and a name shorter than 14
                     // characters throws.
-                    var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-                    var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+                    var salt = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+                    var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, salt);
 
-                    var sw1 = new StringWriter();
-                    sw1.WriteLine("TotalItems=" + totalItems.ToString());
-                    sw1.WriteLine("NumberOfFields=" + EncryptDecryptGlobalKeys.NumberOfKeys.ToString());
+                    var compareWriter = new StringWriter();
+                    compareWriter.WriteLine("TotalItems=" + totalItems.ToString());
+                    compareWriter.WriteLine("NumberOfFields=" + EncryptDecryptGlobalKeys.NumberOfKeys.ToString());
                     // Each row is ten quoted fields joined by "," and must match the layout
                     // ReadHistoryItems splits on; totalItems must not exceed the rows in pvArray.
                     for (int i = 0; i < totalItems; i++)
                     {
-                        sw1.WriteLine("\"" + EncryptDecryptGlobalKeys.pvArray[i][0] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][1] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][2] + "\",\"" +
+                        compareWriter.WriteLine("\"" + EncryptDecryptGlobalKeys.pvArray[i][0] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][1] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][2] + "\",\"" +
                             EncryptDecryptGlobalKeys.pvArray[i][3] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][4] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][5] + "\",\"" +
                             EncryptDecryptGlobalKeys.pvArray[i][6] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][7] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][8] + "\",\"" +
                             EncryptDecryptGlobalKeys.pvArray[i][9] + "\"");
                     }
                     // Both texts are built the same way, so equal encodings mean the item list has
                     // not changed since the newest snapshot and no file is written.
-                    var hashNewItems = CleanHistoryFiles.EncodeDecode.CalculateMD5OfString(sw1.ToString());
+                    var hashNewItems = CleanHistoryFiles.EncodeDecode.CalculateMD5OfString(compareWriter.ToString());
                     var hashFileRead = CleanHistoryFiles.EncodeDecode.CalculateMD5OfString(cleartextHisFileContent);
                     if (hashNewItems == hashFileRead)
                     {
-                        return "identical_history_file_exists";
+                        return HistoryDataFileMessages.SnapshotEquals;
                     }
 
                 }
                 
-                string imageVer = "",hisFile="";
+                string previousFile = "",hisFile="";
                 var fileEntries = Directory.GetFiles(destFolder);
                 // When several files match, the last one listed wins.
                 foreach (string fileName in fileEntries)
@@ -94,13 +94,13 @@ namespace ProductManagerRENROVAN
                     if (fileName.EndsWith(".his"))
                         hisFile = fileName;
                     if (fileName.EndsWith(".prv"))
-                        imageVer = fileName;
+                        previousFile = fileName;
                 }
                 // Two snapshots in the same second get the same name and the later write
                 // overwrites the earlier.
                 string sDateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
 
-                var stringLen1 = EncryptDecryptGlobalKeys.SaltPrefix + sDateTime + EncryptDecryptGlobalKeys.SaltSuffix;
+                var newSalt = EncryptDecryptGlobalKeys.SaltPrefix + sDateTime + EncryptDecryptGlobalKeys.SaltSuffix;
 
                 StringWriter sw = new StringWriter();
                 sw.WriteLine("TotalItems=" + totalItems.ToString());
@@ -112,7 +112,7 @@ namespace ProductManagerRENROVAN
                         EncryptDecryptGlobalKeys.pvArray[i][6] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][7] + "\",\"" + EncryptDecryptGlobalKeys.pvArray[i][8] + "\",\"" +
                         EncryptDecryptGlobalKeys.pvArray[i][9] + "\"");
                 }
-                File.WriteAllText(@destFolder + "\\" + sDateTime + ".his", CleanHistoryFiles.EncryptAesString.AesEncryptString(sw.ToString(), EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen1));
+                File.WriteAllText(@destFolder + "\\" + sDateTime + ".his", CleanHistoryFiles.EncryptAesString.AesEncryptString(sw.ToString(), EncryptDecryptGlobalKeys.EncryptionPassPhrase, newSalt));
                 // Only once the new snapshot exists is the prior .his demoted to .prv and the
                 // prior .prv to .old, keeping one current and one previous version.
                 if (File.Exists(@destFolder + "\\" + sDateTime + ".his")&& File.Exists(hisFile))
@@ -121,9 +121,9 @@ namespace ProductManagerRENROVAN
                     {
                         File.Move(hisFile, hisFile.Replace(".his", ".prv"));
                     }
-                    if (File.Exists(imageVer))
+                    if (File.Exists(previousFile))
                     {
-                        File.Move(imageVer, imageVer.Replace(".prv", ".old"));
+                        File.Move(previousFile, previousFile.Replace(".prv", ".old"));
                     }
                 }
                 return "history_snapshot_created";
@@ -141,30 +141,30 @@ namespace ProductManagerRENROVAN
         /// </summary>
         public static string[][] ReadHistoryItems(string historyFile)
         {
-            int x, y;
-            string linevar = "";
+            int rowCount, fieldCount;
+            string line = "";
             var EncryptedHisfileContent = File.ReadAllText(historyFile);
             var hisfileName = Path.GetFileName(historyFile);
-            var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+            var salt = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, salt);
 
             StringReader sr1 = new StringReader(cleartextHisFileContent);
-            linevar = sr1.ReadLine();
+            line = sr1.ReadLine();
             // Skips the 11 characters of "TotalItems=" to read the row count.
-            x = Convert.ToInt32(linevar.Substring(11, linevar.Length - 11));
-            linevar = sr1.ReadLine();
+            rowCount = Convert.ToInt32(line.Substring(11, line.Length - 11));
+            line = sr1.ReadLine();
             // Skips the 15 characters of "NumberOfFields=" to read the field count.
-            y = Convert.ToInt32(linevar.Substring(15, linevar.Length - 15));
-            string[][] outputArray = new string[x][];
-            for (int i = 0; i < x; i++)
+            fieldCount = Convert.ToInt32(line.Substring(15, line.Length - 15));
+            string[][] outputArray = new string[rowCount][];
+            for (int i = 0; i < rowCount; i++)
             {
                 int index = 0;
-                linevar = sr1.ReadLine();
+                line = sr1.ReadLine();
                 // Drops the leading and trailing quote so splitting on "," yields bare field
                 // values; a value containing that sequence splits into extra fields.
-                linevar = linevar.Substring(1, linevar.Length - 2);
-                string[] strArray = linevar.Split(new string[] { "\",\""}, StringSplitOptions.None);
-                outputArray[i] = new string[y];
+                line = line.Substring(1, line.Length - 2);
+                string[] strArray = line.Split(new string[] { "\",\""}, StringSplitOptions.None);
+                outputArray[i] = new string[fieldCount];
                 foreach(string str in strArray)
                 {
                     outputArray[i][index] = str;
@@ -181,8 +181,8 @@ namespace ProductManagerRENROVAN
         {
             var EncryptedHisfileContent = File.ReadAllText(historyFile);
             var hisfileName = Path.GetFileName(historyFile);
-            var stringLen = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
-            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, stringLen);
+            var salt = EncryptDecryptGlobalKeys.SaltPrefix + hisfileName.Substring(0, 14) + EncryptDecryptGlobalKeys.SaltSuffix;
+            var cleartextHisFileContent = CleanHistoryFiles.EncryptAesString.AesDecryptString(EncryptedHisfileContent, EncryptDecryptGlobalKeys.EncryptionPassPhrase, salt);
             return cleartextHisFileContent;
         }
     }

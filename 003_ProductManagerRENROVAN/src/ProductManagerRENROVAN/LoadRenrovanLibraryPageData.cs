@@ -25,12 +25,12 @@ namespace ProductManagerRENROVAN
             {
                 if (!File.Exists(encryptedFilePath))
                 {
-                    return "noDataFile";
+                    return Texts.NoPage;
                 }
             }
             else if (!File.Exists(originalFilePath))
             {
-                return "noDataFile";
+                return Texts.NoPage;
             }
 
             // Shared fields are reset before parsing so values from a previously loaded product
@@ -196,7 +196,7 @@ namespace ProductManagerRENROVAN
                 }
             }
 
-            string thumbnailPath = productFolder + @"\thumb.jpg";
+            string thumbnailPath = productFolder + HelpLinks.strPromoThumbnailFile;
             if (!File.Exists(thumbnailPath) && File.Exists(thumbnailSourcePath))
             {
                 CreateThumbnailImage.CreateThumbnailImageByFile(thumbnailSourcePath, thumbnailPath);
@@ -231,7 +231,7 @@ namespace ProductManagerRENROVAN
 
             if (Legacy.BlockIframeVideos)
             {
-                result = Regex.Replace(result, "<iframe.+></iframe>", "<h3 style=\"color: red\">[VIDEO BLOCKED]</h3>");
+                result = Regex.Replace(result, "<iframe.+></iframe>", Texts.VideoReplacement);
             }
 
             return result;

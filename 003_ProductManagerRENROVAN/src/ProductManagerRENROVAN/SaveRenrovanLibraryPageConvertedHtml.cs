@@ -12,7 +12,7 @@ namespace ProductManagerRENROVAN
     {
         public static string ConvertXMLHttpRequestPageSourceToHTMLPageSource(string pageSource, string sku)
         {
-            bool foundPublished = false;
+            bool titleFound = false;
             bool foundBundle = false;
 
             // JSON escapes are undone before any tag matching, so the line-based checks below see
@@ -51,7 +51,6 @@ namespace ProductManagerRENROVAN
             string htmlPageSource = "";
             StringReader stringReader2 = new StringReader(pageSource2);
             line = "";
-            bool foundFirstHtmlTag = false;
             
             while (stringReader2.Peek() >= 0)
             {
@@ -60,10 +59,10 @@ namespace ProductManagerRENROVAN
                 line = line.Trim();
 
                 // Remove html tags from found title
-                if ((!foundPublished) && (line.StartsWith("<h2 class=\"bold\">")))
+                if ((!titleFound) && (line.StartsWith("<h2 class=\"bold\">")))
                 {
                     ProductData.ProductItemRenrovanProductName = Regex.Replace(line, "<(.|\\n)*?>", string.Empty);
-                    foundPublished = true;
+                    titleFound = true;
                 }
 
 
@@ -167,7 +166,6 @@ namespace ProductManagerRENROVAN
                                     } while (stringReader2.Peek() >= 0 && line != "</div>");
                                 }
                             }
-                            foundFirstHtmlTag = true;
 
                             htmlPageSource = htmlPageSource + "<br><br>\r\n";
                         }
@@ -235,7 +233,6 @@ namespace ProductManagerRENROVAN
 
                             }
 
-                            foundFirstHtmlTag = true;
 
                         }
                         // ==================================          

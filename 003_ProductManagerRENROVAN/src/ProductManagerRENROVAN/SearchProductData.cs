@@ -22,10 +22,10 @@ namespace ProductManagerRENROVAN
 				{
 					string s = File.ReadAllText(AppSettings.ProductDataFolder + "\\" + productId + "\\ld\\ld.onc");
 
-					// The setting directory derived from the product id is passed along with the
-					// key, so each product decrypts with its own value.
-					string settingDir = productId + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
-					string decryptString = CleanHistoryFiles.EncryptAesString.AesDecryptString(s, Properties.Settings.Default.dbUseEncryptionUserVariableInput, settingDir);
+					// The salt is the product id plus the SKU suffix, so each product decrypts
+					// with its own value.
+					string salt = productId + Properties.Settings.Default.dbUseEncryptionSkuSuffix;
+					string decryptString = CleanHistoryFiles.EncryptAesString.AesDecryptString(s, Properties.Settings.Default.dbUseEncryptionUserVariableInput, salt);
 					// The stored page is a JSON-escaped string; these replacements undo the
 					// escapes the parser would otherwise see literally. \t is dropped rather than
 					// turned into a tab.
@@ -52,8 +52,8 @@ namespace ProductManagerRENROVAN
 					{
 						product_wiki = matchTop.ToString();
 					}
-					Regex remvoveWhitespaceNewlineRgx = new Regex("<div class=\"c1\"(.*?)/div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-					product_wiki = remvoveWhitespaceNewlineRgx.Replace(product_wiki, "");
+					Regex c1DivRegex = new Regex("<div class=\"c1\"(.*?)/div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+					product_wiki = c1DivRegex.Replace(product_wiki, "");
 
 					var matchBottom = Regex.Match(decryptString, "<div class=\"data data_for_whats_included\"(.+?)/div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 					if (matchBottom.Success)

@@ -21,7 +21,7 @@ namespace ProductManagerRENROVAN
         public static readonly string FifthSettingLine = FifthSettingKey + "=";
         // Legacy.BaseAddress: the store's base address.
         public static string BaseAddress => AppSettings.StoreBaseUrl;
-        // Legacy's script, configuration and location-handler texts; the code gives no value, so they are empty.
+        // Legacy's script, configuration and location-handler texts, all empty.
         public static readonly string LoginScript = "";
         public static readonly string ScriptsFolder = "";
         public static readonly string QToolDefaultConfiguration = "";

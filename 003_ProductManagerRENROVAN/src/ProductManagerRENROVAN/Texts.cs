@@ -1,6 +1,6 @@
 namespace ProductManagerRENROVAN
 {
-    // Constants of the offline viewer FormMain.OffLineMode (FormMain.OfflineView.cs), its only reader.
+    // Constants of the offline viewer FormMain.OffLineMode (FormMain.OfflineView.cs); LoadRenrovanLibraryPageData also uses NoPage and VideoReplacement.
     // A product folder is <AppSettings.ProductDataFolder>\<sku>\ with pd\ (product page data
     // pd.xnc|pd.xml, promo pictures renrovan-NN.*) and ld\ (library page ld.onc|ld.ori raw,
     // ld.hnc|ld.htm converted, gallery pictures dazl-NN.*).

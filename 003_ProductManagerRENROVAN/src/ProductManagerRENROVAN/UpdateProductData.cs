@@ -80,9 +80,9 @@ namespace ProductManagerRENROVAN {
             #endregion            
         }
 
-        #region Write the UpdateProductData.ini properties
+        #region Write the settings\pdu.ini properties
         /// <summary>
-        /// Overwrites the UpdateProductData.ini properties
+        /// Overwrites the settings\pdu.ini properties
         /// Needed to determine whether or not to fetch the library pages data
         /// </summary>
         public static void WriteUpdateProductData_ini(bool flag) {
@@ -93,7 +93,7 @@ namespace ProductManagerRENROVAN {
         }
         #endregion
 
-        #region Read the UpdateProductData.ini properties
+        #region Read the settings\pdu.ini properties
         public static void ReadUpdateProductData_ini() {
             string properties = File.ReadAllText(AppSettings.ApplicationPath + "\\settings\\pdu.ini");
 
