@@ -8,6 +8,6 @@ namespace ProductManagerRENROVAN
     /// </summary>
     static class CImportAll
     {
-        public static List<string> dtbSkuPromotions;    // promotion SKUs, leading zeros allowed
+        public static List<string> PromotionSkus;    // promotion SKUs, leading zeros allowed
     }
 }

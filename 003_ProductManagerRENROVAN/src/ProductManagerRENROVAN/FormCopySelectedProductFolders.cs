@@ -37,7 +37,7 @@ namespace ProductManagerRENROVAN
 
                     // Folder names are compared to selected ids as exact strings, so "0123" never
                     // matches "123".
-                    foreach (string idvalue in GlobalVariables.OpenProductFoldersPathList)
+                    foreach (string idvalue in GlobalVariables.OpenProductFolderIds)
                     {
                         if(idvalue == currentFolderName)
                         {

@@ -58,17 +58,17 @@ namespace ProductManagerRENROVAN
                 // Each entry is a quoted CSV row split on "," (quote-comma-quote), so the row
                 // needs at least 7 fields. Field 0 (SKU) keeps its leading quote and field 6 keeps
                 // its trailing quote; both are trimmed below.
-                string[] rowWithHeader = Globals.productsWithMissingData[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                string[] rowFields = Globals.productsWithMissingData[i].Split(new string[] { "\",\"" }, StringSplitOptions.None);
 
                 // Column order is name then SKU, which swaps fields 0 and 1 of the stored row. The
                 // handlers below read SubItems[1] as SKU and SubItems[0] as name.
-                ListViewItem lvItem = listViewProductDataFields.Items.Add(rowWithHeader[1]);
-                lvItem.SubItems.Add(rowWithHeader[0].Substring(1, rowWithHeader[0].Length - 1)); //remove start "
-                lvItem.SubItems.Add(rowWithHeader[2]);
-                lvItem.SubItems.Add(rowWithHeader[3]);
-                lvItem.SubItems.Add(rowWithHeader[4]);
-                lvItem.SubItems.Add(rowWithHeader[5]);
-                lvItem.SubItems.Add(rowWithHeader[6].Substring(0, rowWithHeader[6].Length - 1)); //remove end "
+                ListViewItem lvItem = listViewProductDataFields.Items.Add(rowFields[1]);
+                lvItem.SubItems.Add(rowFields[0].Substring(1, rowFields[0].Length - 1)); //remove start "
+                lvItem.SubItems.Add(rowFields[2]);
+                lvItem.SubItems.Add(rowFields[3]);
+                lvItem.SubItems.Add(rowFields[4]);
+                lvItem.SubItems.Add(rowFields[5]);
+                lvItem.SubItems.Add(rowFields[6].Substring(0, rowFields[6].Length - 1)); //remove end "
             }
 
             // Every row starts checked, so Download with no changes queues all listed products.

@@ -185,13 +185,13 @@ namespace ProductManagerRENROVAN
 
         private void buttonGetPromoSkuList_Click(object sender, EventArgs e)
         {
-            if (CImportAll.dtbSkuPromotions == null)
+            if (CImportAll.PromotionSkus == null)
             {
                 return;
             }
 
             string strPromotion = "";
-            foreach (string value in CImportAll.dtbSkuPromotions)
+            foreach (string value in CImportAll.PromotionSkus)
             {
                 // Leading zeroes are removed from each promotion SKU, so "00123" becomes "123"; a
                 // value of only zeroes becomes empty and still adds a comma.

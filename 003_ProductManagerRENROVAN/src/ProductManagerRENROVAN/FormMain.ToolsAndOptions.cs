@@ -292,10 +292,10 @@ public partial class FormMain : Form
 
         // The list is rebuilt from the checked rows, not the selected ones, and may be empty when
         // nothing is checked.
-        OpenProductFoldersPathList = new List<string>();
+        OpenProductFolderIds = new List<string>();
         foreach (ListViewItem li in listViewProducts.CheckedItems)
         {
-            OpenProductFoldersPathList.Add(li.SubItems[1].Text);
+            OpenProductFolderIds.Add(li.SubItems[1].Text);
         }
 
         FormCopySelectedProductFolders frmCopySelectedProductFolders = new FormCopySelectedProductFolders();

@@ -5,7 +5,7 @@ namespace ProductManagerRENROVAN
     public static class GlobalVariables
     {
         // Product ids (folder names) checked in the main list to copy; set by FormMain (FormMain.ToolsAndOptions.cs), read by FormCopySelectedProductFolders.
-        public static List<string> OpenProductFoldersPathList;
+        public static List<string> OpenProductFolderIds;
 
         // Folder the snapshots are made under (the program folder); FormMain (FormMain.ToolsAndOptions.cs) refuses a snapshot while it is empty.
         public static string MainApplicationPathAndRootFilesPath => AppSettings.ApplicationPath;

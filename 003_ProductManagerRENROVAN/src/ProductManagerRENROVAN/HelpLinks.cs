@@ -214,7 +214,7 @@ namespace ProductManagerRENROVAN
         // LoginForm.RetryLogIn: message and caption when the second attempt fails too.
         public const string loginFailedMessage = "Login failed. Please check your e-mail and password.";
         public const string loginFailedCaption = "Login failed";
-        // LoginForm.SaveLogin/LoadLogin: saved login file under the program folder (the constructor tests "\\login.dat") and its two 9-character labels.
+        // LoginForm.SaveLogin/LoadLogin: saved login file under the program folder and its two 9-character labels.
         public const string loginDataFile = "\\login.dat";
         public const string loginDataPath = "\\login.dat";
         public const string usernameLabel = "Username=";

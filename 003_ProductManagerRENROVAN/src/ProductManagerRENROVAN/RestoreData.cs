@@ -27,14 +27,14 @@ namespace ProductManagerRENROVAN
            
             ProductData.ProductItemIsBundleLicense = "no";
 
-            bool vTitleFound;
-            bool vItIsABundle;
+            bool titleFound;
+            bool isBundle;
             bool vbflg;
 
             string libraryFolder;
 
-            vTitleFound = false;
-            vItIsABundle = false;
+            titleFound = false;
+            isBundle = false;
             vbflg = false;
 
             // Pads the numeric SKU to six digits, for example "1234" becomes "001234", so it
@@ -97,7 +97,7 @@ namespace ProductManagerRENROVAN
 
             odpt = "";
             // A first full pass only finds the bundle marker, because the second pass picks its
-            // accordion branch from vItIsABundle and needs the answer before it reaches the
+            // accordion branch from isBundle and needs the answer before it reaches the
             // accordion.
             using (StringReader reader = new StringReader(pageHtml))
             {
@@ -108,7 +108,7 @@ namespace ProductManagerRENROVAN
 
                     if (odpt.Contains("This product is a bundle"))
                     {
-                        vItIsABundle = true;
+                        isBundle = true;
                         ProductData.ProductItemIsBundleLicense = "yes";
                     }
                 }
@@ -129,20 +129,20 @@ namespace ProductManagerRENROVAN
 
                     // Only the first bold h2 line is taken as the title, with every tag stripped
                     // out.
-                    if (vTitleFound == false && odpt.StartsWith("<h2 class=\"bold\">"))
+                    if (titleFound == false && odpt.StartsWith("<h2 class=\"bold\">"))
                     {
                         ProductData.ProductItemRenrovanProductName = Regex.Replace(odpt, "<(.|\\n)*?>", string.Empty);
-                        vTitleFound = true;
+                        titleFound = true;
                     }
 
                     // Matches either a five-part hyphenated order id or a plain number, each
                     // ending in a slash.
-                    Match ww4 = Regex.Match(odpt, @"order_id/([\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+/|[\d]+/)", RegexOptions.IgnoreCase);
+                    Match orderIdMatch = Regex.Match(odpt, @"order_id/([\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+-[\w\d]+/|[\d]+/)", RegexOptions.IgnoreCase);
 
-                    if (ww4.Success)
+                    if (orderIdMatch.Success)
                     {
                         // Cuts the "order_id/" prefix (9 characters) and the trailing slash.
-                        ProductData.ProductItemVersionNr = ww4.ToString().Substring(9, ww4.ToString().Length - 10);
+                        ProductData.ProductItemVersionNr = orderIdMatch.ToString().Substring(9, orderIdMatch.ToString().Length - 10);
 
                         // Short order ids are treated as numbers and padded to nine digits, for
                         // example "12345" becomes "000012345"; hyphenated ids are at least 9
@@ -213,7 +213,7 @@ namespace ProductManagerRENROVAN
                         // For a single product, the accordion is copied up to the next "<hr>":
                         // only the description and the included-items blocks, each prefixed with a
                         // heading.
-                        if (vItIsABundle == false)
+                        if (isBundle == false)
                         {
                             if (odpt == @"<div class=""accordian"">")
                             {
@@ -334,10 +334,10 @@ namespace ProductManagerRENROVAN
             // outside the site.
             odcb = odcb.Replace("href=\"/", "href=\"" + AppSettings.StoreBaseUrl + "/");
 
-            Regex regex2 = new Regex(@"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            Regex dateTimeRegex = new Regex(@"[\d]+-[\d]+-[\d]+ [\d]+:[\d]+:[\d]+ (AM|PM)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Every date-time in the overview is replaced with the one purchase date, or with " -
             // n/a -" when none was found.
-            odcb = regex2.Replace(odcb, ProductData.ProductItemDateEntitlementExpires);
+            odcb = dateTimeRegex.Replace(odcb, ProductData.ProductItemDateEntitlementExpires);
             // Only a head and the closing tags are added; the parser supplies the missing head
             // close and body open before pretty-printing.
             odcb = "<!DOCTYPE HTML>\r\n<html>\r\n<head>\r\n" + "<title></title>" + "\r\n" + "<meta http-equiv=" + '"' + "content-type" + '"' + " content=" + '"' + "text/html; charset=utf-8" + '"' + ">\r\n" + 
@@ -471,22 +471,22 @@ namespace ProductManagerRENROVAN
 
                 Statusbar.StatusbarBackupDataLoaded();
 
-                int iv = Globals.gBackupName.Length;
+                int rowCount = Globals.gBackupName.Length;
 
                 // Copies row references into a new outer array, so both globals share the same row
                 // arrays.
-                Globals.gBackupData = new string[iv][];
+                Globals.gBackupData = new string[rowCount][];
 
-                for (int r = 0; r < iv; r++)
+                for (int r = 0; r < rowCount; r++)
                 {
                     Globals.gBackupData[r] = Globals.gBackupName[r];
                 }
 
                 Statusbar.StatusbarBackupDataStructured();
             }
-            catch (Exception pe)
+            catch (Exception ex)
             {
-                return pe.ToString();
+                return ex.ToString();
             }
          
             return "OK";
@@ -510,11 +510,11 @@ namespace ProductManagerRENROVAN
 
                 Statusbar.StatusbarHistoryDataLoaded();
 
-                int iv = Globals.gBackupName.Length;
+                int rowCount = Globals.gBackupName.Length;
 
-                fileElement.productInfo = new string[iv][];
+                fileElement.productInfo = new string[rowCount][];
 
-                for (int r = 0; r < iv; r++)
+                for (int r = 0; r < rowCount; r++)
                 {
                     fileElement.productInfo[r] = Globals.gBackupName[r];
                 }
@@ -522,11 +522,11 @@ namespace ProductManagerRENROVAN
                 Statusbar.StatusbarHistoryDataStructured();
                 Statusbar.StatusbarRestoreDone();
             }
-            catch (Exception pe)
+            catch (Exception ex)
             {
                 // Any failure, including a missing history folder, is returned as text along with
                 // the full exception details.
-                return "Restore failed!\r\n\r\n" + pe.ToString();
+                return "Restore failed!\r\n\r\n" + ex.ToString();
             }
 
             return "OK";
