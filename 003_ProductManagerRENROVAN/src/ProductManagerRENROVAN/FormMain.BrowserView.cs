@@ -396,10 +396,10 @@ public partial class FormMain : Form
         int h = Size.Height;
 
         // Overwrites the file each time with four prefixed lines: X, Y, width, height.
-        using (StreamWriter sw = new StreamWriter(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
+        using (StreamWriter sw = new StreamWriter(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowPositionFile))
         {
-            sw.WriteLine(ProductManagerRENROVAN.Settings.StartLxy + lx.ToString());
-            sw.WriteLine(ProductManagerRENROVAN.Settings.StartTxy + ty.ToString());
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartX + lx.ToString());
+            sw.WriteLine(ProductManagerRENROVAN.Settings.StartY + ty.ToString());
             sw.WriteLine(ProductManagerRENROVAN.Settings.StartWidth + w.ToString());
             sw.WriteLine(ProductManagerRENROVAN.Settings.StartHeight + h.ToString());
         }

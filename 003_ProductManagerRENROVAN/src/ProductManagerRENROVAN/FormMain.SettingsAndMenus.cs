@@ -332,7 +332,7 @@ namespace ProductManagerRENROVAN
         private int[] GetSizeAndPosition()
         {
             int[] location = new int[4];
-            string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + Settings.windowLxyWhTxtFile);
+            string[] lines = File.ReadAllLines(AppSettings.ApplicationPath + Settings.windowPositionFile);
             for (int i = 0; i < 4; i++)
             {
                 location[i] = Convert.ToInt32(lines[i].Substring(lines[i].IndexOf('=') + 1));

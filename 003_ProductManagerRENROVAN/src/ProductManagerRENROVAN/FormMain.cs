@@ -271,7 +271,7 @@ public partial class FormMain : Form
         InitializeComponent();
         // The saved window bounds are used only when the ini file exists. GetSizeAndPosition must
         // then return at least four values, in the order x, y, width, height.
-        if (File.Exists(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowLxyWhTxtFile))
+        if (File.Exists(AppSettings.ApplicationPath + ProductManagerRENROVAN.Settings.windowPositionFile))
         {
             int[] sizeAndPosition = GetSizeAndPosition();
             Location = new System.Drawing.Point(sizeAndPosition[0], sizeAndPosition[1]);

@@ -35,9 +35,9 @@ namespace ProductManagerRENROVAN
         // Legacy.LogOutBrowserOnExit value that logs the browser out when the window closes
         public const string AutoMode = "True";
         // main window position file (under the program folder) and its four line prefixes
-        public const string windowLxyWhTxtFile = "\\settings\\fmp.ini";
-        public const string StartLxy = "MainPosX=";
-        public const string StartTxy = "MainPosY=";
+        public const string windowPositionFile = "\\settings\\fmp.ini";
+        public const string StartX = "MainPosX=";
+        public const string StartY = "MainPosY=";
         public const string StartWidth = "MainWidth=";
         public const string StartHeight = "MainHeight=";
     }
