@@ -409,7 +409,7 @@ namespace ProductManagerRENROVAN
 					}
 				}
 				listViewProductUrls.EndUpdate();
-			} while (removedAny == true);
+			} while (removedAny);
 
 			if (listViewProductUrls.Items.Count <= 0)
 			{ // no items left

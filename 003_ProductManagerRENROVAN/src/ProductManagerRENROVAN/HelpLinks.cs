@@ -216,7 +216,6 @@ namespace ProductManagerRENROVAN
         public const string loginFailedCaption = "Login failed";
         // LoginForm.SaveLogin/LoadLogin: saved login file under the program folder and its two 9-character labels.
         public const string loginDataFile = "\\login.dat";
-        public const string loginDataPath = "\\login.dat";
         public const string usernameLabel = "Username=";
         public const string passwordLabel = "Password=";
         // LoginForm.buttonSaveLogin_Click: warning before the password is saved.

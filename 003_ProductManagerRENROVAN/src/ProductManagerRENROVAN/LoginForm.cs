@@ -276,7 +276,7 @@ namespace ProductManagerRENROVAN
         private void LoadLogin()
         {
             checkBox_ShowLoginData.Enabled = true;
-            StreamReader sr = new StreamReader(AppSettings.ApplicationPath + HelpLinks.loginDataPath);
+            StreamReader sr = new StreamReader(AppSettings.ApplicationPath + HelpLinks.loginDataFile);
             // The reader is closed in finally, so a cut-off or undecryptable file is not left open.
             try
             {
